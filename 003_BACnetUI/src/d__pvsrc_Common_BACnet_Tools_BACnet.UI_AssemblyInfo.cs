@@ -1,0 +1,8 @@
+[assembly: System.Reflection.AssemblyProduct(ALROREN.Common.Assemblies.BaseVersion.ProductLong)]
+[assembly: System.Reflection.AssemblyCompany(ALROREN.Common.Assemblies.BaseVersion.CompanyLong)]
+[assembly: System.Reflection.AssemblyCopyright(ALROREN.Common.Assemblies.BaseVersion.CopyrightLong)]
+[assembly: System.Reflection.AssemblyVersion(ALROREN.Common.Assemblies.AppVersion.AssemblyVersion)]
+[assembly: System.Reflection.AssemblyFileVersion(ALROREN.Common.Assemblies.AppVersion.FileVersion)]
+[assembly: System.Reflection.AssemblyTitle ("BACnet.UI")]
+[assembly: System.Reflection.AssemblyDescription ("")]
+[assembly: ALROREN.Common.Assemblies.AssemblyProductId(ALROREN.Common.Assemblies.BaseVersion.ProductId)]

@@ -1,0 +1,716 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using TenTec.Windows.iGridLib;
+
+using BACnet.Types;
+using BACnet.Services;
+using BACnet.UI;
+
+using ALROREN.Database;
+using CA.Threading;
+using CA.Event;
+using CA.File;
+using CA.Xml;
+using CA.Net;
+using ALROREN.Controls;
+using ALROREN.Collections.Generic;
+using CA.Net.Dns;
+using ALROREN.Trend;
+
+using Lannonex.Data;
+
+using Trend;
+using Control178;
+
+using LannonexSchedule;
+
+using ValbeRix.Properties;
+
+
+namespace ValbeRix
+{
+    public partial class MainForm : Form, ITextProvider, ITrendConfig
+    {
+        #region Private Functions
+
+        /// <summary>
+        /// Fills the device overview with one read-only row per discovered device, in list order.
+        /// The grid is cleared first, so an empty list leaves an empty grid.
+        /// </summary>
+        private void fillGridOverviewDevices(List<BACnetDevice> bacnetDeviceList)
+        {
+            // Clearing happens before gridBeginUpdate, so no old rows are left when the row count
+            // is set below.
+            extGridOverviewDevices.Rows.Clear();
+
+            gridBeginUpdate(extGridOverviewDevices);
+
+            // All rows are created at once and then filled by index, so row i always matches
+            // bacnetDeviceList[i].
+            extGridOverviewDevices.Rows.Count = bacnetDeviceList.Count;
+            for (int i = 0; i < bacnetDeviceList.Count; i++)
+            {
+                BACnetDevice bacnetDevice = bacnetDeviceList[i];
+
+                iGRow row = extGridOverviewDevices.Rows[i];
+
+                // The instance number is typed as Int32 here, while the comparison view stores it
+                // as a string so it can show the not-available text.
+                row.Cells[(int)OverviewDevicesColIndex.InstNum].ValueType = typeof(Int32);
+                row.Cells[(int)OverviewDevicesColIndex.InstNum].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.InstNum].Value = bacnetDevice.DeviceNumber;
+
+                row.Cells[(int)OverviewDevicesColIndex.ObjName].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.ObjName].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.ObjName].Value = bacnetDevice.BACnetDeviceObject.ObjName;
+
+                row.Cells[(int)OverviewDevicesColIndex.Descr].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.Descr].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.Descr].Value = bacnetDevice.BACnetDeviceObject.Descr;
+
+                row.Cells[(int)OverviewDevicesColIndex.Location].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.Location].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.Location].Value = bacnetDevice.BACnetDeviceObject.Location;
+
+                row.Cells[(int)OverviewDevicesColIndex.ProfileName].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.ProfileName].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.ProfileName].Value = bacnetDevice.BACnetDeviceObject.ProfileName;
+
+                row.Cells[(int)OverviewDevicesColIndex.VendorName].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.VendorName].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
+
+                row.Cells[(int)OverviewDevicesColIndex.ModelName].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.ModelName].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.ModelName].Value = bacnetDevice.BACnetDeviceObject.ModelName;
+
+                row.Cells[(int)OverviewDevicesColIndex.FwRev].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.FwRev].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.FwRev].Value = bacnetDevice.BACnetDeviceObject.FirmwareRevision;
+
+                row.Cells[(int)OverviewDevicesColIndex.Net].ValueType = typeof(UInt32);
+                row.Cells[(int)OverviewDevicesColIndex.Net].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.Net].Value = bacnetDevice.Address.NetworkNumber;
+
+                row.Cells[(int)OverviewDevicesColIndex.Mac].ValueType = typeof(String);
+                row.Cells[(int)OverviewDevicesColIndex.Mac].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewDevicesColIndex.Mac].Value = bacnetDevice.Address.MacAddress.FormatDisplayString();
+
+                row.Cells[ObjectsImageIndexCmdPrio11].ValueType = typeof(String);
+                row.Cells[ObjectsImageIndexCmdPrio11].ReadOnly = iGBool.True;
+                row.Cells[ObjectsImageIndexCmdPrio11].Value = bacnetDevice.BACnetDeviceObject.SystemStatus;
+
+                row.Cells[ObjectsImageIndexCmdPrio12].ValueType = typeof(String);
+                row.Cells[ObjectsImageIndexCmdPrio12].ReadOnly = iGBool.True;
+                // The string type enum is shown through its display string, not as a raw number.
+                row.Cells[ObjectsImageIndexCmdPrio12].Value = LannonexEnumerated.GetDisplayStringForType(typeof(BACnetStringType), (int)bacnetDevice.StringType);
+
+                row.Cells[ObjectsImageIndexCmdPrio13].ValueType = typeof(String);
+                row.Cells[ObjectsImageIndexCmdPrio13].ReadOnly = iGBool.True;
+                row.Cells[ObjectsImageIndexCmdPrio13].Value = bacnetDevice.BACnetDeviceObject.SerialNumber;
+
+                row.Cells[ObjectsImageIndexCmdPrio14].ValueType = typeof(String);
+                row.Cells[ObjectsImageIndexCmdPrio14].ReadOnly = iGBool.True;
+                row.Cells[ObjectsImageIndexCmdPrio14].Value = bacnetDevice.BACnetDeviceObject.Uuid;
+            }
+
+            gridEndUpdate(extGridOverviewDevices);
+        }
+
+        /// <summary>
+        /// Comparison view: each DeviceRef becomes a pair of rows, with the saved scan first and
+        /// the current scan below it, so differences can be seen row by row.
+        /// </summary>
+        private void fillGridOverviewDevices(List<BACnetDevice> bacnetDeviceList, HistData histData)
+        {
+            extGridOverviewDevices.Rows.Clear();
+
+            gridBeginUpdate(extGridOverviewDevices);
+
+            // A DeviceRef can carry only a saved device, only a current device, or both. Every
+            // cell below checks its own side for null, so a device that is missing on one side
+            // still gets both rows.
+            List<DeviceRef> deviceRefList = DeviceRef.CreateList(bacnetDeviceList, histData);
+
+            // Two rows per entry: row 2*i holds the saved device and row 2*i+1 the current one.
+            // For example, 3 entries give 6 rows, and entry 1 uses rows 2 and 3.
+            // setRowHistDiffColor depends on this pairing.
+            extGridOverviewDevices.Rows.Count = deviceRefList.Count * 2;
+            for (int i = 0; i < deviceRefList.Count; i++)
+            {
+                DeviceRef deviceRef = deviceRefList[i];
+
+                iGRow rowHist = extGridOverviewDevices.Rows[i * 2];
+
+                // This column is typed as String rather than Int32 because the missing side shows
+                // the not-available text instead of a number.
+                rowHist.Cells[(int)OverviewDevicesColIndex.InstNum].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.InstNum].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.InstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Resources.IDS_NA;
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.ObjName].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.ObjName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.ObjName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ObjName : "";
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.Descr].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.Descr].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.Descr].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Descr : "";
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.Location].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.Location].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.Location].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Location : "";
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.ProfileName].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.ProfileName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.ProfileName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ProfileName : "";
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.VendorName].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.VendorName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.VendorName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.VendorName : "";
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.ModelName].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.ModelName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.ModelName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ModelName : "";
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.FwRev].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.FwRev].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewDevicesColIndex.FwRev].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.FirmwareRevision : "";
+
+                // The network number is nullable so the missing side can hold null instead of a
+                // misleading 0.
+                rowHist.Cells[(int)OverviewDevicesColIndex.Net].ValueType = typeof(UInt32?);
+                rowHist.Cells[(int)OverviewDevicesColIndex.Net].ReadOnly = iGBool.True;
+                if (deviceRef.HistDevice != null)
+                {
+                    rowHist.Cells[(int)OverviewDevicesColIndex.Net].Value = deviceRef.HistDevice.NetworkNumber;
+                }
+                else
+                {
+                    rowHist.Cells[(int)OverviewDevicesColIndex.Net].Value = null;
+                }
+
+                rowHist.Cells[(int)OverviewDevicesColIndex.Mac].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewDevicesColIndex.Mac].ReadOnly = iGBool.True;
+                // The saved MAC is wrapped in a LannonexAddress so it is formatted the same way as the
+                // current address in the row below.
+                rowHist.Cells[(int)OverviewDevicesColIndex.Mac].Value = deviceRef.HistDevice != null ? new LannonexAddress(deviceRef.HistDevice.NetworkNumber, deviceRef.HistDevice.MacAddress).MacAddress.FormatDisplayString() : "";
+
+                rowHist.Cells[ObjectsImageIndexCmdPrio11].ValueType = typeof(String);
+                rowHist.Cells[ObjectsImageIndexCmdPrio11].ReadOnly = iGBool.True;
+                rowHist.Cells[ObjectsImageIndexCmdPrio11].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.SystemStatus : "";
+
+                rowHist.Cells[ObjectsImageIndexCmdPrio12].ValueType = typeof(String);
+                rowHist.Cells[ObjectsImageIndexCmdPrio12].ReadOnly = iGBool.True;
+                rowHist.Cells[ObjectsImageIndexCmdPrio12].Value = deviceRef.HistDevice != null ? LannonexEnumerated.GetDisplayStringForType(typeof(BACnetStringType), (int)deviceRef.HistDevice.StringType) : "";
+
+                rowHist.Cells[ObjectsImageIndexCmdPrio13].ValueType = typeof(String);
+                rowHist.Cells[ObjectsImageIndexCmdPrio13].ReadOnly = iGBool.True;
+                rowHist.Cells[ObjectsImageIndexCmdPrio13].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.SerialNumber : "";
+
+                rowHist.Cells[ObjectsImageIndexCmdPrio14].ValueType = typeof(String);
+                rowHist.Cells[ObjectsImageIndexCmdPrio14].ReadOnly = iGBool.True;
+                rowHist.Cells[ObjectsImageIndexCmdPrio14].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Uuid : "";
+
+                
+                // The current row is filled with the same columns in the same order as the saved
+                // row, so each cell lines up with its counterpart.
+                iGRow rowCur = extGridOverviewDevices.Rows[i * 2 + 1];
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.InstNum].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.InstNum].ReadOnly = iGBool.True;
+                // When the device is not found in the current scan, this shows the not-available
+                // text and leaves the other cells empty.
+                rowCur.Cells[(int)OverviewDevicesColIndex.InstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.ObjName].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.ObjName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.ObjName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ObjName : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.Descr].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.Descr].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.Descr].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Descr : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.Location].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.Location].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.Location].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Location : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.ProfileName].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.ProfileName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.ProfileName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ProfileName : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.VendorName].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.VendorName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.ModelName].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.ModelName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.FwRev].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.FwRev].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.FwRev].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.Net].ValueType = typeof(UInt32?);
+                rowCur.Cells[(int)OverviewDevicesColIndex.Net].ReadOnly = iGBool.True;
+                if (deviceRef.BACnetDevice != null)
+                {
+                    rowCur.Cells[(int)OverviewDevicesColIndex.Net].Value = deviceRef.BACnetDevice.Address.NetworkNumber;
+                }
+                else
+                {
+                    rowCur.Cells[(int)OverviewDevicesColIndex.Net].Value = null;
+                }
+
+                rowCur.Cells[(int)OverviewDevicesColIndex.Mac].ValueType = typeof(String);
+                rowCur.Cells[(int)OverviewDevicesColIndex.Mac].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)OverviewDevicesColIndex.Mac].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.Address.MacAddress.FormatDisplayString() : "";
+
+                rowCur.Cells[ObjectsImageIndexCmdPrio11].ValueType = typeof(String);
+                rowCur.Cells[ObjectsImageIndexCmdPrio11].ReadOnly = iGBool.True;
+                rowCur.Cells[ObjectsImageIndexCmdPrio11].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.SystemStatus : "";
+
+                rowCur.Cells[ObjectsImageIndexCmdPrio12].ValueType = typeof(String);
+                rowCur.Cells[ObjectsImageIndexCmdPrio12].ReadOnly = iGBool.True;
+                rowCur.Cells[ObjectsImageIndexCmdPrio12].Value = deviceRef.BACnetDevice != null ? LannonexEnumerated.GetDisplayStringForType(typeof(BACnetStringType), (int)deviceRef.BACnetDevice.StringType) : "";
+
+                rowCur.Cells[ObjectsImageIndexCmdPrio13].ValueType = typeof(String);
+                rowCur.Cells[ObjectsImageIndexCmdPrio13].ReadOnly = iGBool.True;
+                rowCur.Cells[ObjectsImageIndexCmdPrio13].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.SerialNumber : "";
+
+                rowCur.Cells[ObjectsImageIndexCmdPrio14].ValueType = typeof(String);
+                rowCur.Cells[ObjectsImageIndexCmdPrio14].ReadOnly = iGBool.True;
+                rowCur.Cells[ObjectsImageIndexCmdPrio14].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Uuid : "";
+
+
+                // This must run after both rows are complete, because it compares their finished
+                // cell contents.
+                setRowHistDiffColor(rowHist, rowCur, extGridOverviewDevices);
+            }
+
+
+            // Every gridBeginUpdate needs this matching call, or the grid stays in update mode.
+            gridEndUpdate(extGridOverviewDevices);
+        }
+
+        /// <summary>
+        /// Lists each vendor identifier once, with the number of discovered devices that report it.
+        /// </summary>
+        private void fillGridOverviewVendors(List<BACnetDevice> bacnetDeviceList)
+        {
+            extGridOverviewVendors.Rows.Clear();
+
+            gridBeginUpdate(extGridOverviewVendors);
+
+
+            // Count BACnet devices per vendor
+            Dictionary<UInt32, int> dictVendorCount = new Dictionary<UInt32, int>();
+            foreach (BACnetDevice bacnetDevice in bacnetDeviceList)
+            {
+                // Devices without a vendor identifier are not counted and get no row.
+                if (bacnetDevice.BACnetDeviceObject.VendorIdentifier != null)
+                {
+                    if (dictVendorCount.ContainsKey(bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value))
+                    {
+                        dictVendorCount[bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value]++;
+                    }
+                    else
+                    {
+                        dictVendorCount.Add(bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value, 1);
+                    }
+                }
+            }
+
+            // The row order follows the dictionary's enumeration order and is not sorted by vendor
+            // id.
+            extGridOverviewVendors.Rows.Count = dictVendorCount.Count;
+            int rowIndex = 0;
+            foreach (var vendor in dictVendorCount)
+            {
+                UInt32 vendorId = vendor.Key;
+                int vendorCount = vendor.Value;
+
+                String vendorName = GetVendorName(vendorId);
+
+                iGRow row = extGridOverviewVendors.Rows[rowIndex++];
+
+                row.Cells[(int)OverviewVendorsColIndex.Name].ValueType = typeof(String);
+                row.Cells[(int)OverviewVendorsColIndex.Name].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewVendorsColIndex.Name].Value = vendorName;
+
+                // The vendor id is a UInt32 key, shown in an Int32-typed column.
+                row.Cells[(int)OverviewVendorsColIndex.Id].ValueType = typeof(Int32);
+                row.Cells[(int)OverviewVendorsColIndex.Id].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewVendorsColIndex.Id].Value = vendorId;
+
+                row.Cells[(int)OverviewVendorsColIndex.Count].ValueType = typeof(Int32);
+                row.Cells[(int)OverviewVendorsColIndex.Count].ReadOnly = iGBool.True;
+                row.Cells[(int)OverviewVendorsColIndex.Count].Value = vendorCount;
+            }
+
+            gridEndUpdate(extGridOverviewVendors);
+        }
+
+        /// <summary>
+        /// Comparison view for vendors: the union of vendor ids from the saved scan and the current
+        /// scan, with two rows per id, saved first and current second.
+        /// </summary>
+        private void fillGridOverviewVendors(List<BACnetDevice> bacnetDeviceList, HistData histData)
+        {
+            extGridOverviewVendors.Rows.Clear();
+
+            gridBeginUpdate(extGridOverviewVendors);
+
+
+            // Create list of all available vendors
+            List<UInt32> vendorAllList = new List<UInt32>();
+
+            // Count BACnet devices per vendor
+            Dictionary<UInt32, int> dictVendorHistCount = new Dictionary<UInt32, int>();
+            foreach (HistDevice histDevice in histData.DeviceList)
+            {
+                if (histDevice.VendorIdentifier != null)
+                {
+                    // A negative result is the bitwise complement of the insertion index. For
+                    // example, with [5, 9] and id 7, BinarySearch returns ~1 and 7 is inserted at
+                    // index 1, giving [5, 7, 9]. An id already present is skipped.
+                    int iFoundId = vendorAllList.BinarySearch(histDevice.VendorIdentifier.Value);
+                    if (iFoundId < 0)
+                    {
+                        vendorAllList.Insert(~iFoundId, histDevice.VendorIdentifier.Value);
+                    }
+
+                    if (dictVendorHistCount.ContainsKey(histDevice.VendorIdentifier.Value))
+                    {
+                        dictVendorHistCount[histDevice.VendorIdentifier.Value]++;
+                    }
+                    else
+                    {
+                        dictVendorHistCount.Add(histDevice.VendorIdentifier.Value, 1);
+                    }
+                }
+            }
+
+
+            // Count BACnet discovery devices per vendor
+            Dictionary<UInt32, int> dictVendorDiscCount = new Dictionary<UInt32, int>();
+            // The current devices are merged into the same sorted list, so a vendor seen on only
+            // one side still gets a row pair.
+            foreach (BACnetDevice bacnetDevice in bacnetDeviceList)
+            {
+                if (bacnetDevice.BACnetDeviceObject.VendorIdentifier != null)
+                {
+                    int iFoundId = vendorAllList.BinarySearch(bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value);
+                    if (iFoundId < 0)
+                    {
+                        vendorAllList.Insert(~iFoundId, bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value);
+                    }
+
+                    if (dictVendorDiscCount.ContainsKey(bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value))
+                    {
+                        dictVendorDiscCount[bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value]++;
+                    }
+                    else
+                    {
+                        dictVendorDiscCount.Add(bacnetDevice.BACnetDeviceObject.VendorIdentifier.Value, 1);
+                    }
+                }
+            }
+
+            // Fill in grid
+            extGridOverviewVendors.Rows.Count = vendorAllList.Count * 2;
+
+            int rowIndex = 0;
+            foreach (UInt32 vendorId in vendorAllList)
+            {
+                // A count of 0 means the vendor was absent from the saved scan. It drives the
+                // not-available text and the empty cells below.
+                int vendorHistCount = 0;
+                String vendorHistName = "";
+                if (dictVendorHistCount.ContainsKey(vendorId))
+                {
+                    vendorHistCount = dictVendorHistCount[vendorId];
+
+                    BACnetObjectWizardForm.BACnetVendor vendorSearch = new BACnetObjectWizardForm.BACnetVendor((int)vendorId);
+                    // BinarySearch requires bacVendorList to be sorted by the same key
+                    // BACnetVendor compares on. When the id is not found, the name stays empty
+                    // while the count is still shown.
+                    int iFoundVendor = bacVendorList.BinarySearch(vendorSearch);
+                    if (iFoundVendor >= 0)
+                    {
+                        vendorHistName = bacVendorList[iFoundVendor].Name;
+                    }
+                }
+
+                int vendorDiscCount = 0;
+                String vendorDiscName = "";
+                if (dictVendorDiscCount.ContainsKey(vendorId))
+                {
+                    vendorDiscCount = dictVendorDiscCount[vendorId];
+
+                    BACnetObjectWizardForm.BACnetVendor vendorSearch = new BACnetObjectWizardForm.BACnetVendor((int)vendorId);
+                    int iFoundVendorDisc = bacVendorList.BinarySearch(vendorSearch);
+                    if (iFoundVendorDisc >= 0)
+                    {
+                        vendorDiscName = bacVendorList[iFoundVendorDisc].Name;
+                    }
+                }
+
+
+                // The saved row is 2*index and the current row is 2*index+1, matching the layout
+                // setRowHistDiffColor expects.
+                iGRow rowHist = extGridOverviewVendors.Rows[rowIndex * 2];
+
+                rowHist.Cells[(int)OverviewVendorsColIndex.Name].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewVendorsColIndex.Name].ReadOnly = iGBool.True;
+                // The not-available text appears only when this side has no device for the vendor.
+                // A known count with an unknown name shows an empty name instead.
+                rowHist.Cells[(int)OverviewVendorsColIndex.Name].Value = vendorHistCount == 0 ? Resources.IDS_NA : vendorHistName;
+
+                // All three columns are strings here so that the empty and not-available values
+                // can appear next to numbers.
+                rowHist.Cells[(int)OverviewVendorsColIndex.Id].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewVendorsColIndex.Id].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewVendorsColIndex.Id].Value = vendorHistCount == 0 ? "" : vendorId.ToString();
+
+                rowHist.Cells[(int)OverviewVendorsColIndex.Count].ValueType = typeof(String);
+                rowHist.Cells[(int)OverviewVendorsColIndex.Count].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)OverviewVendorsColIndex.Count].Value = vendorHistCount == 0 ? "" : vendorHistCount.ToString();
+
+                
+                iGRow rowActDisc = extGridOverviewVendors.Rows[rowIndex * 2 + 1];
+
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Name].ValueType = typeof(String);
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Name].ReadOnly = iGBool.True;
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Name].Value = vendorDiscCount == 0 ? Resources.IDS_NA : vendorDiscName;
+
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Id].ValueType = typeof(String);
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Id].ReadOnly = iGBool.True;
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Id].Value = vendorDiscCount == 0 ? "" : vendorId.ToString();
+
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Count].ValueType = typeof(String);
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Count].ReadOnly = iGBool.True;
+                rowActDisc.Cells[(int)OverviewVendorsColIndex.Count].Value = vendorDiscCount == 0 ? "" : vendorDiscCount.ToString();
+
+
+                setRowHistDiffColor(rowHist, rowActDisc, extGridOverviewVendors);
+
+                // rowIndex moves on only once the whole pair is written.
+                rowIndex++;
+            }
+
+            gridEndUpdate(extGridOverviewVendors);
+        }
+
+        /// <summary>
+        /// Lists only devices whose MAC is an IPv4 address plus a port within the standard
+        /// BACnet/IP range.
+        /// </summary>
+        private void fillGridOverviewAddr(List<BACnetDevice> bacnetDeviceList)
+        {
+            extGridOverviewAddr.Rows.Clear();
+
+            gridBeginUpdate(extGridOverviewAddr);
+
+            // Rows are added only for devices that match, so the row count is not known in
+            // advance.
+            for (int i = 0; i < bacnetDeviceList.Count; i++)
+            {
+                BACnetDevice bacnetDevice = bacnetDeviceList[i];
+
+                // A 6-octet MAC holds 4 octets of IPv4 address and 2 octets of port. Other
+                // lengths, such as 1-octet MS/TP addresses, are skipped and never parsed as IP.
+                if (bacnetDevice.Address.MacAddress.OctetString.Length == 6)
+                {
+                    UInt32 ipPort = LannonexAddress.GetIPv4Port(bacnetDevice.Address.MacAddress.OctetString);
+                    
+                    // 0xBAC0 to 0xBACF is 47808 to 47823. These are the 16 UDP ports reserved for
+                    // BACnet/IP, with 47808 as the default. A device on any other port is left
+                    // out.
+                    if (ipPort >= 0xBAC0 && ipPort <= 0xBACF)
+                    {
+                        iGRow row = extGridOverviewAddr.Rows.Add();
+
+                        row.Cells[(int)OverviewAddrColIndex.InstNum].ValueType = typeof(Int32);
+                        row.Cells[(int)OverviewAddrColIndex.InstNum].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.InstNum].Value = bacnetDevice.DeviceNumber;
+
+                        row.Cells[(int)OverviewAddrColIndex.Address].ValueType = typeof(String);
+                        row.Cells[(int)OverviewAddrColIndex.Address].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.Address].Value = String.Format("{0}:{1}", FormatIpAddr(bacnetDevice.Address.GetIPv4Addr()), bacnetDevice.Address.GetIPv4Port());
+
+                        row.Cells[(int)OverviewAddrColIndex.Location].ValueType = typeof(String);
+                        row.Cells[(int)OverviewAddrColIndex.Location].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.Location].Value = bacnetDevice.BACnetDeviceObject.Location;
+
+                        row.Cells[(int)OverviewAddrColIndex.Descr].ValueType = typeof(String);
+                        row.Cells[(int)OverviewAddrColIndex.Descr].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.Descr].Value = bacnetDevice.BACnetDeviceObject.Descr;
+
+                        row.Cells[(int)OverviewAddrColIndex.ObjName].ValueType = typeof(String);
+                        row.Cells[(int)OverviewAddrColIndex.ObjName].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.ObjName].Value = bacnetDevice.BACnetDeviceObject.ObjName;
+
+                        row.Cells[(int)OverviewAddrColIndex.VendorName].ValueType = typeof(String);
+                        row.Cells[(int)OverviewAddrColIndex.VendorName].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
+
+                        row.Cells[(int)OverviewAddrColIndex.ModelName].ValueType = typeof(String);
+                        row.Cells[(int)OverviewAddrColIndex.ModelName].ReadOnly = iGBool.True;
+                        row.Cells[(int)OverviewAddrColIndex.ModelName].Value = bacnetDevice.BACnetDeviceObject.ModelName;
+                    }
+                }
+            }
+
+            // Sorting happens after all rows are added, because matching devices are added in list
+            // order.
+            extGridOverviewAddr.Sort();
+
+            gridEndUpdate(extGridOverviewAddr);
+        }
+
+        /// <summary>
+        /// Lists the process-type objects of every device, with their limits and notification
+        /// class, one row per object. Other object types are skipped.
+        /// </summary>
+        private void fillGridOverviewSwGwNc(List<BACnetDevice> bacnetDeviceList)
+        {
+            extGridOverviewSwGwNc.Rows.Clear();
+
+            gridBeginUpdate(extGridOverviewSwGwNc);
+
+            for (int i = 0; i < bacnetDeviceList.Count; i++)
+            {
+                BACnetDevice bacnetDevice = bacnetDeviceList[i];
+
+                // The objects are searched by BinarySearch further down, so this list must stay
+                // sorted in the order BACnetProcessObject compares by.
+                for (int j = 0; j < bacnetDevice.BACnetObjectList.Count; j++)
+                {
+                    BACnetObject bacnetObject = bacnetDevice.BACnetObjectList[j];
+
+                    switch (bacnetObject.ObjId.Type)
+                    {
+                        case BACnetObjectType.ANALOG_INPUT:
+                        case BACnetObjectType.ANALOG_OUTPUT:
+                        case BACnetObjectType.ANALOG_VALUE:
+                        case BACnetObjectType.BINARY_INPUT:
+                        case BACnetObjectType.BINARY_OUTPUT:
+                        case BACnetObjectType.BINARY_VALUE:
+                        case BACnetObjectType.EVENT_ENROLLMENT:
+                        case BACnetObjectType.LOOP:
+                        case BACnetObjectType.MULTISTATE_INPUT:
+                        case BACnetObjectType.MULTISTATE_OUTPUT:
+                        case BACnetObjectType.NOTIFICATION_CLASS:
+                        case BACnetObjectType.MULTISTATE_VALUE:
+                        case BACnetObjectType.TREND_LOG:
+                        case BACnetObjectType.ACCUMULATOR:
+                        case BACnetObjectType.PULSE_CONVERTER:
+                        case BACnetObjectType.TREND_LOG_MULTIPLE:
+                            // The cast relies on every object of the listed types being a
+                            // BACnetProcessObject. If another type is added to the case list, it
+                            // must also derive from that class, or the cast throws.
+                            BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetObject;
+
+                            iGRow row = extGridOverviewSwGwNc.Rows.Add();
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.InstNum].ValueType = typeof(Int32);
+                            row.Cells[(int)OverviewSwGwNcColIndex.InstNum].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.InstNum].Value = bacnetDevice.DeviceNumber;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.DevName].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.DevName].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.DevName].Value = bacnetDevice.DeviceName;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.ObjId].ValueType = typeof(GridObjectIdentifier);
+                            row.Cells[(int)OverviewSwGwNcColIndex.ObjId].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.ObjId].Value = new GridObjectIdentifier(bacnetProcessObject.ObjId, null, null);
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.ObjName].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.ObjName].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.ObjName].Value = bacnetProcessObject.ObjName;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.Descr].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.Descr].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.Descr].Value = bacnetProcessObject.Descr;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.PresVal].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.PresVal].ReadOnly = iGBool.True;
+                            // The value is formatted as a PRESENT_VALUE property, so it gets the
+                            // object's own display format. When there is no value, the cell is
+                            // left null.
+                            row.Cells[(int)OverviewSwGwNcColIndex.PresVal].Value = bacnetProcessObject.PresentValue != null ? bacnetObject.FormatDisplayObject(new BACnetProperty(BACnetPropertyID.PRESENT_VALUE, bacnetProcessObject.PresentValue), null) : null;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.Unit].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.Unit].ReadOnly = iGBool.True;
+                            // Objects without a unit show an empty cell.
+                            row.Cells[(int)OverviewSwGwNcColIndex.Unit].Value = bacnetProcessObject.UnitId != null ? GetUnitTextShort(bacnetProcessObject.UnitId.Value) : "";
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.LoLimEn].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.LoLimEn].ReadOnly = iGBool.True;
+                            // Enabled limits are marked with "X", and disabled ones are left
+                            // blank.
+                            row.Cells[(int)OverviewSwGwNcColIndex.LoLimEn].Value = bacnetProcessObject.LowLimitEnable ? "X" : "";
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.LoLim].ValueType = typeof(Double);
+                            row.Cells[(int)OverviewSwGwNcColIndex.LoLim].ReadOnly = iGBool.True;
+                            // Both a missing limit and NaN leave the cell null, so NaN is never
+                            // shown as a number.
+                            row.Cells[(int)OverviewSwGwNcColIndex.LoLim].Value = bacnetProcessObject.LowLimit != null ? (!Double.IsNaN(bacnetProcessObject.LowLimit.Value) ? bacnetProcessObject.LowLimit.Value : (double?)null) : null;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.HiLimEn].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.HiLimEn].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.HiLimEn].Value = bacnetProcessObject.HighLimitEnable ? "X" : "";
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.HiLim].ValueType = typeof(Double);
+                            row.Cells[(int)OverviewSwGwNcColIndex.HiLim].ReadOnly = iGBool.True;
+                            row.Cells[(int)OverviewSwGwNcColIndex.HiLim].Value = bacnetProcessObject.HighLimit != null ? (!Double.IsNaN(bacnetProcessObject.HighLimit.Value) ? bacnetProcessObject.HighLimit.Value : (double?)null) : null;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.NcInst].ValueType = typeof(Int32);
+                            row.Cells[(int)OverviewSwGwNcColIndex.NcInst].ReadOnly = iGBool.True;
+                            // The value is boxed to object so the conditional can return either
+                            // the value or null.
+                            row.Cells[(int)OverviewSwGwNcColIndex.NcInst].Value = bacnetProcessObject.NotificationClass != null ? (object)bacnetProcessObject.NotificationClass.Value : null;
+
+                            row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].ValueType = typeof(String);
+                            row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].ReadOnly = iGBool.True;
+                            // The notification class description is looked up only in the same
+                            // device's object list. A class that is missing there gives an empty
+                            // description.
+                            if (bacnetProcessObject.NotificationClass != null)
+                            {
+                                // The search key is a NOTIFICATION_CLASS object whose instance is
+                                // the object's notification class number. For example, class 5
+                                // finds NOTIFICATION_CLASS 5.
+                                BACnetProcessObject ncObjSearch = new BACnetProcessObject(new LannonexObjectIdentifier(BACnetObjectType.NOTIFICATION_CLASS, (int)bacnetProcessObject.NotificationClass.Value));
+                                int iFoundNc = bacnetDevice.BACnetObjectList.BinarySearch(ncObjSearch);
+                                if (iFoundNc >= 0)
+                                {
+                                    ncObjSearch = (BACnetProcessObject)bacnetDevice.BACnetObjectList[iFoundNc];
+                                    row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].Value = ncObjSearch.Descr;
+                                }
+                                else
+                                {
+                                    row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].Value = "";
+                                }
+                            }
+                            else
+                            {
+                                row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].Value = "";
+                            }
+
+                            break;
+                        default:
+                            // Other object types add no row. continue moves on to the next object
+                            // in the inner loop.
+                            continue;
+                    }
+                }
+            }
+
+            gridEndUpdate(extGridOverviewSwGwNc);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,470 @@
+namespace ValbeRix
+{
+	using System;
+	using System.Collections.Generic;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Drawing.Printing;
+	using System.IO;
+	using System.Linq;
+	using System.Security.Cryptography;
+	using System.Windows.Forms;
+	using BACnet;
+	using BACnet.Access;
+	using BACnet.Basic;
+	using BACnet.Basic.Client;
+	using BACnet.ServiceModel;
+	using BACnet.Types;
+	using BACnet.UI;
+	using Lannonex.ScheduleUI.View;
+	using ValbeRix;
+	using ValbeRix.ClientCov;
+	using ValbeRix.CustomControls;
+	using ValbeRix.ScheduleCheck;
+	using ALROREN.Collections.Generic;
+	using ALROREN.Common;
+	using ALROREN.Common.Reporting;
+	using ALROREN.Common.Security;
+	using ALROREN.Controls;
+	using ALROREN.Database;
+	using CA.Systech.BACnet;
+	using ALROREN.Trend.TrendData;
+	using CA.UI;
+	using ExGrid = ValbeRix.CustomControls.ExGrid;
+	using Microsoft.Web.WebView2.Core;
+	/// <summary>Form for BACnet scanner application</summary>
+	public partial class MainForm : System.Windows.Forms.Form, ALROREN.Database.ITextProvider, ALROREN.Trend.ITrendConfig {
+
+		#region + Constants and enums ========================================================================
+
+		private MainForm.CommunicationState communicationState;
+		/// <summary>
+		/// This is wider than GridColMinWidth (35 against 30).
+		/// </summary>
+		private const int gridColVerticalWidth = 35;
+		public const int GridColMinWidth = 30;
+		/// <summary>
+		/// This is the text written into grid cells that stand for a true flag, so a check against
+		/// it must use this exact string.
+		/// </summary>
+		private const string gridEntryTrue = "X";
+		/// <summary>
+		/// This is a bare line feed, not Environment.NewLine, used as the line separator inside
+		/// grid cell text.
+		/// </summary>
+		public const string gridLF = "\n";
+		/// <summary> For imageListGridObjects</summary>
+		public const int ObjectsImageIndexEmpty					 = -1;
+		/// <summary>
+		/// The command-priority entries are laid out so that BACnet priority p maps to image index
+		/// p - 1. For example, priority 8 maps to index 7 and priority 16 maps to index 15. These
+		/// values must stay in the same order as the images in imageListGridObjects.
+		/// </summary>
+		public const int ObjectsImageIndexCmdPrio1				 = 0;
+		public const int ObjectsImageIndexCmdPrio2				 = 1;
+		public const int ObjectsImageIndexCmdPrio3				 = 2;
+		public const int ObjectsImageIndexCmdPrio4				 = 3;
+		public const int ObjectsImageIndexCmdPrio5				 = 4;
+		public const int ObjectsImageIndexCmdPrio6				 = 5;
+		public const int ObjectsImageIndexCmdPrio7				 = 6;
+		public const int ObjectsImageIndexCmdPrio8				 = 7;
+		public const int ObjectsImageIndexCmdPrio9				 = 8;
+		public const int ObjectsImageIndexCmdPrio10				 = 9;
+		public const int ObjectsImageIndexCmdPrio11				 = 10;
+		public const int ObjectsImageIndexCmdPrio12				 = 11;
+		public const int ObjectsImageIndexCmdPrio13				 = 12;
+		public const int ObjectsImageIndexCmdPrio14				 = 13;
+		public const int ObjectsImageIndexCmdPrio15				 = 14;
+		public const int ObjectsImageIndexCmdPrio16				 = 15;
+		/// <summary>
+		/// The indexes from here to 31 continue the same contiguous run in imageListGridObjects.
+		/// Inserting or removing an image in the list shifts every later constant.
+		/// </summary>
+		public const int ObjectsImageIndexCmdPrioLifeSafety		 = 16;
+		public const int ObjectsImageIndexCmdPrioUnitProtect	 = 17;
+		public const int ObjectsImageIndexCmdPrioManual			 = 18;
+		public const int ObjectsImageIndexCmdPrioSchedule		 = 19;
+		public const int ObjectsImageIndexInAlActive			 = 20;
+		public const int ObjectsImageIndexInAlActiveAcked		 = 21;
+		public const int ObjectsImageIndexInAlInactiveNotAcked	 = 22;
+		public const int ObjectsImageIndexFltActive				 = 23;
+		public const int ObjectsImageIndexFltActiveAcked		 = 24;
+		public const int ObjectsImageIndexFltInactiveNotAcked	 = 25;
+		public const int ObjectsImageIndexOvr					 = 26;
+		public const int ObjectsImageIndexOoS					 = 27;
+		public const int ObjectsImageIndexTrend					 = 28;
+		public const int ObjectsImageIndexSchedule				 = 29;
+		public const int ObjectsImageIndexEventDetectionEnable	 = 30;
+		public const int ObjectsImageIndexEventAlgorithmInhibit	 = 31;
+
+		#endregion
+
+
+		#region + Fields =====================================================================================
+
+		/// <summary>
+		/// This starts at 0 and is exposed only through the read-only ReturnCode property.
+		/// </summary>
+		private int returnCode = 0;
+
+		private AppSettings appSettings;
+		private PrjSettings prjSettings;
+		private PrjInfo prjInfo;
+		private ObjAttrInfo objAttrInfo;
+
+		/// <summary>
+		/// Callers of BACVendorList receive this same instance, so changes they make are visible to
+		/// the form.
+		/// </summary>
+		private ALROREN.Collections.Generic.SortedArrayList<BACnet.UI.BACnetObjectWizardForm.BACnetVendor> bacVendorList = new ALROREN.Collections.Generic.SortedArrayList<BACnet.UI.BACnetObjectWizardForm.BACnetVendor>( true );
+
+		private bool isInitialized;
+		private bool readExtPropertiesInProgress;
+
+		private MainForm.LicenseActivationFlags licenseActivation;
+
+		/// <summary>
+		/// This is a Windows Forms timer, so its Tick handler runs on the UI thread and may touch
+		/// controls directly. It is created together with the form.
+		/// </summary>
+		private System.Windows.Forms.Timer refreshTimer = new System.Windows.Forms.Timer();
+		private BACnet.UI.ScanFilter scanFilter = new BACnet.UI.ScanFilter();
+		/// <summary>
+		/// Setting for current selected device only
+		/// </summary>
+		private BACnetDevice curBACnetDevice;
+		/// <summary>
+		/// For prf only, determine whether to use DOC settings (default) or overwrite by app settings.
+		/// </summary>
+		public static bool UseDocSettings = false;
+		private string test;
+
+		private BACnetTreeNode bacnetTreeNode;
+		private HistoryTreeNode historyTreeNode;
+		private ScanTreeNode scanTreeNode;
+		/// <summary>
+		/// This is the colour used to mark differences when a scan is compared with saved history.
+		/// </summary>
+		private System.Drawing.Color histDiffColor = System.Drawing.Color.Red;
+
+		private System.Collections.Generic.List<OdbUnit> odbUnitList = new System.Collections.Generic.List<OdbUnit>();
+
+		private System.Drawing.Printing.PageSettings printPageSettings;
+		private ALROREN.Common.Reporting.ReportBuilder.Layout reportLayout;
+
+		// Only true when commands from MenuStrips File -> Open or File -> New (or IOMngState set) are to be used:
+		private bool mustReadObjAttrProperties = false;
+
+		private CommunicationHandler communicationHandler;
+
+		/// <summary>
+		/// This is nullable so that having no licensed limit can be told apart from a limit of
+		/// zero.
+		/// </summary>
+		private System.Nullable<int> maxLicensedObjects;
+		private int maxScannedObjects;
+		private int maxScannedDevices;
+
+		/// <summary>
+		/// The outer key is the BACnet object type, as in BACReliabilitiesDictionary. The inner
+		/// dictionary maps a property ID to its display text. An object type can appear only once
+		/// as an outer key.
+		/// </summary>
+		private System.Collections.Generic.Dictionary<uint, System.Collections.Generic.Dictionary<BACnet.Types.BACnetPropertyID, string>> bacPropertiesDictionary =
+			new System.Collections.Generic.Dictionary<uint, System.Collections.Generic.Dictionary<BACnet.Types.BACnetPropertyID, string>>();
+
+		private System.Collections.Generic.Dictionary<uint, System.Collections.Generic.Dictionary<BACnet.Types.BACnetReliability, string>> bacReliabilitiesDictionary =
+			new System.Collections.Generic.Dictionary<uint, System.Collections.Generic.Dictionary<BACnet.Types.BACnetReliability, string>>();
+
+
+		/// <summary>
+		/// This holds the properties currently shown. It is reused rather than replaced, so code
+		/// that keeps a reference sees later changes.
+		/// </summary>
+		private System.Collections.Generic.List<BACnetProperty> curPropertyList = new System.Collections.Generic.List<BACnetProperty>();
+
+		private static MainForm current = null;
+		private System.Collections.Generic.List<string> exportImageTextList = new System.Collections.Generic.List<string>();
+
+		private ALROREN.Common.LogFile logFile;
+
+		#endregion
+
+
+		#region + Controls ===================================================================================
+
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.StatusStrip statusStrip;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelIdle;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelTime;
+		private System.Windows.Forms.MenuStrip menuStrip;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtras;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileScan;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFile;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileExit;
+		private System.Windows.Forms.TreeView treeView;
+		private System.Windows.Forms.Panel panelEmpty;
+		private System.Windows.Forms.ImageList imageListTree;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripTreeScan;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasScan2;
+		private ALROREN.Controls.ExtGrid extGridOverviewGeneral;
+		private TenTec.Windows.iGridLib.iGCellStyle iGrid1DefaultCellStyle;
+		private TenTec.Windows.iGridLib.iGColHdrStyle iGrid1DefaultColHdrStyle;
+		private TenTec.Windows.iGridLib.iGCellStyle iGrid1RowTextColCellStyle;
+		private ALROREN.Controls.ExtGrid extGridOverviewObjTypes;
+		private ALROREN.Controls.ExtGrid extGridOverviewDevices;
+		private ALROREN.Controls.ExtGrid extGridDevicesVersion;
+		private ALROREN.Controls.ExtGrid extGridDevicesProtocol;
+		private ALROREN.Controls.ExtGrid extGridDevicesServices;
+		private ALROREN.Controls.ExtGrid extGridDevicesObjTypes;
+		private ALROREN.Controls.ExtGrid extGridDevicesDateTime;
+		private ALROREN.Controls.ExtGrid extGridDevicesBackupRestore;
+		private ALROREN.Controls.ExtGrid extGridOverviewVendors;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFilePrint;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemHelp;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemHelpInfo;
+		private System.Windows.Forms.ToolStrip toolStrip;
+		private System.Windows.Forms.ToolStripButton toolStripButtonRefresh;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+		private System.Windows.Forms.ToolStripButton toolStripButtonHelpInfo;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+		private System.Windows.Forms.ToolStripButton toolStripButtonPrint;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemView;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewVendorList;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileCreateEde;
+		private System.Windows.Forms.TabControl tabControlProperties;
+		private System.Windows.Forms.TabPage tabPageProperties;
+		private System.Windows.Forms.TabPage tabPageDatelist;
+		private System.Windows.Forms.TabPage tabPageSchedule;
+		private WeekCalendarUserControl weekCalendarUserControl;
+		private System.Windows.Forms.Panel panelProperties;
+		private System.Windows.Forms.Label labelObjName;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+		private System.Windows.Forms.ToolStripButton toolStripButtonScan;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasSettings;
+		private System.Windows.Forms.TabPage tabPageLoop;
+		private ALROREN.Controls.ExtGrid extGridProperties;
+		private TenTec.Windows.iGridLib.iGCellStyle iGrid1DefaultCellStyle1;
+		private TenTec.Windows.iGridLib.iGColHdrStyle iGrid1DefaultColHdrStyle1;
+		private TenTec.Windows.iGridLib.iGCellStyle iGrid1RowTextColCellStyle1;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripTreeHistLoad;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemHistLoad;
+		private HistLegendUserControl histLegendUserControl;
+		private LoopUserControl loopUserControl;
+		private ALROREN.Controls.ExtGrid extGridObjectsDefault;
+		private System.Windows.Forms.ImageList imageListGridObjects;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasSettingsBACnetStackConfig;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemHelpThemes;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripTreeHistSave;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemHistSave;
+		private ALROREN.Controls.ExtGrid extGridObjectsTrendlog;
+		private ALROREN.Controls.ExtGrid extGridObjectsNotificationClassAssigned;
+		private ALROREN.Controls.ExtGrid extGridObjectsCalendar;
+		private ALROREN.Controls.ExtGrid extGridObjectsDevice;
+		private ALROREN.Controls.ExtGrid extGridObjectsSchedule;
+		private System.Windows.Forms.TabPage tabPageNotificationClassObjects;
+		private ALROREN.Controls.ExtGrid extGridNotificationClassObjects;
+		private System.Windows.Forms.TabControl tabControlObjectsNotificationClass;
+		private System.Windows.Forms.TabPage tabPageObjectsNotificationClassAssigned;
+		private System.Windows.Forms.TabPage tabPageObjectsNotificationClassUnassigned;
+		private ALROREN.Controls.ExtGrid extGridObjectsNotificationClassUnassigned;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelFilter;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileNew;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileOpen;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileDelete;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+		private System.Windows.Forms.ToolStripButton toolStripButtonFileNew;
+		private System.Windows.Forms.ToolStripButton toolStripButtonFileOpen;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+		private System.Windows.Forms.Panel panelGridsWithLegend;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripTreeObjAttr;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjAttrForm;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibility;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibilityTextLength;
+		private ALROREN.Controls.ExtGrid extGridOverviewAddr;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibilityObjName;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibilityNC;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelLocalAddress;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripGridCopyObjName;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemCopyObjName;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripGridObjDefault;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemCopyObjName2;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAckAlarm;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAckAlarmToOffNormal;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAckAlarmToFault;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAckAlarmToNormal;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAckAlarmAll;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripObjectNew;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjectNew;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemDelete;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjAttrForm2;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjAttrForm3;
+		private System.Windows.Forms.ContextMenuStrip contextMenuStripTreeDevice;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjAttrForm4;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemCreateEde;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelDevObj;
+		private ALROREN.Controls.ExtGrid extGridOverviewDevicesObjTypes;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibilityApdu;
+		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelCommunicationState;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasLicenseInfo;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewCrossRef;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator14;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibilityCovIncrement;
+		private Lannonex.ScheduleUI.YearCalendarUserControl yearCalendarUserControl;
+		private ALROREN.Controls.ExtGrid extGridOverviewSwGwNc;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemEditFindReplace;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjAttrFormTrend;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemObjAttrFormSchedule;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewKnownDevices;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator15;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator16;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewReadBdt;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewReadFdt;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasConnectionTest;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewWatchlist;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasWatchlistShow;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasWatchlistNew;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasWatchlistDelete;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAddToWatchlist2;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemAddToWatchlist;
+		private System.Windows.Forms.ComboBox comboBoxPropertyFilter;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewDeviceAddressBindings;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemFileCSVExport;
+		private System.Windows.Forms.ToolStripButton toolStripButtonCSVExport;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator18;
+		private ValbeRix.CustomControls.DefaultTextToolStripComboBox defaultTextToolStripComboBoxWatchlist;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewEventViewer;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator19;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator20;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator21;
+		private System.Windows.Forms.ToolStripButton toolStripButtonEventViewer;
+		private System.Windows.Forms.SplitContainer splitContainer;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemEdit;
+		private System.Windows.Forms.ToolStripSeparator toolStripSeparator22;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasSettingsValbeRix;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemExtrasSettingsBACnet;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPlausibilityClientCovIncrement;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemViewTrendlogExport;
+
+		#endregion
+
+
+		#region + Construction and Destruction ===============================================================
+
+		/// <summary>
+		/// Initializes a new instance of the MainForm.
+		/// </summary>
+		public MainForm()
+		{
+			InitializeComponent();
+
+			// Current is set before any settings object exists, so code that reaches
+			// MainForm.Current during construction sees a form whose appSettings, prjSettings and
+			// prjInfo are still null. It always points to the most recently constructed instance.
+			current = this;
+			// UseDocSettings is static and outlives any single form, so it is reset here before
+			// checkUseDocSettings runs. Otherwise a value left by an earlier instance would carry
+			// into the check.
+			UseDocSettings = false;
+			checkUseDocSettings();
+
+			// These flags are cleared explicitly because the constructor must leave the form in a
+			// known not-yet-initialized state, whatever the designer code did.
+			this.isInitialized = false;
+			this.readExtPropertiesInProgress = false;
+
+			this.prjInfo = new PrjInfo();
+
+			this.appSettings = new AppSettings();
+			this.prjSettings = new PrjSettings();
+
+			// This runs after InitializeComponent, so it overrides whatever visibility the
+			// designer assigned to the label. Moving it above that call would let the designer
+			// value win.
+			this.toolStripStatusLabelLocalAddress.Visible = false;
+		}
+
+		#endregion
+
+
+		#region + Properties =================================================================================
+
+		public static MainForm Current {
+			get { return current; }
+		}
+		public int ReturnCode {
+			get { return this.returnCode; }
+		}
+		public ALROREN.Collections.Generic.SortedArrayList<BACnet.UI.BACnetObjectWizardForm.BACnetVendor> BACVendorList {
+			get {return this.bacVendorList;}
+		}
+		public AppSettings AppSettings {
+			get {return this.appSettings;}
+		}
+		/// <summary>
+		/// This returns the live list, not a copy, so callers that add or remove units change the
+		/// form's own data.
+		/// </summary>
+		public System.Collections.Generic.List<OdbUnit> OdbUnitList {
+			get {return this.odbUnitList;}
+		}
+		public CommunicationHandler CommunicationHandler {
+			get {return this.communicationHandler;}
+		}
+		public ScanTreeNode ScanTreeNode {
+			get {return this.scanTreeNode;}
+		}
+		public PrjSettings PrjSettings {
+			get {return this.prjSettings;}
+		}
+		public PrjInfo PrjInfo {
+			get {return this.prjInfo;}
+		}
+		public MainForm.LicenseActivationFlags LicenseActivation {
+			get {return this.licenseActivation;}
+		}
+		public System.Drawing.Printing.PageSettings PrintPageSettings {
+			get {return this.printPageSettings;}
+		}
+		internal ALROREN.Common.LogFile LogFile {
+			get {return this.logFile;}
+		}
+		public ALROREN.Common.Reporting.ReportBuilder.Layout ReportLayout {
+			get {return this.reportLayout;}
+		}
+		/// <summary>Dictionary with key =  BACnet object type, value = Dictionary with key = Reliability (code), value = Reliability (string) </summary>
+		public System.Collections.Generic.Dictionary<uint, System.Collections.Generic.Dictionary<BACnet.Types.BACnetReliability, string>> BACReliabilitiesDictionary {
+			get {return this.bacReliabilitiesDictionary;}
+		}
+		/// <summary>
+		/// The setter does no checks, so a null value is accepted and readers must allow for it.
+		/// </summary>
+		public BACnetDevice CurBACnetDevice { 
+			get { return this.curBACnetDevice; } 
+			set { this.curBACnetDevice = value; } 
+		}
+
+		#endregion
+
+
+		#region + Methods =====================================================================================
+
+		#region   + Main ...........................................................................................
+
+		/// <summary>
+		/// Subscribers receive ObjAttrInfoEventArgs. Raising the event while no handler is attached
+		/// would need a null check.
+		/// </summary>
+		public event EventHandler<ObjAttrInfoEventArgs> ObjAttrInfoEvent;
+
+
+		#endregion
+
+		#endregion
+	}
+}
