@@ -10,13 +10,9 @@ namespace ValbeRix;
 
 public partial class MainForm : Form, ITextProvider, ITrendConfig
 {
-	public const int ObjectsImageIndexCmdPrio11 = 10;
 
-	public const int ObjectsImageIndexCmdPrio12 = 11;
 
-	private ExtGrid extGridDevicesProtocol;
 
-	private ExtGrid extGridDevicesServices;
 
 	private void fillGridDevicesProtocol(List<BACnetDevice> bacnetDeviceList, HistData histData)
 	{

@@ -35,36 +35,16 @@ namespace ValbeRix
         /// indexes when filling the grid (10..15) and as image-list indexes for tooltips (20..31).
         /// Changing one meaning changes the other.
         /// </summary>
-        public const int ObjectsImageIndexCmdPrio11 = 10;
-        public const int ObjectsImageIndexCmdPrio12 = 11;
-        public const int ObjectsImageIndexCmdPrio13 = 12;
-        public const int ObjectsImageIndexCmdPrio14 = 13;
-        public const int ObjectsImageIndexCmdPrio15 = 14;
-        public const int ObjectsImageIndexCmdPrio16 = 15;
-        public const int ObjectsImageIndexCmdPrioUnitProtect = 17;
-        public const int ObjectsImageIndexInAlActive = 20;
-        public const int ObjectsImageIndexOoS = 27;
 
-        public const int ObjectsImageIndexTrend = 28;
-        public const int ObjectsImageIndexSchedule = 29;
 
-        public const int ObjectsImageIndexEventAlgorithmInhibit = 31;
 
-        private PrjSettings prjSettings;
-        private bool readExtPropertiesInProgress;
-        private ExtGrid extGridDevicesBackupRestore;
-        private ExtGrid extGridObjectsDefault;
-        private Color histDiffColor;
 
         // Die einzelnen Elemente sind nach Gerätenummer und Objekt-Id sortiert.
-        public static List<DevObjCrossReference> TrendDevObjCrossRefList;
-        public static List<DevObjCrossReference> ScheduleDevObjCrossRefList;
 
         /// <summary>
         /// When set, a pending property-read callback stops communication instead of updating the
         /// grid, so the read chain ends during shutdown.
         /// </summary>
-        public static bool IsClosing;
 
 
         // -------------------------------------------------------------------------

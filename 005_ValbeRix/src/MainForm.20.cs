@@ -53,17 +53,6 @@ namespace ValbeRix
     /// Null until assigned, so callers must check before use.
     /// </summary>
     static internal byte[] LocalVmac = null;
-    /// <summary>
-    /// Member order is the column index in the device object type grid; inserting or reordering
-    /// members shifts every column after it.
-    /// </summary>
-    private enum ColumnTypeGridDevicesObjTypes
-    { DevInstNum, VendorName, ModelName, FirmwareRevision, Accumulator, AnalogInput, AnalogOutput, AnalogValue, Average, BinaryInput, BinaryOutput,
-      BinaryValue, BitStringValue, Calendar, CharacterStringValue, Command, DateValue, DateTimeValue, Device, EventEnrollment, Eventlog, File, GlobalGroup,
-      Group, IntegerValue, LargeAnalogValue, LifeSafetyPoint, LifeSafetyZone, LightingOutput, Loop, MultistateInput, MultistateOutput, MultistateValue,
-      NetworkPort, NotificationClass, OctetStringValue, PositiveIntegerValue, Program, PulseConverter, Schedule, StructuredView, TimeValue, Trendlog,
-      TrendlogMultiple
-    } // enum ColumnTypeGridDevicesObjTypes
 
     /// <summary>
     /// Each ColumnType enum gives column positions for one grid, so changing the member order moves
@@ -73,13 +62,7 @@ namespace ValbeRix
     { DevInstNum, VendorName, VendorIdentifier, ModelName, ObjName, Descr, FirmwareRevision, AppSoftwareRevision
     } // enum ColumnTypeGridDevicesVersion
 
-    private enum ColumnTypeGridDevicesDateTime
-    { DevInstNum, VendorName, ModelName, FirmwareRevision, LocalDate, LocalTime, UtcOffset, DaylightSavingsStatus
-    } // enum ColumnTypeGridDevicesDateTime
 
-    private enum ColumnTypeGridDevicesBackupRestore
-    { DevInstNum, VendorName, ModelName, FirmwareRevision, LastRestoreTime, BackupFailureTimeout
-    } // enum ColumnTypeGridDevicesBackupRestore
 
     private enum ColumnTypeGridDevicesProtocol
     { DevInstNum, VendorName, ModelName, FirmwareRevision, ProtocolVersion, ProtocolRevision, MaxApduLengthAccepted, SegmentationSupported,
@@ -112,10 +95,6 @@ namespace ValbeRix
     private enum ColumnTypeGridObjectsNotificationClassUnassigned
     { ObjId, ObjName, Descr, NotificationClass }
 
-    private enum ColumnTypeGridObjectsDefault
-    { ObjId, ObjName, Descr, Value, Unit, ElapsedActiveTime, CmdPrio, InAlarm, Fault, Overridden, OutOfService, EventDetectionEnable,
-      EventAlgorithmInhibit, ObjType, Trend, Schedule
-    }
 
     private enum ColumnTypeGridObjectsCalendar { ObjId, ObjName, Descr, Value }
 

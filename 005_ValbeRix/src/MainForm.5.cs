@@ -11,20 +11,9 @@ namespace ValbeRix {
     public partial class MainForm : Form, ITextProvider, ITrendConfig {
         #region Constants
 
-        public const int ObjectsImageIndexCmdPrio11 = 10;
-        public const int ObjectsImageIndexCmdPrio12 = 11;
-        public const int ObjectsImageIndexCmdPrio13 = 12;
-        public const int ObjectsImageIndexCmdPrioUnitProtect = 17;
-        public const int ObjectsImageIndexTrend = 28;
 
         #endregion
         #region Types
-        private ALROREN.Controls.ExtGrid extGridOverviewDevices;
-        private ALROREN.Controls.ExtGrid extGridDevicesVersion;
-        private ALROREN.Controls.ExtGrid extGridDevicesProtocol;
-        private ALROREN.Controls.ExtGrid extGridOverviewVendors;
-        private ALROREN.Controls.ExtGrid extGridOverviewAddr;
-        private ALROREN.Controls.ExtGrid extGridOverviewSwGwNc;
         private void initGridOverviewDevices()
         {
             // These ten properties give the headers after the device instance column, with network

@@ -20,29 +20,7 @@ namespace ValbeRix {
         /// is wider than the MinWidth of 30 set on every column, so users can shrink these columns
         /// slightly but not hide them.
         /// </summary>
-        private const int gridColVerticalWidth = 35;
-        public const Int32 ObjectsImageIndexCmdPrio11 = 10;
-        public const Int32 ObjectsImageIndexCmdPrio12 = 11;
-        public const Int32 ObjectsImageIndexCmdPrio13 = 12;
-        public const Int32 ObjectsImageIndexCmdPrio14 = 13;
-        public const Int32 ObjectsImageIndexCmdPrio15 = 14;
-        public const Int32 ObjectsImageIndexCmdPrio16 = 15;
-        public const Int32 ObjectsImageIndexCmdPrioUnitProtect = 17;
-        public const Int32 ObjectsImageIndexCmdPrioManual = 18;
-        public const Int32 ObjectsImageIndexCmdPrioSchedule = 19;
-        public const Int32 ObjectsImageIndexInAlActive = 20;
-        public const Int32 ObjectsImageIndexInAlActiveAcked = 21;
-        public const Int32 ObjectsImageIndexInAlInactiveNotAcked = 22;
-        public const Int32 ObjectsImageIndexFltActive = 23;
-        public const Int32 ObjectsImageIndexFltActiveAcked = 24;
-        public const Int32 ObjectsImageIndexFltInactiveNotAcked = 25;
-        public const Int32 ObjectsImageIndexOvr = 26;
-        public const Int32 ObjectsImageIndexOoS = 27;
-        public const Int32 ObjectsImageIndexTrend = 28;
-        public const Int32 ObjectsImageIndexSchedule = 29;
-        public const Int32 ObjectsImageIndexEventAlgorithmInhibit = 31;
 
-        private ExtGrid extGridDevicesServices;
         private void initGridDevicesServices() {
             BACnetPropertyID[] bACnetPropertyIDs = {
                 BACnetPropertyID.PROP_VENDOR_NAME,

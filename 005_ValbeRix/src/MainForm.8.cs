@@ -14,7 +14,6 @@ namespace ValbeRix
         #region Constants
 
         #region Images
-        public const int ObjectsImageIndexCmdPrioSchedule = 19;
         #endregion
 
         #endregion
@@ -22,14 +21,6 @@ namespace ValbeRix
         #region Controls
 
         // extended grids
-        private ExtGrid extGridProperties;
-        private ExtGrid extGridObjectsTrendlog;
-        private ExtGrid extGridObjectsNotificationClassAssigned;
-        private ExtGrid extGridObjectsCalendar;
-        private ExtGrid extGridObjectsDevice;
-        private ExtGrid extGridObjectsSchedule;
-        private ExtGrid extGridNotificationClassObjects;
-        private ExtGrid extGridObjectsNotificationClassUnassigned;
         #endregion
 
 

@@ -795,14 +795,6 @@ namespace ValbeRix
 
         #endregion
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 
     #endregion
