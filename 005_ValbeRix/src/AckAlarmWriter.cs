@@ -12,16 +12,9 @@ using Lannonex.Data.Converters;
 using Lannonex.Data.RegulatorBehavior;
 using BACnet.UI;
 using BACnet.UI.Controller;
-using BACnet.UI.View;
-using BACnet.UI.Views;
 using Core.Utils;
-using Lannonex.Data.Business.Report;
-using Lannonex.Data.Business.Report.XLSx;
-using Lannonex.Data.Business.Report.SpreadsheetGear;
-using Lannonex.Data.Business.Report.Text;
 using System.Windows.Forms;
 using System.Threading;
-using LANNONEXScheduleHelper;
 
 
 namespace ValbeRix

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 
 using BACnet;
 using BACnet.Types;
-using BACnet.Utilities;
-using BACnet.Devices;
 using BACnet.Services;
-using BACnet.ApplicationLayerCodec;
 
 using Lannonex;
 using Lannonex.Data;
-using Lannonex.BacnetUtil; 
 
 using System.Windows.Forms;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Lannonex.Data;
 using BACnet.Types;
-using Lannonex.Relational;
-using BACnet.UI.BACnetObjectWizardForm.BACnetProcessObjProperties;
 using Lannonex.Data.Schedule;
 using BACnet.UI.BACnetObjectWizardForm;
 

@@ -8,7 +8,6 @@ using BACnet.ServiceModel;
 using BACnet.ServiceModel.Requests;
 using Lannonex.Data;
 using Lannonex.Data.ServiceInfo;
-using Lannonex.Data.BACnetSpec;
 using BACnet.Types;
 
 namespace ValbeRix

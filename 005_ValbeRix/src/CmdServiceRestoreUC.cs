@@ -4,14 +4,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using BACnet.Services.Client;
-using BACnet.Services.Common;
 using TenTec.Windows.iGridLib;
 using BACnet;
 using BACnet.Types;
-using BACnet.ComplexTypes;
-using Trend.Access;
 using Lannonex.Data.ServiceInfo;
-using Lannonex.CmdService;
 using Lannonex.Data;
 
 namespace ValbeRix

@@ -11,7 +11,6 @@ using BACnet.Types;
 using BACnet.ServiceModel;
 using BACnet.ServiceModel.Advanced;
 using BACnet.ServiceModel.Requests;
-using BACnet.UI.Windows;
 
 using Lannonex.Data;
 using Lannonex.Data.ServiceInfo;

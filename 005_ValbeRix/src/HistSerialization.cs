@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BACnet.Types;
-using Lannonex.Data.Odbc;
-using Lannonex.Data.Sql;
 using Lannonex.Data;
-using Lannonex.Data.Model;
-using Lannonex.Data.SQLite;
-using LannonexBACnetUI;
 using Core.Utils;
 using BACnet.Access;
 using ValbeRix;

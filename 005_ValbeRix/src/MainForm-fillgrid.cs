@@ -9,22 +9,15 @@ using BACnet.Services;
 using BACnet.UI;
 
 using ALROREN.Database;
-using CA.Threading;
-using CA.Event;
 using CA.File;
-using CA.Xml;
-using CA.Net;
 using ALROREN.Controls;
 using ALROREN.Collections.Generic;
-using CA.Net.Dns;
 using ALROREN.Trend;
 
 using Lannonex.Data;
 
 using Trend;
-using Control178;
 
-using LannonexSchedule;
 
 using ValbeRix.Properties;
 

@@ -7,15 +7,9 @@ using System.Windows.Forms;
 
 using BACnet;
 using Lannonex = BACnet.ASHRAE_135;
-using CA.BacnetRouter.BbmdDevices;
 using ALROREN.Controls;
 using ALROREN.Database;
-using CA.DB;
-using CA.H64Map;
-using CA.Language;
-using CA.ObjectEditControls;
 using CA.Schedule;
-using CA.TextEdit;
 using ALROREN.Utils;
 
 namespace ValbeRix

@@ -8,19 +8,14 @@ using System.Linq;
 using System.Windows.Forms;
 using BACnet;
 using BACnet.Access;
-using BACnet.Application;
 using BACnet.Types;
-using BACnet.Utils;
 using BACnet.UI;
-using BACnet.UI.Controls;
 using ValbeRix.Properties;
 using Lannonex.Data;
 using ALROREN.Controls;
 using ALROREN.Database;
 using ALROREN.Trend;
 using Core.Utils;
-using Core.Win.Data;
-using Core.Win.Controls;
 using TenTec.Windows.iGridLib;
 
 

@@ -21,7 +21,6 @@ using Lannonex.Data.Schedule;
 using System.ComponentModel;
 using ReportBuilder;
 using CoreTypes;
-using ZALBEFEN.Controls;
 using Control178Mng;
 using Microsoft.VisualBasic.PowerPacks;
 using ALROREN.Controls;

@@ -1,8 +1,5 @@
 #region Namespaces
 
-using BACnet.Access.BACnetAccessService;
-using BACnet.Access.BACnetClient;
-using BACnet.Access.BACnetConvert;
 using BACnet.ServiceModel;
 using BACnet.Types;
 using BACnet.UI;
@@ -11,10 +8,8 @@ using CA;
 using ALROREN.Collections.Generic;
 using ALROREN.Controls;
 using ALROREN.Database;
-using CA.StateMachine;
 using ALROREN.Trend;
 using Control178Mng;
-using Core.PerfLog;
 using Core.Utils;
 using System;
 using System.Collections;
@@ -33,7 +28,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using TenTec.Windows.iGridLib;
 using static ValbeRix.MainForm;
-using LannoNex.Trend2;
 
 #endregion
 

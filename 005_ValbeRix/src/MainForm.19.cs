@@ -22,18 +22,13 @@ using BACnet.UI.BACnetObjectWizardForm;
 
 using CA;
 using ALROREN.Database;
-using ALROREN.Common.Xml;
 using ALROREN.Common.License;
-using ALROREN.Common.ValbeRix;
-using ALROREN.Common.Communication;
 using CA.File;
 
 using LannonexScheduleUI;
 using ReportBuilder;
 
-using ALROREN.Common.Reports;
 
-using CA.ScreenMessages;
 using ValbeRix.Properties;
 using ALROREN.Trend;
 

@@ -21,10 +21,8 @@ using Mng = CA.Control178.Mng;
 using Utl = Core.Utils;
 using CoreTypes = CA.CoreTypes;
 using BACnet.Types;
-using BACnet.Types.Keywords;
 using BACnet.ServiceModel;
 using BACnet.Access;
-using BACnet.NetStat;
 
 namespace ValbeRix
 {

@@ -5,18 +5,13 @@ using System.Net;
 using System.Windows.Forms;
 
 using BACnet;
-using BACnet.Esp;
-using BACnet.Mstp;
 using BACnet.ServiceModel;
 using BACnet.Types;
 using Lannonex.Data;
-using LannonexScheduleLib;
 using ALROREN.Database;
 using ALROREN.Trend;
 using Trend;
-using BACnet.Security;
 
-using Lannonex.UI.Controls;
 
 namespace ValbeRix
 {

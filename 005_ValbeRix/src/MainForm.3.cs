@@ -3,39 +3,21 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using BACnet;
-using BACnet.Ashrae;
-using BACnet.Conformance;
-using BACnet.DiscoveryConformance;
 using BACnet.Types;
-using CA.DeviceDiscovery;
-using CoreTypes.Enums;
 using System.IO.Compression;
-using CommFramework;
-using Core.Crypto;
-using Core.Xml;
-using CA.Scripts;
 using TenTec.Windows.iGridLib;
 using CA.Schedule;
 using ALROREN.Trend;
-using CA.Filter;
 using ALROREN.Utils;
-using CA.Loaders;
 using System.Management;
 using System.Xml.Linq;
-using CA.BacnetTools;
 using Lannonex.Data;
 using BACnet.Access;
 using BACnet.ServiceModel;
-using ReportBuilder.Layout;
-using CA.PrjLoader;
 using ALROREN.Database;
 using System.Reflection.Emit;
 using Control178Mng;
-using ValbeRix.Loaders;
-using ValbeRix.TrendChart;
-using ValbeRix.Helpers;
 
-using ValbeRix.Functions;
 
 
 namespace ValbeRix

@@ -8,10 +8,7 @@ using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
 using Core.Utils;
 using BACnet.Access;
-using BACnet.ModelAccess;
-using BACnet.ElementModel;
 using BACnet.Types;
-using BACnet.Types.Constructed;
 using BACnet.ServiceModel;
 using BACnet.UI;
 using Lannonex.Data;
@@ -23,7 +20,6 @@ using TenTec.Windows.iGridLib;
 using LannonexScheduleUI;
 using ALROREN.Trend;
 using ALROREN.Collections.Generic;
-using Lannonex.Scheduling;
 using System.IO.Compression;
 using ValbeRix.Properties;
 

@@ -8,7 +8,6 @@ namespace ValbeRix {
     using TenTec.Windows.iGridLib;
 
     using ALROREN.Controls;
-    using CA.COV;
     using ALROREN.Database;
 
     using LannonexScheduleUI;

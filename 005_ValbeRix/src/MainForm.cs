@@ -11,25 +11,16 @@ namespace ValbeRix
 	using System.Windows.Forms;
 	using BACnet;
 	using BACnet.Access;
-	using BACnet.Basic;
-	using BACnet.Basic.Client;
 	using BACnet.ServiceModel;
 	using BACnet.Types;
 	using BACnet.UI;
-	using Lannonex.ScheduleUI.View;
 	using ValbeRix;
-	using ValbeRix.ClientCov;
 	using ValbeRix.CustomControls;
-	using ValbeRix.ScheduleCheck;
 	using ALROREN.Collections.Generic;
 	using ALROREN.Common;
 	using ALROREN.Common.Reporting;
-	using ALROREN.Common.Security;
 	using ALROREN.Controls;
 	using ALROREN.Database;
-	using CA.Systech.BACnet;
-	using ALROREN.Trend.TrendData;
-	using CA.UI;
 	using ExGrid = ValbeRix.CustomControls.ExGrid;
 	using Microsoft.Web.WebView2.Core;
 	/// <summary>Form for BACnet scanner application</summary>

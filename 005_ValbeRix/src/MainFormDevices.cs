@@ -3,7 +3,6 @@ using Lannonex.Data;
 using BACnet.Types;
 using ALROREN.Controls;
 using ALROREN.Database;
-using CA.General;
 using ALROREN.Trend;
 using TenTec.Windows.iGridLib;
 using System;

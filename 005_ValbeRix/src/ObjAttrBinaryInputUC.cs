@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using BACnet;
 using BACnet.Types;
-using BACnet.ApplicationLayer;
-using Lannonex.Data.Conversion;
-using BACnet.Extensions;
 
 namespace ValbeRix
 {

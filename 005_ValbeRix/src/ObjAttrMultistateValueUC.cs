@@ -1,18 +1,8 @@
 using System.Drawing;
 using System.ComponentModel;
 using BACnet.Types;
-using BACnet.Services.ObjMgt;
-using BACnet.Services.AlarmEvent;
 using Core.Utils;
-using Core.Log;
-using Core.Fmt;
-using BACnet.Access.ObjInst;
-using BACnet.Access.ObjProp;
-using BACnet.UI.WinForms;
-using Core.MdiChild;
 using System.Windows.Forms;
-using Core.Form;
-using BACnet.Services.ReadWrite;
 
 namespace ValbeRix
 {

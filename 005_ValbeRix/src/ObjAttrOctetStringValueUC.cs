@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using BACnet;
 using BACnet.ServiceModel;
 using BACnet.Types;
-using BACnet.ServiceModel.Converter;
 using Core.Utils;
 using System.Data.SqlClient;
 using Lannonex.Data;
-using Lannonex.Data.Wsh3;
-using Lannonex.Core.Filehandling;
 using BACnet.UI;
-using BACnet.UI.DevAssMng;
 using ValbeRix.ObjAttr.PropertyUserControls;
 
 namespace ValbeRix

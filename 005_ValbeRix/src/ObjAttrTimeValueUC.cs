@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using BACnet;
-using BACnet.PropertyEdit;
 using BACnet.Types;
 
 namespace ValbeRix;

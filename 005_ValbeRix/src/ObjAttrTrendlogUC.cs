@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BACnet;
 using BACnet.Types;
-using BACnet.Data;
 using Lannonex.Data;
 using BACnet.ServiceModel;
 using ALROREN.Trend;

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using BACnet;
 using BACnet.Types;
 using BACnet.Services;
-using BACnet.Services.Params;
-using BACnet.BACnetX;
 using TenTec.Windows.iGridLib;
 using Lannonex.Data;
 

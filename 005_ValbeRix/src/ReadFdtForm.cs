@@ -8,7 +8,6 @@ using BACnet.Types;
 using Lannonex.Data;
 using CA;
 using ALROREN.Common;
-using ALROREN.Controls.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Data;

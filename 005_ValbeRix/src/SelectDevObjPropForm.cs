@@ -9,9 +9,6 @@ using Core.Utils;
 
 using TenTec.Windows.iGridLib;
 
-using CA.BACnet;
-using CA.BACnet.ServicesUnconfirmed;
-using CA.BACnet.UI;
 
 using BACnet.Types;
 

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using BACnet.Serialize;
-using BACnet.Ext;
 
 using ALROREN.Trend;
 using ALROREN.Trend.TrendControl;
