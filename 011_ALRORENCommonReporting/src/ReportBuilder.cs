@@ -1083,7 +1083,7 @@ namespace ALROREN.Common.Reporting
       /// <param name="width">Column width in percent</param>
       /// <param name="horizontalAlignment">Alignment.Left, Alignment.Center or Alignment.Right</param>
       /// <param name="useCellColors">flag for custom cell colors</param>
-      public Column(Orientation headerOrientation, double width, Alignment horizontalAlignment, bool useCellColors, ColumnType columnType = ColumnType.Text)
+      public Column(Orientation headerOrientation, double width, Alignment horizontalAlignment, bool useCellColors = false, ColumnType columnType = ColumnType.Text)
       {
         this.ColumnType = columnType;
         HeaderOrientation = headerOrientation;
