@@ -1,0 +1,134 @@
+// Stand-in for Telerik's commercial scheduler (Telerik.WinControls.UI.RadScheduler); no package
+// registry serves it. Own code, written from the calls of 007_Lannonex: a plain control that holds the
+// appointments and backgrounds it is given and draws the appointments in one column per day, from the
+// first to the last day that has one, with the hours of the day from top to bottom.
+using System;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+  public class RadScheduler : Control
+  {
+    private const int HeaderHeight = 20;
+    private const int HourWidth = 40;
+
+    public RadScheduler()
+    {
+      SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+      BackColor = Color.White;
+      Appointments = new SchedulerCollection<Appointment>(this);
+      Backgrounds = new SchedulerCollection<AppointmentBackgroundInfo>(this);
+      // The default background: the first one, used for appointments with an unknown BackgroundId.
+      Backgrounds.Add(new AppointmentBackgroundInfo(1, "None", Color.White));
+    }
+
+    public SchedulerCollection<Appointment> Appointments { get; private set; }
+
+    public SchedulerCollection<AppointmentBackgroundInfo> Backgrounds { get; private set; }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+      base.OnPaint(e);
+      Graphics g = e.Graphics;
+
+      DateTime first = Appointments.Count > 0 ? Appointments.Min(a => a.Start.Date) : DateTime.Today;
+      DateTime last = Appointments.Count > 0 ? Appointments.Max(a => a.Start.Date) : first;
+      int days = (int)(last - first).TotalDays + 1;
+      float dayWidth = Math.Max(1f, (float)(ClientSize.Width - HourWidth) / days);
+      float hourHeight = Math.Max(1f, (float)(ClientSize.Height - HeaderHeight) / 24);
+
+      using(var gridPen = new Pen(Color.LightGray))
+      using(var textBrush = new SolidBrush(ForeColor))
+      {
+        for(int hour = 0; hour < 24; hour++)
+        {
+          float y = HeaderHeight + hour * hourHeight;
+          g.DrawLine(gridPen, 0, y, ClientSize.Width, y);
+          g.DrawString(string.Format("{0:00}:00", hour), Font, textBrush, 2, y + 1);
+        }
+        for(int day = 0; day < days; day++)
+        {
+          float x = HourWidth + day * dayWidth;
+          g.DrawLine(gridPen, x, 0, x, ClientSize.Height);
+          g.DrawString(first.AddDays(day).ToShortDateString(), Font, textBrush, x + 2, 2);
+        }
+      }
+
+      foreach(Appointment appointment in Appointments)
+      {
+        var rect = new RectangleF(
+          HourWidth + (float)(appointment.Start.Date - first).TotalDays * dayWidth + 2,
+          HeaderHeight + (float)appointment.Start.TimeOfDay.TotalHours * hourHeight,
+          dayWidth - 4,
+          Math.Max(Font.Height, (float)appointment.Duration.TotalHours * hourHeight));
+        drawAppointment(g, appointment, rect);
+      }
+    }
+
+    private void drawAppointment(Graphics g, Appointment appointment, RectangleF rect)
+    {
+      AppointmentBackgroundInfo background = Backgrounds.FirstOrDefault(b => b.Id == appointment.BackgroundId) ?? Backgrounds.FirstOrDefault()
+        ?? new AppointmentBackgroundInfo(0, "", Color.White);
+
+      using(Brush fill = background.GradientStyle == GradientStyles.OfficeGlass && rect.Width > 0 && rect.Height > 0
+        ? (Brush)new LinearGradientBrush(rect, background.BackColor, background.BackColor2, background.GradientAngle)
+        : new SolidBrush(background.BackColor))
+      {
+        g.FillRectangle(fill, rect);
+      }
+      using(var border = new Pen(background.BorderColor))
+      {
+        if(appointment.StatusId != 0)
+          border.DashStyle = DashStyle.Dash;
+        g.DrawRectangle(border, rect.X, rect.Y, rect.Width, rect.Height);
+      }
+
+      string time = appointment.Start.ToShortTimeString() + " ";
+      SizeF timeSize = g.MeasureString(time, Font);
+      using(var timeBrush = new SolidBrush(background.DateTimeColor))
+        g.DrawString(time, Font, timeBrush, rect.Location);
+      using(var textBrush = new SolidBrush(background.ForeColor))
+        g.DrawString(appointment.Summary, Font, textBrush,
+          new RectangleF(rect.X + timeSize.Width, rect.Y, Math.Max(0, rect.Width - timeSize.Width), rect.Height));
+    }
+  }
+
+  /// <summary>A list of the scheduler that redraws it when it changes.</summary>
+  public class SchedulerCollection<T> : Collection<T>
+  {
+    private readonly Control owner;
+
+    internal SchedulerCollection(Control owner)
+    {
+      this.owner = owner;
+    }
+
+    protected override void InsertItem(int index, T item)
+    {
+      base.InsertItem(index, item);
+      owner.Invalidate();
+    }
+
+    protected override void RemoveItem(int index)
+    {
+      base.RemoveItem(index);
+      owner.Invalidate();
+    }
+
+    protected override void SetItem(int index, T item)
+    {
+      base.SetItem(index, item);
+      owner.Invalidate();
+    }
+
+    protected override void ClearItems()
+    {
+      base.ClearItems();
+      owner.Invalidate();
+    }
+  }
+}
