@@ -5,7 +5,8 @@
 // the functions Cond, IsNull, RGB, Chr$, Str$, Page, TotalPages$ and the caller's designer functions)
 // and returns the page as plain text lines: objects from top to bottom, a text object's paragraphs one
 // per line, a line object as dashes, a table as its header lines and one line per data row, the
-// visible cells (Condition not False) separated by ';'. Images print as "[image]". One page.
+// visible cells (Condition not False) separated by ';'. Images print as "[image]". One page. The
+// formulas of a cell's font and filling are evaluated too (an error stops the print), not written.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -115,6 +116,10 @@ namespace combit.Reporting
           continue;
 
         cells.Add(csvCell(text(evaluate((string)field.Attribute("Contents")))));
+
+        // Colours and fonts are not written, but their formulas must evaluate as for a real page.
+        foreach(XAttribute style in field.Elements("Font").Concat(field.Elements("Filling")).Attributes())
+          evaluate(style.Value);
       }
       if(cells.Count > 0)
         lines.Add(string.Join(";", cells));
