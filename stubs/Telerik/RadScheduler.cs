@@ -87,13 +87,13 @@ namespace Telerik.WinControls.UI
         g.DrawRectangle(border, rect.X, rect.Y, rect.Width, rect.Height);
       }
 
-      string time = appointment.Start.ToShortTimeString() + " ";
-      SizeF timeSize = g.MeasureString(time, Font);
+      string time = appointment.Start.ToShortTimeString();
+      float textLeft = g.MeasureString(time, Font).Width + 4;
       using(var timeBrush = new SolidBrush(background.DateTimeColor))
         g.DrawString(time, Font, timeBrush, rect.Location);
       using(var textBrush = new SolidBrush(background.ForeColor))
         g.DrawString(appointment.Summary, Font, textBrush,
-          new RectangleF(rect.X + timeSize.Width, rect.Y, Math.Max(0, rect.Width - timeSize.Width), rect.Height));
+          new RectangleF(rect.X + textLeft, rect.Y, Math.Max(0, rect.Width - textLeft), rect.Height));
     }
   }
 
