@@ -1613,7 +1613,9 @@ namespace ALROREN.Common.Reporting
     {
       Left,
       Center,
-      Right
+      Right,
+      // Other name that callers use for the same value.
+      Middle = Center
     }
 
 
@@ -1623,7 +1625,14 @@ namespace ALROREN.Common.Reporting
     public enum Orientation
     {
       Horizontal,
-      Vertical
+      Vertical,
+      // Other names that callers use for the same values.
+      Normal = Horizontal,
+      Row = Horizontal,
+      Absolute = Horizontal,
+      Portrait = Horizontal,
+      Left = Horizontal,
+      RotatedLeft = Vertical
     }
 
     /// <summary>
@@ -1632,7 +1641,14 @@ namespace ALROREN.Common.Reporting
     public enum ColumnType
     {
       Text,
-      Image
+      Image,
+      // Other names that callers use for the same values: an image column holds Int32 indices.
+      None = Text,
+      String = Text,
+      Character = Text,
+      Index = Image,
+      Bitmap = Image,
+      Integer = Image
     }
 
     #endregion //InnerClass
