@@ -19,7 +19,6 @@ using LannonexScheduleUI;
 using Lannonex.ScheduleUI;
 using Lannonex.Data.Schedule;
 using System.ComponentModel;
-using ReportBuilder;
 using CoreTypes;
 using Control178Mng;
 using Microsoft.VisualBasic.PowerPacks;

@@ -12,7 +12,7 @@ using BACnet.Types;
 using Lannonex.Data;
 using Lannonex.Data.Schedule;
 using Lannonex.ScheduleUI;
-using ALROREN.Common.Reporting.ReportBuilder;
+using static ALROREN.Common.Reporting.ReportBuilder;
 using ALROREN.Controls;
 using ALROREN.Database;
 using ALROREN.Trend;

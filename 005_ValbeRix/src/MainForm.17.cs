@@ -14,7 +14,7 @@ using BACnet.Types;
 using BACnet.UI;
 using ALROREN.Common;
 using ALROREN.Common.Assemblies;
-using ALROREN.Common.Reporting.ReportBuilder;
+using static ALROREN.Common.Reporting.ReportBuilder;
 using ALROREN.Controls;
 using ALROREN.Database;
 using ALROREN.Trend;

@@ -26,7 +26,6 @@ using ALROREN.Common.License;
 using CA.File;
 
 using LannonexScheduleUI;
-using ReportBuilder;
 
 
 using ValbeRix.Properties;

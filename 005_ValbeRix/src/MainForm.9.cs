@@ -22,7 +22,6 @@ using ALROREN.Database;
 using Lannonex.Data;
 using LannonexScheduleUI;
 using ALROREN.Utils;
-using ReportBuilder;
 using TenTec.Windows.iGridLib;
 using ALROREN.Collections.Generic;
 namespace ValbeRix

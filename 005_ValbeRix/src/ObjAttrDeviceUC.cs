@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BACnet;
 using BACnet.Types;
 using ALROREN.Controls;
-using ReportBuilder;
 using Lannonex.Data;
 
 namespace ValbeRix

@@ -14,7 +14,7 @@ using BACnet.Types;
 using ValbeRix.Properties;
 using Lannonex.Data;
 using ALROREN.Common;
-using ALROREN.Common.Reporting.ReportBuilder;
+using static ALROREN.Common.Reporting.ReportBuilder;
 using ALROREN.Controls;
 using ALROREN.Database;
 using TenTec.Windows.iGridLib;
