@@ -1,0 +1,12 @@
+namespace BACnet.Types
+{
+    /// <summary>
+    /// Explicit values are the numbers exchanged on the wire (ASHRAE 135), so renumbering or reordering
+    /// members changes what peers receive.
+    /// </summary>
+    public enum BACnetFileAccessMethod
+    {
+        RECORD_ACCESS = 0,
+        STREAM_ACCESS = 1
+    }
+}

@@ -1,0 +1,24 @@
+namespace BACnet.Types
+{
+    /// <summary>
+    /// Result of a native stack call or of a request. Zero is success, so a native int result of 0 reads
+    /// as Success and anything else as a failure; NoStatus (-1) marks a request still waiting for its
+    /// answer and shows as the not-available text.
+    /// </summary>
+    public enum BACnetStatus
+    {
+        NoStatus = -1,
+        Success = 0,
+        BACNET_STATUS_OK = 0,
+        BACNET_STATUS_SUCCESS = 0,
+        Good = 0,
+        Ok = 0,
+        STATUS_GOOD = 0,
+        STATUS_SUCCESS = 0,
+        ErrorStatus = 1,
+        RejectStatus = 2,
+        AbortStatus = 3,
+        TimeoutStatus = 4,
+        STATUS_SERVICE_REQUEST_DENIED = 5
+    }
+}
