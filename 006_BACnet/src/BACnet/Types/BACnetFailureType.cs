@@ -7,9 +7,9 @@ namespace BACnet.Types
     {
         Error = 0,
         BACNET_FAILURE_ERROR = 0,
-        Reject = 1,
-        BACNET_FAILURE_REJECT = 1,
-        Abort = 2,
-        BACNET_FAILURE_ABORT = 2
+        Abort = 1,
+        BACNET_FAILURE_ABORT = 1,
+        Reject = 2,
+        BACNET_FAILURE_REJECT = 2
     }
 }

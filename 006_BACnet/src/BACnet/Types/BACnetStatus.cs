@@ -16,8 +16,8 @@ namespace BACnet.Types
         STATUS_GOOD = 0,
         STATUS_SUCCESS = 0,
         ErrorStatus = 1,
-        RejectStatus = 2,
-        AbortStatus = 3,
+        AbortStatus = 2,
+        RejectStatus = 3,
         TimeoutStatus = 4,
         STATUS_SERVICE_REQUEST_DENIED = 5
     }
