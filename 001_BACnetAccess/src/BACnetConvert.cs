@@ -28,7 +28,7 @@ namespace BACnet.Access
             // transition.
             if(eventState == BACnetEventState.EVENT_STATE_HIGH_LIMIT)
                 return BACnetEventTransitionBits.TO_OFFNORMAL;
-            else if(eventState == BACnetEventState.EVENT_STATE_NORMAL)
+            else if(eventState == BACnetEventState.Normal)
                 return BACnetEventTransitionBits.TO_NORMAL;
             // Every other event state, including low limit, fault and off-normal, yields no
             // transition bits.

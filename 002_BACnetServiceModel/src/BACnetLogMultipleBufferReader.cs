@@ -258,11 +258,11 @@ namespace BACnet.ServiceModel {
             BACnetReadPropertyRequest request = (BACnetReadPropertyRequest)sender;
             BACnetLogMultipleBufferReaderCompletedEventArgs ea = null;
             if (sender.Succeeded) {
-                if (request.Value.Type != BACnetType.PropertyReference)
+                if (request.Value.Type != BACnetDataType.PropertyReference)
                     ea = new BACnetLogMultipleBufferReaderCompletedEventArgs("failed to read ObjRefs");
                 else {
                     LannonexType value;
-                    if (request.Value.TryGetLannonexValue(BACnetPropertyID.LogDeviceObjectProperty, -1, out value, BACnetObjectType.TrendLogMultiple))
+                    if (request.Value.TryGetLannonexValue(BACnetPropertyID.LogDeviceObjectProperty, -1, out value, BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE))
                         objRefs = (LannonexArray<LannonexDevObjPropReference>)value;
                     else
                         ea = new BACnetLogMultipleBufferReaderCompletedEventArgs("failed to convert ObjRefs");

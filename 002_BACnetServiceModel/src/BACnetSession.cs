@@ -814,7 +814,7 @@ namespace BACnet.ServiceModel
             BACnetStackInitialized = true;
 
             LocalDeviceAddress = new BACnetAddress(localDevice.Address);
-            LocalDevice = new BACnetServerObject(localDevice.InstNumber, new BACnetObjectID(BACnetObjectType.Device, localDevice.InstNumber));
+            LocalDevice = new BACnetServerObject(localDevice.InstNumber, new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, localDevice.InstNumber));
             ProcessID = processID;
 
             BACnetAccessAPI.SetExceptionHandler(true);
@@ -896,7 +896,7 @@ namespace BACnet.ServiceModel
                     BACnetStackInitialized = true;
 
                     LocalDeviceAddress = new BACnetAddress(localDevice.Address);
-                    LocalDevice = new BACnetServerObject(localDevice.InstNumber, new BACnetObjectID(BACnetObjectType.Device, localDevice.InstNumber));
+                    LocalDevice = new BACnetServerObject(localDevice.InstNumber, new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, localDevice.InstNumber));
 
                     BACnetAccessAPI.SetExceptionHandler(true);
 

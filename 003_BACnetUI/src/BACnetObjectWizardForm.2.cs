@@ -55,7 +55,7 @@ namespace BACnet.UI
 			objArrTemplate.Items[i++].Init(	BACnetPropertyID.OBJECT_TYPE, BACnetAccess.ReadOnly,
 											new BACnetPropContents(BACnetDataType.Enumerated, BACnetObjectType.OBJECT_DEVICE));
 			objArrTemplate.Items[i++].Init(	BACnetPropertyID.SYSTEM_STATUS, BACnetAccess.ReadOnly,
-											new BACnetPropContents(BACnetDataType.Enumerated, BACnetDeviceStatus.OPERATIONAL));
+											new BACnetPropContents(BACnetDataType.Enumerated, BACnetDeviceStatus.Operational));
 			objArrTemplate.Items[i++].Init(	BACnetPropertyID.VENDOR_IDENTIFIER, BACnetAccess.ReadOnly,
 											new BACnetPropContents(BACnetDataType.Unsigned, 547));
 			objArrTemplate.Items[i++].Init(	BACnetPropertyID.VENDOR_NAME, BACnetAccess.ReadOnly,

@@ -227,7 +227,7 @@ namespace BACnet.UI
 
                 // The object ID is disposed when the using block ends. The request is built from
                 // it before that, so the request must not need it afterwards.
-                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.DEVICE, deviceNumber))
+                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, deviceNumber))
                 {
                     // PropertyID = protocolServicesSupported
                     BACnetReadPropertyRequest request = new BACnetReadPropertyRequest(new BACnetAddress(address), objectID, BACnetPropertyID.PROP_PROTOCOL_SERVICES_SUPPORTED, -1, 0);
@@ -292,7 +292,7 @@ namespace BACnet.UI
             {
                 State = ScanState.ObjTypesSupported;
 
-                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.DEVICE, deviceNumber))
+                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, deviceNumber))
                 {
                     // PropertyID = PROP_PROTOCOL_OBJECT_TYPES_SUPPORTED
                     BACnetReadPropertyRequest request = new BACnetReadPropertyRequest(new BACnetAddress(address), objectID, BACnetPropertyID.PROP_PROTOCOL_OBJECT_TYPES_SUPPORTED, -1, 0);
@@ -354,7 +354,7 @@ namespace BACnet.UI
                 State = ScanState.Device;
                 doTrace("readDevice (DevNum={0}, VendorId={1}, Address={2})", DeviceNumber, VendorId, Address.FormatDisplayString());
 
-                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.DEVICE, DeviceNumber))
+                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, DeviceNumber))
                 {
                     BACnetRequest request = null;
 
@@ -664,7 +664,7 @@ namespace BACnet.UI
                 doTrace("readObjectCount (DevNum={0}, VendorId={1}, Address={2})", DeviceNumber, VendorId, Address.FormatDisplayString());
 
                 // PropertyID = PROP_OBJECT_LIST
-                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.DEVICE, deviceNumber))
+                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, deviceNumber))
                 {
                     // Array index 0 of the object list returns its length rather than an entry,
                     // which sizes the indexed reads that follow.
@@ -729,7 +729,7 @@ namespace BACnet.UI
                 if (first) doTrace("readObjects (DevNum={0}, VendorId={1}, Address={2})", DeviceNumber, VendorId, Address.FormatDisplayString());
 
                 // PropertyID = PROP_OBJECT_LIST
-                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.DEVICE, deviceNumber))
+                using (BACnetObjectID objectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, deviceNumber))
                 {
                     BACnetRequest request = null;
 

@@ -73,7 +73,7 @@ namespace BACnet.UI
 										LannonexObjectIdentifier objId = (LannonexObjectIdentifier)propValue.Value;
 										BACnetObject obj = null;
 										// BACnetDeviceObjects does not contain all object properties
-										if (objId.Type != BACnetObjectType.DEVICE) obj = new BACnetProcessObject(objId, form.mode);
+										if (objId.Type != BACnetObjectType.OBJECT_DEVICE) obj = new BACnetProcessObject(objId, form.mode);
 										else obj = new BACnetDeviceObject(objId, form.mode);
 										bacnetObjectList.Add(obj);
 									}
@@ -117,7 +117,7 @@ namespace BACnet.UI
 									{
 										BACnetObject obj = null;
 										// BACnetDeviceObjects does not contain all object properties
-										if (objId.Type != BACnetObjectType.DEVICE) obj = new BACnetProcessObject(objId, form.mode);
+										if (objId.Type != BACnetObjectType.OBJECT_DEVICE) obj = new BACnetProcessObject(objId, form.mode);
 										else obj = new BACnetDeviceObject(objId, form.mode);
 										bacnetObjectList.Add(obj);
 									}
@@ -154,7 +154,7 @@ namespace BACnet.UI
 									LannonexObjectIdentifier objId = BACnetObjectID.ToLannonexObjectIdentifier(req.Value.BufferPtr);
 									BACnetObject obj = null;
 									// BACnetDeviceObjects does not contain all object properties
-									if (objId.Type != BACnetObjectType.DEVICE) obj = new BACnetProcessObject(objId, form.mode);
+									if (objId.Type != BACnetObjectType.OBJECT_DEVICE) obj = new BACnetProcessObject(objId, form.mode);
 									else obj = new BACnetDeviceObject(objId, form.mode);
 									bacnetObjectList.Add(obj);
 								}

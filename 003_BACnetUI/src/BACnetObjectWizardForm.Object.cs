@@ -243,7 +243,7 @@ namespace BACnet.UI
                 // ClientCovIncrement.
                 templist.Add(new List<BACnetPropertyID>() { BACnetPropertyID.LogDeviceObjectProperty, BACnetPropertyID.NOTIFICATION_CLASS, BACnetPropertyID.ClientCovIncrement, BACnetPropertyID.LoggingType, BACnetPropertyID.LogInterval, BACnetPropertyID.RecordCount });
                 templist.Add(new List<BACnetPropertyID>() { BACnetPropertyID.EventMessageTexts });
-                objTypePropertyIdDictionary.Add(BACnetObjectType.OBJECT_TREND_LOG, templist);
+                objTypePropertyIdDictionary.Add(BACnetObjectType.OBJECT_TRENDLOG, templist);
 
                 //Life Safety Point:
                 templist = new List<List<BACnetPropertyID>>();

@@ -255,7 +255,7 @@ namespace ValbeRix
                 LannonexAlarmSummary summary = (LannonexAlarmSummary)row.Tag;
                 // Device objects and objects missing from the device list are never offered for
                 // acknowledgement. ackAlarms applies the same filter, so keep the two in step.
-                if (summary.ObjectID.Type != BACnet.Types.BACnetObjectType.Device)
+                if (summary.ObjectID.Type != BACnet.Types.BACnetObjectType.OBJECT_DEVICE)
                 {
                     BACnetProcessObject bacnetObj = new BACnetProcessObject(summary.ObjectID);
                     if (bacnetDeviceObject.BACnetDevice.BACnetObjectList.BinarySearch(bacnetObj) >= 0)
@@ -320,7 +320,7 @@ namespace ValbeRix
                 foreach (iGRow row in extGrid.SelectedRows)
                 {
                     LannonexAlarmSummary summary = (LannonexAlarmSummary)row.Tag;
-                    if (summary.ObjectID.Type != BACnet.Types.BACnetObjectType.Device)
+                    if (summary.ObjectID.Type != BACnet.Types.BACnetObjectType.OBJECT_DEVICE)
                     {
                         BACnetProcessObject processObj = new BACnetProcessObject(summary.ObjectID);
                         int idxOfObj = bacnetDeviceObject.BACnetDevice.BACnetObjectList.BinarySearch(processObj);
@@ -355,7 +355,7 @@ namespace ValbeRix
                                             // item[0] => OffNormal
                                             LannonexTimestamp timestamp = timestampArray.Items[0];
                                             AckAlarmWriter alarmWriter = new AckAlarmWriter();
-                                            alarmWriter.Start(processObj, BACnet.Types.BACnetEventState.OFFNORMAL, timestamp, MainForm.Current.AppSettings.UserName);
+                                            alarmWriter.Start(processObj, BACnet.Types.BACnetEventState.OffNormal, timestamp, MainForm.Current.AppSettings.UserName);
                                             reloadData = true;
                                         }
                                         if ((ackedTransitions & BACnet.Types.BACnetEventTransitions.ToFault) == BACnet.Types.BACnetEventTransitions.ToFault && (summary.AckedTransitions & BACnet.Types.BACnetEventTransitions.ToFault) == BACnet.Types.BACnetEventTransitions.NONE)
@@ -363,7 +363,7 @@ namespace ValbeRix
                                             // item[1] => Fault
                                             LannonexTimestamp timestamp = timestampArray.Items[1];
                                             AckAlarmWriter alarmWriter = new AckAlarmWriter();
-                                            alarmWriter.Start(processObj, BACnet.Types.BACnetEventState.FAULT, timestamp, MainForm.Current.AppSettings.UserName);
+                                            alarmWriter.Start(processObj, BACnet.Types.BACnetEventState.Fault, timestamp, MainForm.Current.AppSettings.UserName);
                                             reloadData = true;
                                         }
                                         if ((ackedTransitions & BACnet.Types.BACnetEventTransitions.ToNormal) == BACnet.Types.BACnetEventTransitions.ToNormal && (summary.AckedTransitions & BACnet.Types.BACnetEventTransitions.ToNormal) == BACnet.Types.BACnetEventTransitions.NONE)
@@ -371,7 +371,7 @@ namespace ValbeRix
                                             // item[2] => Normal
                                             LannonexTimestamp timestamp = timestampArray.Items[2];
                                             AckAlarmWriter alarmWriter = new AckAlarmWriter();
-                                            alarmWriter.Start(processObj, BACnet.Types.BACnetEventState.NORMAL, timestamp, MainForm.Current.AppSettings.UserName);
+                                            alarmWriter.Start(processObj, BACnet.Types.BACnetEventState.Normal, timestamp, MainForm.Current.AppSettings.UserName);
                                             reloadData = true;
                                         }
                                     }

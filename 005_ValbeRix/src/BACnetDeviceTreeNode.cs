@@ -362,9 +362,9 @@ namespace ValbeRix
 
 				if (bacnetDevice.ObjTypesSupported.IsTrendlogMultiple)
 				{
-					if (allowedObjTypes == null || allowedObjTypes.Contains(BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE))
+					if (allowedObjTypes == null || allowedObjTypes.Contains(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE))
 					{
-						Nodes.Add(new BACnetObjectTypeTreeNode(BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE));
+						Nodes.Add(new BACnetObjectTypeTreeNode(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE));
 					}
 				}
 			}

@@ -93,10 +93,10 @@ namespace ValbeRix
                             BACnetEventTransitionBits eventIdx;
                             switch(this.BACnetObject.EventState)
                             {
-                                case BACnetEventState.EVENT_STATE_FAULT:
+                                case BACnetEventState.Fault:
                                     eventIdx = BACnetEventTransitionBits.TO_FAULT;
                                     break;
-                                case BACnetEventState.EVENT_STATE_NORMAL:
+                                case BACnetEventState.Normal:
                                     eventIdx = BACnetEventTransitionBits.TO_NORMAL;
                                     break;
                                 default:

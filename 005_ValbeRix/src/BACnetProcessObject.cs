@@ -132,7 +132,7 @@ namespace ValbeRix {
                     logInterval = bacnetProcessObject.GetLogInterval();
                     recordCount = bacnetProcessObject.GetRecordCount();
                     break;
-                case BACnetObjectType.OBJECT_LOG_MULTIPLE:
+                case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                     trendlogMultipleDeviceObjProp = bacnetProcessObject.GetTrendMultipleDevObjPropReferences();
                     if(trendlogMultipleDeviceObjProp!=null) {
                         // Each member reference of a log-multiple object indexes this object under
@@ -184,11 +184,11 @@ namespace ValbeRix {
                 case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                 case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
                 case BACnetObjectType.OBJECT_DATE_VALUE:
-                case BACnetObjectType.OBJECT_DATEPATTERN_VALUE:
-                case BACnetObjectType.OBJECT_DATETIME_PATTERN_VALUE:
+                case BACnetObjectType.DatePatternValue:
+                case BACnetObjectType.DateTimePatternValue:
                 case BACnetObjectType.OBJECT_DATETIME_VALUE:
                 case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
-                case BACnetObjectType.OBJECT_TIME_PATTERN_VALUE:
+                case BACnetObjectType.TimePatternValue:
                 case BACnetObjectType.OBJECT_TIME_VALUE:
                 case BACnetObjectType.OBJECT_EVENT_LOG:
                 case BACnetObjectType.OBJECT_GLOBAL_GROUP:

@@ -199,14 +199,14 @@ namespace ValbeRix {
                 case BACnetObjectType.OBJECT_STRUCTURED_VIEW    : return TreeNodeImageIndex.ObjType_StructuredView;
                 case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE : return TreeNodeImageIndex.ObjType_LargeAnalogValue;
                 case BACnetObjectType.OBJECT_INTEGER_VALUE      : return TreeNodeImageIndex.ObjType_IntegerValue;
-                case BACnetObjectType.OBJECT_POS_INTEGER_VALUE  : return TreeNodeImageIndex.ObjType_PositiveIntegerValue;
+                case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE  : return TreeNodeImageIndex.ObjType_PositiveIntegerValue;
                 case BACnetObjectType.OBJECT_BITSTRING_VALUE    : return TreeNodeImageIndex.ObjType_BitStringValue;
                 case BACnetObjectType.OBJECT_OCTETSTRING_VALUE  : return TreeNodeImageIndex.ObjType_OctetStringValue;
                 case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE : return TreeNodeImageIndex.ObjType_CharacterStringValue;
                 case BACnetObjectType.OBJECT_TIME_VALUE         : return TreeNodeImageIndex.ObjType_TimeValue;
                 case BACnetObjectType.OBJECT_DATE_VALUE         : return TreeNodeImageIndex.ObjType_DateValue;
                 case BACnetObjectType.OBJECT_DATETIME_VALUE     : return TreeNodeImageIndex.ObjType_DateTimeValue;
-                case BACnetObjectType.OBJECT_EVENTLOG           : return TreeNodeImageIndex.ObjType_Eventlog;
+                case BACnetObjectType.OBJECT_EVENT_LOG           : return TreeNodeImageIndex.ObjType_Eventlog;
                 case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE : return TreeNodeImageIndex.ObjType_TrendlogMultiple;
                 case BACnetObjectType.OBJECT_LIGHTING_OUTPUT    : return TreeNodeImageIndex.ObjType_LightingOutput;
                 case BACnetObjectType.OBJECT_GLOBAL_GROUP       : return TreeNodeImageIndex.ObjType_GlobalGroup;

@@ -101,7 +101,7 @@ namespace ValbeRix
         {
             Text =
                 LannonexEnumerated.GetDisplayStringForType(typeof(BACnet.Types.BACnetObjectType),
-                    (int)BACnet.Types.BACnetObjectType.OBJECT_BIT_STRING_VALUE);
+                    (int)BACnet.Types.BACnetObjectType.OBJECT_BITSTRING_VALUE);
 
             dropDownListBitValuesOrMask =
                 new iGDropDownList();

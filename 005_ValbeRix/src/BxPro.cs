@@ -97,14 +97,14 @@ namespace ValbeRix
 					// The spinner's maximum of 4194302 keeps the instance below 4194303, the
 					// largest 22-bit BACnet instance, which the standard reserves. So the cast to
 					// int cannot overflow.
-					using (BACnetObjectID bacnetObjectID = new BACnetObjectID(BACnetObjectType.Schedule, (int)this.numericUpDownInstNum.Value))
+					using (BACnetObjectID bacnetObjectID = new BACnetObjectID(BACnetObjectType.OBJECT_SCHEDULE, (int)this.numericUpDownInstNum.Value))
 					{
 						bacnetObjectSpecifier.InitID(bacnetObjectID);
 					}
 				}
 				else
 				{
-					bacnetObjectSpecifier.InitType(BACnetObjectType.Schedule);
+					bacnetObjectSpecifier.InitType(BACnetObjectType.OBJECT_SCHEDULE);
 				}
 				BACnetCreateObjectRequest bacnetCreateObjectRequest = new BACnetCreateObjectRequest(new BACnetAddress(data.Address), bacnetObjectSpecifier, 5);
 				bacnetCreateObjectRequest.AddPropValue(BACnetPropertyID.ObjectName, null, BACnetConvert.ToContents(new LannonexCharString(this.textBoxObjName.Text.Trim()), data.StringType), null);

@@ -88,7 +88,7 @@ namespace ValbeRix
             var enumEventType = LannonexEnumListItem<BACnetEventType>.CreateEnumItems(excludedEventTypes());
             this.comboEventType.Items.AddRange(enumEventType);
             // OUT_OF_RANGE must not be in excludedEventTypes(), or First() throws.
-            this.comboEventType.SelectedItem = enumEventType.First(item => item.Value == BACnetEventType.OUT_OF_RANGE);
+            this.comboEventType.SelectedItem = enumEventType.First(item => item.Value == BACnetEventType.OutOfRange);
 
             // NotificationClass
             foreach (BACnetObject bacnetObject in this.bacnetDeviceObject.BACnetDevice.BACnetObjectList)

@@ -158,7 +158,7 @@ namespace ValbeRix
             int propCntr = 0;
 
             // Standard properties
-            devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ObjectIdentifier, BACnetAccess.Read, new BACnetPropContents(new BACnetObjectID(BACnetObjectType.Device, devInstNum)));
+            devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ObjectIdentifier, BACnetAccess.Read, new BACnetPropContents(new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, devInstNum)));
             // DeviceUUID is only present with secure connect, matching the extra slot counted
             // above.
             if (devUuid != Guid.Empty)
@@ -166,7 +166,7 @@ namespace ValbeRix
                 devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.DeviceUUID, BACnetAccess.Read, new BACnetPropContents(new BACnetOctetString(devUuid.ToByteArray())));
             }
             devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ObjectName, BACnetAccess.Read, new BACnetPropContents(new BACnetString("ValbeRix", BACnetStringType.UTF8)));
-            devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ObjectType, BACnetAccess.Read, new BACnetPropContents(BACnetDataType.Enumerated, BACnetObjectType.Device));
+            devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ObjectType, BACnetAccess.Read, new BACnetPropContents(BACnetDataType.Enumerated, BACnetObjectType.OBJECT_DEVICE));
             devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.SystemStatus, BACnetAccess.Read, new BACnetPropContents(BACnetDataType.Enumerated, BACnetDeviceStatus.Operational));
             devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.VendorIdentifier, BACnetAccess.Read, new BACnetPropContents(BACnetDataType.Unsigned, 547));
             devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.VendorName, BACnetAccess.Read, new BACnetPropContents(new BACnetString("Example Automation Vendor", BACnetStringType.UTF8)));
@@ -200,7 +200,7 @@ namespace ValbeRix
             devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ProtocolObjectTypesSupported, BACnetAccess.Read, new BACnetPropContents(objTypesSupportedBits));
 
             // Object list
-            var objectList = new BACnetArray<BACnetObjectID>(BACnetDataType.BACnetObjectIdentifier, new BACnetObjectID[] { new BACnetObjectID(BACnetObjectType.Device, devInstNum) });
+            var objectList = new BACnetArray<BACnetObjectID>(BACnetDataType.BACnetObjectIdentifier, new BACnetObjectID[] { new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, devInstNum) });
             devPropInstDescrs.Items[propCntr++].Init(BACnetPropertyID.ObjectList, BACnetAccess.Read, new BACnetPropContents(objectList));
 
             // APDU configurations

@@ -349,7 +349,7 @@ namespace ValbeRix
 				{
 					switch (o.ObjId.Type)
 					{
-						case BACnetObjectType.EVENT_ENROLLMENT:
+						case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
 							if (eeTreeNode == null)
 							{
 								eeTreeNode = createObjTypeTreeNode(o.ObjId.Type);
@@ -362,7 +362,7 @@ namespace ValbeRix
 							// list, so its loop never walks its own additions.
 							objectsTreeNodeList.Add(eeTreeNode1);
 							break;
-						case BACnetObjectType.TREND_LOG:
+						case BACnetObjectType.OBJECT_TRENDLOG:
 							if (tlogsTreeNode == null)
 							{
 								tlogsTreeNode = createObjTypeTreeNode(o.ObjId.Type);
@@ -372,7 +372,7 @@ namespace ValbeRix
 							tlogsTreeNode.Nodes.Add(tlogsTreeNode1);
 							objectsTreeNodeList.Add(tlogsTreeNode1);
 							break;
-						case BACnetObjectType.TREND_LOG_MULTIPLE:
+						case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
 							if (tlogmTreeNode == null)
 							{
 								tlogmTreeNode = createObjTypeTreeNode(o.ObjId.Type);
@@ -382,7 +382,7 @@ namespace ValbeRix
 							tlogmTreeNode.Nodes.Add(tlogmTreeNode1);
 							objectsTreeNodeList.Add(tlogmTreeNode1);
 							break;
-						case BACnetObjectType.SCHEDULE:
+						case BACnetObjectType.OBJECT_SCHEDULE:
 							if (schedTreeNode == null)
 							{
 								schedTreeNode = createObjTypeTreeNode(o.ObjId.Type);
@@ -392,7 +392,7 @@ namespace ValbeRix
 							schedTreeNode.Nodes.Add(schedTreeNode1);
 							objectsTreeNodeList.Add(schedTreeNode1);
 							break;
-						case BACnetObjectType.AVERAGING:
+						case BACnetObjectType.OBJECT_AVERAGING:
 							if (avgTreeNode == null)
 							{
 								avgTreeNode = createObjTypeTreeNode(o.ObjId.Type);
@@ -402,7 +402,7 @@ namespace ValbeRix
 							avgTreeNode.Nodes.Add(avgTreeNode1);
 							objectsTreeNodeList.Add(avgTreeNode1);
 							break;
-						case BACnetObjectType.COMMAND:
+						case BACnetObjectType.OBJECT_COMMAND:
 							if (cmdTreeNode == null)
 							{
 								cmdTreeNode = createObjTypeTreeNode(o.ObjId.Type);
@@ -519,24 +519,24 @@ namespace ValbeRix
 
 				switch (baProcessObject.ObjId.Type)
 				{
-					case BACnetObjectType.EVENT_ENROLLMENT:
-					case BACnetObjectType.AVERAGING:
+					case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
+					case BACnetObjectType.OBJECT_AVERAGING:
 						if (baProcessObject.ObjectPropertyReference != null)
 							objRefList.Add(baProcessObject.ObjectPropertyReference);
 						break;
-					case BACnetObjectType.TREND_LOG:
+					case BACnetObjectType.OBJECT_TRENDLOG:
 						if (baProcessObject.TrendlogDeviceObjProp != null)
 							objRefList.Add(baProcessObject.TrendlogDeviceObjProp);
 						break;
-					case BACnetObjectType.TREND_LOG_MULTIPLE:
+					case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
 						if (baProcessObject.TrendlogMultipleDeviceObjProp != null)
 							objRefList = baProcessObject.TrendlogMultipleDeviceObjProp.Items;
 						break;
-					case BACnetObjectType.SCHEDULE:
+					case BACnetObjectType.OBJECT_SCHEDULE:
 						if (baProcessObject.ObjPropReferencesList != null)
 							objRefList = baProcessObject.ObjPropReferencesList.Items;
 						break;
-					case BACnetObjectType.COMMAND:
+					case BACnetObjectType.OBJECT_COMMAND:
 						if (baProcessObject.Action != null)
 						{
 							foreach (LannonexActionList al in baProcessObject.Action.Items)
@@ -568,7 +568,7 @@ namespace ValbeRix
 					// device. The id is written onto the reference before lookup, so findRefObject
 					// and the labels can use it.
 					if (!devObjPropReference.HasDeviceID)
-						devObjPropReference.DeviceID = new LannonexObjectIdentifier(BACnetObjectType.DEVICE, devFrom.DeviceNumber);
+						devObjPropReference.DeviceID = new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, devFrom.DeviceNumber);
 
 					BACnetObject refObject = findRefObject(devObjPropReference);
 
@@ -878,44 +878,44 @@ namespace ValbeRix
 		{
 			switch (objType)
 			{
-				case BACnetObjectType.ACCUMULATOR:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Accumulator;
-				case BACnetObjectType.ANALOG_INPUT:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Analog_Input;
-				case BACnetObjectType.ANALOG_OUTPUT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Analog_Output;
-				case BACnetObjectType.ANALOG_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Analog_Value;
-				case BACnetObjectType.AVERAGING:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Averaging;
-				case BACnetObjectType.BINARY_INPUT:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Binary_Input;
-				case BACnetObjectType.BINARY_OUTPUT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Binary_Ouptut;
-				case BACnetObjectType.BINARY_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Binary_Value;
-				case BACnetObjectType.CALENDAR:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Calendar;
-				case BACnetObjectType.COMMAND:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Command;
-				case BACnetObjectType.DEVICE:					return CrossRefTreeNode.TreeNodeImageIndex.Device_Green;
-				case BACnetObjectType.EVENT_ENROLLMENT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Event_Enrollment;
-				case BACnetObjectType.FILE:						return CrossRefTreeNode.TreeNodeImageIndex.ObjType_File;
-				case BACnetObjectType.GROUP:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Group;
-				case BACnetObjectType.LOOP:						return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Loop;
-				case BACnetObjectType.MULTI_STATE_INPUT:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Multistate_Input;
-				case BACnetObjectType.MULTI_STATE_OUTPUT:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Multistate_Output;
-				case BACnetObjectType.MULTI_STATE_VALUE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Multistate_Value;
-				case BACnetObjectType.NOTIFICATION_CLASS:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Notification_Class;
-				case BACnetObjectType.PROGRAM:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Program;
-				case BACnetObjectType.PULSE_CONVERTER:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Pulse_Converter;
-				case BACnetObjectType.SCHEDULE:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Schedule;
-				case BACnetObjectType.TREND_LOG:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Trendlog;
-				case BACnetObjectType.STRUCTURED_VIEW:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_StructuredView;
-				case BACnetObjectType.LARGE_ANALOG_VALUE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_LargeAnalogValue;
-				case BACnetObjectType.INTEGER_VALUE:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_IntegerValue;
-				case BACnetObjectType.POSITIVE_INTEGER_VALUE:	return CrossRefTreeNode.TreeNodeImageIndex.ObjType_PositiveIntegerValue;
-				case BACnetObjectType.BIT_STRING_VALUE:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_BitStringValue;
-				case BACnetObjectType.OCTET_STRING_VALUE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_OctetStringValue;
-				case BACnetObjectType.CHARACTERSTRING_VALUE:	return CrossRefTreeNode.TreeNodeImageIndex.ObjType_CharacterStringValue;
-				case BACnetObjectType.TIME_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_TimeValue;
-				case BACnetObjectType.DATE_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_DateValue;
-				case BACnetObjectType.DATETIME_VALUE:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_DateTimeValue;
-				case BACnetObjectType.EVENT_LOG:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Eventlog;
-				case BACnetObjectType.TREND_LOG_MULTIPLE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_TrendlogMultiple;
-				case BACnetObjectType.LIGHTING_OUTPUT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_LightingOutput;
-				case BACnetObjectType.GLOBAL_GROUP:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_GlobalGroup;
-				case BACnetObjectType.NETWORK_PORT:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_NetworkPort;
+				case BACnetObjectType.OBJECT_ACCUMULATOR:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Accumulator;
+				case BACnetObjectType.OBJECT_ANALOG_INPUT:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Analog_Input;
+				case BACnetObjectType.OBJECT_ANALOG_OUTPUT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Analog_Output;
+				case BACnetObjectType.OBJECT_ANALOG_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Analog_Value;
+				case BACnetObjectType.OBJECT_AVERAGING:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Averaging;
+				case BACnetObjectType.OBJECT_BINARY_INPUT:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Binary_Input;
+				case BACnetObjectType.OBJECT_BINARY_OUTPUT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Binary_Ouptut;
+				case BACnetObjectType.OBJECT_BINARY_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Binary_Value;
+				case BACnetObjectType.OBJECT_CALENDAR:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Calendar;
+				case BACnetObjectType.OBJECT_COMMAND:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Command;
+				case BACnetObjectType.OBJECT_DEVICE:					return CrossRefTreeNode.TreeNodeImageIndex.Device_Green;
+				case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Event_Enrollment;
+				case BACnetObjectType.OBJECT_FILE:						return CrossRefTreeNode.TreeNodeImageIndex.ObjType_File;
+				case BACnetObjectType.OBJECT_GROUP:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Group;
+				case BACnetObjectType.OBJECT_LOOP:						return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Loop;
+				case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Multistate_Input;
+				case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Multistate_Output;
+				case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Multistate_Value;
+				case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Notification_Class;
+				case BACnetObjectType.OBJECT_PROGRAM:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Program;
+				case BACnetObjectType.OBJECT_PULSE_CONVERTER:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Pulse_Converter;
+				case BACnetObjectType.OBJECT_SCHEDULE:					return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Schedule;
+				case BACnetObjectType.OBJECT_TRENDLOG:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Trendlog;
+				case BACnetObjectType.OBJECT_STRUCTURED_VIEW:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_StructuredView;
+				case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_LargeAnalogValue;
+				case BACnetObjectType.OBJECT_INTEGER_VALUE:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_IntegerValue;
+				case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:	return CrossRefTreeNode.TreeNodeImageIndex.ObjType_PositiveIntegerValue;
+				case BACnetObjectType.OBJECT_BITSTRING_VALUE:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_BitStringValue;
+				case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_OctetStringValue;
+				case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:	return CrossRefTreeNode.TreeNodeImageIndex.ObjType_CharacterStringValue;
+				case BACnetObjectType.OBJECT_TIME_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_TimeValue;
+				case BACnetObjectType.OBJECT_DATE_VALUE:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_DateValue;
+				case BACnetObjectType.OBJECT_DATETIME_VALUE:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_DateTimeValue;
+				case BACnetObjectType.OBJECT_EVENT_LOG:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_Eventlog;
+				case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:		return CrossRefTreeNode.TreeNodeImageIndex.ObjType_TrendlogMultiple;
+				case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:			return CrossRefTreeNode.TreeNodeImageIndex.ObjType_LightingOutput;
+				case BACnetObjectType.OBJECT_GLOBAL_GROUP:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_GlobalGroup;
+				case BACnetObjectType.OBJECT_NETWORK_PORT:				return CrossRefTreeNode.TreeNodeImageIndex.ObjType_NetworkPort;
 				default:
 					return CrossRefTreeNode.TreeNodeImageIndex.FolderABlue;
 			}
@@ -934,7 +934,7 @@ namespace ValbeRix
 				BACnetObject ox;
 				// The probe is built as the same kind as the stored element: BACnetDeviceObject
 				// for the device object, BACnetProcessObject for all other types.
-				if (devObjPropReference.ObjectID.Type == BACnetObjectType.DEVICE)
+				if (devObjPropReference.ObjectID.Type == BACnetObjectType.OBJECT_DEVICE)
 				{
 					ox = new BACnetDeviceObject(devObjPropReference.ObjectID);
 				}

@@ -88,8 +88,8 @@ namespace ValbeRix
                 switch (month)
                 {
                     case BACnetMonth.BACNET_UNINITIALIZED_DATA:
-                    case BACnetMonth.ODD_MONTHS:
-                    case BACnetMonth.EVEN_MONTHS:
+                    case BACnetMonth.MonthsOdd:
+                    case BACnetMonth.MonthsEven:
                         break;
                     default:
                         this.ddListMonth.Items.Add(new DropDownItem((int)month, LannonexEnumerated.GetDisplayStringForType(typeof(BACnetMonth), (int)month)));
@@ -271,7 +271,7 @@ namespace ValbeRix
                 switch (dateTime.DayOfWeek)
                 {
                     case System.DayOfWeek.Monday:
-                        return BACnetDayOfWeek.MONDAY;
+                        return BACnetDayOfWeek.Monday;
                     case System.DayOfWeek.Tuesday:
                         return BACnetDayOfWeek.TUESDAY;
                     case System.DayOfWeek.Wednesday:
@@ -283,7 +283,7 @@ namespace ValbeRix
                     case System.DayOfWeek.Saturday:
                         return BACnetDayOfWeek.SATURDAY;
                     case System.DayOfWeek.Sunday:
-                        return BACnetDayOfWeek.SUNDAY;
+                        return BACnetDayOfWeek.Sunday;
                 }
             }
             catch (Exception) { }

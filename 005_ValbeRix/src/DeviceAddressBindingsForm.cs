@@ -117,118 +117,118 @@ namespace ValbeRix
 
                 switch (objType)
                 {
-                    case BACnetObjectType.ACCUMULATOR:
+                    case BACnetObjectType.OBJECT_ACCUMULATOR:
                         result = TreeNodeImageIndex.ObjType_Accumulator;
                         break;
-                    case BACnetObjectType.ANALOG_INPUT:
+                    case BACnetObjectType.OBJECT_ANALOG_INPUT:
                         result = TreeNodeImageIndex.ObjType_Analog_Input;
                         break;
-                    case BACnetObjectType.ANALOG_OUTPUT:
+                    case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
                         result = TreeNodeImageIndex.ObjType_Analog_Output;
                         break;
-                    case BACnetObjectType.ANALOG_VALUE:
+                    case BACnetObjectType.OBJECT_ANALOG_VALUE:
                         result = TreeNodeImageIndex.ObjType_Analog_Value;
                         break;
-                    case BACnetObjectType.AVERAGING:
+                    case BACnetObjectType.OBJECT_AVERAGING:
                         result = TreeNodeImageIndex.ObjType_Averaging;
                         break;
-                    case BACnetObjectType.BINARY_INPUT:
+                    case BACnetObjectType.OBJECT_BINARY_INPUT:
                         result = TreeNodeImageIndex.ObjType_Binary_Input;
                         break;
-                    case BACnetObjectType.BINARY_OUTPUT:
+                    case BACnetObjectType.OBJECT_BINARY_OUTPUT:
                         result = TreeNodeImageIndex.ObjType_Binary_Ouptut;
                         break;
-                    case BACnetObjectType.BINARY_VALUE:
+                    case BACnetObjectType.OBJECT_BINARY_VALUE:
                         result = TreeNodeImageIndex.ObjType_Binary_Value;
                         break;
-                    case BACnetObjectType.CALENDAR:
+                    case BACnetObjectType.OBJECT_CALENDAR:
                         result = TreeNodeImageIndex.ObjType_Calendar;
                         break;
-                    case BACnetObjectType.COMMAND:
+                    case BACnetObjectType.OBJECT_COMMAND:
                         result = TreeNodeImageIndex.ObjType_Command;
                         break;
-                    case BACnetObjectType.DEVICE:
+                    case BACnetObjectType.OBJECT_DEVICE:
                         result = TreeNodeImageIndex.Device_Green;
                         break;
-                    case BACnetObjectType.EVENT_ENROLLMENT:
+                    case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                         result = TreeNodeImageIndex.ObjType_Event_Enrollment;
                         break;
-                    case BACnetObjectType.FILE:
+                    case BACnetObjectType.OBJECT_FILE:
                         result = TreeNodeImageIndex.ObjType_File;
                         break;
-                    case BACnetObjectType.GROUP:
+                    case BACnetObjectType.OBJECT_GROUP:
                         result = TreeNodeImageIndex.ObjType_Group;
                         break;
-                    case BACnetObjectType.LOOP:
+                    case BACnetObjectType.OBJECT_LOOP:
                         result = TreeNodeImageIndex.ObjType_Loop;
                         break;
-                    case BACnetObjectType.MULTI_STATE_INPUT:
+                    case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
                         result = TreeNodeImageIndex.ObjType_Multistate_Input;
                         break;
-                    case BACnetObjectType.MULTI_STATE_OUTPUT:
+                    case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
                         result = TreeNodeImageIndex.ObjType_Multistate_Output;
                         break;
-                    case BACnetObjectType.MULTI_STATE_VALUE:
+                    case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                         result = TreeNodeImageIndex.ObjType_Multistate_Value;
                         break;
-                    case BACnetObjectType.NOTIFICATION_CLASS:
+                    case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                         result = TreeNodeImageIndex.ObjType_Notification_Class;
                         break;
-                    case BACnetObjectType.PROGRAM:
+                    case BACnetObjectType.OBJECT_PROGRAM:
                         result = TreeNodeImageIndex.ObjType_Program;
                         break;
-                    case BACnetObjectType.PULSE_CONVERTER:
+                    case BACnetObjectType.OBJECT_PULSE_CONVERTER:
                         result = TreeNodeImageIndex.ObjType_Pulse_Converter;
                         break;
-                    case BACnetObjectType.SCHEDULE:
+                    case BACnetObjectType.OBJECT_SCHEDULE:
                         result = TreeNodeImageIndex.ObjType_Schedule;
                         break;
-                    case BACnetObjectType.TREND_LOG:
+                    case BACnetObjectType.OBJECT_TRENDLOG:
                         result = TreeNodeImageIndex.ObjType_Trendlog;
                         break;
-                    case BACnetObjectType.STRUCTURED_VIEW:
+                    case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
                         result = TreeNodeImageIndex.ObjType_StructuredView;
                         break;
-                    case BACnetObjectType.LARGE_ANALOG_VALUE:
+                    case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
                         result = TreeNodeImageIndex.ObjType_LargeAnalogValue;
                         break;
-                    case BACnetObjectType.INTEGER_VALUE:
+                    case BACnetObjectType.OBJECT_INTEGER_VALUE:
                         result = TreeNodeImageIndex.ObjType_IntegerValue;
                         break;
-                    case BACnetObjectType.POSITIVE_INTEGER_VALUE:
+                    case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
                         result = TreeNodeImageIndex.ObjType_PositiveIntegerValue;
                         break;
-                    case BACnetObjectType.BITSTRING_VALUE:
+                    case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                         result = TreeNodeImageIndex.ObjType_BitStringValue;
                         break;
-                    case BACnetObjectType.OCTETSTRING_VALUE:
+                    case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
                         result = TreeNodeImageIndex.ObjType_OctetStringValue;
                         break;
-                    case BACnetObjectType.CHARACTERSTRING_VALUE:
+                    case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
                         result = TreeNodeImageIndex.ObjType_CharacterStringValue;
                         break;
-                    case BACnetObjectType.TIME_VALUE:
+                    case BACnetObjectType.OBJECT_TIME_VALUE:
                         result = TreeNodeImageIndex.ObjType_TimeValue;
                         break;
-                    case BACnetObjectType.DATE_VALUE:
+                    case BACnetObjectType.OBJECT_DATE_VALUE:
                         result = TreeNodeImageIndex.ObjType_DateValue;
                         break;
-                    case BACnetObjectType.DATETIME_VALUE:
+                    case BACnetObjectType.OBJECT_DATETIME_VALUE:
                         result = TreeNodeImageIndex.ObjType_DateTimeValue;
                         break;
-                    case BACnetObjectType.EVENT_LOG:
+                    case BACnetObjectType.OBJECT_EVENT_LOG:
                         result = TreeNodeImageIndex.ObjType_Eventlog;
                         break;
-                    case BACnetObjectType.TREND_LOG_MULTIPLE:
+                    case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                         result = TreeNodeImageIndex.ObjType_TrendlogMultiple;
                         break;
-                    case BACnetObjectType.LIGHTING_OUTPUT:
+                    case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
                         result = TreeNodeImageIndex.ObjType_LightingOutput;
                         break;
-                    case BACnetObjectType.GLOBAL_GROUP:
+                    case BACnetObjectType.OBJECT_GLOBAL_GROUP:
                         result = TreeNodeImageIndex.ObjType_GlobalGroup;
                         break;
-                    case BACnetObjectType.NETWORK_PORT:
+                    case BACnetObjectType.OBJECT_NETWORK_PORT:
                         result = TreeNodeImageIndex.ObjType_NetworkPort;
                         break;
                     default:
@@ -487,7 +487,7 @@ namespace ValbeRix
             DeviceAddressBindingTreeNode treeNode = new DeviceAddressBindingTreeNode(
                 isRefDevice ? DeviceAddressBindingTreeNode.TreeNodeType.RefDevice : DeviceAddressBindingTreeNode.TreeNodeType.Device,
                 bacnetDevice.TreeText,
-                BACnetObjectType.DEVICE);
+                BACnetObjectType.OBJECT_DEVICE);
 
             treeNode.Tag = bacnetDevice;
             treeNode.ToolTipText = bacnetDevice.TreeToolTipText;
@@ -515,7 +515,7 @@ namespace ValbeRix
                 // A single property is requested, so each reply carries one value.
                 BACnetPropertyID[] propertyIDs = { BACnetPropertyID.ACTIVE_COV_SUBSCRIPTIONS };
 
-                LannonexObjectIdentifier deviceObjectIdentifier = new LannonexObjectIdentifier(BACnetObjectType.DEVICE, refBACnetDevice.BACnetDevice.DeviceNumber);
+                LannonexObjectIdentifier deviceObjectIdentifier = new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, refBACnetDevice.BACnetDevice.DeviceNumber);
 
                 BACnetDeviceObject deviceObject = new BACnetDeviceObject(deviceObjectIdentifier, refBACnetDevice.BACnetDevice);
 
@@ -571,7 +571,7 @@ namespace ValbeRix
                         switch (covSubscription.Recipient.Recipient.Tag)
                         {
                             case BACnetRecipientType.Device:
-                                if (!covSubscription.Recipient.Recipient.Device.Equals(new LannonexObjectIdentifier(BACnetObjectType.DEVICE, parent.DeviceNumber)))
+                                if (!covSubscription.Recipient.Recipient.Device.Equals(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, parent.DeviceNumber)))
                                     continue;
 
                                 break;
@@ -595,7 +595,7 @@ namespace ValbeRix
 
                         DeviceAddressBindingTreeNode covSubscritionTreeNode = null;
 
-                        LannonexDevObjPropReference devObjPropRef = new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.DEVICE, refBACnetDevice.BACnetDevice.DeviceNumber),
+                        LannonexDevObjPropReference devObjPropRef = new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, refBACnetDevice.BACnetDevice.DeviceNumber),
                             covSubscription.MonitoredPropRef.ObjectID,
                             covSubscription.MonitoredPropRef.PropertyID);
 

@@ -115,9 +115,9 @@ namespace ValbeRix
             LannonexEventParameter eventParameter = (LannonexEventParameter)bacnetProperty.Value;
             // If the stored parameter is another event type, the panel starts from a fresh
             // Change_Of_Bitstring parameter instead of showing it.
-            if (eventParameter.Tag != BACnetEventType.CHANGE_OF_BITSTRING)
+            if (eventParameter.Tag != BACnetEventType.ChangeOfBitstring)
             {
-                eventParameter = new LannonexEventParameter(BACnetEventType.CHANGE_OF_BITSTRING);
+                eventParameter = new LannonexEventParameter(BACnetEventType.ChangeOfBitstring);
 
                 bacnetProperty = new BACnetProperty(BACnetPropertyID.OBJECT_PROPERTY_REFERENCE);
                 index = this.objAttrInfo.PropertyList.BinarySearch(bacnetProperty);

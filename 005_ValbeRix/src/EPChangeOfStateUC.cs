@@ -139,9 +139,9 @@ namespace ValbeRix
 			LannonexEventParameter lannonexEventParameter = (LannonexEventParameter)lannonexType;
 			// Another event type is replaced by an empty change-of-state parameter, so the panel
 			// shows defaults instead of foreign data.
-			if( lannonexEventParameter.Tag != BACnetEventType.EVENT_CHANGE_OF_STATE )
+			if( lannonexEventParameter.Tag != BACnetEventType.ChangeOfState )
 			{
-				lannonexEventParameter = new LannonexEventParameter( BACnetEventType.EVENT_CHANGE_OF_STATE );
+				lannonexEventParameter = new LannonexEventParameter( BACnetEventType.ChangeOfState );
 			}
 			LannonexEPChangeOfState lannonexEPChangeOfState = lannonexEventParameter.EPChangeOfState;
 			bacnetProperty = new BACnetProperty( BACnetPropertyID.PROP_OBJECT_PROPERTY_REFERENCE );

@@ -100,8 +100,8 @@ namespace ValbeRix
 						// Stored parameters of another event type are replaced by a fresh
 						// change-of-value default for display only. The stored value is not
 						// touched.
-						if (epMember.Tag != BACnetEventType.CHANGE_OF_VALUE) {
-							epMember = new LannonexEventParameter (BACnetEventType.CHANGE_OF_VALUE);
+						if (epMember.Tag != BACnetEventType.ChangeOfValue) {
+							epMember = new LannonexEventParameter (BACnetEventType.ChangeOfValue);
 							objAttr = new BACnetProperty (BACnetPropertyID.PROP_OBJECT_PROPERTY_REFERENCE);
 							index = objAttrInfo.PropertyList.BinarySearch (objAttr);
 							if (index >= 0) {

@@ -72,8 +72,8 @@ namespace ValbeRix
 						LannonexEventParameter epMember = (LannonexEventParameter)objAttr.Value;
 						// Another event type is shown as a command-failure default. The stored
 						// parameters are left unchanged.
-						if (epMember.Tag != BACnetEventType.COMMAND_FAILURE) {
-							epMember = new LannonexEventParameter (BACnetEventType.COMMAND_FAILURE);
+						if (epMember.Tag != BACnetEventType.CommandFailure) {
+							epMember = new LannonexEventParameter (BACnetEventType.CommandFailure);
 						}
 						LannonexEPCommandFailure epCommandFailure = epMember.EPCommandFailure;
 

@@ -74,7 +74,7 @@ namespace ValbeRix
 			LannonexEventParameter eventparam = (LannonexEventParameter)val;
 			// A parameter of another event type is replaced by a default floating-limit one, so
 			// its fields are never read as floating-limit values.
-			if(eventparam.Tag != BACnetEventType.FLOATING_LIMIT) eventparam = new LannonexEventParameter(BACnetEventType.FLOATING_LIMIT);
+			if(eventparam.Tag != BACnetEventType.FloatingLimit) eventparam = new LannonexEventParameter(BACnetEventType.FloatingLimit);
 
 			var floatinglimit = eventparam.EPFloatingLimit;
 

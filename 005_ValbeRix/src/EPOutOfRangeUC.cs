@@ -61,7 +61,7 @@ namespace ValbeRix
 			LannonexEventParameter eventparam = (LannonexEventParameter)val;
 			// A parameter of another event type is swapped for a default out-of-range one rather
 			// than read as one.
-			if(eventparam.Tag != BACnetEventType.OUT_OF_RANGE) eventparam = new LannonexEventParameter(BACnetEventType.OUT_OF_RANGE);
+			if(eventparam.Tag != BACnetEventType.OutOfRange) eventparam = new LannonexEventParameter(BACnetEventType.OutOfRange);
 
 			var outofrange = eventparam.EPOutOfRange;
 

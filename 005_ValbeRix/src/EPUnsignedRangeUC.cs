@@ -58,8 +58,8 @@ namespace ValbeRix
             LannonexEventParameter bep = (LannonexEventParameter)bt;
             // Another event type is replaced by a new unsigned-range parameter, whose values are
             // shown instead.
-            if (bep.Tag != BACnetEventType.EVENT_UNSIGNED_RANGE)
-                bep = new LannonexEventParameter(BACnetEventType.EVENT_UNSIGNED_RANGE);
+            if (bep.Tag != BACnetEventType.UnsignedRange)
+                bep = new LannonexEventParameter(BACnetEventType.UnsignedRange);
 
             LannonexEPUnsignedRange uRng = bep.EPUnsignedRange;
 

@@ -188,7 +188,7 @@ namespace ValbeRix
 					BACnetProcessObject ncRec = null;
 					// The notification class number is used as the instance of a NotificationClass
 					// object. For example, 5 looks up NotificationClass instance 5.
-					LannonexObjectIdentifier oidNotify = new LannonexObjectIdentifier(BACnetObjectType.NotificationClass, (int)summary.NotificationClass.Value);
+					LannonexObjectIdentifier oidNotify = new LannonexObjectIdentifier(BACnetObjectType.OBJECT_NOTIFICATION_CLASS, (int)summary.NotificationClass.Value);
 					o = new BACnetProcessObject(oidNotify);
 
 					idx = this.bacnetDevice.BACnetObjectList.BinarySearch(o);

@@ -489,7 +489,7 @@ namespace ValbeRix
                         {
                             Lannonex.Data.ServiceInfo.LannonexEventTimestamp eventTimestamp = eventSummary.EventTimeStamps[0];
                             AckAlarmWriter ackAlarmWriter = new AckAlarmWriter();
-                            ackAlarmWriter.Start(searchObject, BACnetEventState.EVENT_STATE_OFFNORMAL, eventTimestamp.ToLannonexTimestamp(), MainForm.Current.AppSettings.UserName);
+                            ackAlarmWriter.Start(searchObject, BACnetEventState.OffNormal, eventTimestamp.ToLannonexTimestamp(), MainForm.Current.AppSettings.UserName);
                             refreshGrid = true;
                         }
                     }
@@ -500,7 +500,7 @@ namespace ValbeRix
                         {
                             Lannonex.Data.ServiceInfo.LannonexEventTimestamp eventTimestamp = eventSummary.EventTimeStamps[1];
                             AckAlarmWriter ackAlarmWriter = new AckAlarmWriter();
-                            ackAlarmWriter.Start(searchObject, BACnetEventState.EVENT_STATE_FAULT, eventTimestamp.ToLannonexTimestamp(), MainForm.Current.AppSettings.UserName);
+                            ackAlarmWriter.Start(searchObject, BACnetEventState.Fault, eventTimestamp.ToLannonexTimestamp(), MainForm.Current.AppSettings.UserName);
                             refreshGrid = true;
                         }
                     }
@@ -511,7 +511,7 @@ namespace ValbeRix
                         {
                             Lannonex.Data.ServiceInfo.LannonexEventTimestamp eventTimestamp = eventSummary.EventTimeStamps[2];
                             AckAlarmWriter ackAlarmWriter = new AckAlarmWriter();
-                            ackAlarmWriter.Start(searchObject, BACnetEventState.EVENT_STATE_NORMAL, eventTimestamp.ToLannonexTimestamp(), MainForm.Current.AppSettings.UserName);
+                            ackAlarmWriter.Start(searchObject, BACnetEventState.Normal, eventTimestamp.ToLannonexTimestamp(), MainForm.Current.AppSettings.UserName);
                             refreshGrid = true;
                         }
                     }

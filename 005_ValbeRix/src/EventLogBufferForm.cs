@@ -208,7 +208,7 @@ namespace ValbeRix
 
         private DataTable createPrintData()
         {
-            string title = string.Format("{0} {1} ({2})", LannonexEnumerated.GetDisplayStringForType(typeof(BACnet.Types.BACnetObjectType), (int)BACnet.Types.BACnetObjectType.OBJECT_EVENTLOG), this.objAttrInfo.BACnetObject.ObjName, this.objAttrInfo.BACnetObject.Descr);
+            string title = string.Format("{0} {1} ({2})", LannonexEnumerated.GetDisplayStringForType(typeof(BACnet.Types.BACnetObjectType), (int)BACnet.Types.BACnetObjectType.OBJECT_EVENT_LOG), this.objAttrInfo.BACnetObject.ObjName, this.objAttrInfo.BACnetObject.Descr);
             string subtitle = "";
 
             DataTable printDataTable = MainForm.Current.CreatePrintDataDefault("EventLogBuffer", this.extGrid, title, subtitle, true);

@@ -292,7 +292,7 @@ namespace ValbeRix
 		{
 			foreach (BACnetObject bacnetObject in bacnetEvDevice.BACnetObjectList)
 			{
-				if (bacnetObject.ObjId.Type == BACnetObjectType.ObjectNotificationClass)
+				if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_NOTIFICATION_CLASS)
 					this.registerEventNotification(bacnetEvDevice.DeviceNumber, bacnetObject.ObjId.InstNum, null);
 			}
 		}
@@ -308,7 +308,7 @@ namespace ValbeRix
 			{
 				foreach (BACnetObject bacnetObject in bacnetEvDevice.BACnetObjectList)
 				{
-					if (bacnetObject.ObjId.Type == BACnetObjectType.ObjectNotificationClass)
+					if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_NOTIFICATION_CLASS)
 						this.unregisterEventNotification(bacnetEvDevice.DeviceNumber, bacnetObject.ObjId.InstNum);
 				}
 			}

@@ -18,7 +18,7 @@ namespace ValbeRix
 
             BACnetObject bacnetObj = null;
 
-            if (objType == BACnetObjectType.ObjectDevice)
+            if (objType == BACnetObjectType.OBJECT_DEVICE)
             {
                 // Device objects need their own class for the probe; every other type uses a
                 // process object.

@@ -67,7 +67,7 @@ namespace ValbeRix
             comboBoxObjType.Items.Add(new LannonexEnumListItem<BACnetObjectType>(BACnetObjectType.OBJECT_PROGRAM));
             comboBoxObjType.Items.Add(new LannonexEnumListItem<BACnetObjectType>(BACnetObjectType.OBJECT_PULSE_CONVERTER));
             comboBoxObjType.Items.Add(new LannonexEnumListItem<BACnetObjectType>(BACnetObjectType.OBJECT_SCHEDULE));
-            comboBoxObjType.Items.Add(new LannonexEnumListItem<BACnetObjectType>(BACnetObjectType.OBJECT_TREND_LOG));
+            comboBoxObjType.Items.Add(new LannonexEnumListItem<BACnetObjectType>(BACnetObjectType.OBJECT_TRENDLOG));
             comboBoxObjType.Items.Add(new LannonexEnumListItem<BACnetObjectType>(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE));
         }
         /// <summary>
@@ -371,7 +371,7 @@ namespace ValbeRix
                         addProperty(BACnetPropertyID.PROP_PRIORITY_FOR_WRITING);
                         break;
                     }
-                case BACnetObjectType.OBJECT_TREND_LOG:
+                case BACnetObjectType.OBJECT_TRENDLOG:
                     {
                         addProperty(BACnetPropertyID.PROP_NOTIFICATION_CLASS);
                         addProperty(BACnetPropertyID.PROP_NOTIFY_TYPE);

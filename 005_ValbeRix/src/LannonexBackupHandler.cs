@@ -865,7 +865,7 @@ namespace ValbeRix {
                                 ((request.Info.PropertyID == BACnetPropertyID.BACKUP_AND_RESTORE_STATE && 
                                     request.Value.EnumValue == (int)BACnetBackupAndRestoreState.BACKUP_AND_RESTORE_STATE_IDLE) || 
                                  (request.Info.PropertyID == BACnetPropertyID.SYSTEM_STATUS &&
-                                    (request.Value.EnumValue == (int)BACnetDeviceStatus.BS_OPERATIONAL ||
+                                    (request.Value.EnumValue == (int)BACnetDeviceStatus.Operational ||
                                      request.Value.EnumValue == (int)BACnetDeviceStatus.BS_OPERATIONAL_READ_ONLY)))) {
                                 enqueueWithState(State.StartOperation);
                             }
@@ -891,7 +891,7 @@ namespace ValbeRix {
                                    request.Value.EnumValue == (IsBackup ? (int)BACnetBackupAndRestoreState.BACKUP_AND_RESTORE_STATE_PERFORMING_A_BACKUP : (int)BACnetBackupAndRestoreState.BACKUP_AND_RESTORE_STATE_PERFORMING_A_RESTORE)) ||
                                  (request.Info.PropertyID == BACnetPropertyID.SYSTEM_STATUS && 
                                     (request.Value.EnumValue == (IsBackup ? (int)BACnetDeviceStatus.BS_BACKUP_IN_PROGRESS : (int)BACnetDeviceStatus.BS_DOWNLOAD_IN_PROGRESS) ||
-                                     request.Value.EnumValue == (int)BACnetDeviceStatus.BS_OPERATIONAL)))) {
+                                     request.Value.EnumValue == (int)BACnetDeviceStatus.Operational)))) {
                                 enqueueWithState(IsBackup ? State.ReadConfigFiles : State.ReadFileProperties);
                             }
                             else {

@@ -585,22 +585,22 @@ namespace ValbeRix
 
                     switch (bacnetObject.ObjId.Type)
                     {
-                        case BACnetObjectType.ANALOG_INPUT:
-                        case BACnetObjectType.ANALOG_OUTPUT:
-                        case BACnetObjectType.ANALOG_VALUE:
-                        case BACnetObjectType.BINARY_INPUT:
-                        case BACnetObjectType.BINARY_OUTPUT:
-                        case BACnetObjectType.BINARY_VALUE:
-                        case BACnetObjectType.EVENT_ENROLLMENT:
-                        case BACnetObjectType.LOOP:
-                        case BACnetObjectType.MULTISTATE_INPUT:
-                        case BACnetObjectType.MULTISTATE_OUTPUT:
-                        case BACnetObjectType.NOTIFICATION_CLASS:
-                        case BACnetObjectType.MULTISTATE_VALUE:
-                        case BACnetObjectType.TREND_LOG:
-                        case BACnetObjectType.ACCUMULATOR:
-                        case BACnetObjectType.PULSE_CONVERTER:
-                        case BACnetObjectType.TREND_LOG_MULTIPLE:
+                        case BACnetObjectType.OBJECT_ANALOG_INPUT:
+                        case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                        case BACnetObjectType.OBJECT_ANALOG_VALUE:
+                        case BACnetObjectType.OBJECT_BINARY_INPUT:
+                        case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                        case BACnetObjectType.OBJECT_BINARY_VALUE:
+                        case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
+                        case BACnetObjectType.OBJECT_LOOP:
+                        case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+                        case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                        case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
+                        case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
+                        case BACnetObjectType.OBJECT_TRENDLOG:
+                        case BACnetObjectType.OBJECT_ACCUMULATOR:
+                        case BACnetObjectType.OBJECT_PULSE_CONVERTER:
+                        case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                             // The cast relies on every object of the listed types being a
                             // BACnetProcessObject. If another type is added to the case list, it
                             // must also derive from that class, or the cast throws.
@@ -676,7 +676,7 @@ namespace ValbeRix
                                 // The search key is a NOTIFICATION_CLASS object whose instance is
                                 // the object's notification class number. For example, class 5
                                 // finds NOTIFICATION_CLASS 5.
-                                BACnetProcessObject ncObjSearch = new BACnetProcessObject(new LannonexObjectIdentifier(BACnetObjectType.NOTIFICATION_CLASS, (int)bacnetProcessObject.NotificationClass.Value));
+                                BACnetProcessObject ncObjSearch = new BACnetProcessObject(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_NOTIFICATION_CLASS, (int)bacnetProcessObject.NotificationClass.Value));
                                 int iFoundNc = bacnetDevice.BACnetObjectList.BinarySearch(ncObjSearch);
                                 if (iFoundNc >= 0)
                                 {

@@ -225,7 +225,7 @@ namespace ValbeRix {
                             {
                                 // Trendlog-multiple objects are skipped here, so for them column 6
                                 // never falls back to a referenced object.
-                                if (bacnetObject.ObjId.Type != BACnetObjectType.TrendlogMultiple)
+                                if (bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE)
                                 {
                                     if (property.Value != null && property.Value.AppDataType == LannonexType.BACnetAppDataType.DevObjPropRef)
                                     {
@@ -236,7 +236,7 @@ namespace ValbeRix {
                                         // The device lookup below relies on it.
                                         if (recordCountDataRef.HasDeviceID == false)
                                         {
-                                            recordCountDataRef.DeviceID = new LannonexObjectIdentifier(BACnetObjectType.Device, bacnetObject.BACnetDevice.DeviceNumber);
+                                            recordCountDataRef.DeviceID = new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, bacnetObject.BACnetDevice.DeviceNumber);
                                         }
                                     }
                                     else
@@ -331,12 +331,12 @@ namespace ValbeRix {
                 {
                     // Only these referenced object types are read for a COV increment. Any other
                     // type leaves column 6 empty.
-                    if (    recordCountDataRef.ObjectID.Type == BACnetObjectType.AnalogInput
-                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.AnalogOutput
-                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.AnalogValue
-                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.Loop
-                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.PulseConverter
-                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.LightingOutput
+                    if (    recordCountDataRef.ObjectID.Type == BACnetObjectType.OBJECT_ANALOG_INPUT
+                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.OBJECT_ANALOG_OUTPUT
+                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.OBJECT_ANALOG_VALUE
+                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.OBJECT_LOOP
+                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.OBJECT_PULSE_CONVERTER
+                        ||  recordCountDataRef.ObjectID.Type == BACnetObjectType.OBJECT_LIGHTING_OUTPUT
                     )
                     {
                         // This is set as soon as the type qualifies, even if the object is not
@@ -707,7 +707,7 @@ namespace ValbeRix {
                 {
                     BACnetObject bacnetObject = (BACnetObject)node2.Tag;
 
-                    if (bacnetObject.ObjId.Type != BACnetObjectType.Device)
+                    if (bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_DEVICE)
                     {
                         BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetObject;
                         // Objects without a notification class are never listed.

@@ -246,7 +246,7 @@ namespace ValbeRix
                                 // Only Schedule objects get a referenced object. It is passed to
                                 // the formatter so the present value can be shown in terms of that
                                 // object.
-                                if (bacnetObject.ObjId.Type == BACnetObjectType.Schedule) // 17=Schedule
+                                if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_SCHEDULE) // 17=Schedule
                                 {
                                     scheduleRefObject = findScheduleRefObject(bacnetObject, propertyList);
                                 }
@@ -373,7 +373,7 @@ namespace ValbeRix
                 iGRow row = ((iGrid)extGridProperties).Rows.Add();
                 row.Tag = bacnetProperty;
                 BACnetProcessObject scheduleRefObject = null;
-                if (bacnetObject.ObjId.Type == BACnetObjectType.Schedule && // 17=Schedule
+                if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_SCHEDULE && // 17=Schedule
                     bacnetProperty.PropertyId == BACnetPropertyID.PresentValue)
                 {
                     // Only the Schedule object's PresentValue needs the referenced object for
@@ -436,7 +436,7 @@ namespace ValbeRix
                 row.Tag = bacnetProperty;
 
                 BACnetProcessObject scheduleRefObject = null;
-                if (bacnetObject.ObjId.Type == BACnetObjectType.Schedule && // 17=Schedule
+                if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_SCHEDULE && // 17=Schedule
                     bacnetProperty.PropertyId == BACnetPropertyID.PresentValue)
                 {
                     scheduleRefObject = findScheduleRefObject(bacnetObject, curPropertyList);
@@ -484,7 +484,7 @@ namespace ValbeRix
                     {
                         LannonexDevObjPropReference devObjPropRef = tmpArray.Items[0];
                         // A reference to a Device object is not resolved and gives null.
-                        if (devObjPropRef.ObjectID.Type != BACnetObjectType.Device) // 8=Device
+                        if (devObjPropRef.ObjectID.Type != BACnetObjectType.OBJECT_DEVICE) // 8=Device
                         {
                             BACnetProcessObject findScheduleRefPattern = new BACnetProcessObject(devObjPropRef.ObjectID);
                             // Without a device id the object is searched in the schedule's own
@@ -528,7 +528,7 @@ namespace ValbeRix
         /// </summary>
         private void updateObjectUserControls(BACnetObject bacnetObject, List<BACnetProperty> propertyList, BaseTreeNode baseTreeNode)
         {
-            if (bacnetObject.ObjId.Type == BACnetObjectType.Loop) // 12=Loop
+            if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_LOOP) // 12=Loop
             {
                 // Assumes the tree is laid out as device node, then object-type node, then object
                 // node, so the grandparent of an object node is its device.
@@ -549,7 +549,7 @@ namespace ValbeRix
                 case BACnetPropertyID.DateList:
                     // A DateList is shown only for Calendar objects and only when it holds an
                     // array of calendar entries.
-                    if (bacnetObject.ObjId.Type == BACnetObjectType.Calendar) // 6=Calendar
+                    if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_CALENDAR) // 6=Calendar
                     {
                         LannonexType value = bacnetProperty.Value;
                         if ((value != null) && value.IsArray && (value.AppDataType == LannonexType.BACnetAppDataType.CalendarEntry))
@@ -565,7 +565,7 @@ namespace ValbeRix
                     // For a Schedule, the WeeklySchedule is shown together with the effective
                     // period, the exception schedule, calendar dates and the state texts of the
                     // target object.
-                    if (bacnetObject.ObjId.Type == BACnetObjectType.Schedule) // 17=Schedule
+                    if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_SCHEDULE) // 17=Schedule
                     {
                         LannonexDateRange effectivePeriod = null;
                         BACnetProperty exceptionScheduleProperty = null;
@@ -592,12 +592,12 @@ namespace ValbeRix
                                     {
                                         switch (devObjPropRef.ObjectID.Type)
                                         {
-                                            case BACnetObjectType.BinaryInput:
-                                            case BACnetObjectType.BinaryOutput:
-                                            case BACnetObjectType.BinaryValue:
-                                            case BACnetObjectType.MultiStateInput:
-                                            case BACnetObjectType.MultiStateOutput:
-                                            case BACnetObjectType.MultiStateValue:
+                                            case BACnetObjectType.OBJECT_BINARY_INPUT:
+                                            case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                                            case BACnetObjectType.OBJECT_BINARY_VALUE:
+                                            case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+                                            case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                                            case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                                                 objectType = devObjPropRef.ObjectID.Type;
                                                 BACnetDeviceTreeNode deviceTreeNode = null;
                                                 if (!devObjPropRef.HasDeviceID)
@@ -763,8 +763,8 @@ namespace ValbeRix
 
                     // Device and NotificationClass objects are skipped. All other objects are cast
                     // to BACnetProcessObject.
-                    if ((bacnetObject.ObjId.Type != BACnetObjectType.Device) &&
-                        (bacnetObject.ObjId.Type != BACnetObjectType.NotificationClass))
+                    if ((bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_DEVICE) &&
+                        (bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_NOTIFICATION_CLASS))
                     {
                         BACnetProcessObject curBACnetProcessObject = (BACnetProcessObject)bacnetObject;
                         nc = curBACnetProcessObject.NotificationClass;

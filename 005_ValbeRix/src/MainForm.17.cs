@@ -274,7 +274,7 @@ namespace ValbeRix
 
 
                         case BACnetObjectType.OBJECT_TRENDLOG:
-                        case BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE:
+                        case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                             if (e.Tag != null)
                                 updateGridObjectsTrendlog(e.BACnetObject, e.PropertyList, (int) e.Tag);
                             break;
@@ -606,7 +606,7 @@ namespace ValbeRix
 
 
                     case BACnetObjectType.OBJECT_TRENDLOG:
-                    case BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE:
+                    case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                         readNextExtProperties(rowIndex, extGridObjectsTrendlog);
                         break;
 

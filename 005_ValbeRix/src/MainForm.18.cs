@@ -70,46 +70,46 @@ namespace ValbeRix
 					{
 						default:
 							return;
-						case BACnetObjectType.AnalogInput:
-						case BACnetObjectType.AnalogOutput:
-						case BACnetObjectType.AnalogValue:
-						case BACnetObjectType.BinaryInput:
-						case BACnetObjectType.BinaryOutput:
-						case BACnetObjectType.BinaryValue:
-						case BACnetObjectType.Calendar:
-						case BACnetObjectType.Command:
-						case BACnetObjectType.Device:
-						case BACnetObjectType.EventEnrollment:
-						case BACnetObjectType.File:
-						case BACnetObjectType.Group:
-						case BACnetObjectType.Loop:
-						case BACnetObjectType.MultiStateInput:
-						case BACnetObjectType.MultiStateOutput:
-						case BACnetObjectType.NotificationClass:
-						case BACnetObjectType.Program:
-						case BACnetObjectType.Schedule:
-						case BACnetObjectType.AveragingObject:
-						case BACnetObjectType.MultiStateValue:
-						case BACnetObjectType.TrendLog:
-						case BACnetObjectType.LifeSafetyPoint:
-						case BACnetObjectType.LifeSafetyZone:
-						case BACnetObjectType.Accumulator:
-						case BACnetObjectType.PulseConverter:
-						case BACnetObjectType.EventLog:
-						case BACnetObjectType.GlobalGroup:
-						case BACnetObjectType.TrendLogMultiple:
-						case BACnetObjectType.StructuredView:
-						case BACnetObjectType.BitstringValue:
-						case BACnetObjectType.CharacterstringValue:
-						case BACnetObjectType.DateValue:
-						case BACnetObjectType.DatetimeValue:
-						case BACnetObjectType.IntegerValue:
-						case BACnetObjectType.LargeAnalogValue:
-						case BACnetObjectType.OctetstringValue:
-						case BACnetObjectType.PositiveIntegerValue:
-						case BACnetObjectType.TimeValue:
-						case BACnetObjectType.LightingOutput:
-						case BACnetObjectType.NetworkPort:
+						case BACnetObjectType.OBJECT_ANALOG_INPUT:
+						case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+						case BACnetObjectType.OBJECT_ANALOG_VALUE:
+						case BACnetObjectType.OBJECT_BINARY_INPUT:
+						case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+						case BACnetObjectType.OBJECT_BINARY_VALUE:
+						case BACnetObjectType.OBJECT_CALENDAR:
+						case BACnetObjectType.OBJECT_COMMAND:
+						case BACnetObjectType.OBJECT_DEVICE:
+						case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
+						case BACnetObjectType.OBJECT_FILE:
+						case BACnetObjectType.OBJECT_GROUP:
+						case BACnetObjectType.OBJECT_LOOP:
+						case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+						case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+						case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
+						case BACnetObjectType.OBJECT_PROGRAM:
+						case BACnetObjectType.OBJECT_SCHEDULE:
+						case BACnetObjectType.OBJECT_AVERAGING:
+						case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
+						case BACnetObjectType.OBJECT_TRENDLOG:
+						case BACnetObjectType.OBJECT_LIFE_SAFETY_POINT:
+						case BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE:
+						case BACnetObjectType.OBJECT_ACCUMULATOR:
+						case BACnetObjectType.OBJECT_PULSE_CONVERTER:
+						case BACnetObjectType.OBJECT_EVENT_LOG:
+						case BACnetObjectType.OBJECT_GLOBAL_GROUP:
+						case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
+						case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
+						case BACnetObjectType.OBJECT_BITSTRING_VALUE:
+						case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
+						case BACnetObjectType.OBJECT_DATE_VALUE:
+						case BACnetObjectType.OBJECT_DATETIME_VALUE:
+						case BACnetObjectType.OBJECT_INTEGER_VALUE:
+						case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
+						case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
+						case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
+						case BACnetObjectType.OBJECT_TIME_VALUE:
+						case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
+						case BACnetObjectType.OBJECT_NETWORK_PORT:
 							{
 								ObjAttrForm objAttrForm2 = new ObjAttrForm (objAttrInfo, tag2.BACnetDevice);
 								objAttrForm2.ShowDialog (this);
@@ -440,13 +440,13 @@ namespace ValbeRix
 			toolStripMenuItemObjAttrForm3.Enabled = false;
 			switch (((BACnetObject)extGrid.SelectedRows[0].Tag).ObjId.Type)
 			{
-				case BACnetObjectType.Calendar:
-				case BACnetObjectType.Device:
-				case BACnetObjectType.NotificationClass:
-				case BACnetObjectType.Schedule:
-				case BACnetObjectType.TrendLog:
-				case BACnetObjectType.EventLog:
-				case BACnetObjectType.TrendLogMultiple:
+				case BACnetObjectType.OBJECT_CALENDAR:
+				case BACnetObjectType.OBJECT_DEVICE:
+				case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
+				case BACnetObjectType.OBJECT_SCHEDULE:
+				case BACnetObjectType.OBJECT_TRENDLOG:
+				case BACnetObjectType.OBJECT_EVENT_LOG:
+				case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
 					toolStripMenuItemObjAttrForm3.Enabled = true;
 					break;
 			}
@@ -507,46 +507,46 @@ namespace ValbeRix
 				toolStripMenuItemCopyObjName2.Enabled = true;
 				switch (((BACnetObject)extGrid.SelectedRows[0].Tag).ObjId.Type)
 				{
-					case BACnetObjectType.AnalogInput:
-					case BACnetObjectType.AnalogOutput:
-					case BACnetObjectType.AnalogValue:
-					case BACnetObjectType.BinaryInput:
-					case BACnetObjectType.BinaryOutput:
-					case BACnetObjectType.BinaryValue:
-					case BACnetObjectType.Calendar:
-					case BACnetObjectType.Command:
-					case BACnetObjectType.Device:
-					case BACnetObjectType.EventEnrollment:
-					case BACnetObjectType.File:
-					case BACnetObjectType.Group:
-					case BACnetObjectType.Loop:
-					case BACnetObjectType.MultiStateInput:
-					case BACnetObjectType.MultiStateOutput:
-					case BACnetObjectType.NotificationClass:
-					case BACnetObjectType.Program:
-					case BACnetObjectType.Schedule:
-					case BACnetObjectType.AveragingObject:
-					case BACnetObjectType.MultiStateValue:
-					case BACnetObjectType.TrendLog:
-					case BACnetObjectType.LifeSafetyPoint:
-					case BACnetObjectType.LifeSafetyZone:
-					case BACnetObjectType.Accumulator:
-					case BACnetObjectType.PulseConverter:
-					case BACnetObjectType.EventLog:
-					case BACnetObjectType.GlobalGroup:
-					case BACnetObjectType.TrendLogMultiple:
-					case BACnetObjectType.StructuredView:
-					case BACnetObjectType.BitstringValue:
-					case BACnetObjectType.CharacterstringValue:
-					case BACnetObjectType.DateValue:
-					case BACnetObjectType.DatetimeValue:
-					case BACnetObjectType.IntegerValue:
-					case BACnetObjectType.LargeAnalogValue:
-					case BACnetObjectType.OctetstringValue:
-					case BACnetObjectType.PositiveIntegerValue:
-					case BACnetObjectType.TimeValue:
-					case BACnetObjectType.LightingOutput:
-					case BACnetObjectType.NetworkPort:
+					case BACnetObjectType.OBJECT_ANALOG_INPUT:
+					case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+					case BACnetObjectType.OBJECT_ANALOG_VALUE:
+					case BACnetObjectType.OBJECT_BINARY_INPUT:
+					case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+					case BACnetObjectType.OBJECT_BINARY_VALUE:
+					case BACnetObjectType.OBJECT_CALENDAR:
+					case BACnetObjectType.OBJECT_COMMAND:
+					case BACnetObjectType.OBJECT_DEVICE:
+					case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
+					case BACnetObjectType.OBJECT_FILE:
+					case BACnetObjectType.OBJECT_GROUP:
+					case BACnetObjectType.OBJECT_LOOP:
+					case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+					case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+					case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
+					case BACnetObjectType.OBJECT_PROGRAM:
+					case BACnetObjectType.OBJECT_SCHEDULE:
+					case BACnetObjectType.OBJECT_AVERAGING:
+					case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
+					case BACnetObjectType.OBJECT_TRENDLOG:
+					case BACnetObjectType.OBJECT_LIFE_SAFETY_POINT:
+					case BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE:
+					case BACnetObjectType.OBJECT_ACCUMULATOR:
+					case BACnetObjectType.OBJECT_PULSE_CONVERTER:
+					case BACnetObjectType.OBJECT_EVENT_LOG:
+					case BACnetObjectType.OBJECT_GLOBAL_GROUP:
+					case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
+					case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
+					case BACnetObjectType.OBJECT_BITSTRING_VALUE:
+					case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
+					case BACnetObjectType.OBJECT_DATE_VALUE:
+					case BACnetObjectType.OBJECT_DATETIME_VALUE:
+					case BACnetObjectType.OBJECT_INTEGER_VALUE:
+					case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
+					case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
+					case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
+					case BACnetObjectType.OBJECT_TIME_VALUE:
+					case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
+					case BACnetObjectType.OBJECT_NETWORK_PORT:
 						toolStripMenuItemObjAttrForm2.Enabled = true;
 						break;
 				}
@@ -576,7 +576,7 @@ namespace ValbeRix
 				// A Device object is treated as fully acknowledged, so it never enables an
 				// acknowledge item. Every other object is cast to BACnetProcessObject.
 				BACnetEventTransitions bACnetEventTransitions = BACnetEventTransitions.AckOffNormal | BACnetEventTransitions.AckFault | BACnetEventTransitions.AckNormal;
-				if (bACnetObject.ObjId.Type != BACnetObjectType.Device)
+				if (bACnetObject.ObjId.Type != BACnetObjectType.OBJECT_DEVICE)
 				{
 					bACnetEventTransitions = ((BACnetProcessObject)bACnetObject).AckedTransitions;
 				}

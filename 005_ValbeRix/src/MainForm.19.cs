@@ -91,7 +91,7 @@ namespace ValbeRix {
          try {
             foreach (iGRow row in extGridObjectsDefault.SelectedRows) {
                BACnetObject bacnetObject = (BACnetObject)row.Tag;
-               if (bacnetObject.ObjId.Type == BACnetObjectType.DEVICE)
+               if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_DEVICE)
                   continue;
 
                BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetObject;
@@ -110,19 +110,19 @@ namespace ValbeRix {
                   // acknowledgements in flight at once. They go out under the configured user
                   // name.
                   AckAlarmWriter writer = new AckAlarmWriter();
-                  writer.Start(bacnetObject, BACnetEventState.OFFNORMAL, toOffNormalTimestamp, appSettings.UserName);
+                  writer.Start(bacnetObject, BACnetEventState.OffNormal, toOffNormalTimestamp, appSettings.UserName);
                }
 
                if ((ackedTransitions & BACnetEventTransitions.toFault) == BACnetEventTransitions.toFault && (bacnetProcessObject.AckedTransitions & BACnetEventTransitions.toFault) == 0) {
                   LannonexTimestamp toFaultTimestamp = bacnetProcessObject.EventTimeStamps.Items[1];
                   AckAlarmWriter writer = new AckAlarmWriter();
-                  writer.Start(bacnetObject, BACnetEventState.FAULT, toFaultTimestamp, appSettings.UserName);
+                  writer.Start(bacnetObject, BACnetEventState.Fault, toFaultTimestamp, appSettings.UserName);
                }
 
                if ((ackedTransitions & BACnetEventTransitions.toNormal) == BACnetEventTransitions.toNormal && (bacnetProcessObject.AckedTransitions & BACnetEventTransitions.toNormal) == 0) {
                   LannonexTimestamp toNormalTimestamp = bacnetProcessObject.EventTimeStamps.Items[2];
                   AckAlarmWriter writer = new AckAlarmWriter();
-                  writer.Start(bacnetObject, BACnetEventState.NORMAL, toNormalTimestamp, appSettings.UserName);
+                  writer.Start(bacnetObject, BACnetEventState.Normal, toNormalTimestamp, appSettings.UserName);
                }
             }
          } catch (Exception exc) {
@@ -156,42 +156,42 @@ namespace ValbeRix {
          DialogResult dlgResult = DialogResult.None;
 
          switch ((BACnetObjectType)objTypeTreeNode.Tag) {
-            case BACnetObjectType.TREND_LOG:
+            case BACnetObjectType.OBJECT_TRENDLOG:
                NewTrendlogForm newTrendlogForm = new NewTrendlogForm(deviceTreeNode);
                dlgResult = newTrendlogForm.ShowDialog(this);
                break;
-            case BACnetObjectType.TREND_LOG_MULTIPLE:
+            case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                NewTrendlogMultipleForm newTrendlogMultipleForm = new NewTrendlogMultipleForm(deviceTreeNode);
                dlgResult = newTrendlogMultipleForm.ShowDialog(this);
                break;
-            case BACnetObjectType.NOTIFICATION_CLASS:
+            case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                NewNotificationClassForm newNotificationClassForm = new NewNotificationClassForm(deviceTreeNode);
                dlgResult = newNotificationClassForm.ShowDialog(this);
                break;
-            case BACnetObjectType.EVENT_ENROLLMENT:
+            case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                NewEventEnrollmentForm newEventEnrollmentForm = new NewEventEnrollmentForm(deviceTreeNode, this);
                dlgResult = newEventEnrollmentForm.ShowDialog(this);
                break;
-            case BACnetObjectType.SCHEDULE:
+            case BACnetObjectType.OBJECT_SCHEDULE:
                NewScheduleForm newScheduleForm = new NewScheduleForm(deviceTreeNode);
                dlgResult = newScheduleForm.ShowDialog(this);
                break;
-            case BACnetObjectType.CALENDAR:
+            case BACnetObjectType.OBJECT_CALENDAR:
                NewCalendarForm newCalendarForm = new NewCalendarForm(deviceTreeNode);
                dlgResult = newCalendarForm.ShowDialog(this);
                break;
-            case BACnetObjectType.COMMAND:
+            case BACnetObjectType.OBJECT_COMMAND:
                NewCommandForm newCommandForm = new NewCommandForm(deviceTreeNode);
                dlgResult = newCommandForm.ShowDialog(this);
                break;
-            case BACnetObjectType.AVERAGING:
+            case BACnetObjectType.OBJECT_AVERAGING:
                NewAveragingForm newAveragingForm = new NewAveragingForm(deviceTreeNode);
                dlgResult = newAveragingForm.ShowDialog(this);
                break;
             // These types open no dialog. dlgResult stays None, so the count is left unchanged.
-            case BACnetObjectType.DEVICE:
-            case BACnetObjectType.PROGRAM:
-            case BACnetObjectType.MULTISTATE_VALUE:
+            case BACnetObjectType.OBJECT_DEVICE:
+            case BACnetObjectType.OBJECT_PROGRAM:
+            case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                break;
          }
 
@@ -452,7 +452,7 @@ namespace ValbeRix {
          // in that case.
          if (!lannonexDevObjRef.HasDeviceID) {
             BACnetObject bacnetObject = null;
-            if (lannonexDevObjRef.ObjectID.Type == BACnetObjectType.DEVICE)
+            if (lannonexDevObjRef.ObjectID.Type == BACnetObjectType.OBJECT_DEVICE)
                bacnetObject = new BACnetDeviceObject(lannonexDevObjRef.ObjectID);
             else
                bacnetObject = new BACnetProcessObject(lannonexDevObjRef.ObjectID);
@@ -467,7 +467,7 @@ namespace ValbeRix {
                // one of them holds the object.
                if (device.DeviceNumber == lannonexDevObjRef.DeviceID.InstNum) {
                   BACnetObject bacnetObject = null;
-                  if (lannonexDevObjRef.ObjectID.Type == BACnetObjectType.DEVICE)
+                  if (lannonexDevObjRef.ObjectID.Type == BACnetObjectType.OBJECT_DEVICE)
                      bacnetObject = new BACnetDeviceObject(lannonexDevObjRef.ObjectID);
                   else
                      bacnetObject = new BACnetProcessObject(lannonexDevObjRef.ObjectID);
@@ -504,99 +504,99 @@ namespace ValbeRix {
          // Types that break fall through to the attribute form. Types that return, including the
          // default case, open nothing on double-click.
          switch (bacnetObject.ObjId.Type) {
-            case BACnetObjectType.DEVICE:
+            case BACnetObjectType.OBJECT_DEVICE:
                break;
-            case BACnetObjectType.ANALOG_INPUT:
+            case BACnetObjectType.OBJECT_ANALOG_INPUT:
                break;
-            case BACnetObjectType.ANALOG_OUTPUT:
+            case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
                break;
-            case BACnetObjectType.ANALOG_VALUE:
+            case BACnetObjectType.OBJECT_ANALOG_VALUE:
                break;
-            case BACnetObjectType.BINARY_INPUT:
+            case BACnetObjectType.OBJECT_BINARY_INPUT:
                break;
-            case BACnetObjectType.BINARY_OUTPUT:
+            case BACnetObjectType.OBJECT_BINARY_OUTPUT:
                break;
-            case BACnetObjectType.BINARY_VALUE:
+            case BACnetObjectType.OBJECT_BINARY_VALUE:
                break;
-            case BACnetObjectType.CALENDAR:
+            case BACnetObjectType.OBJECT_CALENDAR:
                break;
-            case BACnetObjectType.COMMAND:
+            case BACnetObjectType.OBJECT_COMMAND:
                break;
-            case BACnetObjectType.EVENT_ENROLLMENT:
+            case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                break;
-            case BACnetObjectType.FILE:
+            case BACnetObjectType.OBJECT_FILE:
                break;
-            case BACnetObjectType.GROUP:
+            case BACnetObjectType.OBJECT_GROUP:
                break;
-            case BACnetObjectType.LOOP:
+            case BACnetObjectType.OBJECT_LOOP:
                break;
-            case BACnetObjectType.MULTISTATE_INPUT:
+            case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
                break;
-            case BACnetObjectType.MULTISTATE_OUTPUT:
+            case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
                break;
-            case BACnetObjectType.MULTISTATE_VALUE:
+            case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                break;
-            case BACnetObjectType.NOTIFICATION_CLASS:
+            case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                break;
-            case BACnetObjectType.PROGRAM:
+            case BACnetObjectType.OBJECT_PROGRAM:
                break;
-            case BACnetObjectType.SCHEDULE:
+            case BACnetObjectType.OBJECT_SCHEDULE:
                break;
-            case BACnetObjectType.TREND_LOG:
+            case BACnetObjectType.OBJECT_TRENDLOG:
                break;
-            case BACnetObjectType.TREND_LOG_MULTIPLE:
+            case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                break;
-            case BACnetObjectType.AVERAGING:
+            case BACnetObjectType.OBJECT_AVERAGING:
                break;
-            case BACnetObjectType.LIFE_SAFETY_POINT:
+            case BACnetObjectType.OBJECT_LIFE_SAFETY_POINT:
                break;
-            case BACnetObjectType.LIFE_SAFETY_ZONE:
+            case BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE:
                break;
-            case BACnetObjectType.ACCUMULATOR:
+            case BACnetObjectType.OBJECT_ACCUMULATOR:
                break;
-            case BACnetObjectType.PULSE_CONVERTER:
+            case BACnetObjectType.OBJECT_PULSE_CONVERTER:
                break;
-            case BACnetObjectType.EVENT_LOG:
+            case BACnetObjectType.OBJECT_EVENT_LOG:
                break;
-            case BACnetObjectType.GLOBAL_GROUP:
+            case BACnetObjectType.OBJECT_GLOBAL_GROUP:
                break;
-				case BACnetObjectType.STRUCTURED_VIEW:
+				case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
 					break;
-            case BACnetObjectType.BITSTRING_VALUE:
+            case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                break;
-            case BACnetObjectType.CHARACTERSTRING_VALUE:
+            case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
                break;
-            case BACnetObjectType.DATE_VALUE:
+            case BACnetObjectType.OBJECT_DATE_VALUE:
                break;
-            case BACnetObjectType.DATETIME_VALUE:
+            case BACnetObjectType.OBJECT_DATETIME_VALUE:
                break;
-            case BACnetObjectType.INTEGER_VALUE:
+            case BACnetObjectType.OBJECT_INTEGER_VALUE:
                break;
-            case BACnetObjectType.LARGE_ANALOG_VALUE:
+            case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
                break;
-            case BACnetObjectType.OCTETSTRING_VALUE:
+            case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
                break;
-            case BACnetObjectType.POSITIVE_INTEGER_VALUE:
+            case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
                break;
-            case BACnetObjectType.LIGHTING_OUTPUT:
+            case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
                break;
-            case BACnetObjectType.NETWORK_PORT:
+            case BACnetObjectType.OBJECT_NETWORK_PORT:
                break;
-				case BACnetObjectType.ACCESS_DOOR:
+				case BACnetObjectType.AccessDoor:
 					return;
-				case BACnetObjectType.TIMER:
+				case BACnetObjectType.Timer:
 				   return;
-            case BACnetObjectType.ACCESS_CREDENTIAL:
+            case BACnetObjectType.AccessCredential:
                return;
-				case BACnetObjectType.ACCESS_POINT:
+				case BACnetObjectType.AccessPoint:
                return;
-				case BACnetObjectType.ACCESS_RIGHTS:
+				case BACnetObjectType.AccessRights:
                return;
-            case BACnetObjectType.ACCESS_USER:
+            case BACnetObjectType.AccessUser:
                return;
-            case BACnetObjectType.ACCESS_ZONE:
+            case BACnetObjectType.AccessZone:
                return;
-            case BACnetObjectType.CREDENTIAL_DATA_INPUT:
+            case BACnetObjectType.CredentialDataInput:
                return;
 				case BACnetObjectType.ALERT_ENROLLMENT:
 					return;
@@ -604,7 +604,7 @@ namespace ValbeRix {
                return;
             case BACnetObjectType.LIFT:
                return;
-            case BACnetObjectType.TIME_VALUE:
+            case BACnetObjectType.OBJECT_TIME_VALUE:
                break;
             default:
             return;

@@ -598,7 +598,7 @@ namespace ValbeRix
                         // Only the types that reach the default grid show it.
                         switch (bacnetObjectType)
                         {
-                            case BACnetObjectType.OBJECT_TREND_LOG:
+                            case BACnetObjectType.OBJECT_TRENDLOG:
                                 {
                                     extGridObjectsTrendlog.Visible = true;
                                     treeView.ContextMenuStrip = contextMenuStripObjectNew;
@@ -740,7 +740,7 @@ namespace ValbeRix
                             case BACnetObjectType.OBJECT_ACCUMULATOR:
                             case BACnetObjectType.OBJECT_PULSE_CONVERTER:
                             case BACnetObjectType.OBJECT_EVENT_LOG:
-                            case BACnetObjectType.OBJECT_LOAD_CONTROL:
+                            case BACnetObjectType.LoadControl:
                             case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
                             case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                             case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
@@ -798,7 +798,7 @@ namespace ValbeRix
                             case BACnetObjectType.OBJECT_COMMAND:
                             case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                             case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
-                            case BACnetObjectType.OBJECT_TREND_LOG:
+                            case BACnetObjectType.OBJECT_TRENDLOG:
                             case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                                 {
                                     tabControlProperties.TabPages.Add(tabPageProperties);

@@ -38,7 +38,7 @@ namespace ValbeRix
             AnalogOutput,
             AnalogValue,
             /// <summary>
-            /// This member is named Average, but its header comes from BACnetObjectType.Averaging
+            /// This member is named Average, but its header comes from BACnetObjectType.OBJECT_AVERAGING
             /// and its column key is the literal "Averaging". So Average.ToString() does not match
             /// this column's key.
             /// </summary>
@@ -113,46 +113,46 @@ namespace ValbeRix
             // One header per object type, in the same order as the enum members from Accumulator
             // on. Adding or removing a type here means changing the enum, colsWidth, idsCols and
             // the switch below in step.
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Accumulator);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.AnalogInput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.AnalogOutput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.AnalogValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Averaging);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.BinaryInput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.BinaryOutput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.BinaryValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.BitStringValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Calendar);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.CharacterStringValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Command);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.DateValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.DateTimeValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Device);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.EventEnrollment);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Eventlog);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.File);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.GlobalGroup);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Group);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.IntegerValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.LargeAnalogValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.LifeSafetyPoint);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.LifeSafetyZone);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.LightingOutput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Loop);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.MultistateInput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.MultistateOutput);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.MultistateValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.NetworkPort);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.NotificationClass);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OctetStringValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.PositiveIntegerValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Program);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.PulseConverter);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Schedule);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.StructuredView);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.TimeValue);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.Trendlog);
-            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.TrendlogMultiple);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_ACCUMULATOR);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_ANALOG_INPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_ANALOG_OUTPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_ANALOG_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_AVERAGING);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_BINARY_INPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_BINARY_OUTPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_BINARY_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_BITSTRING_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_CALENDAR);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_COMMAND);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_DATE_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_DATETIME_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_DEVICE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_EVENT_ENROLLMENT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_EVENT_LOG);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_FILE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_GLOBAL_GROUP);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_GROUP);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_INTEGER_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_LIFE_SAFETY_POINT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_LIGHTING_OUTPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_LOOP);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_MULTI_STATE_INPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_MULTI_STATE_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_NETWORK_PORT);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_NOTIFICATION_CLASS);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_OCTETSTRING_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_PROGRAM);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_PULSE_CONVERTER);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_SCHEDULE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_STRUCTURED_VIEW);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_TIME_VALUE);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_TRENDLOG);
+            sCols += "," + Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE);
 
             string[] cols = sCols.Split(',');
 

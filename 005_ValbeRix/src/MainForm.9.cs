@@ -432,7 +432,7 @@ namespace ValbeRix
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.DateTimeValue, BACnetObjectType.OBJECT_DATETIME_VALUE, bacnetDevice.ObjTypesSupported.IsDateTimeValue, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Device, BACnetObjectType.OBJECT_DEVICE, bacnetDevice.ObjTypesSupported.IsDevice, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.EventEnrollment, BACnetObjectType.OBJECT_EVENT_ENROLLMENT, bacnetDevice.ObjTypesSupported.IsEventEnrollment, bacnetDevice.BACnetObjectList);
-                fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Eventlog, BACnetObjectType.OBJECT_EVENTLOG, bacnetDevice.ObjTypesSupported.IsEventlog, bacnetDevice.BACnetObjectList);
+                fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Eventlog, BACnetObjectType.OBJECT_EVENT_LOG, bacnetDevice.ObjTypesSupported.IsEventlog, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.File, BACnetObjectType.OBJECT_FILE, bacnetDevice.ObjTypesSupported.IsFile, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.GlobalGroup, BACnetObjectType.OBJECT_GLOBAL_GROUP, bacnetDevice.ObjTypesSupported.IsGlobalGroup, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Group, BACnetObjectType.OBJECT_GROUP, bacnetDevice.ObjTypesSupported.IsGroup, bacnetDevice.BACnetObjectList);
@@ -448,14 +448,14 @@ namespace ValbeRix
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.NetworkPort, BACnetObjectType.OBJECT_NETWORK_PORT, bacnetDevice.ObjTypesSupported.IsNetworkPort, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.NotificationClass, BACnetObjectType.OBJECT_NOTIFICATION_CLASS, bacnetDevice.ObjTypesSupported.IsNotificationClass, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.OctetStringValue, BACnetObjectType.OBJECT_OCTETSTRING_VALUE, bacnetDevice.ObjTypesSupported.IsOctetStringValue, bacnetDevice.BACnetObjectList);
-                fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.PositiveIntegerValue, BACnetObjectType.OBJECT_POSTIVE_INTEGER_VALUE, bacnetDevice.ObjTypesSupported.IsPositiveIntegerValue, bacnetDevice.BACnetObjectList);
+                fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.PositiveIntegerValue, BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE, bacnetDevice.ObjTypesSupported.IsPositiveIntegerValue, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Program, BACnetObjectType.OBJECT_PROGRAM, bacnetDevice.ObjTypesSupported.IsProgram, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.PulseConverter, BACnetObjectType.OBJECT_PULSE_CONVERTER, bacnetDevice.ObjTypesSupported.IsPulseConverter, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Schedule, BACnetObjectType.OBJECT_SCHEDULE, bacnetDevice.ObjTypesSupported.IsSchedule, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.StructuredView, BACnetObjectType.OBJECT_STRUCTURED_VIEW, bacnetDevice.ObjTypesSupported.IsStructuredView, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.TimeValue, BACnetObjectType.OBJECT_TIME_VALUE, bacnetDevice.ObjTypesSupported.IsTimeValue, bacnetDevice.BACnetObjectList);
                 fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.Trendlog, BACnetObjectType.OBJECT_TRENDLOG, bacnetDevice.ObjTypesSupported.IsTrendlog, bacnetDevice.BACnetObjectList);
-                fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.TrendlogMultiple, BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE, bacnetDevice.ObjTypesSupported.IsTrendlogMultiple, bacnetDevice.BACnetObjectList);
+                fillRowOverviewDevicesObjTypes(row, ColumnTypeGridOverviewDevicesObjTypes.TrendlogMultiple, BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, bacnetDevice.ObjTypesSupported.IsTrendlogMultiple, bacnetDevice.BACnetObjectList);
 
                 // The row height is fitted after all cells are set, so the two-line cells are not
                 // clipped.

@@ -51,7 +51,7 @@ namespace ValbeRix
                         case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
                         case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                         case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
-                        case BACnetObjectType.OBJECT_TREND_LOG:
+                        case BACnetObjectType.OBJECT_TRENDLOG:
                         case BACnetObjectType.OBJECT_ACCUMULATOR:
                         case BACnetObjectType.OBJECT_PULSE_CONVERTER:
                         case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:

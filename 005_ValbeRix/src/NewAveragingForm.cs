@@ -110,10 +110,10 @@ namespace ValbeRix
                 // the device choose the instance number. The cast fits in int because the
                 // spinner's maximum is 4194302.
                 if (checkBoxInstNum.Checked)
-                    using (BACnetObjectID wantedObjectID = new BACnetObjectID(BACnetObjectType.ObjectAveraging, (int)numericUpDownInstNum.Value))
+                    using (BACnetObjectID wantedObjectID = new BACnetObjectID(BACnetObjectType.OBJECT_AVERAGING, (int)numericUpDownInstNum.Value))
                         objectSpecifier.InitID(wantedObjectID);
                 else
-                    objectSpecifier.InitType(BACnetObjectType.ObjectAveraging);
+                    objectSpecifier.InitType(BACnetObjectType.OBJECT_AVERAGING);
 
                 BACnetCreateObjectRequest request = new BACnetCreateObjectRequest(new BACnetAddress(device.Address), objectSpecifier);
 

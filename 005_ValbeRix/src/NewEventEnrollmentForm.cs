@@ -38,7 +38,7 @@ namespace ValbeRix
             labelObjPropRef.Text = MainForm.Current.GetBACnetPropertyText(BACnetPropertyID.ObjectPropertyReference);
             labelEventParameters.Text = MainForm.Current.GetBACnetPropertyText(BACnetPropertyID.EventParameters);
             // The combo box is a DropDownList, so the user can only pick one of these event types.
-            comboBoxEventParameters.Items.Add(new LannonexEnumerated((uint)BACnetEventType.ChangeOfBitString, typeof(BACnetEventType)));
+            comboBoxEventParameters.Items.Add(new LannonexEnumerated((uint)BACnetEventType.ChangeOfBitstring, typeof(BACnetEventType)));
             comboBoxEventParameters.Items.Add(new LannonexEnumerated((uint)BACnetEventType.ChangeOfState, typeof(BACnetEventType)));
             comboBoxEventParameters.Items.Add(new LannonexEnumerated((uint)BACnetEventType.ChangeOfValue, typeof(BACnetEventType)));
             comboBoxEventParameters.Items.Add(new LannonexEnumerated((uint)BACnetEventType.CommandFailure, typeof(BACnetEventType)));
@@ -114,14 +114,14 @@ namespace ValbeRix
                 // maximum of 4194302 keeps the int cast in range.
                 if (checkBoxInstNum.Checked)
                 {
-                    using (BACnetObjectID objectId = new BACnetObjectID(BACnetObjectType.EventEnrollment, (int)numericUpDownInstNum.Value))
+                    using (BACnetObjectID objectId = new BACnetObjectID(BACnetObjectType.OBJECT_EVENT_ENROLLMENT, (int)numericUpDownInstNum.Value))
                     {
                         objectSpecifier.InitID(objectId);
                     }
                 }
                 else
                 {
-                    objectSpecifier.InitType(BACnetObjectType.EventEnrollment);
+                    objectSpecifier.InitType(BACnetObjectType.OBJECT_EVENT_ENROLLMENT);
                 }
                 BACnetCreateObjectRequest request = new BACnetCreateObjectRequest(new BACnetAddress(bACnetDevice.Address), objectSpecifier, 5);
 
@@ -143,7 +143,7 @@ namespace ValbeRix
                 // default keeps the property in every request.
                 var objPropRef = (LannonexDevObjPropReference)this.textBoxObjPropRef.Tag;
                 if(objPropRef == null)
-                    objPropRef = new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.AnalogInput, 4194303), BACnetPropertyID.PresentValue);
+                    objPropRef = new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_ANALOG_INPUT, 4194303), BACnetPropertyID.PresentValue);
                 request.AddPropValue(BACnetPropertyID.ObjectPropertyReference, null, BACnetConvert.ToContents(objPropRef,
                             bACnetDevice.StringType), null);
 
@@ -239,7 +239,7 @@ namespace ValbeRix
                 if (selection.DevInstNum == ourDevice.DeviceNumber)
                     devObjPropRef = new LannonexDevObjPropReference(selection.ObjId, selection.Property);
                 else
-                    devObjPropRef = new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.Device, selection.DevInstNum), selection.ObjId, selection.Property);
+                    devObjPropRef = new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, selection.DevInstNum), selection.ObjId, selection.Property);
 
                 this.textBoxObjPropRef.Text = MainForm.FormatDevObjPropRefDisplayString(devObjPropRef);
                 // save in the tag

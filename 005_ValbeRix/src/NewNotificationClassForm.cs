@@ -96,14 +96,14 @@ namespace ValbeRix
                 // in range.
                 if (checkBoxInstNum.Checked)
                 {
-                    using (BACnetObjectID objectId = new BACnetObjectID(BACnetObjectType.NotificationClass, (int)numericUpDownInstNum.Value))
+                    using (BACnetObjectID objectId = new BACnetObjectID(BACnetObjectType.OBJECT_NOTIFICATION_CLASS, (int)numericUpDownInstNum.Value))
                     {
                         objectSpecifier.InitID(objectId);
                     }
                 }
                 else
                 {
-                    objectSpecifier.InitType(BACnetObjectType.NotificationClass);
+                    objectSpecifier.InitType(BACnetObjectType.OBJECT_NOTIFICATION_CLASS);
                 }
 
                 BACnetCreateObjectRequest request = new BACnetCreateObjectRequest(new BACnetAddress(bACnetDevice.Address), objectSpecifier, 3);

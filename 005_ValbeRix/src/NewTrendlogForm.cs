@@ -39,7 +39,7 @@ namespace ValbeRix
 			
 			// The default reference is stored both as display text and in Tag. Only Tag is sent,
 			// so the two must always be set together.
-			devObjPropRef			= new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.AnalogInput, 4194303), BACnetPropertyID.PresentValue);
+			devObjPropRef			= new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_ANALOG_INPUT, 4194303), BACnetPropertyID.PresentValue);
 			textBoxDevObjPropRef.Text	= MainForm.FormatDevObjPropRefDisplayString(devObjPropRef);
 			textBoxDevObjPropRef.Tag	= devObjPropRef;			
 		}
@@ -119,10 +119,10 @@ namespace ValbeRix
 			{
 				if (checkBoxInstNum.Checked)
 				{
-					using (BACnetObjectID objId = new BACnetObjectID(BACnetObjectType.Trendlog, (int)numericUpDownInstNum.Value))
+					using (BACnetObjectID objId = new BACnetObjectID(BACnetObjectType.OBJECT_TRENDLOG, (int)numericUpDownInstNum.Value))
 						objSpec.InitID(objId);
 				}
-				else											objSpec.InitType(BACnetObjectType.Trendlog);
+				else											objSpec.InitType(BACnetObjectType.OBJECT_TRENDLOG);
 
 				destAddress		= new BACnetAddress(bacnetDevice.Address);
 
@@ -241,7 +241,7 @@ namespace ValbeRix
 				// A reference to the trend log's own device omits the device identifier. Any other
 				// device is named explicitly.
 				if (selectedItem.DevInstNum == srcBacnetDevice.DeviceNumber)		selectedVal	= new LannonexDevObjPropReference(selectedItem.ObjId, selectedItem.Property);
-				else																selectedVal	= new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.Device, (int)selectedItem.DevInstNum), selectedItem.ObjId, selectedItem.Property);
+				else																selectedVal	= new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, (int)selectedItem.DevInstNum), selectedItem.ObjId, selectedItem.Property);
 				
 				textBoxDevObjPropRef.Text		= MainForm.FormatDevObjPropRefDisplayString(selectedVal);
 				textBoxDevObjPropRef.Tag		= selectedVal;				

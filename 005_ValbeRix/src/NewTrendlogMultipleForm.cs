@@ -143,14 +143,14 @@ namespace ValbeRix
             {
                 if (this.checkBoxInstNum.Checked)
                 {
-                    using (BACnetObjectID objId = new BACnetObjectID(BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE, (int)this.numericUpDownInstNum.Value))
+                    using (BACnetObjectID objId = new BACnetObjectID(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, (int)this.numericUpDownInstNum.Value))
                     {
                         objSpec.InitID(objId);
                     }
                 }
                 else
                 {
-                    objSpec.InitType(BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE);
+                    objSpec.InitType(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE);
                 }
 
                 BACnetCreateObjectRequest request = new BACnetCreateObjectRequest(new BACnetAddress(bacnetDevice.Address), objSpec, 6);

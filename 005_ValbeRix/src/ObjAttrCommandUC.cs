@@ -357,18 +357,18 @@ namespace ValbeRix {
                         BACnetObject refDevice = MainForm.FindBACnetObject(new LannonexDevObjReference(actionCommandProperty.ObjectID, actionCommandProperty.DeviceID), this.bacnetDevice);
                         if (refDevice != null) {
                             switch (actionCommandProperty.ObjectID.Type) {
-                                case BACnetObjectType.ANALOG_OUTPUT:
-                                case BACnetObjectType.ANALOG_VALUE:
+                                case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                                case BACnetObjectType.OBJECT_ANALOG_VALUE:
                                     if (((BACnetProcessObject)refDevice).UnitId.HasValue) {
                                         displayText += " ";
                                         displayText += MainForm.Current.GetUnitTextShort(((BACnetProcessObject)refDevice).UnitId.Value);
                                     }
                                     break;
 
-                                case BACnetObjectType.BINARY_OUTPUT:
-                                case BACnetObjectType.BINARY_VALUE:
-                                case BACnetObjectType.MULTI_STATE_OUTPUT:
-                                case BACnetObjectType.MULTI_STATE_VALUE:
+                                case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                                case BACnetObjectType.OBJECT_BINARY_VALUE:
+                                case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                                case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                                     displayText = getStateText(actionCommand.PropertyValue, refDevice);
                                     break;
                             }
@@ -413,18 +413,18 @@ namespace ValbeRix {
                 if (actionDevice != null) {
                     if (lannonexActionProperty.PropertyID == BACnetPropertyID.PRESENT_VALUE) {
                         switch (lannonexActionProperty.ObjectID.Type) {
-                            case BACnetObjectType.ANALOG_OUTPUT:
-                            case BACnetObjectType.ANALOG_VALUE:
+                            case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                            case BACnetObjectType.OBJECT_ANALOG_VALUE:
                                 if (((BACnetProcessObject)actionDevice).UnitId.HasValue) {
                                     value += " ";
                                     value += MainForm.Current.GetUnitTextShort(((BACnetProcessObject)actionDevice).UnitId.Value);
                                 }
                                 break;
 
-                            case BACnetObjectType.BINARY_OUTPUT:
-                            case BACnetObjectType.BINARY_VALUE:
-                            case BACnetObjectType.MULTI_STATE_OUTPUT:
-                            case BACnetObjectType.MULTI_STATE_VALUE:
+                            case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                            case BACnetObjectType.OBJECT_BINARY_VALUE:
+                            case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                            case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                                 value = getStateText(lannonexActionCommand.PropertyValue, actionDevice);
                                 break;
                         }

@@ -899,8 +899,8 @@ namespace ValbeRix
                 updateGridObjTypes(BACnetObjectType.OBJECT_PULSE_CONVERTER, objectTypesSupported.IsPulseConverter);
                 updateGridObjTypes(BACnetObjectType.OBJECT_SCHEDULE, objectTypesSupported.IsSchedule);
                 updateGridObjTypes(BACnetObjectType.OBJECT_STRUCTURED_VIEW, objectTypesSupported.IsStructuredView);
-                updateGridObjTypes(BACnetObjectType.OBJECT_TIMEVALUE, objectTypesSupported.IsTimeValue);
-                updateGridObjTypes(BACnetObjectType.OBJECT_TREND_LOG, objectTypesSupported.IsTrendlog);
+                updateGridObjTypes(BACnetObjectType.OBJECT_TIME_VALUE, objectTypesSupported.IsTimeValue);
+                updateGridObjTypes(BACnetObjectType.OBJECT_TRENDLOG, objectTypesSupported.IsTrendlog);
                 updateGridObjTypes(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, objectTypesSupported.IsTrendlogMultiple);
             }
             else
@@ -942,8 +942,8 @@ namespace ValbeRix
                 fillGridObjTypes(BACnetObjectType.OBJECT_PULSE_CONVERTER, objectTypesSupported.IsPulseConverter);
                 fillGridObjTypes(BACnetObjectType.OBJECT_SCHEDULE, objectTypesSupported.IsSchedule);
                 fillGridObjTypes(BACnetObjectType.OBJECT_STRUCTURED_VIEW, objectTypesSupported.IsStructuredView);
-                fillGridObjTypes(BACnetObjectType.OBJECT_TIMEVALUE, objectTypesSupported.IsTimeValue);
-                fillGridObjTypes(BACnetObjectType.OBJECT_TREND_LOG, objectTypesSupported.IsTrendlog);
+                fillGridObjTypes(BACnetObjectType.OBJECT_TIME_VALUE, objectTypesSupported.IsTimeValue);
+                fillGridObjTypes(BACnetObjectType.OBJECT_TRENDLOG, objectTypesSupported.IsTrendlog);
                 fillGridObjTypes(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, objectTypesSupported.IsTrendlogMultiple);
 
             }

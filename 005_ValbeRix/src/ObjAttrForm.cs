@@ -74,129 +74,129 @@ namespace ValbeRix
 
             switch (objAttrInfo.BACnetObject.ObjId.Type)
             {
-                case BACnetObjectType.Accumulator:
+                case BACnetObjectType.OBJECT_ACCUMULATOR:
                     userControl = new ObjAttrAccumulatorUC();
                     break;
-                case BACnetObjectType.AnalogInput:
+                case BACnetObjectType.OBJECT_ANALOG_INPUT:
                     userControl = new ObjAttrAnalogInputUC();
                     break;
-                case BACnetObjectType.AnalogOutput:
+                case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
                     userControl = new ObjAttrAnalogOutputUC(selectCmdPrioTab);
                     break;
-                case BACnetObjectType.AnalogValue:
+                case BACnetObjectType.OBJECT_ANALOG_VALUE:
                     userControl = new ObjAttrAnalogValueUC(selectCmdPrioTab);
                     break;
-                case BACnetObjectType.Averaging:
+                case BACnetObjectType.OBJECT_AVERAGING:
                     userControl = new ObjAttrAveragingUC();
                     break;
-                case BACnetObjectType.BinaryInput:
+                case BACnetObjectType.OBJECT_BINARY_INPUT:
                     userControl = new ObjAttrBinaryInputUC();
                     break;
-                case BACnetObjectType.BinaryOutput:
+                case BACnetObjectType.OBJECT_BINARY_OUTPUT:
                     userControl = new ObjAttrBinaryOutputUC(selectCmdPrioTab);
                     break;
-                case BACnetObjectType.BinaryValue:
+                case BACnetObjectType.OBJECT_BINARY_VALUE:
                     userControl = new ObjAttrBinaryValueUC(selectCmdPrioTab);
                     break;
-                case BACnetObjectType.Command:
+                case BACnetObjectType.OBJECT_COMMAND:
                     userControl = new ObjAttrCommandUC();
                     break;
-                case BACnetObjectType.MultistateInput:
+                case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
                     userControl = new ObjAttrMultistateInputUC();
                     break;
-                case BACnetObjectType.MultistateOutput:
+                case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
                     userControl = new ObjAttrMultistateOutputUC(selectCmdPrioTab);
                     break;
-                case BACnetObjectType.MultistateValue:
+                case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                     userControl = new ObjAttrMultistateValueUC(selectCmdPrioTab);
                     break;
-                case BACnetObjectType.Trendlog:
+                case BACnetObjectType.OBJECT_TRENDLOG:
                     userControl = new ObjAttrTrendlogUC();
                     break;
-                case BACnetObjectType.Loop:
+                case BACnetObjectType.OBJECT_LOOP:
                     userControl = new ObjAttrLoopUC();
                     break;
-                case BACnetObjectType.NotificationClass:
+                case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                     userControl = new ObjAttrNCUC();
                     break;
-                case BACnetObjectType.Device:
+                case BACnetObjectType.OBJECT_DEVICE:
                     userControl = new ObjAttrDeviceUC();
                     break;
-                case BACnetObjectType.PulseConverter:
+                case BACnetObjectType.OBJECT_PULSE_CONVERTER:
                     userControl = new ObjAttrPulseConverterUC();
                     break;
-                case BACnetObjectType.EventEnrollment:
+                case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                     userControl = new ObjAttrEventEnrollmentUC();
                     break;
-                case BACnetObjectType.Schedule:
+                case BACnetObjectType.OBJECT_SCHEDULE:
                     // Schedule and Calendar are the only types that show buttonEdit. The Click
                     // handler is attached here exactly once, because initControls runs once per
                     // form.
                     setupEditButtonSchedule();
                     userControl = new ObjAttrScheduleUC();
                     break;
-                case BACnetObjectType.Calendar:
+                case BACnetObjectType.OBJECT_CALENDAR:
                     setupEditButtonCalendar();
                     userControl = new ObjAttrCalendarUC();
                     break;
-                case BACnetObjectType.StructuredView:
+                case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
                     userControl = new ObjAttrStructuredViewUC();
                     break;
-                case BACnetObjectType.File:
+                case BACnetObjectType.OBJECT_FILE:
                     userControl = new ObjAttrFileUC();
                     break;
-                case BACnetObjectType.Group:
+                case BACnetObjectType.OBJECT_GROUP:
                     userControl = new ObjAttrGroupUC();
                     break;
-                case BACnetObjectType.Program:
+                case BACnetObjectType.OBJECT_PROGRAM:
                     userControl = new ObjAttrProgramUC();
                     break;
-                case BACnetObjectType.LifeSafetyPoint:
+                case BACnetObjectType.OBJECT_LIFE_SAFETY_POINT:
                     userControl = new ObjAttrLifeSafetyPointUC();
                     break;
-                case BACnetObjectType.LifeSafetyZone:
+                case BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE:
                     userControl = new ObjAttrLifeSafetyZoneUC();
                     break;
-                case BACnetObjectType.LargeAnalogValue:
+                case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
                     userControl = new ObjAttrLargeAnalogValueUC();
                     break;
-                case BACnetObjectType.IntegerValue:
+                case BACnetObjectType.OBJECT_INTEGER_VALUE:
                     userControl = new ObjAttrIntegerValueUC();
                     break;
-                case BACnetObjectType.PositiveIntegerValue:
+                case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
                     userControl = new ObjAttrPositiveIntegerValueUC();
                     break;
-                case BACnetObjectType.BitstringValue:
+                case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                     userControl = new ObjAttrBitStringValueUC();
                     break;
-                case BACnetObjectType.OctetstringValue:
+                case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
                     userControl = new ObjAttrOctetStringValueUC();
                     break;
-                case BACnetObjectType.CharacterstringValue:
+                case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
                     userControl = new ObjAttrCharacterStringValueUC();
                     break;
-                case BACnetObjectType.TimeValue:
+                case BACnetObjectType.OBJECT_TIME_VALUE:
                     userControl = new ObjAttrTimeValueUC();
                     break;
-                case BACnetObjectType.DateValue:
+                case BACnetObjectType.OBJECT_DATE_VALUE:
                     userControl = new ObjAttrDateValueUC();
                     break;
-                case BACnetObjectType.DatetimeValue:
+                case BACnetObjectType.OBJECT_DATETIME_VALUE:
                     userControl = new ObjAttrDateTimeValueUC();
                     break;
-                case BACnetObjectType.Eventlog:
+                case BACnetObjectType.OBJECT_EVENT_LOG:
                     userControl = new ObjAttrEventlogUC();
                     break;
-                case BACnetObjectType.TrendlogMultiple:
+                case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                     userControl = new ObjAttrTrendlogMultipleUC();
                     break;
-                case BACnetObjectType.LightingOutput:
+                case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
                     userControl = new ObjAttrLightingOutputUC();
                     break;
-                case BACnetObjectType.GlobalGroup:
+                case BACnetObjectType.OBJECT_GLOBAL_GROUP:
                     userControl = new ObjAttrGlobalGroupUC();
                     break;
-                case BACnetObjectType.NetworkPort:
+                case BACnetObjectType.OBJECT_NETWORK_PORT:
                     userControl = new ObjAttrNetworkPortUC();
                     break;
             }
@@ -706,7 +706,7 @@ namespace ValbeRix
             {
                 BACnetObject bacnetObject = objAttrInfo.BACnetObject;
 
-                if (bacnetObject.ObjId.Type != BACnetObjectType.Calendar)
+                if (bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_CALENDAR)
                 {
                     throw new ArgumentException("invalid object-type");
                 }
@@ -714,7 +714,7 @@ namespace ValbeRix
                 // The editor gets this form as its adapter, plus a device identifier built from
                 // the device number. ReadCalendar and WriteCalendar accept only an identifier
                 // whose instance number matches that device number.
-                var f = new Lannonex.ScheduleUI.LannonexCalendarForm(this, new LannonexObjectIdentifier(BACnetObjectType.Device, bacnetObject.BACnetDevice.DeviceNumber),
+                var f = new Lannonex.ScheduleUI.LannonexCalendarForm(this, new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, bacnetObject.BACnetDevice.DeviceNumber),
                     bacnetObject.ObjId, bacnetObject.ObjName, bacnetObject.Descr);
                 f.ShowDialog(this);
             }
@@ -730,7 +730,7 @@ namespace ValbeRix
             BACnetObject bacnetObject = objAttrInfo.BACnetObject;
             List<BACnetProperty> propertyList = objAttrInfo.PropertyList;
 
-            if (bacnetObject.ObjId.Type != BACnetObjectType.Schedule)
+            if (bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_SCHEDULE)
             {
                 throw new ArgumentException("invalid object-type");
             }
@@ -809,7 +809,7 @@ namespace ValbeRix
             // name and description.
             foreach (var bo in bacnetDevice.BACnetObjectList)
             {
-                if (bo.ObjId.Type == BACnetObjectType.Calendar)
+                if (bo.ObjId.Type == BACnetObjectType.OBJECT_CALENDAR)
                 {
                     List<LannonexPropValue> values = new List<LannonexPropValue>();
                     values.Add(new LannonexPropValue(BACnetPropertyID.ObjectIdentifier, bo.ObjId));
@@ -822,7 +822,7 @@ namespace ValbeRix
                 // The cast below needs a process object, so the device object is excluded even
                 // when it is referenced.
                 if (listOfObjPropRef != null && bo.ObjId.Equals(listOfObjPropRef.ObjectID)
-                    && bo.ObjId.Type != BACnetObjectType.Device)
+                    && bo.ObjId.Type != BACnetObjectType.OBJECT_DEVICE)
                 {
                     var bpo = (BACnetProcessObject)bo;
                     if (bpo.StateTextList != null)
@@ -864,7 +864,7 @@ namespace ValbeRix
                 type = listOfObjPropRef.ObjectID.Type;
             }
             LannonexScheduleEditForm f = new LannonexScheduleEditForm(weekly, exception, calEntries, tab, type, stateTextArray, resolution, unitText,
-                this, new LannonexObjectIdentifier(BACnetObjectType.Device, bacnetObject.BACnetDevice.DeviceNumber));
+                this, new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, bacnetObject.BACnetDevice.DeviceNumber));
             f.Apply += new EventHandler(scheduleEditForm_Apply);
             // Apply is wired as well, so the editor can write while it is still open. OK then runs
             // one more apply with the editor's final content, so a schedule that was applied and

@@ -110,7 +110,7 @@ namespace ValbeRix
          // a comma. One would shift every later header into the wrong column.
          string columns = LannonexSequence.GetDisplayStringForType(typeof(LannonexDevObjReference), (int)LannonexDevObjReference.Property.Device);
          columns += "," + mainForm.GetBACnetPropertyText(BACnetPropertyID.VENDOR_NAME);
-         columns += "," + mainForm.GetBACnetPropertyText(BACnetPropertyID.OBJECT_NAME) + " (" + LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.DEVICE) + ")";
+         columns += "," + mainForm.GetBACnetPropertyText(BACnetPropertyID.OBJECT_NAME) + " (" + LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_DEVICE) + ")";
          columns += "," + LannonexSequence.GetDisplayStringForType(typeof(LannonexDevObjReference), (int)LannonexDevObjReference.Property.Object);
          columns += "," + mainForm.GetBACnetPropertyText(BACnetPropertyID.OBJECT_NAME);
          columns += "," + Properties.Resources.IDS_LENGTH;
@@ -180,7 +180,7 @@ namespace ValbeRix
                foreach (BACnetObjectTypeTreeNode nodeObjType in nodeDev.Nodes)
                {
                   // File objects are skipped unless the project setting includes them.
-                  if ((BACnetObjectType)nodeObjType.Tag == BACnetObjectType.FILE && !mainForm.PrjSettings.PtlIncludeFileObjects) continue;
+                  if ((BACnetObjectType)nodeObjType.Tag == BACnetObjectType.OBJECT_FILE && !mainForm.PrjSettings.PtlIncludeFileObjects) continue;
                   foreach (BACnetObjectTreeNode nodeObj in nodeObjType.Nodes)
                   {
                      BACnetObject bacObj = (BACnetObject)nodeObj.Tag;

@@ -139,8 +139,8 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_BIT_STRING_VALUE:
-				case BACnetObjectType.OBJECT_DATE_TIME_VALUE:
+				case BACnetObjectType.OBJECT_BITSTRING_VALUE:
+				case BACnetObjectType.OBJECT_DATETIME_VALUE:
 				case BACnetObjectType.OBJECT_DATE_VALUE:
 				case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
 				case BACnetObjectType.OBJECT_TIME_VALUE:
@@ -334,7 +334,7 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_BIT_STRING_VALUE:
+				case BACnetObjectType.OBJECT_BITSTRING_VALUE:
 				{
 					if ((lannonexType != null) && (lannonexType.AppDataType == LannonexType.BACnetAppDataType.DT_BIT_STRING))
 					{
@@ -421,7 +421,7 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_DATE_TIME_VALUE:
+				case BACnetObjectType.OBJECT_DATETIME_VALUE:
 				{
 					if ((lannonexType != null) && (lannonexType.AppDataType == LannonexType.BACnetAppDataType.DT_DATETIME))
 					{
@@ -459,7 +459,7 @@ namespace ValbeRix
 			//
 			switch (bacnetObject.ObjId.Type)
 			{
-				case BACnetObjectType.OBJECT_BIT_STRING_VALUE:
+				case BACnetObjectType.OBJECT_BITSTRING_VALUE:
 				{
 					LannonexBitString bitType = (LannonexBitString)buttonPresentValue.Tag;
 					LannonexArray<Lannonex.Data.LannonexCharString> bitTexts = null;
@@ -524,7 +524,7 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_DATE_TIME_VALUE:
+				case BACnetObjectType.OBJECT_DATETIME_VALUE:
 				{
 					LannonexDateTime oldPv = (LannonexDateTime)buttonPresentValue.Tag;
 					// This needs Tag to hold a date-time. It is set in updateControls2 when the
@@ -576,11 +576,11 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_BIT_STRING_VALUE:
+				case BACnetObjectType.OBJECT_BITSTRING_VALUE:
 				case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
 				case BACnetObjectType.OBJECT_TIME_VALUE:
 				case BACnetObjectType.OBJECT_DATE_VALUE:
-				case BACnetObjectType.OBJECT_DATE_TIME_VALUE:
+				case BACnetObjectType.OBJECT_DATETIME_VALUE:
 				{
 					buttonPresentValue.Enabled = !checkBoxPrioReset.Checked;
 				}
@@ -723,7 +723,7 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_BIT_STRING_VALUE:
+				case BACnetObjectType.OBJECT_BITSTRING_VALUE:
 				{
 					if ((!comboBoxPrio.Enabled) && (SinglePriority == null))
 					{
@@ -796,7 +796,7 @@ namespace ValbeRix
 				}
 				break;
 
-				case BACnetObjectType.OBJECT_DATE_TIME_VALUE:
+				case BACnetObjectType.OBJECT_DATETIME_VALUE:
 				{
 					if ((!comboBoxPrio.Enabled) && (SinglePriority == null))
 					{

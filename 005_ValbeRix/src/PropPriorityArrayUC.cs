@@ -142,9 +142,9 @@ namespace ValbeRix
 
                             if (!cmd.IsNull) {                                
                                 switch (obj.ObjId.Type) {
-                                    case BACnetObjectType.AnalogOutput:
-                                    case BACnetObjectType.AnalogValue:
-                                    case BACnetObjectType.LightingOutput:
+                                    case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                                    case BACnetObjectType.OBJECT_ANALOG_VALUE:
+                                    case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
                                         // The object's own resolution overrides the application
                                         // default. The integer types below use no default and pass
                                         // null when the object has none.
@@ -154,8 +154,8 @@ namespace ValbeRix
                                         niceValue = OdbObject.GetDisplayValueTextAnalog(cmd.RealValue, resolution);
                                         break;
 
-                                    case BACnetObjectType.BinaryOutput:
-                                    case BACnetObjectType.BinaryValue:
+                                    case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                                    case BACnetObjectType.OBJECT_BINARY_VALUE:
                                         // Enumerated 0 is inactive and 1 is active. A blank text,
                                         // or any other value, shows the plain enumerated value.
                                         if (cmd.EnumValue == 0 && !string.IsNullOrWhiteSpace(inactiveText))
@@ -166,8 +166,8 @@ namespace ValbeRix
                                             niceValue = new LannonexEnumerated(cmd.EnumValue).FormatDisplayString();
                                         break;
 
-                                    case BACnetObjectType.MultiStateOutput:
-                                    case BACnetObjectType.MultiStateValue:
+                                    case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                                    case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                                         LannonexUnsigned unsigned = new LannonexUnsigned(cmd.UnsignedValue);
                                         if (procObj.StateTextList != null) {
                                             // State texts are one-based, so state 1 reads
@@ -182,48 +182,48 @@ namespace ValbeRix
                                         }
                                         break;
 
-                                    case BACnetObjectType.LargeAnalogValue:
+                                    case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
                                         double? resolution45 = MainForm.Current.AppSettings.DefaultResolution;
                                         if (procObj.Resolution.HasValue)
                                             resolution45 = procObj.Resolution;
                                         niceValue = OdbObject.GetDisplayValueTextAnalog(cmd.DoubleValue.Value, resolution45);
                                         break;
 
-                                    case BACnetObjectType.IntegerValue:
+                                    case BACnetObjectType.OBJECT_INTEGER_VALUE:
                                         double? resolution43 = null;
                                         if (procObj.Resolution.HasValue)
                                             resolution43 = procObj.Resolution;
                                         niceValue = OdbObject.GetDisplayValueTextAnalog(cmd.IntegerValue.Value, resolution43);
                                         break;
 
-                                    case BACnetObjectType.PositiveIntegerValue:
+                                    case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
                                         double? resolution48 = null;
                                         if (procObj.Resolution.HasValue)
                                             resolution48 = procObj.Resolution;
                                         niceValue = OdbObject.GetDisplayValueTextAnalog(cmd.UnsignedValue, resolution48);
                                         break;
 
-                                    case BACnetObjectType.BitStringValue:
+                                    case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                                         niceValue = cmd.BitStringValue.FormatDisplayString();
                                         break;
 
-                                    case BACnetObjectType.OctetStringValue:
+                                    case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
                                         niceValue = cmd.OctetStringValue.FormatDisplayString();
                                         break;
 
-                                    case BACnetObjectType.CharacterStringValue:
+                                    case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
                                         niceValue = cmd.CharStringValue.Value;
                                         break;
                                         
-                                    case BACnetObjectType.TimeValue:
+                                    case BACnetObjectType.OBJECT_TIME_VALUE:
                                         niceValue = cmd.TimeValue.FormatDisplayString();
                                         break;
 
-                                    case BACnetObjectType.DateValue:
+                                    case BACnetObjectType.OBJECT_DATE_VALUE:
                                         niceValue = cmd.DateValue.FormatDisplayString();
                                         break;
 
-                                    case BACnetObjectType.DateTimeValue:
+                                    case BACnetObjectType.OBJECT_DATETIME_VALUE:
                                         niceValue = cmd.DateTimeValue.FormatDisplayString();
                                         break;
 

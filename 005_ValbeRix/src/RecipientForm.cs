@@ -123,7 +123,7 @@ namespace ValbeRix
         {
             if (rbRecipDevice.Checked)
             {
-                var dev = new LannonexObjectIdentifier(BACnet.Types.BACnetObjectType.Device, (int)numDevInstNum.Value);
+                var dev = new LannonexObjectIdentifier(BACnet.Types.BACnetObjectType.OBJECT_DEVICE, (int)numDevInstNum.Value);
                 recipient.Device = dev;
             }
             else

@@ -110,7 +110,7 @@ namespace ValbeRix
         {
             // The form title holds a format placeholder that receives the display name of the
             // structured-view object type.
-            this.Text = string.Format(this.Text, LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.StructuredView));
+            this.Text = string.Format(this.Text, LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_STRUCTURED_VIEW));
 
             imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlarmActive));
             imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlarmActiveAcked));
@@ -337,7 +337,7 @@ namespace ValbeRix
             }
             // For device objects, only the referenced property is registered. No status flags or
             // acked transitions are read for them.
-            if (watchlistObjRef.DevObjPropRef.ObjectID.Type != BACnetObjectType.Device)
+            if (watchlistObjRef.DevObjPropRef.ObjectID.Type != BACnetObjectType.OBJECT_DEVICE)
             {
                 // Objects missing from the local database get their static properties read once.
                 // Objects in it copy resolution and texts from the local process object instead.
@@ -359,7 +359,7 @@ namespace ValbeRix
                     {
                         registerDataPoint(watchlistObjRef.DevObjPropRef.DeviceID.InstNum, watchlistObjRef.DevObjPropRef.ObjectID, BACnetPropertyID.StateText, false, 0, true, 3600, false);
                     }
-                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.Command)
+                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.OBJECT_COMMAND)
                     {
                         registerDataPoint(watchlistObjRef.DevObjPropRef.DeviceID.InstNum, watchlistObjRef.DevObjPropRef.ObjectID, BACnetPropertyID.ActionText, false, 0, true, 3600, false);
                     }
@@ -379,7 +379,7 @@ namespace ValbeRix
                     {
                         watchlistObjRef.StateTextList = bacnetProcessObject.StateTextList;
                     }
-                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.Command)
+                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.OBJECT_COMMAND)
                     {
                         watchlistObjRef.ActionTextList = bacnetProcessObject.ActionTextList;
                     }
@@ -657,7 +657,7 @@ namespace ValbeRix
                 {
                     LannonexEnumerated lannonexEnumerated = (LannonexEnumerated)lannonexType;
                     // Life safety states are shown by their enumeration name, never by state text.
-                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.LifeSafetyPoint || watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.LifeSafetyZone)
+                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.OBJECT_LIFE_SAFETY_POINT || watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE)
                     {
                         value = lannonexType.FormatDisplayString();
                     }
@@ -679,7 +679,7 @@ namespace ValbeRix
                 {
                     // A positive-integer-value object is shown like an analog value. Other
                     // unsigned present values are treated as 1-based states.
-                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.PositiveIntegerValue)
+                    if (watchlistObjRef.DevObjPropRef.ObjectID.Type == BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE)
                     {
                         double? resolution = MainForm.Current.AppSettings.DefaultResolution;
                         if (watchlistObjRef.Resolution.HasValue) resolution = watchlistObjRef.Resolution;

@@ -86,7 +86,7 @@ namespace ValbeRix
             LannonexObjectIdentifier objId = new LannonexObjectIdentifier(trendLogObj.ObjId.Type, trendLogObj.ObjId.InstNum);
             switch (objId.Type)
             {
-                case BACnetObjectType.Trendlog:
+                case BACnetObjectType.OBJECT_TRENDLOG:
                     if (trendLogObj.TrendlogDeviceObjProp != null)
                     {
                         TrendDevObjPropRefs = new LannonexDevObjPropReference[1];
@@ -102,7 +102,7 @@ namespace ValbeRix
                         UnknownBACnetObjects = null;
                     }
                     break;
-                case BACnetObjectType.TrendLogMultiple:
+                case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                     if (trendLogObj.TrendlogMultipleDeviceObjProp != null)
                     {
                         // One slot per item of the multiple-object property, so a TrendLogMultiple
@@ -151,7 +151,7 @@ namespace ValbeRix
                         }
                         // A reference whose object is itself a Device is not read even when its
                         // device is unknown.
-                        if (device == null && devObjPropRef.ObjectID.Type != BACnetObjectType.Device)
+                        if (device == null && devObjPropRef.ObjectID.Type != BACnetObjectType.OBJECT_DEVICE)
                         {
                             BACnetDevice unknownDevice = new BACnetDevice(devObjPropRef.DeviceID.InstNum);
                             UnknownBACnetObjects[x] = new BACnetProcessObject(devObjPropRef.ObjectID, unknownDevice);

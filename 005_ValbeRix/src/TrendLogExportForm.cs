@@ -305,7 +305,7 @@ namespace ValbeRix
                         BACnetObjectType objectType = (BACnetObjectType)bacnetObjectTypeTreeNode.Tag;
 
                         bool isTrendLog = objectType == BACnetObjectType.OBJECT_TRENDLOG;
-                        bool isTrendLogMultiple = objectType == BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE;
+                        bool isTrendLogMultiple = objectType == BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE;
 
                         if (isTrendLog || isTrendLogMultiple)
                         {
@@ -595,7 +595,7 @@ namespace ValbeRix
                     logBufferReader.Start(128);
                     break;
 
-                case BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE:
+                case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                     BACnetLogMultipleBufferReader bacnetLogMultipleBufferReader = new BACnetLogMultipleBufferReader(new BACnetAddress(bacnetObject.BACnetDevice.Address), objId);
                     bacnetLogMultipleBufferReader.Tag = row;
                     bacnetLogMultipleBufferReader.ReaderCompleted += logMultipleBufferReader_ReaderCompleted;

@@ -326,11 +326,11 @@ namespace ValbeRix
                     {
                         switch (bacnetLogRefObject.ObjId.Type)
                         {
-                            case BACnet.Types.BACnetObjectType.AnalogInput:
-                            case BACnet.Types.BACnetObjectType.AnalogOutput:
-                            case BACnet.Types.BACnetObjectType.AnalogValue:
-                            case BACnet.Types.BACnetObjectType.Loop:
-                            case BACnet.Types.BACnetObjectType.PulseConverter:
+                            case BACnet.Types.BACnetObjectType.OBJECT_ANALOG_INPUT:
+                            case BACnet.Types.BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                            case BACnet.Types.BACnetObjectType.OBJECT_ANALOG_VALUE:
+                            case BACnet.Types.BACnetObjectType.OBJECT_LOOP:
+                            case BACnet.Types.BACnetObjectType.OBJECT_PULSE_CONVERTER:
                                 {
                                     BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetLogRefObject;
                                     double doubleValue = Convert.ToDouble(value);
@@ -347,9 +347,9 @@ namespace ValbeRix
 
                             // BinaryInput / BinaryOutput / BinaryValue
                             // Zustände
-                            case BACnet.Types.BACnetObjectType.BinaryInput:
-                            case BACnet.Types.BACnetObjectType.BinaryOutput:
-                            case BACnet.Types.BACnetObjectType.BinaryValue:
+                            case BACnet.Types.BACnetObjectType.OBJECT_BINARY_INPUT:
+                            case BACnet.Types.BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                            case BACnet.Types.BACnetObjectType.OBJECT_BINARY_VALUE:
                                 {
                                     BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetLogRefObject;
                                     uint uinValue = Convert.ToUInt32(value);
@@ -369,9 +369,9 @@ namespace ValbeRix
 
                             // MultistateInput / MultistateOutput / MultistateValue
                             // Zustände
-                            case BACnet.Types.BACnetObjectType.MultistateInput:
-                            case BACnet.Types.BACnetObjectType.MultistateOutput:
-                            case BACnet.Types.BACnetObjectType.MultistateValue:
+                            case BACnet.Types.BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+                            case BACnet.Types.BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                            case BACnet.Types.BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
                                 {
                                     BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetLogRefObject;
                                     uint usintValue = Convert.ToUInt32(value);
@@ -410,7 +410,7 @@ namespace ValbeRix
 
             // The unit suffix is added to every result, including the catch fallback. All objects
             // other than Device are treated as BACnetProcessObject.
-            if (bacnetLogRefObject.ObjId.Type != BACnet.Types.BACnetObjectType.Device)
+            if (bacnetLogRefObject.ObjId.Type != BACnet.Types.BACnetObjectType.OBJECT_DEVICE)
             {
                 BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetLogRefObject;
                 if (bacnetProcessObject.UnitId != null)

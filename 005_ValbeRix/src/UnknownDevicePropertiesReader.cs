@@ -222,7 +222,7 @@ namespace ValbeRix
 		{
 			// Reads the device object through this fixed instance number, so the real identifier
 			// need not be known in advance.
-			using (BACnetObjectID deviceBACnetObjectID = new BACnetObjectID(BACnetObjectType.ObjectDevice, 4194303))
+			using (BACnetObjectID deviceBACnetObjectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, 4194303))
 			{
 				// Index -1 requests the whole property value rather than one array element.
 				BACnetReadPropertyRequest req = new BACnetReadPropertyRequest(new BACnetAddress(lannonexAddress), deviceBACnetObjectID,
@@ -283,7 +283,7 @@ namespace ValbeRix
 		/// </summary>
 		private void startReadMaxAPDULengthAccepted()
 		{
-			using (BACnetObjectID deviceBACnetObjectID = new BACnetObjectID(BACnetObjectType.ObjectDevice, bacnetObject.BACnetDevice.DeviceNumber))
+			using (BACnetObjectID deviceBACnetObjectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, bacnetObject.BACnetDevice.DeviceNumber))
 			{
 				BACnetReadPropertyRequest req = new BACnetReadPropertyRequest(new BACnetAddress(bacnetObject.BACnetDevice.Address),
 					deviceBACnetObjectID, BACnetPropertyID.MaxAPDULengthAccepted, -1, 0);
@@ -341,7 +341,7 @@ namespace ValbeRix
 		private void startReadServicesSupported()
 		{
 			System.Diagnostics.Trace.WriteLine("startReadServicesSupported");
-			using (BACnetObjectID deviceBACnetObjectID = new BACnetObjectID(BACnetObjectType.ObjectDevice, bacnetObject.BACnetDevice.DeviceNumber))
+			using (BACnetObjectID deviceBACnetObjectID = new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, bacnetObject.BACnetDevice.DeviceNumber))
 			{
 				BACnetReadPropertyRequest req = new BACnetReadPropertyRequest(new BACnetAddress(bacnetObject.BACnetDevice.Address), 
 					deviceBACnetObjectID, BACnetPropertyID.ProtocolServicesSupported, -1, 0);

@@ -341,10 +341,10 @@ namespace ValbeRix
                                 ValueBrushRef valueBrushRef = new ValueBrushRef((Int32)lannonexEnumerated.EnumValue);
                                 switch (lannonexEnumerated.EnumValue)
                                 {
-                                    case (Int32)BACnetBinaryPV.Inactiv:
+                                    case (Int32)BACnetBinaryPV.INACTIVE:
                                         color = scheduleBrushes.InactiveValueBrush.Color;
                                         break;
-                                    case (Int32)BACnetBinaryPV.Active:
+                                    case (Int32)BACnetBinaryPV.ACTIVE:
                                         color = scheduleBrushes.ActiveValueBrush.Color;
                                         break;
                                     default:

@@ -146,7 +146,7 @@ namespace BACnet.Access.Event
 
 			switch (this.Tag)
 			{
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_BITSTRING:
+				case BACnet.Types.BACnetEventType.ChangeOfBitstring:
 					// The type-specific wrapper is created once and reused on later conversions of
 					// the same object.
 					if (this.epChangeOfBitstring == null)
@@ -156,56 +156,56 @@ namespace BACnet.Access.Event
 					e.EPChangeOfBitstring = this.epChangeOfBitstring.ToLannonexEPChangeOfBitstring();
 					break;
 
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_STATE:
+				case BACnet.Types.BACnetEventType.ChangeOfState:
 					if (this.epChangeOfState == null)
 					{
 						this.epChangeOfState = new BACnetEPChangeOfState(this.DataPtr);
 					}
 					e.EPChangeOfState = this.epChangeOfState.ToLannonexEPChangeOfState();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_VALUE:
+				case BACnet.Types.BACnetEventType.ChangeOfValue:
 					if (this.epChangeOfValue == null)
 					{
 						this.epChangeOfValue = new BACnetEPChangeOfValue(this.DataPtr);
 					}
 					e.EPChangeOfValue = this.epChangeOfValue.ToLannonexEPChangeOfValue();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_COMMAND_FAILURE:
+				case BACnet.Types.BACnetEventType.CommandFailure:
 					if (this.epCommandFailure == null)
 					{
 						this.epCommandFailure = new BACnetEPCommandFailure(this.DataPtr);
 					}
 					e.EPCommandFailure = this.epCommandFailure.ToLannonexEPCommandFailure();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_FLOATING_LIMIT:
+				case BACnet.Types.BACnetEventType.FloatingLimit:
 					if (this.epFloatingLimit == null)
 					{
 						this.epFloatingLimit = new BACnetEPFloatingLimit(this.DataPtr);
 					}
 					e.EPFloatingLimit = this.epFloatingLimit.ToLannonexEPFloatingLimit();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_OUT_OF_RANGE:
+				case BACnet.Types.BACnetEventType.OutOfRange:
 					if (this.epOutOfRange == null)
 					{
 						this.epOutOfRange = new BACnetEPOutOfRange(this.DataPtr);
 					}
 					e.EPOutOfRange = this.epOutOfRange.ToLannonexEPOutOfRange();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_BUFFER_READY:
+				case BACnet.Types.BACnetEventType.BufferReady:
 					if (this.epBufferReady2 == null)
 					{
 						this.epBufferReady2 = new BACnetEPBufferReady2(this.DataPtr);
 					}
 					e.EPBufferReady2 = this.epBufferReady2.ToLannonexEPBufferReady2();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_LIFE_SAFETY:
+				case BACnet.Types.BACnetEventType.ChangeOfLifeSafety:
 					if (this.epChangeOfLifeSafety == null)
 					{
 						this.epChangeOfLifeSafety = new BACnetEPChangeOfLifeSafety(this.DataPtr);
 					}
 					e.EPChangeOfLifeSafety = this.epChangeOfLifeSafety.ToLannonexEPChangeOfLifeSafety();
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_UNSIGNED_RANGE:
+				case BACnet.Types.BACnetEventType.UnsignedRange:
 					if (this.epUnsignedRange == null)
 					{
 						this.epUnsignedRange = new BACnetEPUnsignedRange(this.DataPtr);
@@ -229,35 +229,35 @@ namespace BACnet.Access.Event
 		{
 			switch (ep.Tag)
 			{
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_BITSTRING:
+				case BACnet.Types.BACnetEventType.ChangeOfBitstring:
 					this.Init(ep.EPChangeOfBitstring);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_STATE:
+				case BACnet.Types.BACnetEventType.ChangeOfState:
 					this.Init(ep.EPChangeOfState);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_VALUE:
+				case BACnet.Types.BACnetEventType.ChangeOfValue:
 					this.Init(ep.EPChangeOfValue);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_COMMAND_FAILURE:
+				case BACnet.Types.BACnetEventType.CommandFailure:
 					this.Init(ep.EPCommandFailure);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_FLOATING_LIMIT:
+				case BACnet.Types.BACnetEventType.FloatingLimit:
 					this.Init(ep.EPFloatingLimit);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_OUT_OF_RANGE:
+				case BACnet.Types.BACnetEventType.OutOfRange:
 					this.Init(ep.EPOutOfRange);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_BUFFER_READY:
+				case BACnet.Types.BACnetEventType.BufferReady:
 					this.Init(ep.EPBufferReady2);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_CHANGE_OF_LIFE_SAFETY:
+				case BACnet.Types.BACnetEventType.ChangeOfLifeSafety:
 					this.Init(ep.EPChangeOfLifeSafety);
 					break;
-				case BACnet.Types.BACnetEventType.EVENT_UNSIGNED_RANGE:
+				case BACnet.Types.BACnetEventType.UnsignedRange:
 					this.Init(ep.EPUnsignedRange);
 					break;
 				
-				case BACnet.Types.BACnetEventType.EVENT_NONE:
+				case BACnet.Types.BACnetEventType.None:
 					break;
 				default:
 					throw new System.NotImplementedException($"EventParameter: {ep.Tag.ToString()}");

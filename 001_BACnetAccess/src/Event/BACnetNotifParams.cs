@@ -216,7 +216,7 @@ namespace BACnet.Access.Event
             // Each conversion checks the native tag first, because the native getters read
             // whichever union layout is active. Reading fields of a different event type would
             // return meaningless data.
-            if (Tag != BACnetEventType.EVENT_OUT_OF_RANGE)
+            if (Tag != BACnetEventType.OutOfRange)
             {
                 throw new InvalidOperationException();
             }
@@ -226,7 +226,7 @@ namespace BACnet.Access.Event
 
         public LannonexEventNotifParamsChangeOfState ToLannonexEventNotifParamsChangeOfState()
         {
-            if (Tag != BACnetEventType.EVENT_CHANGE_OF_STATE)
+            if (Tag != BACnetEventType.ChangeOfState)
             {
                 throw new InvalidOperationException();
             }
@@ -236,7 +236,7 @@ namespace BACnet.Access.Event
 
         public LannonexEventNotifParamsFloatingLimit ToLannonexENPFloatingLimit()
         {
-            if (Tag != BACnetEventType.EVENT_FLOATING_LIMIT)
+            if (Tag != BACnetEventType.FloatingLimit)
             {
                 throw new InvalidOperationException();
             }
@@ -246,7 +246,7 @@ namespace BACnet.Access.Event
 
         public LannonexEventNotifParamsCommandFailure ToLannonexENPCommandFailure()
         {
-            if (Tag != BACnetEventType.EVENT_COMMAND_FAILURE)
+            if (Tag != BACnetEventType.CommandFailure)
             {
                 throw new InvalidOperationException();
             }
@@ -284,7 +284,7 @@ namespace BACnet.Access.Event
 
         public LannonexEventNotifParamsBufferReady ToLannonexEventNotifParamsBufferReady()
         {
-            if (Tag != BACnetEventType.EVENT_BUFFER_READY)
+            if (Tag != BACnetEventType.BufferReady)
             {
                 throw new InvalidOperationException();
             }
@@ -295,7 +295,7 @@ namespace BACnet.Access.Event
 
         public LannonexEventNotifParamsChangeOfReliability ToLannonexEventNotifParamsChangeOfReliability()
         {
-            if (Tag != BACnetEventType.EVENT_CHANGE_OF_RELIABILITY)
+            if (Tag != BACnetEventType.CHANGE_OF_RELIABILITY)
             {
                 throw new InvalidOperationException();
             }

@@ -238,19 +238,19 @@ namespace BACnet.Access.ServiceInfo
                     // LannonexNotImplemented placeholder instead of throwing.
                     switch (cnParams.Tag)
                     {
-                        case BACnetEventType.CHANGE_OF_STATE:
+                        case BACnetEventType.ChangeOfState:
                             lannonexNotifValue = cnParams.ToLannonexEventNotifParamsChangeOfState();
                             break;
-                        case BACnetEventType.COMMAND_FAILURE:
+                        case BACnetEventType.CommandFailure:
                             lannonexNotifValue = cnParams.ToLannonexENPCommandFailure();
                             break;
-                        case BACnetEventType.OUT_OF_RANGE:
+                        case BACnetEventType.OutOfRange:
                             lannonexNotifValue = cnParams.ToLannonexENPOutOfRange();
                             break;
-                        case BACnetEventType.FLOATING_LIMIT:
+                        case BACnetEventType.FloatingLimit:
                             lannonexNotifValue = cnParams.ToLannonexENPFloatingLimit();
                             break;
-                        case BACnetEventType.BUFFER_READY:
+                        case BACnetEventType.BufferReady:
                             lannonexNotifValue = cnParams.ToLannonexEventNotifParamsBufferReady();
                             break;
                         case BACnetEventType.CHANGE_OF_RELIABILITY:

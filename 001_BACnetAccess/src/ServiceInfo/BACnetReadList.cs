@@ -83,7 +83,7 @@ namespace BACnet.Access.ServiceInfo
             var objectId = new BACnetObjectID(srcList.ObjId);
             // The array is sized to the source count, so GetDataPtrForItem(i) stays within bounds
             // for every i in the loop.
-            var items = new BACnetArray<BACnetPropertyReference>((BACnetDataType)BACnetTypeDotNet.PROPERTYREFERENCE, srcList.ListOfPropertyReferences.Items.Count, false);
+            var items = new BACnetArray<BACnetPropertyReference>(BACnetDataType.PropertyReference, srcList.ListOfPropertyReferences.Items.Count, false);
             
             for (var i=0; i<srcList.ListOfPropertyReferences.Items.Count; i++)
             {

@@ -390,7 +390,7 @@ namespace ValbeRix.StructuredView
                     return TreeNodeImageIndex.ObjType_Pulse_Converter;
                 case BACnetObjectType.OBJECT_SCHEDULE:
                     return TreeNodeImageIndex.ObjType_Schedule;
-                case BACnetObjectType.OBJECT_TREND_LOG:
+                case BACnetObjectType.OBJECT_TRENDLOG:
                     return TreeNodeImageIndex.ObjType_Trendlog;
                 case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
                     return TreeNodeImageIndex.ObjType_StructuredView;

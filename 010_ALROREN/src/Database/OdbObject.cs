@@ -28,24 +28,24 @@ namespace ALROREN.Database
         /// </summary>
         private static readonly BACnetObjectType[] knownAnalogObjectTypes = new BACnetObjectType[]
         {
-            BACnetObjectType.AnalogInput,
-            BACnetObjectType.AnalogOutput,
-            BACnetObjectType.AnalogValue,
-            BACnetObjectType.PulseConverter,
+            BACnetObjectType.OBJECT_ANALOG_INPUT,
+            BACnetObjectType.OBJECT_ANALOG_OUTPUT,
+            BACnetObjectType.OBJECT_ANALOG_VALUE,
+            BACnetObjectType.OBJECT_PULSE_CONVERTER,
         };
 
         private static readonly BACnetObjectType[] knownBinaryObjectTypes = new BACnetObjectType[]
         {
-            BACnetObjectType.BinaryInput,
-            BACnetObjectType.BinaryOutput,
-            BACnetObjectType.BinaryValue,
+            BACnetObjectType.OBJECT_BINARY_INPUT,
+            BACnetObjectType.OBJECT_BINARY_OUTPUT,
+            BACnetObjectType.OBJECT_BINARY_VALUE,
         };
 
         private static readonly BACnetObjectType[] knownMultistateObjectTypes = new BACnetObjectType[]
         {
-            BACnetObjectType.MultiStateInput,
-            BACnetObjectType.MultiStateOutput,
-            BACnetObjectType.MultiStateValue,
+            BACnetObjectType.OBJECT_MULTI_STATE_INPUT,
+            BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT,
+            BACnetObjectType.OBJECT_MULTI_STATE_VALUE,
         };
         /// <summary>
         /// Bit names indexed by array index in GetPropertySymbolName; index 0 is the lowest bit of
@@ -295,40 +295,40 @@ namespace ALROREN.Database
         {
             switch (objType)
             {
-                case BACnetObjectType.Averaging:
+                case BACnetObjectType.OBJECT_AVERAGING:
                     return BACnetPropertyID.PropAverageValue;
-                case BACnetObjectType.EventEnrollment:
+                case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                     return BACnetPropertyID.PropEventState;
 
                 // present value indices
-                case BACnetObjectType.AnalogInput:
-                case BACnetObjectType.AnalogOutput:
-                case BACnetObjectType.AnalogValue:
-                case BACnetObjectType.BinaryInput:
-                case BACnetObjectType.BinaryOutput:
-                case BACnetObjectType.BinaryValue:
-                case BACnetObjectType.Calendar:
-                case BACnetObjectType.Command:
-                case BACnetObjectType.Group:
-                case BACnetObjectType.Loop:
-                case BACnetObjectType.MultiStateInput:
-                case BACnetObjectType.MultiStateOutput:
-                case BACnetObjectType.Schedule:
-                case BACnetObjectType.MultiStateValue:
-                case BACnetObjectType.LifeSafetyPoint:
-                case BACnetObjectType.LifeSafetyZone:
-                case BACnetObjectType.Accumulator:
-                case BACnetObjectType.PulseConverter:
-                case BACnetObjectType.BitStringValue:
-                case BACnetObjectType.CharacterStringValue:
-                case BACnetObjectType.DateValue:
-                case BACnetObjectType.DateTimeValue:
-                case BACnetObjectType.IntegerValue:
-                case BACnetObjectType.LargeAnalogValue:
-                case BACnetObjectType.OctetStringValue:
-                case BACnetObjectType.PositiveIntegerValue:
-                case BACnetObjectType.TimeValue:
-                case BACnetObjectType.LightingOutput:
+                case BACnetObjectType.OBJECT_ANALOG_INPUT:
+                case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                case BACnetObjectType.OBJECT_ANALOG_VALUE:
+                case BACnetObjectType.OBJECT_BINARY_INPUT:
+                case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                case BACnetObjectType.OBJECT_BINARY_VALUE:
+                case BACnetObjectType.OBJECT_CALENDAR:
+                case BACnetObjectType.OBJECT_COMMAND:
+                case BACnetObjectType.OBJECT_GROUP:
+                case BACnetObjectType.OBJECT_LOOP:
+                case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+                case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                case BACnetObjectType.OBJECT_SCHEDULE:
+                case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
+                case BACnetObjectType.OBJECT_LIFE_SAFETY_POINT:
+                case BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE:
+                case BACnetObjectType.OBJECT_ACCUMULATOR:
+                case BACnetObjectType.OBJECT_PULSE_CONVERTER:
+                case BACnetObjectType.OBJECT_BITSTRING_VALUE:
+                case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
+                case BACnetObjectType.OBJECT_DATE_VALUE:
+                case BACnetObjectType.OBJECT_DATETIME_VALUE:
+                case BACnetObjectType.OBJECT_INTEGER_VALUE:
+                case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
+                case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
+                case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
+                case BACnetObjectType.OBJECT_TIME_VALUE:
+                case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
                     return BACnetPropertyID.PropPresentValue;
                 default:
                     return null;
@@ -390,19 +390,19 @@ namespace ALROREN.Database
                     {
                         switch (objType)
                         {
-                            case BACnetObjectType.Device:
-                            case BACnetObjectType.EventEnrollment:
-                            case BACnetObjectType.File:
-                            case BACnetObjectType.Group:
-                            case BACnetObjectType.NotificationClass:
-                            case BACnetObjectType.Program:
-                            case BACnetObjectType.Averaging:
-                            case BACnetObjectType.TrendLog:
-                            case BACnetObjectType.EventLog:
-                            case BACnetObjectType.GlobalGroup:
-                            case BACnetObjectType.TrendLogMultiple:
+                            case BACnetObjectType.OBJECT_DEVICE:
+                            case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
+                            case BACnetObjectType.OBJECT_FILE:
+                            case BACnetObjectType.OBJECT_GROUP:
+                            case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
+                            case BACnetObjectType.OBJECT_PROGRAM:
+                            case BACnetObjectType.OBJECT_AVERAGING:
+                            case BACnetObjectType.OBJECT_TRENDLOG:
+                            case BACnetObjectType.OBJECT_EVENT_LOG:
+                            case BACnetObjectType.OBJECT_GLOBAL_GROUP:
+                            case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                             case BACnetObjectType.LoadControl:
-                            case BACnetObjectType.StructuredView:
+                            case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
                             case BACnetObjectType.AccessDoor:
                             case BACnetObjectType.Timer:
                             case BACnetObjectType.AccessCredential:
@@ -417,38 +417,38 @@ namespace ALROREN.Database
                             case BACnetObjectType.TimePatternValue:
                                 // These types leave the inner switch and fall out to VT_UNKNOWN.
                                 break;
-                            case BACnetObjectType.BinaryInput:
-                            case BACnetObjectType.BinaryOutput:
-                            case BACnetObjectType.BinaryValue:
-                            case BACnetObjectType.Calendar:
-                            case BACnetObjectType.Command:
-                            case BACnetObjectType.MultiStateInput:
-                            case BACnetObjectType.MultiStateOutput:
-                            case BACnetObjectType.Schedule:
-                            case BACnetObjectType.MultiStateValue:
-                            case BACnetObjectType.LifeSafetyPoint:
-                            case BACnetObjectType.LifeSafetyZone:
+                            case BACnetObjectType.OBJECT_BINARY_INPUT:
+                            case BACnetObjectType.OBJECT_BINARY_OUTPUT:
+                            case BACnetObjectType.OBJECT_BINARY_VALUE:
+                            case BACnetObjectType.OBJECT_CALENDAR:
+                            case BACnetObjectType.OBJECT_COMMAND:
+                            case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
+                            case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
+                            case BACnetObjectType.OBJECT_SCHEDULE:
+                            case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
+                            case BACnetObjectType.OBJECT_LIFE_SAFETY_POINT:
+                            case BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE:
                                 return VarEnum.VT_UI1;
-                            case BACnetObjectType.AnalogInput:
-                            case BACnetObjectType.AnalogOutput:
-                            case BACnetObjectType.AnalogValue:
-                            case BACnetObjectType.Loop:
-                            case BACnetObjectType.Accumulator:
-                            case BACnetObjectType.PulseConverter:
-                            case BACnetObjectType.LargeAnalogValue:
-                            case BACnetObjectType.LightingOutput:
+                            case BACnetObjectType.OBJECT_ANALOG_INPUT:
+                            case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                            case BACnetObjectType.OBJECT_ANALOG_VALUE:
+                            case BACnetObjectType.OBJECT_LOOP:
+                            case BACnetObjectType.OBJECT_ACCUMULATOR:
+                            case BACnetObjectType.OBJECT_PULSE_CONVERTER:
+                            case BACnetObjectType.OBJECT_LARGE_ANALOG_VALUE:
+                            case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
                                 return VarEnum.VT_R8;
-                            case BACnetObjectType.IntegerValue:
+                            case BACnetObjectType.OBJECT_INTEGER_VALUE:
                                 return VarEnum.VT_I4;
-                            case BACnetObjectType.PositiveIntegerValue:
+                            case BACnetObjectType.OBJECT_POSITIVE_INTEGER_VALUE:
                                 return VarEnum.VT_UI4;
-                            case BACnetObjectType.BitStringValue:
-                            case BACnetObjectType.CharacterStringValue:
-                            case BACnetObjectType.OctetStringValue:
+                            case BACnetObjectType.OBJECT_BITSTRING_VALUE:
+                            case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
+                            case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
                                 return VarEnum.VT_UNKNOWN;
-                            case BACnetObjectType.DateValue:
-                            case BACnetObjectType.DateTimeValue:
-                            case BACnetObjectType.TimeValue:
+                            case BACnetObjectType.OBJECT_DATE_VALUE:
+                            case BACnetObjectType.OBJECT_DATETIME_VALUE:
+                            case BACnetObjectType.OBJECT_TIME_VALUE:
                                 return VarEnum.VT_DATE;
                         }
                         break;

@@ -79,13 +79,13 @@ namespace ValbeRix.ObjAttr.PropertyUserControls
                                 toolTip.SetToolTip(this.button, ((LannonexOctetString)bt).FormatDisplayString());
                                 break;
 
-                            case BACnetObjectType.OBJECT_TIMEVALUE:
+                            case BACnetObjectType.OBJECT_TIME_VALUE:
                                 this.button.Text = ((LannonexTime)bt).FormatDisplayString();
                                 this.button.Tag = (LannonexTime)bt;
                                 toolTip.SetToolTip(this.button, ((LannonexTime)bt).FormatDisplayString());
                                 break;
 
-                            case BACnetObjectType.OBJECT_DATEVALUE:
+                            case BACnetObjectType.OBJECT_DATE_VALUE:
                                 this.button.Text = ((LannonexDate)bt).FormatDisplayString();
                                 this.button.Tag = (LannonexDate)bt;
                                 toolTip.SetToolTip(this.button, ((LannonexDate)bt).FormatDisplayString());
@@ -121,8 +121,8 @@ namespace ValbeRix.ObjAttr.PropertyUserControls
                     {
                         case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                         case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
-                        case BACnetObjectType.OBJECT_TIMEVALUE:
-                        case BACnetObjectType.OBJECT_DATEVALUE:
+                        case BACnetObjectType.OBJECT_TIME_VALUE:
+                        case BACnetObjectType.OBJECT_DATE_VALUE:
                         case BACnetObjectType.OBJECT_DATETIME_VALUE:
                             // Sends whatever Tag currently holds: the last device value shown, or
                             // the value from the last confirmed dialog.
@@ -159,8 +159,8 @@ namespace ValbeRix.ObjAttr.PropertyUserControls
             {
                 case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                 case BACnetObjectType.OBJECT_OCTETSTRING_VALUE:
-                case BACnetObjectType.OBJECT_TIMEVALUE:
-                case BACnetObjectType.OBJECT_DATEVALUE:
+                case BACnetObjectType.OBJECT_TIME_VALUE:
+                case BACnetObjectType.OBJECT_DATE_VALUE:
                 case BACnetObjectType.OBJECT_DATETIME_VALUE:
                     this.button.Enabled = true;
                     break;
@@ -217,7 +217,7 @@ namespace ValbeRix.ObjAttr.PropertyUserControls
                     toolTip.SetToolTip(this.button, osbf.OctetString.FormatDisplayString());
                     break;
 
-                case BACnetObjectType.OBJECT_TIMEVALUE:
+                case BACnetObjectType.OBJECT_TIME_VALUE:
                     LannonexTime btime = (LannonexTime)this.button.Tag;
                     // DateTimeForm takes a date and a time. Null is passed for the part that this
                     // object type does not hold.
@@ -231,7 +231,7 @@ namespace ValbeRix.ObjAttr.PropertyUserControls
                     toolTip.SetToolTip(this.button, df2.Time.FormatDisplayString());
                     break;
 
-                case BACnetObjectType.OBJECT_DATEVALUE:
+                case BACnetObjectType.OBJECT_DATE_VALUE:
                     // Only the date part is given here, and only df3.Date is read back.
                     DateTimeForm df3 = new DateTimeForm((LannonexDate)this.button.Tag, null);
                     if (df3.ShowDialog(this) != DialogResult.OK)
