@@ -137,7 +137,7 @@ namespace Lannonex.Data {
 		public static System.DayOfWeek FromBACnetDayOfWeek(BACnet.Types.BACnetDayOfWeek dayOfWeek) {
 			// The reverse mapping sends BACnet Sunday back to 0; any other value, including
 			// Unspecified, is cast unchanged and may fall outside System.DayOfWeek.
-			if (dayOfWeek == Lannonex.Data.BACnet.Types.BACnetDayOfWeek.Sunday)
+			if (dayOfWeek == BACnet.Types.BACnetDayOfWeek.Sunday)
 				return System.DayOfWeek.Sunday;
 			return ((System.DayOfWeek)dayOfWeek);
 		}
@@ -207,9 +207,9 @@ namespace Lannonex.Data {
 				// MonthsOdd.
 				if (IsMonthUnspecified)
 					month = Lannonex.Data.LannonexDateTime.AnyUnspecifiedTextShort;
-				else if (Month == Lannonex.Data.BACnet.Types.BACnetMonth.MonthsEven)
+				else if (Month == BACnet.Types.BACnetMonth.MonthsEven)
 					month = "G";
-				else if (Month == Lannonex.Data.BACnet.Types.BACnetMonth.MonthsOdd)
+				else if (Month == BACnet.Types.BACnetMonth.MonthsOdd)
 					month = "U";
 				else
 					month = String.Format("{0:d2}", (byte)Month);
@@ -219,7 +219,7 @@ namespace Lannonex.Data {
 				year = IsYearUnspecified ? Lannonex.Data.LannonexDateTime.AnyUnspecifiedTextShort : String.Format("{0:d4}", Year);
 				// combine:
 				return String.Format("{0}, {1}.{2}.{3}"
-					, IsDayOfWeekUnspecified ? Lannonex.Data.LannonexDateTime.AnyUnspecifiedTextShort : Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(Lannonex.Data.BACnet.Types.BACnetDayOfWeek), (byte)this.DayOfWeek)
+					, IsDayOfWeekUnspecified ? Lannonex.Data.LannonexDateTime.AnyUnspecifiedTextShort : Lannonex.Data.LannonexEnumerated.GetDisplayStringForType(typeof(BACnet.Types.BACnetDayOfWeek), (byte)this.DayOfWeek)
 					, day, month, year);
 			}
 
@@ -232,16 +232,16 @@ namespace Lannonex.Data {
 		/// </summary>
 		/// <param name="month"></param>
 		/// <param name="acceptUnspecified">if true then unspecified values are considered valid</param>
-		public static bool IsValidMonth(Lannonex.Data.BACnet.Types.BACnetMonth month, bool acceptUnspecified = true) {
+		public static bool IsValidMonth(BACnet.Types.BACnetMonth month, bool acceptUnspecified = true) {
 			// Wildcard months count as valid only when acceptUnspecified is true; with false, only
 			// January to December pass.
-			if (month == Lannonex.Data.BACnet.Types.BACnetMonth.Unspecified)
+			if (month == BACnet.Types.BACnetMonth.Unspecified)
 				return (acceptUnspecified);
-			else if (month == Lannonex.Data.BACnet.Types.BACnetMonth.MonthsEven)
+			else if (month == BACnet.Types.BACnetMonth.MonthsEven)
 				return (acceptUnspecified);
-			else if (month == Lannonex.Data.BACnet.Types.BACnetMonth.MonthsOdd)
+			else if (month == BACnet.Types.BACnetMonth.MonthsOdd)
 				return (acceptUnspecified);
-			else if (month < Lannonex.Data.BACnet.Types.BACnetMonth.January || month > Lannonex.Data.BACnet.Types.BACnetMonth.December)
+			else if (month < BACnet.Types.BACnetMonth.January || month > BACnet.Types.BACnetMonth.December)
 				return (false);
 			return (true);
 		}
@@ -530,29 +530,29 @@ namespace Lannonex.Data {
 			// Week bands are fixed day ranges, not calendar weeks: Days8To14 accepts 8 to 14
 			// whatever weekday the month starts on.
 			switch (weekNDay.Week) {
-			case Data.BACnet.Types.LannonexWeekOfMonth.Days1To7:
+			case BACnet.Types.LannonexWeekOfMonth.Days1To7:
 				if (thisDayOfMonth > 7)
 					return (false);
 				break;
-			case Data.BACnet.Types.LannonexWeekOfMonth.Days8To14:
+			case BACnet.Types.LannonexWeekOfMonth.Days8To14:
 				if (thisDayOfMonth < 8 || thisDayOfMonth > 14)
 					return (false);
 				break;
-			case Data.BACnet.Types.LannonexWeekOfMonth.Days15To21:
+			case BACnet.Types.LannonexWeekOfMonth.Days15To21:
 				if (thisDayOfMonth < 15 || thisDayOfMonth > 21)
 					return (false);
 				break;
-			case Data.BACnet.Types.LannonexWeekOfMonth.Days22To28:
+			case BACnet.Types.LannonexWeekOfMonth.Days22To28:
 				if (thisDayOfMonth < 22 || thisDayOfMonth > 28)
 					return (false);
 				break;
 			// The 29 to 31 band only covers days that exist in that month, so February in a
 			// non-leap year never matches.
-			case Data.BACnet.Types.LannonexWeekOfMonth.Days29To31:
+			case BACnet.Types.LannonexWeekOfMonth.Days29To31:
 				if (thisDayOfMonth < 29 || thisDayOfMonth > 31)
 					return (false);
 				break;
-			case Data.BACnet.Types.LannonexWeekOfMonth.DaysLast7: {
+			case BACnet.Types.LannonexWeekOfMonth.DaysLast7: {
 				// Last month days:
 				var lastDay = getMaxDayOfMonth(date.Year, thisMonth);
 				// Last seven days: for a 30-day month, days 24 to 30 match.
@@ -560,7 +560,7 @@ namespace Lannonex.Data {
 					return (false);
 				break;
 			}
-			case Data.BACnet.Types.LannonexWeekOfMonth.Unspecified:
+			case BACnet.Types.LannonexWeekOfMonth.Unspecified:
 				// An unknown week value fails the match instead of being ignored.
 				break;
 			default:
@@ -584,7 +584,7 @@ namespace Lannonex.Data {
 		/// <param name="year"></param>
 		/// <param name="month"></param>
 		/// <returns></returns>
-		private static byte getMaxDayOfMonth(uint year, Lannonex.Data.BACnet.Types.BACnetMonth month) {
+		private static byte getMaxDayOfMonth(uint year, BACnet.Types.BACnetMonth month) {
 			// Private copy of GetMaxDayOfMonth that takes a uint year; the cast to UInt16 below
 			// keeps it in step for real years.
 			switch (month) {

@@ -1,5 +1,4 @@
 using System;
-using Lannonex.Data.BACnet.Types;
 using System.Xml.Serialization;
 
 
@@ -60,7 +59,7 @@ namespace Lannonex.Data {
 			get {
 				// An empty valid-days bitstring is typed by BACnetDayOfWeekBits.
 				if (Values[_ValidDays] == null)
-					Values[_ValidDays] = new LannonexBitString(typeof(Lannonex.Data.BACnet.Types.BACnetDayOfWeekBits));
+					Values[_ValidDays] = new LannonexBitString(typeof(BACnet.Types.BACnetDayOfWeekBits));
 				return ((LannonexBitString)Values[_ValidDays]);
 			}
 			set {
@@ -137,7 +136,7 @@ namespace Lannonex.Data {
 			get {
 				// An empty transitions bitstring is typed by BACnetEventTransitionBits.
 				if (Values[_Transitions] == null)
-					Values[_Transitions] = new LannonexBitString(typeof(Lannonex.Data.BACnet.Types.BACnetEventTransitionBits));
+					Values[_Transitions] = new LannonexBitString(typeof(BACnet.Types.BACnetEventTransitionBits));
 				return ((LannonexBitString)Values[_Transitions]);
 			}
 			set {

@@ -364,7 +364,7 @@ namespace Lannonex.Data {
                     int cutChars = 0;
 
                     if (enumType.Name.StartsWith(@"BACnet")) cutChars = 6;
-                    else if (enumType.Name.StartsWith(@"Lannonex")) cutChars = 3;
+                    else if (enumType.Name.StartsWith(@"Lannonex")) cutChars = 8;
 
                     string id = enumType.Name.Substring(cutChars) + @"_" + enumValue;
 

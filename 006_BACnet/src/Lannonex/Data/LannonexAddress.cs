@@ -1,0 +1,76 @@
+using System;
+using System.Xml.Serialization;
+
+namespace Lannonex.Data {
+    /// <summary>
+    /// A BACnetAddress: network number (0 for the local network) and MAC address.
+    /// </summary>
+    [Serializable]
+    [XmlInclude(typeof(LannonexUnsigned))]
+    [XmlInclude(typeof(LannonexOctetString))]
+    public sealed class LannonexAddress : LannonexSequence, ILannonexCloneable, ILannonexCloneable<LannonexAddress> {
+        const int _Size = 2;
+
+        const int _NetworkNumber = 0;
+        const int _MacAddress = 1;
+
+        public LannonexAddress() : base(_Size) {
+        }
+
+        public LannonexAddress(UInt32 networkNumber, LannonexOctetString macAddress) : base(_Size) {
+            NetworkNumber = networkNumber;
+            MacAddress = macAddress;
+        }
+
+        public LannonexAddress(UInt32 networkNumber, byte[] macAddress)
+            : this(networkNumber, new LannonexOctetString(macAddress) { DisplayFormat = "A" }) {
+        }
+
+        public override BACnetAppDataType AppDataType {
+            get { return BACnetAppDataType.Address; }
+        }
+
+        [XmlIgnore]
+        public UInt32 NetworkNumber {
+            get {
+                if (Values[_NetworkNumber] == null) return 0;
+                return (Values[_NetworkNumber] as LannonexUnsigned).Value;
+            }
+            set { Values[_NetworkNumber] = new LannonexUnsigned(value); }
+        }
+
+        [XmlIgnore]
+        public LannonexOctetString MacAddress {
+            get {
+                if (Values[_MacAddress] == null) Values[_MacAddress] = new LannonexOctetString(0, "A");
+                return Values[_MacAddress] as LannonexOctetString;
+            }
+            set { Values[_MacAddress] = value; }
+        }
+
+        /// <summary>
+        /// The UDP port of a 6-byte B/IP MAC address (bytes 4 and 5, big-endian); 0 for any other
+        /// length.
+        /// </summary>
+        public static UInt16 GetIPv4Port(byte[] macAddress) {
+            if (macAddress == null || macAddress.Length != 6) return 0;
+            return (UInt16)((macAddress[4] << 8) | macAddress[5]);
+        }
+
+        public LannonexAddress Clone() {
+            return new LannonexAddress(NetworkNumber, MacAddress.Clone());
+        }
+
+        public LannonexType CloneType() {
+            return Clone();
+        }
+
+        /// <summary>
+        /// "network:mac", the network left out for the local network.
+        /// </summary>
+        public override string FormatDisplayString() {
+            string mac = MacAddress.ToString("A", null);
+            return NetworkNumber == 0 ? mac : NetworkNumber + ":" + mac;
+        }
+    }
+}

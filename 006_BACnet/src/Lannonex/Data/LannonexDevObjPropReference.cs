@@ -1,0 +1,101 @@
+using System;
+using System.Xml.Serialization;
+using BACnet.Types;
+
+namespace Lannonex.Data {
+    /// <summary>
+    /// A BACnetDeviceObjectPropertyReference: an object, one of its properties, optionally an
+    /// array index and optionally the device that holds the object.
+    /// </summary>
+    [Serializable]
+    [XmlInclude(typeof(LannonexObjectIdentifier))]
+    [XmlInclude(typeof(LannonexEnumerated))]
+    [XmlInclude(typeof(LannonexInteger))]
+    public sealed class LannonexDevObjPropReference : LannonexSequence, ILannonexCloneable, ILannonexCloneable<LannonexDevObjPropReference> {
+        const int _Size = 4;
+
+        const int _ObjectID = 0;
+        const int _PropertyID = 1;
+        const int _ArrayIndex = 2;
+        const int _DeviceID = 3;
+
+        public LannonexDevObjPropReference() : base(_Size) {
+        }
+
+        public LannonexDevObjPropReference(LannonexObjectIdentifier objectID, BACnetPropertyID propertyID)
+            : this(null, objectID, propertyID, null) {
+        }
+
+        public LannonexDevObjPropReference(LannonexObjectIdentifier deviceID, LannonexObjectIdentifier objectID, BACnetPropertyID propertyID)
+            : this(deviceID, objectID, propertyID, null) {
+        }
+
+        public LannonexDevObjPropReference(LannonexObjectIdentifier deviceID, LannonexObjectIdentifier objectID, BACnetPropertyID propertyID, int? arrayIndex)
+            : base(_Size) {
+            DeviceID = deviceID;
+            if (objectID != null) ObjectID = objectID;
+            PropertyID = propertyID;
+            ArrayIndex = arrayIndex;
+        }
+
+        public override BACnetAppDataType AppDataType {
+            get { return BACnetAppDataType.DevObjPropReference; }
+        }
+
+        [XmlIgnore]
+        public LannonexObjectIdentifier ObjectID {
+            get {
+                if (Values[_ObjectID] == null) Values[_ObjectID] = new LannonexObjectIdentifier();
+                return Values[_ObjectID] as LannonexObjectIdentifier;
+            }
+            set {
+                if (value == null) throw new ArgumentNullException("ObjectID");
+                Values[_ObjectID] = value;
+            }
+        }
+
+        [XmlIgnore]
+        public BACnetPropertyID PropertyID {
+            get {
+                if (Values[_PropertyID] == null) return default(BACnetPropertyID);
+                return (BACnetPropertyID)(Values[_PropertyID] as LannonexEnumerated).EnumValue;
+            }
+            set { Values[_PropertyID] = new LannonexEnumerated(value); }
+        }
+
+        /// <summary>
+        /// The array index, or null when the whole property is meant.
+        /// </summary>
+        [XmlIgnore]
+        public int? ArrayIndex {
+            get {
+                var index = Values[_ArrayIndex] as LannonexInteger;
+                return index == null ? (int?)null : index.Value;
+            }
+            set { Values[_ArrayIndex] = value.HasValue ? new LannonexInteger(value.Value) : null; }
+        }
+
+        [XmlIgnore]
+        public LannonexObjectIdentifier DeviceID {
+            get { return Values[_DeviceID] as LannonexObjectIdentifier; }
+            set { Values[_DeviceID] = value; }
+        }
+
+        public bool HasDeviceID {
+            get { return DeviceID != null; }
+        }
+
+        public bool HasArrayIndex {
+            get { return ArrayIndex.HasValue; }
+        }
+
+        public LannonexDevObjPropReference Clone() {
+            return new LannonexDevObjPropReference(
+                DeviceID == null ? null : DeviceID.Clone(), ObjectID.Clone(), PropertyID, ArrayIndex);
+        }
+
+        public LannonexType CloneType() {
+            return Clone();
+        }
+    }
+}
