@@ -530,29 +530,29 @@ namespace Lannonex.Data {
 			// Week bands are fixed day ranges, not calendar weeks: Days8To14 accepts 8 to 14
 			// whatever weekday the month starts on.
 			switch (weekNDay.Week) {
-			case BACnet.Types.LannonexWeekOfMonth.Days1To7:
+			case Schedule.LannonexWeekOfMonth.Days1To7:
 				if (thisDayOfMonth > 7)
 					return (false);
 				break;
-			case BACnet.Types.LannonexWeekOfMonth.Days8To14:
+			case Schedule.LannonexWeekOfMonth.Days8To14:
 				if (thisDayOfMonth < 8 || thisDayOfMonth > 14)
 					return (false);
 				break;
-			case BACnet.Types.LannonexWeekOfMonth.Days15To21:
+			case Schedule.LannonexWeekOfMonth.Days15To21:
 				if (thisDayOfMonth < 15 || thisDayOfMonth > 21)
 					return (false);
 				break;
-			case BACnet.Types.LannonexWeekOfMonth.Days22To28:
+			case Schedule.LannonexWeekOfMonth.Days22To28:
 				if (thisDayOfMonth < 22 || thisDayOfMonth > 28)
 					return (false);
 				break;
 			// The 29 to 31 band only covers days that exist in that month, so February in a
 			// non-leap year never matches.
-			case BACnet.Types.LannonexWeekOfMonth.Days29To31:
+			case Schedule.LannonexWeekOfMonth.Days29To31:
 				if (thisDayOfMonth < 29 || thisDayOfMonth > 31)
 					return (false);
 				break;
-			case BACnet.Types.LannonexWeekOfMonth.DaysLast7: {
+			case Schedule.LannonexWeekOfMonth.DaysLast7: {
 				// Last month days:
 				var lastDay = getMaxDayOfMonth(date.Year, thisMonth);
 				// Last seven days: for a 30-day month, days 24 to 30 match.
@@ -560,7 +560,7 @@ namespace Lannonex.Data {
 					return (false);
 				break;
 			}
-			case BACnet.Types.LannonexWeekOfMonth.Unspecified:
+			case Schedule.LannonexWeekOfMonth.Unspecified:
 				// An unknown week value fails the match instead of being ignored.
 				break;
 			default:
