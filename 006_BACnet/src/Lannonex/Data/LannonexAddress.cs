@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Xml.Serialization;
 
 namespace Lannonex.Data {
@@ -23,7 +24,7 @@ namespace Lannonex.Data {
         }
 
         public LannonexAddress(UInt32 networkNumber, byte[] macAddress)
-            : this(networkNumber, new LannonexOctetString(macAddress) { DisplayFormat = "A" }) {
+            : this(networkNumber, new LannonexOctetString(macAddress) { DisplayStringFormat = "A" }) {
         }
 
         public override BACnetAppDataType AppDataType {
@@ -46,6 +47,71 @@ namespace Lannonex.Data {
                 return Values[_MacAddress] as LannonexOctetString;
             }
             set { Values[_MacAddress] = value; }
+        }
+
+        /// <summary>
+        /// A broadcast address has an empty MAC address.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsBroadcast {
+            get { return MacAddress.Length == 0; }
+        }
+
+        /// <summary>
+        /// Network number 0 is the local network.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsLocalNetwork {
+            get { return NetworkNumber == 0; }
+        }
+
+        [XmlIgnore]
+        public bool IsRemoteNetwork {
+            get { return !IsLocalNetwork; }
+        }
+
+        /// <summary>
+        /// Makes this a broadcast on its network (empty MAC address).
+        /// </summary>
+        public void SetBroadcast() {
+            MacAddress = new LannonexOctetString(0, "A");
+        }
+
+        /// <summary>
+        /// A B/IP address on the local network: the MAC address is the IPv4 address and the UDP
+        /// port (big-endian).
+        /// </summary>
+        public void InitLocalIPv4(IPAddress ipAddress, UInt16 port) {
+            InitRemoteIPv4(ipAddress, port, 0);
+        }
+
+        /// <summary>
+        /// A B/IP address behind a router, on network networkNumber.
+        /// </summary>
+        public void InitRemoteIPv4(IPAddress ipAddress, UInt16 port, UInt16 networkNumber) {
+            byte[] ip = ipAddress.GetAddressBytes();
+            var mac = new LannonexOctetString(6, "A");
+            Array.Copy(ip, mac.OctetString, 4);
+            mac.OctetString[4] = (byte)(port >> 8);
+            mac.OctetString[5] = (byte)port;
+            NetworkNumber = networkNumber;
+            MacAddress = mac;
+        }
+
+        /// <summary>
+        /// The IPv4 address of a B/IP MAC address (its first four bytes).
+        /// </summary>
+        public IPAddress GetIPv4Addr() {
+            byte[] ip = new byte[4];
+            Array.Copy(MacAddress.OctetString, ip, Math.Min(4, MacAddress.Length));
+            return new IPAddress(ip);
+        }
+
+        /// <summary>
+        /// The UDP port of a B/IP MAC address.
+        /// </summary>
+        public UInt16 GetIPv4Port() {
+            return GetIPv4Port(MacAddress.OctetString);
         }
 
         /// <summary>

@@ -1,16 +1,18 @@
 using System;
+using System.Net;
 using System.Text;
 using System.Xml.Serialization;
 
 namespace Lannonex.Data {
     /// <summary>
-    /// A BACnet OCTET STRING value. The display format "A" shows it as an address (a 6-byte B/IP
-    /// MAC as a.b.c.d:port, a 1-byte MS/TP MAC as its number); otherwise as hex bytes.
+    /// A BACnet OCTET STRING value. The display format "A" shows it as an address (4 and 16 bytes
+    /// as an IPv4 or IPv6 address, a 6-byte B/IP MAC as a.b.c.d:port, a 1-byte MS/TP MAC as its
+    /// number); otherwise as hex bytes.
     /// </summary>
     [Serializable]
     public sealed class LannonexOctetString : LannonexType, IFormattable, ILannonexCloneable, ILannonexCloneable<LannonexOctetString> {
         private byte[] octetString;
-        private string displayFormat;
+        private string displayStringFormat;
 
         public LannonexOctetString() {
             octetString = new byte[0];
@@ -26,9 +28,9 @@ namespace Lannonex.Data {
         /// <summary>
         /// A zeroed octet string of the given length, shown in the given display format.
         /// </summary>
-        public LannonexOctetString(int length, string displayFormat) {
+        public LannonexOctetString(int length, string displayStringFormat) {
             octetString = new byte[length];
-            this.displayFormat = displayFormat;
+            this.displayStringFormat = displayStringFormat;
         }
 
         /// <summary>
@@ -48,9 +50,9 @@ namespace Lannonex.Data {
         }
 
         [XmlAttribute("format")]
-        public string DisplayFormat {
-            get { return displayFormat; }
-            set { displayFormat = value; }
+        public string DisplayStringFormat {
+            get { return displayStringFormat; }
+            set { displayStringFormat = value; }
         }
 
         [XmlIgnore]
@@ -68,7 +70,7 @@ namespace Lannonex.Data {
 
         public LannonexOctetString Clone() {
             var copy = new LannonexOctetString(octetString);
-            copy.displayFormat = displayFormat;
+            copy.displayStringFormat = displayStringFormat;
             return copy;
         }
 
@@ -92,7 +94,7 @@ namespace Lannonex.Data {
         }
 
         public override string ToString() {
-            return ToString(displayFormat, null);
+            return ToString(displayStringFormat, null);
         }
 
         /// <summary>
@@ -102,6 +104,9 @@ namespace Lannonex.Data {
             if (String.IsNullOrEmpty(format)) format = "G";
             switch (format.ToUpperInvariant()) {
                 case "A":
+                    if (octetString.Length == 4 || octetString.Length == 16) {
+                        return new IPAddress(octetString).ToString();
+                    }
                     if (octetString.Length == 6) {
                         return String.Format("{0}.{1}.{2}.{3}:{4}", octetString[0], octetString[1], octetString[2], octetString[3], (octetString[4] << 8) | octetString[5]);
                     }

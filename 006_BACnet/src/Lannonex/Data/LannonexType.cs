@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 
 namespace Lannonex.Data {
@@ -428,6 +430,29 @@ namespace Lannonex.Data {
         public bool IsErrorValue {
             get { return this is LannonexError; }
         }
+
+        /// <summary>
+        /// The value written as XML by the XmlSerializer.
+        /// </summary>
+        [XmlIgnore]
+        public string XmlString {
+            get {
+                var serializer = new XmlSerializer(GetType(), knownTypes.Value);
+                using (var writer = new StringWriter()) {
+                    serializer.Serialize(writer, this);
+                    return writer.ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The concrete Lannonex types of this library, which a serialized value may hold in its
+        /// slots.
+        /// </summary>
+        private static readonly Lazy<Type[]> knownTypes = new Lazy<Type[]>(() =>
+            typeof(LannonexType).Assembly.GetTypes()
+                .Where(t => typeof(LannonexType).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && t.IsPublic)
+                .ToArray());
 
         #endregion
 
