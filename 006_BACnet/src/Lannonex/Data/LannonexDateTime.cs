@@ -66,6 +66,13 @@ namespace Lannonex.Data
 		public static LannonexDateTime Now {
             get { return new LannonexDateTime(DateTime.Now); }
 			}
+		/// <summary>
+		/// The date and time as a local DateTime.
+		/// </summary>
+		public DateTime ToDateTime() {
+			return ToDateTime(DateTimeKind.Local);
+		}
+
 		public DateTime ToDateTime(DateTimeKind dateTimeKind) 
 		{
 			// Wildcard or out-of-range hundredths become 0. Any other wildcard makes the DateTime

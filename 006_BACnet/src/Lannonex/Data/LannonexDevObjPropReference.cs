@@ -11,7 +11,7 @@ namespace Lannonex.Data {
     [XmlInclude(typeof(LannonexObjectIdentifier))]
     [XmlInclude(typeof(LannonexEnumerated))]
     [XmlInclude(typeof(LannonexInteger))]
-    public sealed class LannonexDevObjPropReference : LannonexSequence, ILannonexCloneable, ILannonexCloneable<LannonexDevObjPropReference> {
+    public sealed class LannonexDevObjPropReference : LannonexSequence, ILannonexCloneable, ILannonexCloneable<LannonexDevObjPropReference>, IComparable<LannonexDevObjPropReference> {
         const int _Size = 4;
 
         const int _ObjectID = 0;
@@ -24,6 +24,10 @@ namespace Lannonex.Data {
 
         public LannonexDevObjPropReference(LannonexObjectIdentifier objectID, BACnetPropertyID propertyID)
             : this(null, objectID, propertyID, null) {
+        }
+
+        public LannonexDevObjPropReference(LannonexObjectIdentifier objectID, BACnetPropertyID propertyID, int? arrayIndex)
+            : this(null, objectID, propertyID, arrayIndex) {
         }
 
         public LannonexDevObjPropReference(LannonexObjectIdentifier deviceID, LannonexObjectIdentifier objectID, BACnetPropertyID propertyID)
@@ -87,6 +91,18 @@ namespace Lannonex.Data {
 
         public bool HasArrayIndex {
             get { return ArrayIndex.HasValue; }
+        }
+
+        /// <summary>
+        /// Orders by device instance (none first), object, property and array index (none first).
+        /// </summary>
+        public int CompareTo(LannonexDevObjPropReference other) {
+            if (other == null) return 1;
+            int result = (HasDeviceID ? DeviceID.InstNum : -1).CompareTo(other.HasDeviceID ? other.DeviceID.InstNum : -1);
+            if (result == 0) result = ObjectID.CompareTo(other.ObjectID);
+            if (result == 0) result = ((int)PropertyID).CompareTo((int)other.PropertyID);
+            if (result == 0) result = (ArrayIndex ?? -1).CompareTo(other.ArrayIndex ?? -1);
+            return result;
         }
 
         public LannonexDevObjPropReference Clone() {

@@ -152,6 +152,19 @@ namespace Lannonex.Data
 
 		#endregion
 		
+		#region Slots
+
+		/// <summary>
+		/// The slots of the reference, by index.
+		/// </summary>
+		public enum Property
+		{
+			Object = _ObjectID,
+			Device = _DeviceID
+		}
+
+		#endregion
+
 		#region Private Constants
 
 		/// <summary>

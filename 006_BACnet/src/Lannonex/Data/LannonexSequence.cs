@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -29,6 +31,28 @@ namespace Lannonex.Data {
                 if (value == null) throw new ArgumentNullException();
                 values = value;
             }
+        }
+
+        /// <summary>
+        /// The name of slot slotIndex of a sequence type: from its nested enum Property where it has
+        /// one, else from its slot constants (for example _DeviceID gives "Device ID").
+        /// </summary>
+        public static string GetDisplayStringForType(Type sequenceType, int slotIndex) {
+            Type slots = sequenceType.GetNestedType("Property");
+            if (slots != null && slots.IsEnum && Enum.IsDefined(slots, slotIndex)) {
+                return splitWords(Enum.GetName(slots, slotIndex));
+            }
+            foreach (var field in sequenceType.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static)) {
+                if (field.IsLiteral && field.FieldType == typeof(int) && field.Name.StartsWith("_") && field.Name != "_Size"
+                    && (int)field.GetRawConstantValue() == slotIndex) {
+                    return splitWords(field.Name.Substring(1));
+                }
+            }
+            return slotIndex.ToString();
+        }
+
+        private static string splitWords(string name) {
+            return Regex.Replace(name, @"(?<=[a-z])(?=[A-Z])", " ");
         }
 
         public override BasicTypes BasicType {

@@ -467,6 +467,67 @@ namespace Lannonex.Data {
         }
 
         /// <summary>
+        /// The data type number the native stack uses for this value (for an array: of its items).
+        /// </summary>
+        public BACnet.Types.BACnetDataType GetBACnetDataType() {
+            BACnetAppDataType appDataType = AppDataType;
+            if (appDataType >= BACnetAppDataType.Null && appDataType <= BACnetAppDataType.ObjectIdentifier) {
+                // The primitive types share the application tag numbers.
+                return (BACnet.Types.BACnetDataType)(int)appDataType;
+            }
+            BACnet.Types.BACnetDataType dataType;
+            return stackDataTypes.TryGetValue(appDataType, out dataType) ? dataType : BACnet.Types.BACnetDataType.BACDT_ANY;
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<BACnetAppDataType, BACnet.Types.BACnetDataType> stackDataTypes =
+            new System.Collections.Generic.Dictionary<BACnetAppDataType, BACnet.Types.BACnetDataType> {
+                { BACnetAppDataType.DateTime, BACnet.Types.BACnetDataType.BACDT_DATETIME },
+                { BACnetAppDataType.DateRange, BACnet.Types.BACnetDataType.BACDT_DATE_RANGE },
+                { BACnetAppDataType.WeekNDay, BACnet.Types.BACnetDataType.BACNET_TAG_WEEK_N_DAY },
+                { BACnetAppDataType.CalendarEntry, BACnet.Types.BACnetDataType.BACDT_CALENDAR_ENTRY },
+                { BACnetAppDataType.TimeStamp, BACnet.Types.BACnetDataType.BACDT_TIMESTAMP },
+                { BACnetAppDataType.DevObjPropReference, BACnet.Types.BACnetDataType.BACDT_DEVICE_OBJECT_PROPERTY_REFERENCE },
+                { BACnetAppDataType.DevObjReference, BACnet.Types.BACnetDataType.BACDT_DEVICE_OBJECT_REFERENCE },
+                { BACnetAppDataType.ObjPropReference, BACnet.Types.BACnetDataType.BACDT_OBJECT_PROPERTY_REFERENCE },
+                { BACnetAppDataType.SetpointReference, BACnet.Types.BACnetDataType.BACDT_SETPOINT_REFERENCE },
+                { BACnetAppDataType.EventParameter, BACnet.Types.BACnetDataType.BACDT_EVENT_PARAMETER },
+                { BACnetAppDataType.FaultParameter, BACnet.Types.BACnetDataType.BACDT_FAULT_PARAMTER },
+                { BACnetAppDataType.Scale, BACnet.Types.BACnetDataType.BACDT_SCALE },
+                { BACnetAppDataType.Prescale, BACnet.Types.BACnetDataType.BACDT_PRESCALE },
+                { BACnetAppDataType.ClientCov, BACnet.Types.BACnetDataType.BACDT_CLIENT_COV },
+                { BACnetAppDataType.AccumulatorRecord, BACnet.Types.BACnetDataType.BACDT_ACCUMULATOR_RECORD },
+                { BACnetAppDataType.Destination, BACnet.Types.BACnetDataType.BACDT_DESTINATION },
+                { BACnetAppDataType.Recipient, BACnet.Types.BACnetDataType.BACDT_RECIPIENT },
+                { BACnetAppDataType.Address, BACnet.Types.BACnetDataType.BACnetAddress },
+                { BACnetAppDataType.ActionList, BACnet.Types.BACnetDataType.BACDT_ACTION_LIST },
+                { BACnetAppDataType.LightingCommand, BACnet.Types.BACnetDataType.BACDT_LIGHTING_COMMAND },
+                { BACnetAppDataType.HostNPort, BACnet.Types.BACnetDataType.BACDT_HOST_N_PORT },
+                { BACnetAppDataType.DailySchedule, BACnet.Types.BACnetDataType.BACDT_DAILY_SCHEDULE },
+                { BACnetAppDataType.SpecialEvent, BACnet.Types.BACnetDataType.BACDT_SPECIAL_EVENT },
+                { BACnetAppDataType.PriorityValue, BACnet.Types.BACnetDataType.BACDT_PRIORITY_VALUE },
+                { BACnetAppDataType.LogRecord, BACnet.Types.BACnetDataType.BACDT_LOG_RECORD },
+                { BACnetAppDataType.EventLogRecord, BACnet.Types.BACnetDataType.BACDT_EVENT_LOG_RECORD },
+                { BACnetAppDataType.ReadList, BACnet.Types.BACnetDataType.BACDT_READ_ACCESS_SPECIFICATION },
+                { BACnetAppDataType.ReadResultList, BACnet.Types.BACnetDataType.BACDT_READ_ACCESS_RESULT },
+                { BACnetAppDataType.PropertyAccessResult, BACnet.Types.BACnetDataType.BACDT_PROPERTY_ACCESS_RESULT },
+                { BACnetAppDataType.AddressBinding, BACnet.Types.BACnetDataType.BACDT_ADDRESS_BINDING },
+                { BACnetAppDataType.COVSubscription, BACnet.Types.BACnetDataType.BACDT_COV_SUBSCRIPTION },
+                { BACnetAppDataType.COVMultipleSubscription, BACnet.Types.BACnetDataType.BACDT_COV_MULTIPLE_SUBSCRIPTION },
+                { BACnetAppDataType.OptionalCharString, BACnet.Types.BACnetDataType.BACDT_OPTIONAL_CHARACTER_STRING },
+                { BACnetAppDataType.TimeValue, BACnet.Types.BACnetDataType.BACNET_DATA_TYPE_TIME_VALUE },
+                { BACnetAppDataType.BdtEntry, BACnet.Types.BACnetDataType.BACDT_BDT_ENTRY },
+                { BACnetAppDataType.FdtEntry, BACnet.Types.BACnetDataType.BACDT_FDT_ENTRY },
+                { BACnetAppDataType.RouterEntry, BACnet.Types.BACnetDataType.BACDT_ROUTER_ENTRY },
+                { BACnetAppDataType.VMACEntry, BACnet.Types.BACnetDataType.BACDT_VMAC_ENTRY },
+                { BACnetAppDataType.NameValue, BACnet.Types.BACnetDataType.BACDT_NAME_VALUE },
+                { BACnetAppDataType.PortHealth, BACnet.Types.BACnetDataType.BACDT_PORT_HEALTH },
+                { BACnetAppDataType.SCHubConnection, BACnet.Types.BACnetDataType.BACDT_SC_HUB_CONNECTION },
+                { BACnetAppDataType.SCHubFunctionConnection, BACnet.Types.BACnetDataType.BACDT_SC_HUB_FUNCTION_CONNECTION },
+                { BACnetAppDataType.SCFailedConnectionRequest, BACnet.Types.BACnetDataType.BACDT_SC_FAILED_CONNECTION },
+                { BACnetAppDataType.SCDirectConnection, BACnet.Types.BACnetDataType.BACDT_SC_DIRECT_CONNECTION }
+            };
+
+        /// <summary>
         /// The message of the FormatException thrown for a format string a class does not know.
         /// </summary>
         protected static string getFormatExceptionText(string format) {

@@ -43,6 +43,13 @@ namespace Lannonex.Data {
         }
 
         /// <summary>
+        /// Takes the value as any number or enum member.
+        /// </summary>
+        public LannonexEnumerated(IConvertible enumValue, Type enumType)
+            : this(enumValue.ToInt32(null), enumType) {
+        }
+
+        /// <summary>
         /// Leaves enumType null. The display text then falls back to the handler or the number, and
         /// any enum type can be read from it.
         /// </summary>
@@ -397,6 +404,13 @@ namespace Lannonex.Data {
         }
 
         #endregion
+
+        /// <summary>
+        /// Takes the value as any number or enum member.
+        /// </summary>
+        public static string GetDisplayStringForType(Type enumType, IConvertible enumValue) {
+            return GetDisplayStringForType(enumType, enumValue.ToInt32(null));
+        }
 
         public static event EventHandler<LannonexRetrieveEnumTextEventArgs> RetrieveEnumText;
 
