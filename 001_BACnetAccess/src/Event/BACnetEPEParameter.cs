@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using BACnet.Types;
 using BACnet.Access;
-using BACnet.Access.Object;
 
 namespace BACnet.Access.Event
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Lannonex.Data;
 using BACnet.Types;
-using Lannonex.Data.BACnetPdus;
 
 namespace BACnet.Access.ServiceInfo {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using BACnet.Types;
-using Lannonex.Data.BACnetPdus;
 
 namespace BACnet.Access.ServiceInfo {
     /// <summary>

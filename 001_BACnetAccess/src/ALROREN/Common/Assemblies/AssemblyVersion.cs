@@ -7,7 +7,7 @@ namespace ALROREN.Common.Assemblies
 	/// <summary>
 	/// Common Assembly Version information for all application and library DLLs
 	/// </summary>
-	class BaseVersion
+	public class BaseVersion
 	{
 		// name information
 		public const string ProductShort = "Core components";
@@ -36,7 +36,7 @@ namespace ALROREN.Common.Assemblies
 	/// </summary>
 	[AttributeUsage(AttributeTargets.Assembly)]
 	[System.Reflection.Obfuscation(Exclude=true, ApplyToMembers=true)] 
-	sealed class AssemblyProductIdAttribute : System.Attribute
+	public sealed class AssemblyProductIdAttribute : System.Attribute
 	{
 		int productId;
 
@@ -58,7 +58,7 @@ namespace ALROREN.Common.Assemblies
 	/// <summary>
 	/// Version strings for this library, built from the shared BaseVersion parts.
 	/// </summary>
-	class AppVersion : BaseVersion
+	public class AppVersion : BaseVersion
 	{
 		public const string Build = "201";
 		public const string FileVersion = ProductVersionMajor + "." + ProductVersionMinor + "." + Build + ".0";
