@@ -175,7 +175,7 @@ namespace BACnet.Access
 		{
 			get
 			{
-				return (BACnetDataType)BACnetData.Type.ACTION_LIST;
+				return BACnetDataType.BACNET_ACTION_LIST;
 			}
 		}
 

@@ -604,7 +604,7 @@ namespace BACnet.Access
 		{
 			get
 			{
-				return (BACnetDataType)BACnetData.Type.ADDRESS;
+				return BACnetDataType.BACnetAddress;
 			}
 		}
 

@@ -178,7 +178,7 @@ namespace BACnet.Access
 		{
 			get
 			{
-				return (BACnetDataType)BACnetData.Type.ADDRESS_BINDING;
+				return BACnetDataType.BACNET_ADDRESS_BINDING;
 			}
 		}
 

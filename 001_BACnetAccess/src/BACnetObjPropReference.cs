@@ -53,7 +53,7 @@ namespace BACnet.Access
 		public BACnetObjPropReference()
 			: base(BACnetObjPropReference.StructSize, BACnetData.Flags.Nothing)
 		{
-			using(BACnetObjectID objID = new BACnetObjectID(BACnetObjectType.BACnetAnalogInput, (uint)0))
+			using(BACnetObjectID objID = new BACnetObjectID(BACnetObjectType.BACnetAnalogInput, 0))
 			{
 				this.Init(objID, BACnetPropertyID.PresentValue);
 			}

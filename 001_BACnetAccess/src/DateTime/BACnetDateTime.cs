@@ -321,7 +321,7 @@ namespace BACnet.Access.DateTime
             // constructor throw ArgumentOutOfRangeException.
             return new DateTime(
                 this.Date.Year,
-                this.Date.Month,
+                (int)this.Date.Month,
                 this.Date.DayOfMonth,
                 this.Time.Hour,
                 this.Time.Minute,

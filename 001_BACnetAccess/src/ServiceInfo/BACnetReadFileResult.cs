@@ -243,7 +243,7 @@ namespace BACnet.Access.ServiceInfo
             {
                 using (BACnetOctetString octetString = new BACnetOctetString(this.GetRecordPtr(recordIndex)))
                 {
-                    retVal = octetString.GetData();
+                    retVal = octetString.GetOctetStringData();
                 }
             }
             else

@@ -49,6 +49,20 @@ namespace Lannonex.Data {
         }
 
         /// <summary>
+        /// A broadcast address carries no MAC address.
+        /// </summary>
+        public bool IsBroadcast {
+            get { return MacAddress.Length == 0; }
+        }
+
+        /// <summary>
+        /// Network number 0 is the local network.
+        /// </summary>
+        public bool IsLocalNetwork {
+            get { return NetworkNumber == 0; }
+        }
+
+        /// <summary>
         /// The UDP port of a 6-byte B/IP MAC address (bytes 4 and 5, big-endian); 0 for any other
         /// length.
         /// </summary>

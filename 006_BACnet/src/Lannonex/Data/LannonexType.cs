@@ -392,7 +392,23 @@ namespace Lannonex.Data {
             BACNET_APP_SC_FAILED_CONNECTION_REQUEST = SCFailedConnectionRequest,
 
             SCDirectConnection = 221,
-            BACNET_APP_SC_DIRECT_CONNECTION = SCDirectConnection
+            BACNET_APP_SC_DIRECT_CONNECTION = SCDirectConnection,
+
+            // Types of the access wrappers (001) that no other name stands for.
+            APDUProperties = 222,
+            ActionCommand = 223,
+            PropReference = 224,
+            RecipientProcess = 225,
+            COVPMulRefs = 226,
+            COVPMulSubsSpec = 227,
+            LogDatum = 228,
+            LogRecordMultiple = 229,
+            LogRecordMultipleEntry = 230,
+            Period = 231,
+            AlarmSummary = 232,
+            EnrollmentSummary = 233,
+            EventSummary = 234,
+            EventNotifParams = 235
         }
 
         #endregion
