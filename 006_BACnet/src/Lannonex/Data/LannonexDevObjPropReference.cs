@@ -26,6 +26,10 @@ namespace Lannonex.Data {
             : this(null, objectID, propertyID, null) {
         }
 
+        public LannonexDevObjPropReference(LannonexObjectIdentifier objectID, BACnetPropertyID propertyID, int? arrayIndex)
+            : this(null, objectID, propertyID, arrayIndex) {
+        }
+
         public LannonexDevObjPropReference(LannonexObjectIdentifier deviceID, LannonexObjectIdentifier objectID, BACnetPropertyID propertyID)
             : this(deviceID, objectID, propertyID, null) {
         }

@@ -33,6 +33,23 @@ namespace Lannonex.Data.Schedule {
 			get { return (BACnetCalendarEntryType)tag; }
 		}
 
+		/// <summary>
+		/// Whether the (fully specified) date falls on this entry: it matches the date pattern,
+		/// lies in the date range, or matches the week-n-day.
+		/// </summary>
+		public bool MatchDate(LannonexDate date) {
+			switch (Tag) {
+			case BACnetCalendarEntryType.Date:
+				return date.MatchDate(Date);
+			case BACnetCalendarEntryType.DateRange:
+				return DateRange.IsDateInRange(date);
+			case BACnetCalendarEntryType.WeekNDay:
+				return date.MatchWeekNDay(WeekNDay);
+			default:
+				return false;
+			}
+		}
+
 		public LannonexDate Date {
 			get {
 				if (Tag != BACnetCalendarEntryType.Date)
