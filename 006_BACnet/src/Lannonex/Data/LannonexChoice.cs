@@ -59,6 +59,10 @@ namespace Lannonex.Data {
             return ToString("D", null);
         }
 
+        public string ToString(string format) {
+            return ToString(format, null);
+        }
+
         /// <summary>
         /// "T" gives the text of the tag, "G" and "D" the display text of the value ("" for none).
         /// </summary>
