@@ -533,9 +533,7 @@ namespace BACnet.Access
 		public System.Net.IPAddress GetIPv4Addr()
 		{
 			Byte[] ipAddr = new Byte[4];
-			// Casting the pointer to Int32 keeps only 32 bits; the reads that follow rely on the
-			// pointer fitting in that range.
-			Int32 offset = (Int32)this.MACPtr;
+			nint offset = this.MACPtr;
 
 			for (int n = 0; n < ipAddr.Length; ++n)
 			{
@@ -557,7 +555,7 @@ namespace BACnet.Access
         public System.Net.IPAddress GetIPv6Addr()
         {
             Byte[] ipAddr = new Byte[16];
-            Int32 offset = (Int32)this.MACPtr;
+            nint offset = this.MACPtr;
 
             for (int n = 0; n < ipAddr.Length; ++n)
             {

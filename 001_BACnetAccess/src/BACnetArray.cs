@@ -161,9 +161,7 @@ namespace BACnet.Access
 
         public IntPtr GetDataPtrForItem(int index)
         {
-            // The pointer is truncated to 32 bits before the offset is added, so this arithmetic
-            // holds only in a 32-bit process.
-            return (IntPtr)((int)DataPtr + (index * itemSize));
+            return DataPtr + (index * itemSize);
         }
 
         public T[] Items { get; private set; }

@@ -269,7 +269,7 @@ namespace BACnet.Access
         // Entries are laid out back to back in one block, StructSize bytes apart. For 3 entries
         // the block is 108 bytes and the wrappers sit at offsets 0, 36 and 72. Each wrapper then
         // takes its bits and count from the matching framework entry through InitFrom.
-        int LannonexIntPtr = pLannonex.ToInt32();
+        nint LannonexIntPtr = pLannonex;
         for (int i = 0; i < lannonexEntries.Count; i++)
         {
           // The pointer constructor wraps existing memory instead of allocating, so every element

@@ -128,7 +128,7 @@ public sealed class BACnetCOVPMulRefs : BACnetData
             // One block holds every entry back to back, StructSize bytes apart; entry i starts at
             // the block start plus i * 14. Only the first entry's address marks the block, which
             // is why owners free it through index 0.
-            var ptr = (int)Marshal.AllocHGlobal(StructSize * lannonexCOVPMulRefsArray.Count);
+            var ptr = (nint)Marshal.AllocHGlobal(StructSize * lannonexCOVPMulRefsArray.Count);
 
             for (var i = 0; i < lannonexCOVPMulRefsArray.Count; i++)
             {

@@ -134,7 +134,7 @@ public sealed class BACnetCOVPMulSubsSpec : BACnetData {
         if (lannonexCOVPMulSubsSpecArray.Count > 0) {
             // All specs share one block laid out like the reference entries: spec i sits at the
             // block start plus i * 16.
-            var ptr = (int)Marshal.AllocHGlobal(StructSize * lannonexCOVPMulSubsSpecArray.Count);
+            var ptr = (nint)Marshal.AllocHGlobal(StructSize * lannonexCOVPMulSubsSpecArray.Count);
             for (var i = 0; i < lannonexCOVPMulSubsSpecArray.Count; i++) {
                 var lannonexCOVPMulSubsSpec = lannonexCOVPMulSubsSpecArray.Items[i];
                 entries[i] = new BACnetCOVPMulSubsSpec((nint)ptr, lannonexCOVPMulSubsSpec);

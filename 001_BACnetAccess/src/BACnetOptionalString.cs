@@ -46,7 +46,7 @@ namespace BACnet.Access
 
         public override int GetHashCode()
         {
-            return (int)DataPtr;
+            return DataPtr.GetHashCode();
         }
 
         /// <summary>

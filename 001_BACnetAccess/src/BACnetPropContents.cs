@@ -137,7 +137,7 @@ namespace BACnet.Access
         public BACnetPropContents(int dataSize)
             : base(StructSize + dataSize, BACnetData.Flags.Nothing)
         {
-            InitToBuf((IntPtr)((int)DataPtr + StructSize), dataSize);
+            InitToBuf(DataPtr + StructSize, dataSize);
         }
 
         public BACnetPropContents(BACnetDataType dataType, IntPtr dataPtr, int dataSize)
@@ -301,7 +301,7 @@ namespace BACnet.Access
                         LannonexArray<LannonexUnsigned> lannonexArray = new LannonexArray<LannonexUnsigned>(nValues);
                         // The elements are packed 4-byte values. Element i is at BufferPtr + 4*i;
                         // for example, three elements sit at offsets 0, 4 and 8.
-                        int iOffset = (int)BufferPtr;
+                        nint iOffset = BufferPtr;
                         for (int i = 0; i < nValues; i++)
                         {
                             uint unsignedValue = (uint)Marshal.ReadInt32((IntPtr)iOffset);
@@ -326,7 +326,7 @@ namespace BACnet.Access
                     else
                     {
                         LannonexArray<LannonexReal> lannonexArray = new LannonexArray<LannonexReal>(nValues);
-                        int iOffset = (int)BufferPtr;
+                        nint iOffset = BufferPtr;
                         for (int i = 0; i < nValues; i++)
                         {
                             // Each element is a 4-byte IEEE single. The raw bits are reinterpreted
@@ -350,7 +350,7 @@ namespace BACnet.Access
                     if (index < 0 && propertyID == BACnetPropertyID.PROP_ACCEPTED_MODES)
                     {
                         LannonexArray<LannonexEnumerated> lannonexArray = new LannonexArray<LannonexEnumerated>(nValues);
-                        int iOffset = (int)BufferPtr;
+                        nint iOffset = BufferPtr;
                         for (int i = 0; i < nValues; i++)
                         {
                             int enumValue = Marshal.ReadInt32((IntPtr)iOffset);
@@ -362,7 +362,7 @@ namespace BACnet.Access
                     else if (index < 0 && (propertyID == BACnetPropertyID.PROP_LIFE_SAFETY_ALARM_VALUES || propertyID == BACnetPropertyID.PROP_ALARM_VALUES || propertyID == BACnetPropertyID.PROP_FAULT_VALUES))
                     {
                         LannonexArray<LannonexEnumerated> lannonexArray = new LannonexArray<LannonexEnumerated>(nValues);
-                        int iOffset = (int)BufferPtr;
+                        nint iOffset = BufferPtr;
                         for (int i = 0; i < nValues; i++)
                         {
                             int enumValue = Marshal.ReadInt32((IntPtr)iOffset);
@@ -374,7 +374,7 @@ namespace BACnet.Access
                     else if (index < 0 && propertyID == BACnetPropertyID.PROP_PROPERTY_LIST)
                     {
                         LannonexArray<LannonexEnumerated> lannonexArray = new LannonexArray<LannonexEnumerated>(nValues);
-                        int iOffset = (int)BufferPtr;
+                        nint iOffset = BufferPtr;
                         for (int i = 0; i < nValues; i++)
                         {
                             int enumValue = Marshal.ReadInt32((IntPtr)iOffset);
@@ -735,7 +735,7 @@ namespace BACnet.Access
                         // One wrapper is moved across the buffer instead of allocating one per
                         // slot. The stride is 40 bytes, so 16 slots span 640 bytes.
                         BACnetPriArrayItem item = new BACnetPriArrayItem(BufferPtr);
-                        int iOffset = (int)BufferPtr;
+                        nint iOffset = BufferPtr;
                         for (uint i = 0; i < nValues; i++)
                         {
                             item.DataPtr = (IntPtr)iOffset;

@@ -142,7 +142,7 @@ namespace BACnet.Access
 		{
 			// Hashing uses the native address while Equals compares type and text, so two equal
 			// strings at different addresses can hash differently.
-			return this.DataPtr.ToInt32();
+			return this.DataPtr.GetHashCode();
 		}
 
 		public void Init()

@@ -317,9 +317,8 @@ namespace BACnet.Access.Event
                 }
                 // Each step assumes the native property-value records sit back to back at a
                 // 36-byte stride; a change in that record size misreads every element after the
-                // first. The int cast truncates the address, so this arithmetic holds only in a
-                // 32-bit process.
-                propertyValue.DataPtr = (IntPtr)((int)propertyValue.DataPtr + 36);
+                // first.
+                propertyValue.DataPtr = propertyValue.DataPtr + 36;
             }
             // The native reliability code is widened to int and wrapped as a BACnetReliability
             // enumerated value.

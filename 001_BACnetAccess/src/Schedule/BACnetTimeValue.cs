@@ -222,11 +222,10 @@ namespace BACnet.Access.Schedule
 						entries[i] = new BACnetTimeValue(
 								timeValue, new BACnet.Access.DateTime.BACnetTime(lannonexTV.Time),
 								value);
-						// Casting to int truncates 64-bit pointers, so this pointer step only
-						// works in a 32-bit process. Example: a base of 1000 gives entries at
-						// 1000, 1028, 1056 (StructSize is 28).
+						// Example: a base of 1000 gives entries at 1000, 1028, 1056 (StructSize
+						// is 28).
 						timeValue = (IntPtr)(
-							(int)timeValue + BACnetTimeValue.StructSize);
+							timeValue + BACnetTimeValue.StructSize);
 					}
 				}
 			}

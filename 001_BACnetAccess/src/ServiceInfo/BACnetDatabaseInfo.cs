@@ -20,20 +20,19 @@ namespace BACnet.Access.ServiceInfo
             Marshal.Copy(databaseInfoPtr, dumpStateBytes, 0, dumpStateBytes.Length);
             DumpState = (BACnetDumpState)BitConverter.ToInt32(dumpStateBytes, 0);
 
-            // Offsets are built with ToInt32, so this code assumes addresses that fit in 32 bits;
-            // the object id starts at byte 12.
-            IntPtr objectIdPtr = new IntPtr(databaseInfoPtr.ToInt32() + 12);
+            // The object id starts at byte 12.
+            IntPtr objectIdPtr = new IntPtr(databaseInfoPtr.ToInt64() + 12);
             ObjectId = new BACnetObjectID(objectIdPtr);
 
             // The property id follows the object id at byte 12 + 33 = 45.
-            IntPtr propIdPtr = new IntPtr(databaseInfoPtr.ToInt32() + 12 + 33);
+            IntPtr propIdPtr = new IntPtr(databaseInfoPtr.ToInt64() + 12 + 33);
             byte[] propIdBytes = new byte[4];
             Marshal.Copy(propIdPtr, propIdBytes, 0, propIdBytes.Length);
             PropertyId = (BACnetPropertyID)BitConverter.ToInt32(propIdBytes, 0);
 
             // The property contents start at byte 12 + 33 + 8 = 53 and remain a live view of the
             // native memory, not a copy.
-            IntPtr propContentsPtr = new IntPtr(databaseInfoPtr.ToInt32() + 12 + 33 + 8);
+            IntPtr propContentsPtr = new IntPtr(databaseInfoPtr.ToInt64() + 12 + 33 + 8);
             PropContents = new BACnetPropContents(propContentsPtr);
         }
 
