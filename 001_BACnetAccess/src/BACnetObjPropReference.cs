@@ -53,7 +53,7 @@ namespace BACnet.Access
 		public BACnetObjPropReference()
 			: base(BACnetObjPropReference.StructSize, BACnetData.Flags.Nothing)
 		{
-			using(BACnetObjectID objID = new BACnetObjectID(BACnetObjectType.BACnetAnalogInput, 0))
+			using(BACnetObjectID objID = new BACnetObjectID(BACnetObjectType.OBJECT_ANALOG_INPUT, 0))
 			{
 				this.Init(objID, BACnetPropertyID.PresentValue);
 			}

@@ -425,7 +425,7 @@ namespace BACnet.Access
                                 // Present value is a life-safety state only for life-safety point
                                 // and zone objects. With no object type it is read as a binary
                                 // value.
-                                if (objType.HasValue && (objType == BACnetObjectType.OBJ_LIFE_SAFETY_POINT || objType == BACnetObjectType.OBJ_LIFE_SAFETY_ZONE))
+                                if (objType.HasValue && (objType == BACnetObjectType.OBJECT_LIFE_SAFETY_POINT || objType == BACnetObjectType.OBJECT_LIFE_SAFETY_ZONE))
                                 {
                                     lannonexEnumerated.SetEnumValue<BACnetLifeSafetyState>(enumValue);
                                 }
@@ -792,7 +792,7 @@ namespace BACnet.Access
                     // Trend-log-multiple and global-group objects always hold reference lists, so
                     // the object type alone forces the array form.
                     if (index < 0 && (nValues > 1 || propertyID == BACnetPropertyID.PROP_LIST_OF_OBJECT_PROPERTY_REFERENCES || propertyID == BACnetPropertyID.PROP_GROUP_MEMBERS
-                        || (objType.HasValue && (objType == BACnetObjectType.OBJ_TREND_LOG_MULTIPLE || objType == BACnetObjectType.OBJ_GLOBAL_GROUP))))
+                        || (objType.HasValue && (objType == BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE || objType == BACnetObjectType.OBJECT_GLOBAL_GROUP))))
                     {
                         using (BACnetArray<BACnetDevObjPropReference> bnArray = new BACnetArray<BACnetDevObjPropReference>(this, true))
                         {

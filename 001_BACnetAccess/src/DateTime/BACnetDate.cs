@@ -208,9 +208,9 @@ namespace BACnet.Access.DateTime
             get
             {
                 return   this.Year == 0xFFFF
-                      || this.Month == BACnet.Types.BACnetMonth.MONTH_UNSPECIFIED
+                      || this.Month == BACnet.Types.BACnetMonth.Unspecified
                       || this.DayOfMonth == 0xFF
-                      || this.DayOfWeek == BACnet.Types.BACnetDayOfWeek.DAY_UNSPECIFIED;
+                      || this.DayOfWeek == BACnet.Types.BACnetDayOfWeek.Unspecified;
             }
         }
 

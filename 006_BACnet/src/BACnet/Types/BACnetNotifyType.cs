@@ -7,6 +7,9 @@ namespace BACnet.Types
     {
         Alarm = 0,
         Event = 1,
-        AckNotification = 2
+        AckNotification = 2,
+
+        // Names 001 (BACnet.Access) uses for the same values.
+        ACK = AckNotification
     }
 }

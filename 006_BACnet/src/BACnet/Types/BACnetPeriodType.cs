@@ -6,6 +6,10 @@ namespace BACnet.Types
     public enum BACnetPeriodType
     {
         CalendarEntry = 0,
-        CalendarReference = 1
+        CalendarReference = 1,
+
+        // Names 001 (BACnet.Access) uses for the same values.
+        calendarEntry = CalendarEntry,
+        calendarReference = CalendarReference
     }
 }
