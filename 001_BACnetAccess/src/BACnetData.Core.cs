@@ -169,39 +169,5 @@ namespace BACnet.Access
                 Disposed = true;
             }
         }
-
-        /// <summary>
-        /// Two wrappers are equal when their native structures hold the same bytes.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            BACnetData other = obj as BACnetData;
-            if (other == null || other.GetType() != GetType() || other.DataSize != DataSize)
-            {
-                return false;
-            }
-            if (other.DataPtr == DataPtr)
-            {
-                return true;
-            }
-            for (int i = 0; i < DataSize; i++)
-            {
-                if (Marshal.ReadByte(DataPtr, i) != Marshal.ReadByte(other.DataPtr, i))
-                {
-                    return false;
-                }
-            }
-            return true;
-        }
-
-        public override int GetHashCode()
-        {
-            int hash = 17;
-            for (int i = 0; i < DataSize; i++)
-            {
-                hash = unchecked(hash * 31 + Marshal.ReadByte(DataPtr, i));
-            }
-            return hash;
-        }
     }
 }
