@@ -3,39 +3,21 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using BACnet;
-using BACnet.Ashrae;
-using BACnet.Conformance;
-using BACnet.DiscoveryConformance;
 using BACnet.Types;
-using CA.DeviceDiscovery;
-using CoreTypes.Enums;
 using System.IO.Compression;
-using CommFramework;
-using Core.Crypto;
-using Core.Xml;
-using CA.Scripts;
 using TenTec.Windows.iGridLib;
 using CA.Schedule;
 using ALROREN.Trend;
-using CA.Filter;
 using ALROREN.Utils;
-using CA.Loaders;
 using System.Management;
 using System.Xml.Linq;
-using CA.BacnetTools;
 using Lannonex.Data;
 using BACnet.Access;
 using BACnet.ServiceModel;
-using ReportBuilder.Layout;
-using CA.PrjLoader;
 using ALROREN.Database;
 using System.Reflection.Emit;
 using Control178Mng;
-using ValbeRix.Loaders;
-using ValbeRix.TrendChart;
-using ValbeRix.Helpers;
 
-using ValbeRix.Functions;
 
 
 namespace ValbeRix
@@ -616,7 +598,7 @@ namespace ValbeRix
                         // Only the types that reach the default grid show it.
                         switch (bacnetObjectType)
                         {
-                            case BACnetObjectType.OBJECT_TREND_LOG:
+                            case BACnetObjectType.OBJECT_TRENDLOG:
                                 {
                                     extGridObjectsTrendlog.Visible = true;
                                     treeView.ContextMenuStrip = contextMenuStripObjectNew;
@@ -758,7 +740,7 @@ namespace ValbeRix
                             case BACnetObjectType.OBJECT_ACCUMULATOR:
                             case BACnetObjectType.OBJECT_PULSE_CONVERTER:
                             case BACnetObjectType.OBJECT_EVENT_LOG:
-                            case BACnetObjectType.OBJECT_LOAD_CONTROL:
+                            case BACnetObjectType.LoadControl:
                             case BACnetObjectType.OBJECT_STRUCTURED_VIEW:
                             case BACnetObjectType.OBJECT_BITSTRING_VALUE:
                             case BACnetObjectType.OBJECT_CHARACTERSTRING_VALUE:
@@ -816,7 +798,7 @@ namespace ValbeRix
                             case BACnetObjectType.OBJECT_COMMAND:
                             case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
                             case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
-                            case BACnetObjectType.OBJECT_TREND_LOG:
+                            case BACnetObjectType.OBJECT_TRENDLOG:
                             case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                                 {
                                     tabControlProperties.TabPages.Add(tabPageProperties);

@@ -1083,7 +1083,7 @@ namespace ALROREN.Common.Reporting
       /// <param name="width">Column width in percent</param>
       /// <param name="horizontalAlignment">Alignment.Left, Alignment.Center or Alignment.Right</param>
       /// <param name="useCellColors">flag for custom cell colors</param>
-      public Column(Orientation headerOrientation, double width, Alignment horizontalAlignment, bool useCellColors, ColumnType columnType = ColumnType.Text)
+      public Column(Orientation headerOrientation, double width, Alignment horizontalAlignment, bool useCellColors = false, ColumnType columnType = ColumnType.Text)
       {
         this.ColumnType = columnType;
         HeaderOrientation = headerOrientation;
@@ -1613,7 +1613,9 @@ namespace ALROREN.Common.Reporting
     {
       Left,
       Center,
-      Right
+      Right,
+      // Other name that callers use for the same value.
+      Middle = Center
     }
 
 
@@ -1623,7 +1625,14 @@ namespace ALROREN.Common.Reporting
     public enum Orientation
     {
       Horizontal,
-      Vertical
+      Vertical,
+      // Other names that callers use for the same values.
+      Normal = Horizontal,
+      Row = Horizontal,
+      Absolute = Horizontal,
+      Portrait = Horizontal,
+      Left = Horizontal,
+      RotatedLeft = Vertical
     }
 
     /// <summary>
@@ -1632,7 +1641,14 @@ namespace ALROREN.Common.Reporting
     public enum ColumnType
     {
       Text,
-      Image
+      Image,
+      // Other names that callers use for the same values: an image column holds Int32 indices.
+      None = Text,
+      String = Text,
+      Character = Text,
+      Index = Image,
+      Bitmap = Image,
+      Integer = Image
     }
 
     #endregion //InnerClass
