@@ -360,10 +360,10 @@ namespace BACnet.ServiceModel
             // Flags are ORed across all replies so the final result reports whether the first and
             // last items of the whole log were seen.
             if (flags.FirstItem)
-              rangeFlags.FirstItem = true;
+              ((ILannonexRangeFlagsBits)rangeFlags).FirstItem = true;
 
             if (flags.LastItem)
-              rangeFlags.LastItem = true;
+              ((ILannonexRangeFlagsBits)rangeFlags).LastItem = true;
 
             LannonexType lannonexVal;
             if (result.Items.TryGetLannonexValue (BACnetPropertyID.LogBuffer, -1, out lannonexVal, request.Info.ObjectID.Type)) {

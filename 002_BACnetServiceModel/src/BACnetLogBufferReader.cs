@@ -346,10 +346,10 @@ namespace BACnet.ServiceModel {
 
           case BACnetRangeType.NoRange:
             if (flags.FirstItem)
-              rangeFlags.FirstItem = true;
+              ((ILannonexRangeFlagsBits)rangeFlags).FirstItem = true;
 
             if (flags.LastItem)
-              rangeFlags.LastItem = true;
+              ((ILannonexRangeFlagsBits)rangeFlags).LastItem = true;
 
             LannonexType lannonexVal;
             if (result.Items.TryGetLannonexValue (BACnetPropertyID.LogBuffer, -1, out lannonexVal, request.Info.ObjectID.Type)) 

@@ -1,6 +1,7 @@
 using BACnet.Access;
 using BACnet.Types;
 using Lannonex.Data;
+using BACnetAccess = BACnet.Types.BACnetAccess;
 
 namespace BACnet.ServiceModel {
 

@@ -669,6 +669,15 @@ namespace BACnet.ServiceModel
 
         #region Class and property definitions
 
+        /// <summary>
+        /// Trace event ids of the request handling, after the general ids of BACnetTraceID (1300 block).
+        /// </summary>
+        public enum EventID
+        {
+            RequestExecutionError = 1304,
+            RequestResponseError = 1305
+        }
+
         private static TraceSource traceSource;
 
         /// <summary>

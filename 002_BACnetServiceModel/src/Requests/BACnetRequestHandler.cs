@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using BACnet.Access;
+using BACnet.Types;
 
 namespace BACnet.ServiceModel.Requests
 {

@@ -2,12 +2,12 @@ namespace BACnet.Types
 {
     /// <summary>
     /// Result of a native stack call or of a request. Zero is success, so a native int result of 0 reads
-    /// as Success and anything else as a failure; NoStatus (-1) marks a request still waiting for its
-    /// answer and shows as the not-available text.
+    /// as Success and anything else as a failure; NoStatus is the same zero: a call the stack accepted,
+    /// or a request that completed with no error status (BACnetRequest.Succeeded).
     /// </summary>
     public enum BACnetStatus
     {
-        NoStatus = -1,
+        NoStatus = 0,
         Success = 0,
         BACNET_STATUS_OK = 0,
         BACNET_STATUS_SUCCESS = 0,
