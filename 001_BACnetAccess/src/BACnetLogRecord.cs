@@ -198,9 +198,9 @@ namespace BACnet.Access
             // record does not keep full double precision. Only these two kinds are accepted; any
             // other type throws ArgumentOutOfRangeException before the native record is
             // initialised.
-            if (type == BACnetLogRecordType.LOG_RECORD_TYPE_TIME_CHANGE)
+            if (type == BACnetLogRecordType.TimeChange)
                 InitTimeChange(timeStamp, doubleValue);
-            else if (type == BACnetLogRecordType.LOG_RECORD_TYPE_REAL_VALUE)
+            else if (type == BACnetLogRecordType.RealValue)
                 InitRealValue(timeStamp, doubleValue);
             else
                 throw new ArgumentOutOfRangeException();
@@ -223,9 +223,9 @@ namespace BACnet.Access
         {
             // One int overload serves both signed and enumerated records. The type argument
             // selects which one, and any other type throws ArgumentOutOfRangeException.
-            if (type == BACnetLogRecordType.LOG_RECORD_TYPE_SIGNED_VALUE)
+            if (type == BACnetLogRecordType.SignedValue)
                 InitSignedValue(timeStamp, intValue);
-            else if (type == BACnetLogRecordType.LOG_RECORD_TYPE_ENUM_VALUE)
+            else if (type == BACnetLogRecordType.EnumValue)
                 InitEnumValue(timeStamp, intValue);
             else
                 throw new ArgumentOutOfRangeException();
@@ -242,9 +242,9 @@ namespace BACnet.Access
         {
             // A bit string can become either a bit-string value or a log status. The type argument
             // selects which one, and any other type throws.
-            if (type == BACnetLogRecordType.LOG_RECORD_TYPE_BIT_STRING_VALUE)
+            if (type == BACnetLogRecordType.BitStringValue)
                 InitBitStrValue(timeStamp, bitStringValue);
-            else if (type == BACnetLogRecordType.LOG_RECORD_TYPE_LOG_STATUS)
+            else if (type == BACnetLogRecordType.Status)
                 InitLogStatus(timeStamp, bitStringValue);
             else
                 throw new ArgumentOutOfRangeException();
@@ -334,7 +334,7 @@ namespace BACnet.Access
         {
             get 
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_LOG_STATUS)
+                if (Type != BACnetLogRecordType.Status)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordLogStatusPtr(DataPtr); 
             }
@@ -360,7 +360,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_ERROR)
+                if (Type != BACnetLogRecordType.Failure)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordErrorPtr(DataPtr);
             }
@@ -385,7 +385,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_BIT_STRING_VALUE)
+                if (Type != BACnetLogRecordType.BitStringValue)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordBitStrValuePtr(DataPtr);
             }
@@ -410,7 +410,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_ANY_VALUE)
+                if (Type != BACnetLogRecordType.AnyValue)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordAnyValuePtr(DataPtr);
             }
@@ -439,7 +439,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_TIME_CHANGE)
+                if (Type != BACnetLogRecordType.TimeChange)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordTimeChange(DataPtr);
             }
@@ -460,7 +460,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_BOOL_VALUE)
+                if (Type != BACnetLogRecordType.BoolValue)
                     throw new InvalidCastException();
                 return (BACnetGetLogRecordBoolValue(DataPtr) == 0) ? false : true;
             }
@@ -479,7 +479,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_REAL_VALUE)
+                if (Type != BACnetLogRecordType.RealValue)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordRealValue(DataPtr);
             }
@@ -494,7 +494,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_ENUM_VALUE)
+                if (Type != BACnetLogRecordType.EnumValue)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordEnumValue(DataPtr);
             }
@@ -509,7 +509,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_UNSIGNED_VALUE)
+                if (Type != BACnetLogRecordType.UnsignedValue)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordUnsignedValue(DataPtr);
             }
@@ -524,7 +524,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (Type != BACnetLogRecordType.LOG_RECORD_TYPE_SIGNED_VALUE)
+                if (Type != BACnetLogRecordType.SignedValue)
                     throw new InvalidCastException();
                 return BACnetGetLogRecordSignedValue(DataPtr);
             }
@@ -548,7 +548,7 @@ namespace BACnet.Access
         {
             switch (Type)
             {
-                case BACnetLogRecordType.LOG_RECORD_TYPE_ANY_VALUE:
+                case BACnetLogRecordType.AnyValue:
                     Lannonex.Data.LannonexType anyValue;
                     // An any-value that cannot be converted becomes LannonexNull instead of throwing,
                     // so conversion of a whole log buffer is not aborted by one odd entry.
@@ -557,40 +557,40 @@ namespace BACnet.Access
                     else
                         return new Lannonex.Data.LannonexNull();
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_BIT_STRING_VALUE: 
+                case BACnetLogRecordType.BitStringValue: 
                     return BitStringValue.ToLannonexBitString();
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_BOOL_VALUE: 
+                case BACnetLogRecordType.BoolValue: 
                     return new Lannonex.Data.LannonexBoolean(BoolValue);
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_ENUM_VALUE:
+                case BACnetLogRecordType.EnumValue:
                     return new Lannonex.Data.LannonexEnumerated(EnumValue);
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_ERROR: 
+                case BACnetLogRecordType.Failure: 
                     return new Lannonex.Data.LannonexError(ErrorType.ToLannonexErrorType());
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_NULL_VALUE: 
+                case BACnetLogRecordType.NullValue: 
                     return new Lannonex.Data.LannonexNull();
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_REAL_VALUE: 
+                case BACnetLogRecordType.RealValue: 
                     return new Lannonex.Data.LannonexReal(RealValue);
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_SIGNED_VALUE: 
+                case BACnetLogRecordType.SignedValue: 
                     return new Lannonex.Data.LannonexInteger(SignedValue);
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_LOG_STATUS:
+                case BACnetLogRecordType.Status:
                     // The log-status bits are tagged with the log-status bit enumeration so that
                     // the bits can be named when displayed. Plain bit-string values carry no such
                     // tag.
                     return LogStatus.ToLannonexBitString(typeof(BACnetLogStatusBits));
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_TIME_CHANGE:
+                case BACnetLogRecordType.TimeChange:
                     // A time-change entry is exposed as a real number in the data model, the same
                     // as a real value. The record type passed to LannonexLogDatum keeps the two
                     // distinguishable.
                     return new Lannonex.Data.LannonexReal(TimeChange);
 
-                case BACnetLogRecordType.LOG_RECORD_TYPE_UNSIGNED_VALUE:
+                case BACnetLogRecordType.UnsignedValue:
                     return new Lannonex.Data.LannonexUnsigned(UnsignedValue);
             }
 

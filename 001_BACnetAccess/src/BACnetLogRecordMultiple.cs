@@ -206,19 +206,19 @@ namespace BACnet.Access
 
             switch (this.Type)
             {
-                case BACnetLogRecordMultipleType.STATUS:
+                case BACnetLogRecordMultipleType.Status:
                     result = new LannonexLogRecordMultiple(
                         this.TimeStamp.ToLannonexDateTime(),
                         this.LogStatus.ToLannonexBitString(typeof(BACnetLogStatusBits)));
                     break;
 
-                case BACnetLogRecordMultipleType.MULTIPLE:
+                case BACnetLogRecordMultipleType.LogData:
                     result = new LannonexLogRecordMultiple(
                         this.TimeStamp.ToLannonexDateTime(),
                         this.LogData.ToLannonexLogRecordMultipleEntries());
                     break;
 
-                case BACnetLogRecordMultipleType.TIME_CHANGE:
+                case BACnetLogRecordMultipleType.TimeChange:
                     result = new LannonexLogRecordMultiple(
                         this.TimeStamp.ToLannonexDateTime(),
                         this.TimeChange);
@@ -336,7 +336,7 @@ namespace BACnet.Access
             {
                 // The native union holds only one payload, so reading status while another payload
                 // is active is refused rather than misreading its memory.
-                if (this.Type != BACnetLogRecordMultipleType.STATUS)
+                if (this.Type != BACnetLogRecordMultipleType.Status)
                 {
                     throw new InvalidCastException();
                 }
@@ -369,7 +369,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleType.TIME_CHANGE)
+                if (this.Type != BACnetLogRecordMultipleType.TimeChange)
                 {
                     throw new InvalidCastException();
                 }
@@ -392,7 +392,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleType.MULTIPLE)
+                if (this.Type != BACnetLogRecordMultipleType.LogData)
                 {
                     throw new InvalidCastException();
                 }

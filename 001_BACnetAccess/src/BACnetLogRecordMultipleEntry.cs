@@ -259,7 +259,7 @@ namespace BACnet.Access
         {
             switch (this.Type)
             {
-                case BACnetLogRecordMultipleDataType.ANY_VALUE:
+                case BACnetLogRecordMultipleDataType.AnyValue:
                     LannonexType result;
 
                     // An any-value entry is read as a present value with index -1. If that
@@ -274,28 +274,28 @@ namespace BACnet.Access
 
                     return result;
 
-                case BACnetLogRecordMultipleDataType.BITSTRING:
+                case BACnetLogRecordMultipleDataType.BitStringValue:
                     return this.BitStringValue.ToLannonexBitString();
 
-                case BACnetLogRecordMultipleDataType.BOOLEAN:
+                case BACnetLogRecordMultipleDataType.BoolValue:
                     return new LannonexBoolean(this.BoolValue);
 
-                case BACnetLogRecordMultipleDataType.ENUMERATED:
+                case BACnetLogRecordMultipleDataType.EnumValue:
                     return new LannonexEnumerated(this.EnumValue);
 
-                case BACnetLogRecordMultipleDataType.ERROR:
+                case BACnetLogRecordMultipleDataType.Failure:
                     return new LannonexError(this.ErrorType.ToLannonexErrorType());
 
-                case BACnetLogRecordMultipleDataType.NULL:
+                case BACnetLogRecordMultipleDataType.NullValue:
                     return new LannonexNull();
 
-                case BACnetLogRecordMultipleDataType.REAL:
+                case BACnetLogRecordMultipleDataType.RealValue:
                     return new LannonexReal(this.RealValue);
 
-                case BACnetLogRecordMultipleDataType.SIGNED:
+                case BACnetLogRecordMultipleDataType.SignedValue:
                     return new LannonexInteger(this.SignedValue);
 
-                case BACnetLogRecordMultipleDataType.UNSIGNED:
+                case BACnetLogRecordMultipleDataType.UnsignedValue:
                     return new LannonexUnsigned(this.UnsignedValue);
 
                 default:
@@ -347,7 +347,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.ERROR)
+                if (this.Type != BACnetLogRecordMultipleDataType.Failure)
                 {
                     throw new InvalidCastException();
                 }
@@ -383,7 +383,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.BITSTRING)
+                if (this.Type != BACnetLogRecordMultipleDataType.BitStringValue)
                 {
                     throw new InvalidCastException();
                 }
@@ -417,7 +417,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.ANY_VALUE)
+                if (this.Type != BACnetLogRecordMultipleDataType.AnyValue)
                 {
                     throw new InvalidCastException();
                 }
@@ -451,7 +451,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.BOOLEAN)
+                if (this.Type != BACnetLogRecordMultipleDataType.BoolValue)
                 {
                     throw new InvalidCastException();
                 }
@@ -468,7 +468,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.REAL)
+                if (this.Type != BACnetLogRecordMultipleDataType.RealValue)
                 {
                     throw new InvalidCastException();
                 }
@@ -481,7 +481,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.ENUMERATED)
+                if (this.Type != BACnetLogRecordMultipleDataType.EnumValue)
                 {
                     throw new InvalidCastException();
                 }
@@ -494,7 +494,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.UNSIGNED)
+                if (this.Type != BACnetLogRecordMultipleDataType.UnsignedValue)
                 {
                     throw new InvalidCastException();
                 }
@@ -507,7 +507,7 @@ namespace BACnet.Access
         {
             get
             {
-                if (this.Type != BACnetLogRecordMultipleDataType.SIGNED)
+                if (this.Type != BACnetLogRecordMultipleDataType.SignedValue)
                 {
                     throw new InvalidCastException();
                 }

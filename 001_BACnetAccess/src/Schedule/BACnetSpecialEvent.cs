@@ -270,7 +270,7 @@ namespace BACnet.Access.Schedule
 			// The native period is a tagged union, and only the member that matches Tag may be
 			// read; the other accessor throws InvalidCastException.
 			LannonexSchedule.LannonexPeriod period;
-			if (this.Tag == BACnetPeriodType.calendarReference)
+			if (this.Tag == BACnetPeriodType.CalendarReference)
 			{
 				period = new LannonexSchedule.LannonexPeriod(this.CalRef.ToLannonexObjectIdentifier());
 			}
@@ -343,7 +343,7 @@ namespace BACnet.Access.Schedule
 				// zero.
 				pEntries = IntPtr.Zero;
 			}
-			if (specEvent.Period.Tag == BACnetPeriodType.calendarEntry)
+			if (specEvent.Period.Tag == BACnetPeriodType.CalendarEntry)
 			{
 				// The temporary calendar wrapper is disposed right after init, so this relies on
 				// the native init copying the calendar data instead of keeping the pointer.
@@ -357,7 +357,7 @@ namespace BACnet.Access.Schedule
 						(byte)specEvent.EventPriority);
 				}
 			}
-			else if (specEvent.Period.Tag == BACnetPeriodType.calendarReference)
+			else if (specEvent.Period.Tag == BACnetPeriodType.CalendarReference)
 			{
 				using (BACnetObjectID calRef =
 						   new BACnetObjectID(specEvent.Period.CalReference))
@@ -537,7 +537,7 @@ namespace BACnet.Access.Schedule
 			{
 				// Asking for the wrong member of the union throws, so callers must check Tag
 				// first.
-				if (this.Tag != BACnetPeriodType.calendarEntry)
+				if (this.Tag != BACnetPeriodType.CalendarEntry)
 				{
 					throw new InvalidCastException();
 				}
@@ -574,7 +574,7 @@ namespace BACnet.Access.Schedule
 		{
 			get
 			{
-				if (this.Tag != BACnetPeriodType.calendarReference)
+				if (this.Tag != BACnetPeriodType.CalendarReference)
 				{
 					throw new InvalidCastException();
 				}

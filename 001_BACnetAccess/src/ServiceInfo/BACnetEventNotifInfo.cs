@@ -220,7 +220,7 @@ namespace BACnet.Access.ServiceInfo
                     ConditionalParams.ToState : 0);
 
             // fill in conditional values unless notify type is "ack"
-            if (MandatoryParams.NotifyType != BACnetNotifyType.ACK)
+            if (MandatoryParams.NotifyType != BACnetNotifyType.AckNotification)
             {
                 // Checked again inside the non-ack branch, since a notification other than ack may
                 // still lack conditional params.

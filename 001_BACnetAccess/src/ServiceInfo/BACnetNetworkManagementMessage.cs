@@ -31,8 +31,8 @@ namespace BACnet.Access.ServiceInfo {
             // memory.
             this.bvll = bvll;
 
-            // Only the None message type is built here; Bvll relies on NmmType being None.
-            NmmType = BACnetNmmType.None;
+            // Only the Bvll message type is built here; the Bvll property relies on it.
+            NmmType = BACnetNmmType.Bvll;
             // The whole 1042-byte block is zeroed first so fields not written below hold no
             // leftover bytes.
             byte[] nmm = new byte[StructSize];  // --- internal copy area
@@ -89,7 +89,7 @@ namespace BACnet.Access.ServiceInfo {
         public override int DataSize => StructSize;
 
         /// <summary>
-        /// Set only by the constructors; Bvll requires it to be None.
+        /// Set only by the constructors; Bvll requires it to be Bvll.
         /// </summary>
         public BACnetNmmType NmmType {
             get;
@@ -100,8 +100,8 @@ namespace BACnet.Access.ServiceInfo {
         /// </summary>
         public BACnetNmmBvll Bvll {
             get {
-                // The BVLL view is only valid for None messages; any other type throws.
-                if( NmmType != BACnetNmmType.None ) {
+                // The BVLL view is only valid for Bvll messages; any other type throws.
+                if( NmmType != BACnetNmmType.Bvll ) {
                     throw new ArgumentException( string.Format( "invalid BACnetNmmType ({0})", NmmType ) );
                 }
                 if( bvll == null )

@@ -11,9 +11,6 @@ namespace BACnet.Types
         OffNormal = 2,
         EVENT_STATE_HIGH_LIMIT = 3,
         LowLimit = 4,
-        LifeSafetyAlarm = 5,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        EVENT_STATE_NORMAL = Normal
+        LifeSafetyAlarm = 5
     }
 }

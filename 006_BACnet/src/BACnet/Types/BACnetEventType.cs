@@ -28,24 +28,6 @@ namespace BACnet.Types
         CHANGE_OF_RELIABILITY = 19,
         None = 20,
         ChangeOfDiscreteValue = 21,
-        ChangeOfTimer = 22,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        EVENT_CHANGE_OF_BITSTRING = ChangeOfBitstring,
-        EVENT_CHANGE_OF_STATE = ChangeOfState,
-        CHANGE_OF_STATE = ChangeOfState,
-        EVENT_CHANGE_OF_VALUE = ChangeOfValue,
-        EVENT_COMMAND_FAILURE = CommandFailure,
-        COMMAND_FAILURE = CommandFailure,
-        EVENT_FLOATING_LIMIT = FloatingLimit,
-        FLOATING_LIMIT = FloatingLimit,
-        EVENT_OUT_OF_RANGE = OutOfRange,
-        OUT_OF_RANGE = OutOfRange,
-        EVENT_CHANGE_OF_LIFE_SAFETY = ChangeOfLifeSafety,
-        EVENT_BUFFER_READY = BufferReady2,
-        BUFFER_READY = BufferReady2,
-        EVENT_UNSIGNED_RANGE = UnsignedRange,
-        EVENT_CHANGE_OF_RELIABILITY = CHANGE_OF_RELIABILITY,
-        EVENT_NONE = None
+        ChangeOfTimer = 22
     }
 }

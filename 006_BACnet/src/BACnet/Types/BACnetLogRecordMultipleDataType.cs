@@ -14,17 +14,6 @@ namespace BACnet.Types
         BitStringValue = 5,
         NullValue = 6,
         Failure = 7,
-        AnyValue = 8,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        BOOLEAN = BoolValue,
-        REAL = RealValue,
-        ENUMERATED = EnumValue,
-        UNSIGNED = UnsignedValue,
-        SIGNED = SignedValue,
-        BITSTRING = BitStringValue,
-        NULL = NullValue,
-        ERROR = Failure,
-        ANY_VALUE = AnyValue
+        AnyValue = 8
     }
 }

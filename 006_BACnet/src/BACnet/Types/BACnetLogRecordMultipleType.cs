@@ -7,11 +7,6 @@ namespace BACnet.Types
     {
         Status = 0,
         LogData = 1,
-        TimeChange = 2,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        STATUS = Status,
-        MULTIPLE = LogData,
-        TIME_CHANGE = TimeChange
+        TimeChange = 2
     }
 }

@@ -9,9 +9,6 @@ namespace BACnet.Types
         BvllIp6 = 1,
         WsscBvll = 2,
         Network = 3,
-        NetworkError = 4,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        None = Bvll
+        NetworkError = 4
     }
 }

@@ -7,9 +7,6 @@ namespace BACnet.Types
     {
         Alarm = 0,
         Event = 1,
-        AckNotification = 2,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        ACK = AckNotification
+        AckNotification = 2
     }
 }

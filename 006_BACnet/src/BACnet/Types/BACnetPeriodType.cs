@@ -6,10 +6,6 @@ namespace BACnet.Types
     public enum BACnetPeriodType
     {
         CalendarEntry = 0,
-        CalendarReference = 1,
-
-        // Names 001 (BACnet.Access) uses for the same values.
-        calendarEntry = CalendarEntry,
-        calendarReference = CalendarReference
+        CalendarReference = 1
     }
 }
