@@ -1,0 +1,181 @@
+// Stand-in for the 10Tec iGrid control (TenTec.Windows.iGridLib), written for this project from
+// its callers: cells and the grid's cell collection.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace TenTec.Windows.iGridLib
+{
+  /// <summary>One cell: its value and value type, and the settings it overrides.</summary>
+  public class iGCell
+  {
+    private readonly iGRow row;
+    private readonly iGCol col;
+    private object value;
+    private Type valueType;
+    private iGCellStyle style;
+    private iGDropDownList dropDownControl;
+    internal iGBool? readOnly;
+    internal iGBool? enabled;
+    internal iGContentAlignment? textAlign;
+    internal iGCellTypeFlags? typeFlags;
+    internal Color? foreColor;
+    internal Color? backColor;
+    internal Font font;
+    private int imageIndex = -1;
+
+    internal iGCell(iGRow row, iGCol col)
+    {
+      this.row = row;
+      this.col = col;
+    }
+
+    public iGRow Row { get { return row; } }
+    public iGCol Col { get { return col; } }
+    public int RowIndex { get { return row.Index; } }
+    public int ColIndex { get { return col == null ? -1 : col.Index; } }
+
+    public object Value
+    {
+      get { return value; }
+      set { this.value = value; Changed(); }
+    }
+
+    /// <summary>The type an edited text is turned into; without one, the value's own type.</summary>
+    public Type ValueType
+    {
+      get { return valueType ?? (value == null ? null : value.GetType()); }
+      set { valueType = value; }
+    }
+
+    /// <summary>A second value the cell carries besides the one it shows.</summary>
+    public object AuxValue { get; set; }
+
+    /// <summary>The text the grid shows for the value.</summary>
+    public string Text { get { return row.Grid.GetCellText(this); } }
+
+    public iGBool ReadOnly
+    {
+      get { return readOnly ?? iGBool.False; }
+      set { readOnly = value; }
+    }
+
+    public iGBool Enabled
+    {
+      get { return enabled ?? iGBool.True; }
+      set { enabled = value; Changed(); }
+    }
+
+    public int ImageIndex
+    {
+      get { return imageIndex; }
+      set { imageIndex = value; Changed(); }
+    }
+
+    public iGContentAlignment TextAlign
+    {
+      get { return textAlign ?? iGContentAlignment.MiddleLeft; }
+      set { textAlign = value; Changed(); }
+    }
+
+    public iGCellTypeFlags TypeFlags
+    {
+      get { return typeFlags ?? iGCellTypeFlags.None; }
+      set { typeFlags = value; Changed(); }
+    }
+
+    public Color ForeColor
+    {
+      get { return foreColor ?? Color.Empty; }
+      set { foreColor = value; Changed(); }
+    }
+
+    public Color BackColor
+    {
+      get { return backColor ?? Color.Empty; }
+      set { backColor = value; Changed(); }
+    }
+
+    public Font Font
+    {
+      get { return font; }
+      set { font = value; Changed(); }
+    }
+
+    /// <summary>Number of columns the cell covers (held; the view draws each cell on its own).</summary>
+    public int SpanCols { get; set; }
+
+    /// <summary>Number of rows the cell covers (held; the view draws each cell on its own).</summary>
+    public int SpanRows { get; set; }
+
+    /// <summary>The cell's own style; settings left unset fall back to the row's and column's.</summary>
+    public iGCellStyle Style
+    {
+      get { return style; }
+      set { style = value; Changed(); }
+    }
+
+    public iGDropDownList DropDownControl
+    {
+      get { return dropDownControl; }
+      set { dropDownControl = value; row.Grid.OnCellTypeChanged(this); }
+    }
+
+    public bool Selected
+    {
+      get { return row.Grid.IsCellSelected(this); }
+    }
+
+    private void Changed()
+    {
+      row.Grid.InvalidateCell(this);
+    }
+  }
+
+  /// <summary>The grid's cells, by row index and column index or key.</summary>
+  public class iGCellCollection
+  {
+    private readonly iGrid grid;
+
+    internal iGCellCollection(iGrid grid)
+    {
+      this.grid = grid;
+    }
+
+    public iGCell this[int rowIndex, int colIndex]
+    {
+      get { return grid.Rows[rowIndex].Cells[colIndex]; }
+    }
+
+    public iGCell this[int rowIndex, string colKey]
+    {
+      get { return grid.Rows[rowIndex].Cells[colKey]; }
+    }
+  }
+
+  /// <summary>The selected cells.</summary>
+  public class iGSelectedCellsCollection : IEnumerable<iGCell>
+  {
+    private readonly iGrid grid;
+
+    internal iGSelectedCellsCollection(iGrid grid)
+    {
+      this.grid = grid;
+    }
+
+    public int Count { get { return grid.GetSelectedCells().Count; } }
+
+    public iGCell this[int index] { get { return grid.GetSelectedCells()[index]; } }
+
+    public IEnumerator<iGCell> GetEnumerator()
+    {
+      return grid.GetSelectedCells().GetEnumerator();
+    }
+
+    IEnumerator IEnumerable.GetEnumerator()
+    {
+      return GetEnumerator();
+    }
+  }
+}

@@ -1,0 +1,1246 @@
+// Stand-in for the 10Tec iGrid control (TenTec.Windows.iGridLib), written for this project from
+// its callers: the grid control. It holds its columns, rows, cells, styles and sort criteria itself
+// and hands display, selection and editing on to a DataGridView in virtual mode that it keeps in
+// step with them.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace TenTec.Windows.iGridLib
+{
+  /// <summary>The cell style of the text column of group rows.</summary>
+  public class iGRowTextCol
+  {
+    public iGRowTextCol()
+    {
+      CellStyle = new iGCellStyle();
+    }
+
+    public iGCellStyle CellStyle { get; set; }
+  }
+
+  /// <summary>The tree lines drawn for grouped rows.</summary>
+  public class iGTreeLines
+  {
+    public iGTreeLines()
+    {
+      Color = SystemColors.WindowText;
+      Visible = true;
+    }
+
+    public Color Color { get; set; }
+    public bool Visible { get; set; }
+  }
+
+  /// <summary>The footer area under the rows.</summary>
+  public class iGFooter
+  {
+    public int Height { get; set; }
+    public bool Visible { get; set; }
+  }
+
+  /// <summary>A grid of rows and columns of typed cells, with sorting, selection and editing.</summary>
+  public class iGrid : UserControl, ISupportInitialize
+  {
+    private const int EllipsisWidth = 18;
+
+    private readonly DataGridView view;
+    private int updateCount;
+    private bool viewDirty = true;
+    private bool syncing;
+    private bool hdrDoDefault = true;
+    private bool rowMode;
+    private bool singleClickEdit;
+    private iGSelectionMode selectionMode = iGSelectionMode.One;
+    private ImageList imageList;
+    private Color backColorOddRows = Color.Empty;
+    private iGBorderStyle borderStyle;
+
+    public iGrid()
+    {
+      Cols = new iGColCollection(this);
+      Rows = new iGRowCollection(this);
+      Cells = new iGCellCollection(this);
+      Header = new iGHeader(this);
+      SortObject = new iGSortObject(this);
+      GroupObject = new iGSortObject(this);
+      SelectedRows = new iGSelectedRowsCollection(this);
+      SelectedCells = new iGSelectedCellsCollection(this);
+      GridLines = new iGGridLines();
+      DefaultCol = new iGColPattern();
+      DefaultRow = new iGRowPattern();
+      DefaultAutoGroupRow = new iGRowPattern { Type = iGRowType.AutoGroupRow };
+      RowTextCol = new iGRowTextCol();
+      TreeLines = new iGTreeLines();
+      Footer = new iGFooter();
+      GroupRowLevelStyles = new iGCellStyle[0];
+      HighlightSelCells = true;
+
+      view = new DataGridView();
+      view.Dock = DockStyle.Fill;
+      view.VirtualMode = true;
+      view.AllowUserToAddRows = false;
+      view.AllowUserToDeleteRows = false;
+      view.AllowUserToResizeRows = false;
+      view.AllowUserToOrderColumns = true;
+      view.RowHeadersVisible = false;
+      view.ShowCellToolTips = true;
+      view.BorderStyle = System.Windows.Forms.BorderStyle.None;
+      view.BackgroundColor = SystemColors.Window;
+      view.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+      view.ColumnHeadersHeight = Header.Height;
+      view.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+      view.MultiSelect = false;
+      view.SelectionMode = DataGridViewSelectionMode.CellSelect;
+
+      view.CellValueNeeded += view_CellValueNeeded;
+      view.CellValuePushed += view_CellValuePushed;
+      view.CellFormatting += view_CellFormatting;
+      view.CellPainting += view_CellPainting;
+      view.CellBeginEdit += view_CellBeginEdit;
+      view.CellMouseDown += view_CellMouseDown;
+      view.CellMouseClick += view_CellMouseClick;
+      view.CellMouseDoubleClick += view_CellMouseDoubleClick;
+      view.CellMouseEnter += view_CellMouseEnter;
+      view.CellMouseLeave += view_CellMouseLeave;
+      view.CellToolTipTextNeeded += view_CellToolTipTextNeeded;
+      view.SelectionChanged += view_SelectionChanged;
+      view.CurrentCellChanged += view_CurrentCellChanged;
+      view.ColumnWidthChanged += view_ColumnWidthChanged;
+      view.ColumnDisplayIndexChanged += view_ColumnDisplayIndexChanged;
+      view.CurrentCellDirtyStateChanged += view_CurrentCellDirtyStateChanged;
+      view.DataError += (s, e) => e.ThrowException = false;
+      view.MouseDown += view_MouseDown;
+      view.MouseUp += (s, e) => OnMouseUp(ToGrid(e));
+      view.Click += (s, e) => OnClick(e);
+      view.DoubleClick += (s, e) => OnDoubleClick(e);
+      view.KeyDown += (s, e) => OnKeyDown(e);
+      view.KeyPress += (s, e) => OnKeyPress(e);
+      Controls.Add(view);
+    }
+
+    #region Content
+
+    public iGColCollection Cols { get; private set; }
+    public iGRowCollection Rows { get; private set; }
+    public iGCellCollection Cells { get; private set; }
+    public iGHeader Header { get; private set; }
+    public iGFooter Footer { get; private set; }
+
+    /// <summary>Criteria Sort() orders the rows by.</summary>
+    public iGSortObject SortObject { get; private set; }
+
+    /// <summary>Columns the rows are grouped by; Sort() orders by them before SortObject.</summary>
+    public iGSortObject GroupObject { get; private set; }
+
+    public iGSelectedRowsCollection SelectedRows { get; private set; }
+    public iGSelectedCellsCollection SelectedCells { get; private set; }
+
+    /// <summary>The pattern new columns are made from.</summary>
+    public iGColPattern DefaultCol { get; set; }
+
+    /// <summary>The pattern new rows are made from.</summary>
+    public iGRowPattern DefaultRow { get; set; }
+
+    public iGRowPattern DefaultAutoGroupRow { get; set; }
+    public iGGridLines GridLines { get; private set; }
+    public iGRowTextCol RowTextCol { get; private set; }
+    public iGTreeLines TreeLines { get; private set; }
+    public iGCol TreeCol { get; set; }
+    public iGCellStyle[] GroupRowLevelStyles { get; set; }
+
+    #endregion
+
+    #region Behaviour and look
+
+    /// <summary>Whole rows are selected rather than single cells.</summary>
+    public bool RowMode
+    {
+      get { return rowMode; }
+      set
+      {
+        rowMode = value;
+        view.SelectionMode = value ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
+      }
+    }
+
+    public iGSelectionMode SelectionMode
+    {
+      get { return selectionMode; }
+      set
+      {
+        selectionMode = value;
+        view.MultiSelect = value != iGSelectionMode.One;
+      }
+    }
+
+    /// <summary>No cell of the grid can be edited.</summary>
+    public bool ReadOnly { get; set; }
+
+    /// <summary>A click on a cell starts editing it at once.</summary>
+    public bool SingleClickEdit
+    {
+      get { return singleClickEdit; }
+      set
+      {
+        singleClickEdit = value;
+        view.EditMode = value ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
+      }
+    }
+
+    /// <summary>An edited text that does not convert to the cell's value type is dropped without a message.</summary>
+    public bool SilentValidation { get; set; }
+
+    public bool HighlightSelCells { get; set; }
+    public Color SelCellsBackColorNoFocus { get; set; }
+    public iGRowSelectionInCellModeTypes RowSelectionInCellMode { get; set; }
+    public iGControlPaintAppearance Appearance { get; set; }
+
+    public new iGBorderStyle BorderStyle
+    {
+      get { return borderStyle; }
+      set
+      {
+        borderStyle = value;
+        view.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+      }
+    }
+
+    /// <summary>The images cells show by ImageIndex.</summary>
+    public ImageList ImageList
+    {
+      get { return imageList; }
+      set { imageList = value; view.Invalidate(); }
+    }
+
+    public Color BackColorOddRows
+    {
+      get { return backColorOddRows; }
+      set
+      {
+        backColorOddRows = value;
+        view.AlternatingRowsDefaultCellStyle.BackColor = value;
+      }
+    }
+
+    /// <see cref="Control.ContextMenuStrip"/>
+    public new ContextMenuStrip ContextMenuStrip
+    {
+      get { return base.ContextMenuStrip; }
+      set
+      {
+        base.ContextMenuStrip = value;
+        view.ContextMenuStrip = value;
+      }
+    }
+
+    #endregion
+
+    #region Current cell and selection
+
+    public iGRow CurRow
+    {
+      get
+      {
+        DataGridViewCell cur = view.CurrentCell;
+        return cur == null || cur.RowIndex >= Rows.Count ? null : Rows[cur.RowIndex];
+      }
+      set
+      {
+        if (value == null)
+          view.CurrentCell = null;
+        else
+          SetCurrent(value.Index, FirstVisibleColIndex());
+      }
+    }
+
+    public iGCell CurCell
+    {
+      get
+      {
+        DataGridViewCell cur = view.CurrentCell;
+        if (cur == null || cur.RowIndex >= Rows.Count || cur.ColumnIndex >= Cols.Count)
+          return null;
+        return Rows[cur.RowIndex].Cells[cur.ColumnIndex];
+      }
+      set
+      {
+        if (value == null)
+          view.CurrentCell = null;
+        else
+          SetCurrent(value.RowIndex, value.ColIndex);
+      }
+    }
+
+    private void SetCurrent(int rowIndex, int colIndex)
+    {
+      EnsureView();
+      if (rowIndex >= 0 && colIndex >= 0 && rowIndex < view.RowCount && colIndex < view.ColumnCount
+          && view.Rows[rowIndex].Visible && view.Columns[colIndex].Visible)
+        view.CurrentCell = view[colIndex, rowIndex];
+    }
+
+    private int FirstVisibleColIndex()
+    {
+      int best = -1;
+      foreach (iGCol col in Cols)
+        if (col.Visible && (best < 0 || col.Order < Cols[best].Order))
+          best = col.Index;
+      return best;
+    }
+
+    internal void ClearSelection(bool raise)
+    {
+      bool any = false;
+      foreach (iGRow row in Rows.rows)
+      {
+        any |= row.selected;
+        row.selected = false;
+      }
+      if (!viewDirty)
+      {
+        syncing = true;
+        try { view.ClearSelection(); }
+        finally { syncing = false; }
+      }
+      if (raise && any)
+        OnSelectionChanged(EventArgs.Empty);
+    }
+
+    internal List<iGCell> GetSelectedCells()
+    {
+      List<iGCell> list = new List<iGCell>();
+      if (rowMode || viewDirty)
+      {
+        foreach (iGRow row in Rows.rows)
+          if (row.selected)
+            foreach (iGCell cell in row.Cells)
+              list.Add(cell);
+      }
+      else
+      {
+        foreach (DataGridViewCell vc in view.SelectedCells)
+          if (vc.RowIndex < Rows.Count && vc.ColumnIndex < Cols.Count)
+            list.Add(Rows[vc.RowIndex].Cells[vc.ColumnIndex]);
+        list.Sort((a, b) => a.RowIndex != b.RowIndex ? a.RowIndex - b.RowIndex : a.ColIndex - b.ColIndex);
+      }
+      return list;
+    }
+
+    internal bool IsCellSelected(iGCell cell)
+    {
+      if (rowMode || viewDirty || cell.Col == null)
+        return cell.Row.selected;
+      int r = cell.RowIndex, c = cell.ColIndex;
+      return r < view.RowCount && c < view.ColumnCount && view[c, r].Selected;
+    }
+
+    /// <summary>Carries out one of the grid's own commands.</summary>
+    public void PerformAction(iGActions action)
+    {
+      switch (action)
+      {
+        case iGActions.ClearSelection:
+          ClearSelection(true);
+          break;
+        case iGActions.CommitEdit:
+        case iGActions.EndEdit:
+          if (view.IsCurrentCellInEditMode)
+            view.EndEdit();
+          break;
+      }
+    }
+
+    /// <summary>Starts editing the current cell.</summary>
+    public void RequestEditCurCell()
+    {
+      if (view.CurrentCell != null)
+        view.BeginEdit(true);
+    }
+
+    #endregion
+
+    #region Updates
+
+    /// <summary>Stops showing changes until the matching EndUpdate.</summary>
+    public void BeginUpdate()
+    {
+      updateCount++;
+    }
+
+    public void EndUpdate()
+    {
+      if (updateCount > 0)
+        updateCount--;
+      if (updateCount == 0)
+      {
+        if (viewDirty)
+          RebuildView();
+        view.Invalidate();
+      }
+    }
+
+    void ISupportInitialize.BeginInit()
+    {
+      BeginUpdate();
+    }
+
+    void ISupportInitialize.EndInit()
+    {
+      EndUpdate();
+    }
+
+    #endregion
+
+    #region Sorting
+
+    /// <summary>Orders the rows by GroupObject and then SortObject; rows equal in all stay in order.</summary>
+    public void Sort()
+    {
+      List<iGSortItem> items = new List<iGSortItem>();
+      items.AddRange(GroupObject);
+      items.AddRange(SortObject);
+      items.RemoveAll(i => i.SortOrder == iGSortOrder.None || i.ColIndex < 0 || i.ColIndex >= Cols.Count
+                           || Cols[i.ColIndex].SortType == iGSortType.None);
+      if (items.Count > 0 && Rows.Count > 1)
+      {
+        PerformAction(iGActions.CommitEdit);
+        List<iGRow> rows = Rows.rows;
+        Dictionary<iGRow, int> before = new Dictionary<iGRow, int>(rows.Count);
+        for (int i = 0; i < rows.Count; i++)
+          before[rows[i]] = i;
+        iGRow[] sorted = rows.ToArray();
+        Array.Sort(sorted, (a, b) =>
+        {
+          foreach (iGSortItem item in items)
+          {
+            int result = CompareCells(a, before[a], b, before[b], item.ColIndex);
+            if (item.SortOrder == iGSortOrder.Descending)
+              result = -result;
+            if (result != 0)
+              return result;
+          }
+          return before[a].CompareTo(before[b]);
+        });
+        rows.Clear();
+        rows.AddRange(sorted);
+        viewDirty = true;
+        if (updateCount == 0)
+          RebuildView();
+      }
+      else
+        ShowSortMarks();
+    }
+
+    private int CompareCells(iGRow rowA, int indexA, iGRow rowB, int indexB, int colIndex)
+    {
+      iGCell a = rowA.PeekCell(colIndex);
+      iGCell b = rowB.PeekCell(colIndex);
+      object va = a == null ? null : a.Value;
+      object vb = b == null ? null : b.Value;
+      switch (Cols[colIndex].SortType)
+      {
+        case iGSortType.Custom:
+          iGCustomSortEventArgs args = new iGCustomSortEventArgs(colIndex, indexA, va, indexB, vb);
+          if (CustomSort != null)
+            CustomSort(this, args);
+          return args.Result;
+        case iGSortType.ByImageIndex:
+          return (a == null ? -1 : a.ImageIndex).CompareTo(b == null ? -1 : b.ImageIndex);
+        case iGSortType.ByText:
+        case iGSortType.String:
+        case iGSortType.AlphaNumeric:
+          return string.Compare(a == null ? "" : a.Text, b == null ? "" : b.Text, StringComparison.CurrentCultureIgnoreCase);
+        default:
+          return CompareValues(va, vb);
+      }
+    }
+
+    /// <summary>Nulls first; numbers by value; values of one comparable type by their own order; else by text.</summary>
+    private static int CompareValues(object a, object b)
+    {
+      if (a == null || b == null)
+        return (a == null ? 0 : 1) - (b == null ? 0 : 1);
+      if (IsNumber(a) && IsNumber(b))
+        return Convert.ToDouble(a).CompareTo(Convert.ToDouble(b));
+      if (a.GetType() == b.GetType() && a is IComparable)
+        return ((IComparable)a).CompareTo(b);
+      return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
+    }
+
+    private static bool IsNumber(object value)
+    {
+      return value is int || value is uint || value is long || value is ulong || value is short || value is ushort
+        || value is byte || value is sbyte || value is float || value is double || value is decimal;
+    }
+
+    /// <summary>A header click: sorts by the column, or turns the order round if it already sorts by it.</summary>
+    private void SortByHeader(int colIndex)
+    {
+      if (Cols[colIndex].SortType == iGSortType.None)
+        return;
+      iGSortOrder order = iGSortOrder.Ascending;
+      if (SortObject.Count > 0 && SortObject[0].ColIndex == colIndex && SortObject[0].SortOrder == iGSortOrder.Ascending)
+        order = iGSortOrder.Descending;
+      SortObject.Clear();
+      SortObject.Add(colIndex, order);
+      Sort();
+    }
+
+    private void ShowSortMarks()
+    {
+      if (viewDirty)
+        return;
+      for (int c = 0; c < view.ColumnCount; c++)
+        view.Columns[c].HeaderCell.SortGlyphDirection = SortOrder.None;
+      if (SortObject.Count > 0 && SortObject[0].ColIndex < view.ColumnCount
+          && Header.Cells[0, SortObject[0].ColIndex].SortInfoVisible != 0)
+      {
+        view.Columns[SortObject[0].ColIndex].HeaderCell.SortGlyphDirection =
+          SortObject[0].SortOrder == iGSortOrder.Descending ? SortOrder.Descending
+          : SortObject[0].SortOrder == iGSortOrder.Ascending ? SortOrder.Ascending : SortOrder.None;
+      }
+    }
+
+    #endregion
+
+    #region Events
+
+    public event iGCellClickEventHandler CellClick;
+    public event iGCellDoubleClickEventHandler CellDoubleClick;
+    public event iGCellMouseDownEventHandler CellMouseDown;
+    public event iGCellMouseEnterLeaveEventHandler CellMouseEnter;
+    public event iGCellMouseEnterLeaveEventHandler CellMouseLeave;
+    public event iGColHdrClickEventHandler ColHdrClick;
+    public event iGColHdrMouseDownEventHandler ColHdrMouseDown;
+    public event iGRequestEditEventHandler RequestEdit;
+    public event iGBeforeCommitEditEventHandler BeforeCommitEdit;
+    public event iGAfterCommitEditEventHandler AfterCommitEdit;
+    public event iGEllipsisButtonClickEventHandler CellEllipsisButtonClick;
+    public event iGRequestCellToolTipTextEventHandler RequestCellToolTipText;
+    public event iGRequestColHdrToolTipTextEventHandler RequestColHdrToolTipText;
+    public event iGCustomSortEventHandler CustomSort;
+    public event iGCellDynamicContentsEventHandler CellDynamicContents;
+    public event EventHandler SelectionChanged;
+    public event EventHandler CurCellChanged;
+
+    protected virtual void OnCellClick(iGCellClickEventArgs e)
+    {
+      if (CellClick != null)
+        CellClick(this, e);
+    }
+
+    protected virtual void OnSelectionChanged(EventArgs e)
+    {
+      if (SelectionChanged != null)
+        SelectionChanged(this, e);
+    }
+
+    #endregion
+
+    #region Model to view
+
+    internal void OnColAdded(iGCol col)
+    {
+      MarkDirty();
+    }
+
+    internal void OnColsCleared()
+    {
+      SortObject.Clear();
+      GroupObject.Clear();
+      foreach (iGRow row in Rows.rows)
+        row.cells.Clear();
+      MarkDirty();
+    }
+
+    internal void OnColRemoved(iGCol col, int index)
+    {
+      foreach (iGRow row in Rows.rows)
+        if (index < row.cells.Count)
+          row.cells.RemoveAt(index);
+      SortObject.OnColRemoved(index);
+      GroupObject.OnColRemoved(index);
+      List<iGCol> byOrder = new List<iGCol>(Cols);
+      byOrder.Sort((a, b) => a.Order.CompareTo(b.Order));
+      for (int i = 0; i < byOrder.Count; i++)
+        byOrder[i].SetOrder(i);
+      MarkDirty();
+    }
+
+    internal void OnColChanged(iGCol col)
+    {
+      int c = col.Index;
+      if (c < 0 || viewDirty || updateCount > 0 || c >= view.ColumnCount)
+        return;
+      DataGridViewColumn vc = view.Columns[c];
+      if ((vc is DataGridViewCheckBoxColumn) != IsCheckCol(col))
+      {
+        MarkDirty();
+        return;
+      }
+      syncing = true;
+      try { ApplyCol(col, vc); }
+      finally { syncing = false; }
+    }
+
+    internal void OnColOrderChanged()
+    {
+      if (viewDirty || updateCount > 0)
+        return;
+      syncing = true;
+      try { ApplyColOrder(); }
+      finally { syncing = false; }
+    }
+
+    internal void OnHeaderChanged()
+    {
+      view.ColumnHeadersVisible = Header.Visible;
+      if (Header.Height > 0)
+        view.ColumnHeadersHeight = Header.Height;
+    }
+
+    internal void OnRowInserted(int index)
+    {
+      if (!ViewInStep())
+        return;
+      syncing = true;
+      try
+      {
+        view.RowTemplate.Height = Math.Max(DefaultRow.Height, 2);
+        if (index >= view.RowCount)
+          view.Rows.Add();
+        else
+          view.Rows.Insert(index, 1);
+        ApplyRow(index);
+      }
+      finally { syncing = false; }
+    }
+
+    internal void OnRowRemoved(int index)
+    {
+      if (!ViewInStep())
+        return;
+      syncing = true;
+      try { view.Rows.RemoveAt(index); }
+      finally { syncing = false; }
+      view_SelectionChanged(view, EventArgs.Empty);
+    }
+
+    internal void OnRowsCleared()
+    {
+      if (!ViewInStep())
+        return;
+      syncing = true;
+      try { view.Rows.Clear(); }
+      finally { syncing = false; }
+      OnSelectionChanged(EventArgs.Empty);
+    }
+
+    internal void OnRowStateChanged(iGRow row, bool selection)
+    {
+      if (ViewInStep())
+      {
+        syncing = true;
+        try { ApplyRow(row.Index); }
+        finally { syncing = false; }
+      }
+      if (selection)
+        OnSelectionChanged(EventArgs.Empty);
+    }
+
+    internal void OnCellTypeChanged(iGCell cell)
+    {
+      if (cell.Col != null && ViewInStep())
+      {
+        syncing = true;
+        try { ApplyCellTemplates(cell.RowIndex); }
+        finally { syncing = false; }
+      }
+    }
+
+    internal void InvalidateCell(iGCell cell)
+    {
+      if (viewDirty || updateCount > 0)
+        return;
+      int r = cell.RowIndex;
+      if (cell.Col == null)
+      {
+        if (r >= 0 && r < view.RowCount)
+          view.InvalidateRow(r);
+        return;
+      }
+      int c = cell.ColIndex;
+      if (r >= 0 && c >= 0 && r < view.RowCount && c < view.ColumnCount)
+        view.InvalidateCell(c, r);
+    }
+
+    internal void InvalidateRow(iGRow row)
+    {
+      int r = row.Index;
+      if (!viewDirty && updateCount == 0 && r >= 0 && r < view.RowCount)
+        view.InvalidateRow(r);
+    }
+
+    internal int GetColX(iGCol col)
+    {
+      EnsureView();
+      int c = col.Index;
+      Rectangle rect = c < view.ColumnCount ? view.GetColumnDisplayRectangle(c, false) : Rectangle.Empty;
+      return rect.Width > 0 ? view.Left + rect.X : 0;
+    }
+
+    internal int GetRowY(iGRow row)
+    {
+      EnsureView();
+      int r = row.Index;
+      Rectangle rect = r < view.RowCount ? view.GetRowDisplayRectangle(r, false) : Rectangle.Empty;
+      return rect.Height > 0 ? view.Top + rect.Y : 0;
+    }
+
+    internal void AutoHeightRow(iGRow row)
+    {
+      int r = row.Index;
+      int lines = 1;
+      foreach (iGCell cell in row.Cells)
+        lines = Math.Max(lines, cell.Text.Split('\n').Length);
+      row.Height = lines * Font.Height + 6;
+    }
+
+    /// <summary>The text a cell shows: the dynamic text, the drop-down entry's text, or the formatted value.</summary>
+    internal string GetCellText(iGCell cell)
+    {
+      string text = FormatValue(cell);
+      if (CellDynamicContents != null && cell.Col != null)
+      {
+        iGCellDynamicContentsEventArgs args = new iGCellDynamicContentsEventArgs(cell.RowIndex, cell.ColIndex, text);
+        CellDynamicContents(this, args);
+        text = args.Text;
+      }
+      return text ?? "";
+    }
+
+    private string FormatValue(iGCell cell)
+    {
+      object value = cell.Value;
+      if (value == null)
+        return "";
+      iGDropDownList list = DropDownOf(cell);
+      if (list != null)
+      {
+        iGDropDownListItem item = list.Items.FindByValue(value);
+        if (item != null)
+          return item.ToString();
+      }
+      string format = cell.Style != null && !string.IsNullOrEmpty(cell.Style.FormatString) ? cell.Style.FormatString
+        : cell.Col != null ? cell.Col.CellStyle.FormatString : null;
+      if (!string.IsNullOrEmpty(format))
+      {
+        try { return string.Format(format, value); }
+        catch (FormatException) { }
+      }
+      return value.ToString();
+    }
+
+    private iGDropDownList DropDownOf(iGCell cell)
+    {
+      if (cell.DropDownControl != null)
+        return cell.DropDownControl;
+      if (cell.Style != null && cell.Style.DropDownControl != null)
+        return cell.Style.DropDownControl;
+      return cell.Col == null ? null : cell.Col.CellStyle.DropDownControl;
+    }
+
+    private bool IsCheckCol(iGCol col)
+    {
+      return col.CellStyle.Type == iGCellType.Check;
+    }
+
+    /// <summary>Whether the cell takes no edit: the grid's, the cell's, its style's or its column's flag.</summary>
+    private bool IsReadOnly(iGCell cell)
+    {
+      if (ReadOnly)
+        return true;
+      if (cell.readOnly.HasValue)
+        return cell.readOnly == iGBool.True;
+      if (cell.Style != null && cell.Style.readOnly.HasValue)
+        return cell.Style.readOnly == iGBool.True;
+      iGCellStyle rowStyle = cell.Row.OwnCellStyle;
+      if (rowStyle != null && rowStyle.readOnly.HasValue)
+        return rowStyle.readOnly == iGBool.True;
+      return cell.Col.CellStyle.ReadOnly == iGBool.True;
+    }
+
+    private iGCellTypeFlags TypeFlagsOf(iGCell cell)
+    {
+      if (cell.typeFlags.HasValue)
+        return cell.typeFlags.Value;
+      if (cell.Style != null && cell.Style.typeFlags.HasValue)
+        return cell.Style.typeFlags.Value;
+      return cell.Col.CellStyle.TypeFlags;
+    }
+
+    /// <summary>Whether the view stands for the model now; else it is marked for a rebuild.</summary>
+    private bool ViewInStep()
+    {
+      if (viewDirty || updateCount > 0 || view.ColumnCount != Cols.Count || Cols.Count == 0)
+      {
+        MarkDirty();
+        return false;
+      }
+      return true;
+    }
+
+    private void MarkDirty()
+    {
+      viewDirty = true;
+      if (updateCount == 0)
+        RebuildView();
+    }
+
+    private void EnsureView()
+    {
+      if (viewDirty && updateCount == 0)
+        RebuildView();
+    }
+
+    /// <summary>Makes the view's columns and rows anew from the model.</summary>
+    private void RebuildView()
+    {
+      syncing = true;
+      try
+      {
+        int firstRow = view.RowCount > 0 ? view.FirstDisplayedScrollingRowIndex : -1;
+        view.Rows.Clear();
+        if (view.ColumnCount != Cols.Count || HasColTypeChange())
+        {
+          view.Columns.Clear();
+          foreach (iGCol col in Cols)
+          {
+            DataGridViewColumn vc = IsCheckCol(col) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
+                                                     : new DataGridViewTextBoxColumn();
+            vc.SortMode = DataGridViewColumnSortMode.Programmatic;
+            view.Columns.Add(vc);
+          }
+        }
+        for (int c = 0; c < Cols.Count; c++)
+          ApplyCol(Cols[c], view.Columns[c]);
+        ApplyColOrder();
+        OnHeaderChanged();
+        if (Cols.Count > 0 && Rows.Count > 0)
+        {
+          view.RowTemplate.Height = Math.Max(DefaultRow.Height, 2);
+          view.RowCount = Rows.Count;
+          for (int r = 0; r < Rows.Count; r++)
+            ApplyRow(r);
+          if (firstRow >= 0 && firstRow < view.RowCount && view.Rows[firstRow].Visible)
+            view.FirstDisplayedScrollingRowIndex = firstRow;
+        }
+        viewDirty = false;
+        ShowSortMarks();
+      }
+      finally { syncing = false; }
+    }
+
+    private bool HasColTypeChange()
+    {
+      for (int c = 0; c < Cols.Count; c++)
+        if ((view.Columns[c] is DataGridViewCheckBoxColumn) != IsCheckCol(Cols[c]))
+          return true;
+      return false;
+    }
+
+    private void ApplyCol(iGCol col, DataGridViewColumn vc)
+    {
+      vc.Name = col.Key;
+      vc.HeaderText = col.Text == null ? "" : col.Text.ToString();
+      vc.MinimumWidth = Math.Max(2, col.MinWidth);
+      vc.Width = Math.Max(col.Width, vc.MinimumWidth);
+      vc.Visible = col.Visible;
+      vc.Resizable = col.AllowSizing ? DataGridViewTriState.True : DataGridViewTriState.False;
+      vc.ValueType = IsCheckCol(col) ? typeof(bool) : typeof(string);
+      vc.HeaderCell.Style.Alignment = ToView(col.ColHdrStyle.TextAlign);
+      if (col.ColHdrStyle.Font != null)
+        vc.HeaderCell.Style.Font = col.ColHdrStyle.Font;
+    }
+
+    private void ApplyColOrder()
+    {
+      List<iGCol> byOrder = new List<iGCol>(Cols);
+      byOrder.Sort((a, b) => a.Order != b.Order ? a.Order.CompareTo(b.Order) : a.Index.CompareTo(b.Index));
+      for (int i = 0; i < byOrder.Count; i++)
+        view.Columns[byOrder[i].Index].DisplayIndex = i;
+    }
+
+    /// <summary>Puts one row's visibility, height, selection and cell kinds into the view.</summary>
+    private void ApplyRow(int r)
+    {
+      iGRow row = Rows[r];
+      DataGridViewElementStates state = view.Rows.GetRowState(r);
+      bool visible = (state & DataGridViewElementStates.Visible) != 0;
+      if (visible != row.Visible)
+      {
+        if (!row.Visible && view.CurrentCell != null && view.CurrentCell.RowIndex == r)
+          view.CurrentCell = null;
+        view.Rows[r].Visible = row.Visible;
+      }
+      if (row.Height != view.RowTemplate.Height)
+        view.Rows[r].Height = Math.Max(row.Height, 2);
+      if (rowMode)
+      {
+        if (((state & DataGridViewElementStates.Selected) != 0) != row.selected)
+          view.Rows[r].Selected = row.selected;
+      }
+      else if (row.selected || (state & DataGridViewElementStates.Selected) != 0)
+      {
+        for (int c = 0; c < view.ColumnCount; c++)
+          view[c, r].Selected = row.selected;
+      }
+      ApplyCellTemplates(r);
+    }
+
+    /// <summary>Gives the view a combo box cell where a cell offers a drop-down list.</summary>
+    private void ApplyCellTemplates(int r)
+    {
+      iGRow row = Rows[r];
+      for (int c = 0; c < Cols.Count; c++)
+      {
+        if (IsCheckCol(Cols[c]))
+          continue;
+        iGCell cell = row.PeekCell(c);
+        iGDropDownList list = cell != null ? DropDownOf(cell) : Cols[c].CellStyle.DropDownControl;
+        if (list != null)
+        {
+          DataGridViewComboBoxCell combo = new DataGridViewComboBoxCell();
+          combo.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+          combo.FlatStyle = FlatStyle.Flat;
+          foreach (iGDropDownListItem item in list.Items)
+            combo.Items.Add(item.ToString());
+          view[c, r] = combo;
+        }
+        else if (view.Rows.SharedRow(r).Index >= 0 && view[c, r] is DataGridViewComboBoxCell)
+          view[c, r] = new DataGridViewTextBoxCell();
+      }
+    }
+
+    private static DataGridViewContentAlignment ToView(iGContentAlignment a)
+    {
+      switch (a)
+      {
+        case iGContentAlignment.TopLeft: return DataGridViewContentAlignment.TopLeft;
+        case iGContentAlignment.TopCenter: return DataGridViewContentAlignment.TopCenter;
+        case iGContentAlignment.TopRight: return DataGridViewContentAlignment.TopRight;
+        case iGContentAlignment.MiddleCenter: return DataGridViewContentAlignment.MiddleCenter;
+        case iGContentAlignment.MiddleRight: return DataGridViewContentAlignment.MiddleRight;
+        case iGContentAlignment.BottomLeft: return DataGridViewContentAlignment.BottomLeft;
+        case iGContentAlignment.BottomCenter: return DataGridViewContentAlignment.BottomCenter;
+        case iGContentAlignment.BottomRight: return DataGridViewContentAlignment.BottomRight;
+        default: return DataGridViewContentAlignment.MiddleLeft;
+      }
+    }
+
+    #endregion
+
+    #region View to model
+
+    private bool IsBodyCell(int r, int c)
+    {
+      return r >= 0 && c >= 0 && r < Rows.Count && c < Cols.Count;
+    }
+
+    private void view_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      if (IsCheckCol(cell.Col))
+        e.Value = cell.Value is bool && (bool)cell.Value;
+      else
+        e.Value = GetCellText(cell);
+    }
+
+    /// <summary>An edit ends: the text becomes a value of the cell's type, and the commit events run.</summary>
+    private void view_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      object newValue;
+      if (!TryConvertEdited(cell, e.Value, out newValue))
+      {
+        if (!SilentValidation)
+          MessageBox.Show(this, "The value is not valid.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        return;
+      }
+      iGBeforeCommitEditEventArgs before = new iGBeforeCommitEditEventArgs(e.RowIndex, e.ColumnIndex, newValue);
+      if (BeforeCommitEdit != null)
+        BeforeCommitEdit(this, before);
+      if (before.Result == iGEditResult.Cancel)
+        return;
+      cell.Value = before.NewValue;
+      if (AfterCommitEdit != null)
+        AfterCommitEdit(this, new iGAfterCommitEditEventArgs(e.RowIndex, e.ColumnIndex));
+    }
+
+    private bool TryConvertEdited(iGCell cell, object edited, out object value)
+    {
+      value = edited;
+      if (IsCheckCol(cell.Col))
+      {
+        value = edited is bool && (bool)edited;
+        return true;
+      }
+      string text = edited == null ? "" : edited.ToString();
+      iGDropDownList list = DropDownOf(cell);
+      if (list != null)
+      {
+        iGDropDownListItem item = list.Items.FindByText(text);
+        if (item != null)
+        {
+          list.SelectedItem = item;
+          value = item.Value;
+          return true;
+        }
+      }
+      Type type = cell.ValueType;
+      if (type == null || type == typeof(string) || type == typeof(object))
+      {
+        value = text;
+        return true;
+      }
+      try
+      {
+        value = TypeDescriptor.GetConverter(type).ConvertFromString(text);
+        return true;
+      }
+      catch (Exception)
+      {
+        return false;
+      }
+    }
+
+    /// <summary>Check boxes commit at once, as a click on them is the whole edit.</summary>
+    private void view_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+    {
+      if (view.IsCurrentCellDirty && view.CurrentCell is DataGridViewCheckBoxCell)
+        view.CommitEdit(DataGridViewDataErrorContexts.Commit);
+    }
+
+    private void view_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      bool listCell = DropDownOf(cell) != null;
+      if (IsReadOnly(cell) || cell.Enabled == iGBool.False
+          || (!listCell && (TypeFlagsOf(cell) & iGCellTypeFlags.NoTextEdit) != 0))
+      {
+        e.Cancel = true;
+        return;
+      }
+      iGRequestEditEventArgs args = new iGRequestEditEventArgs(e.RowIndex, e.ColumnIndex);
+      if (RequestEdit != null)
+        RequestEdit(this, args);
+      if (!args.DoDefault)
+        e.Cancel = true;
+    }
+
+    private void view_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
+      iGCol col = Cols[e.ColumnIndex];
+      iGCellStyle own = cell == null ? null : cell.Style;
+      iGCellStyle rowStyle = Rows[e.RowIndex].OwnCellStyle;
+      iGCellStyle colStyle = col.CellStyle;
+
+      iGContentAlignment? align = cell == null ? null : cell.textAlign;
+      align = align ?? (own == null ? null : own.textAlign) ?? (rowStyle == null ? null : rowStyle.textAlign) ?? colStyle.textAlign;
+      e.CellStyle.Alignment = ToView(align ?? iGContentAlignment.MiddleLeft);
+
+      Color? fore = cell == null ? null : cell.foreColor;
+      fore = fore ?? (own == null ? null : own.foreColor) ?? (rowStyle == null ? null : rowStyle.foreColor) ?? colStyle.foreColor;
+      if (cell != null && cell.Enabled == iGBool.False)
+        fore = SystemColors.GrayText;
+      if (fore.HasValue && !fore.Value.IsEmpty)
+        e.CellStyle.ForeColor = fore.Value;
+
+      Color? back = cell == null ? null : cell.backColor;
+      back = back ?? (own == null ? null : own.backColor) ?? (rowStyle == null ? null : rowStyle.backColor) ?? colStyle.backColor;
+      if (back.HasValue && !back.Value.IsEmpty)
+        e.CellStyle.BackColor = back.Value;
+
+      Font font = (cell == null ? null : cell.Font) ?? (own == null ? null : own.Font) ?? (rowStyle == null ? null : rowStyle.Font) ?? colStyle.Font;
+      if (font != null)
+        e.CellStyle.Font = font;
+
+      iGStringFormatFlags flags = (own != null && own.textFormatFlags.HasValue) ? own.TextFormatFlags : colStyle.TextFormatFlags;
+      e.CellStyle.WrapMode = (flags & iGStringFormatFlags.WordWrap) != 0 ? DataGridViewTriState.True : DataGridViewTriState.False;
+
+      Image image = ImageOf(cell);
+      int left = image != null ? image.Width + 4 : 0;
+      int right = cell != null && (TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0 ? EllipsisWidth : 0;
+      if (left > 0 || right > 0)
+        e.CellStyle.Padding = new Padding(left, 0, right, 0);
+    }
+
+    private Image ImageOf(iGCell cell)
+    {
+      if (cell == null || imageList == null || cell.ImageIndex < 0 || cell.ImageIndex >= imageList.Images.Count)
+        return null;
+      return imageList.Images[cell.ImageIndex];
+    }
+
+    /// <summary>Draws a cell's image and ellipsis button over the view's own painting.</summary>
+    private void view_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
+      Image image = ImageOf(cell);
+      bool ellipsis = cell != null && (TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0;
+      if (image == null && !ellipsis)
+        return;
+      e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+      Rectangle b = e.CellBounds;
+      if (image != null)
+      {
+        bool centered = cell.Text.Length == 0 && cell.Col.CellStyle.ImageAlign == iGContentAlignment.MiddleCenter;
+        int x = centered ? b.X + (b.Width - image.Width) / 2 : b.X + 2;
+        e.Graphics.DrawImage(image, x, b.Y + (b.Height - image.Height) / 2, image.Width, image.Height);
+      }
+      if (ellipsis)
+      {
+        Rectangle button = new Rectangle(b.Right - EllipsisWidth, b.Y + 1, EllipsisWidth - 1, b.Height - 3);
+        ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
+        TextRenderer.DrawText(e.Graphics, "...", view.Font, button, SystemColors.ControlText,
+                              TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+      }
+      e.Handled = true;
+    }
+
+    private MouseEventArgs ToGrid(MouseEventArgs e)
+    {
+      return new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
+    }
+
+    private void view_MouseDown(object sender, MouseEventArgs e)
+    {
+      if (view.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
+        OnMouseDown(ToGrid(e));
+    }
+
+    private void view_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      Rectangle cellRect = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+      OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
+      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
+      {
+        iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.ColumnIndex, e.Button);
+        if (ColHdrMouseDown != null)
+          ColHdrMouseDown(this, args);
+        hdrDoDefault = args.DoDefault;
+      }
+      else if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellMouseDown != null)
+        CellMouseDown(this, new iGCellMouseDownEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+    }
+
+    private void view_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
+      {
+        iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(0, e.ColumnIndex, e.Button);
+        if (ColHdrClick != null)
+          ColHdrClick(this, args);
+        if (args.DoDefault && hdrDoDefault && Header.AllowPress && e.Button == MouseButtons.Left)
+          SortByHeader(e.ColumnIndex);
+        hdrDoDefault = true;
+        return;
+      }
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      Rectangle bounds = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+      if ((TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0 && e.X >= bounds.Width - EllipsisWidth)
+      {
+        if (CellEllipsisButtonClick != null)
+          CellEllipsisButtonClick(this, new iGEllipsisButtonClickEventArgs(e.RowIndex, e.ColumnIndex));
+        return;
+      }
+      OnCellClick(new iGCellClickEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+    }
+
+    private void view_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellDoubleClick != null)
+        CellDoubleClick(this, new iGCellDoubleClickEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+    }
+
+    private void view_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+    {
+      if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellMouseEnter != null)
+        CellMouseEnter(this, new iGCellMouseEnterLeaveEventArgs(e.RowIndex, e.ColumnIndex));
+    }
+
+    private void view_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
+    {
+      if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellMouseLeave != null)
+        CellMouseLeave(this, new iGCellMouseEnterLeaveEventArgs(e.RowIndex, e.ColumnIndex));
+    }
+
+    private void view_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+    {
+      if (IsBodyCell(e.RowIndex, e.ColumnIndex) && RequestCellToolTipText != null)
+      {
+        iGRequestCellToolTipTextEventArgs args = new iGRequestCellToolTipTextEventArgs(e.RowIndex, e.ColumnIndex);
+        RequestCellToolTipText(this, args);
+        e.ToolTipText = args.Text ?? "";
+      }
+      else if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count && RequestColHdrToolTipText != null)
+      {
+        iGRequestColHdrToolTipTextEventArgs args = new iGRequestColHdrToolTipTextEventArgs(0, e.ColumnIndex);
+        RequestColHdrToolTipText(this, args);
+        e.ToolTipText = args.Text ?? "";
+      }
+    }
+
+    /// <summary>The user changed the selection: the rows take it over, then SelectionChanged runs.</summary>
+    private void view_SelectionChanged(object sender, EventArgs e)
+    {
+      if (syncing || viewDirty)
+        return;
+      for (int r = 0; r < Rows.Count && r < view.RowCount; r++)
+        Rows[r].selected = rowMode && (view.Rows.GetRowState(r) & DataGridViewElementStates.Selected) != 0;
+      if (!rowMode)
+        foreach (DataGridViewCell vc in view.SelectedCells)
+          if (vc.RowIndex < Rows.Count)
+            Rows[vc.RowIndex].selected = true;
+      OnSelectionChanged(EventArgs.Empty);
+    }
+
+    private void view_CurrentCellChanged(object sender, EventArgs e)
+    {
+      if (!syncing && CurCellChanged != null)
+        CurCellChanged(this, EventArgs.Empty);
+    }
+
+    private void view_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+    {
+      if (!syncing && e.Column.Index < Cols.Count)
+        Cols[e.Column.Index].SetWidth(e.Column.Width);
+    }
+
+    private void view_ColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)
+    {
+      if (syncing)
+        return;
+      for (int c = 0; c < Cols.Count && c < view.ColumnCount; c++)
+        Cols[c].SetOrder(view.Columns[c].DisplayIndex);
+    }
+
+    #endregion
+  }
+}
