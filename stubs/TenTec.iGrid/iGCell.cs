@@ -19,6 +19,8 @@ namespace TenTec.Windows.iGridLib
     internal iGBool? readOnly;
     internal iGBool? enabled;
     internal iGContentAlignment? textAlign;
+    internal iGContentAlignment? imageAlign;
+    internal iGCellType? type;
     internal iGCellTypeFlags? typeFlags;
     internal Color? foreColor;
     internal Color? backColor;
@@ -79,6 +81,19 @@ namespace TenTec.Windows.iGridLib
       set { textAlign = value; Changed(); }
     }
 
+    public iGContentAlignment ImageAlign
+    {
+      get { return imageAlign ?? iGContentAlignment.MiddleLeft; }
+      set { imageAlign = value; Changed(); }
+    }
+
+    /// <summary>Text cell or check box cell.</summary>
+    public iGCellType Type
+    {
+      get { return type ?? iGCellType.Text; }
+      set { type = value; row.Grid.OnCellTypeChanged(this); }
+    }
+
     public iGCellTypeFlags TypeFlags
     {
       get { return typeFlags ?? iGCellTypeFlags.None; }
@@ -125,6 +140,7 @@ namespace TenTec.Windows.iGridLib
     public bool Selected
     {
       get { return row.Grid.IsCellSelected(this); }
+      set { row.Grid.SelectCell(this, value); }
     }
 
     private void Changed()

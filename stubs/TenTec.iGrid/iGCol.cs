@@ -14,6 +14,7 @@ namespace TenTec.Windows.iGridLib
       Width = 64;
       MinWidth = 0;
       Visible = true;
+      IncludeInSelect = true;
       AllowSizing = true;
       AllowMoving = true;
       SortType = iGSortType.Auto;
@@ -29,6 +30,10 @@ namespace TenTec.Windows.iGridLib
     public bool AllowSizing { get; set; }
     public bool AllowMoving { get; set; }
     public bool AllowGrouping { get; set; }
+
+    /// <summary>Whether the column's cells take part in a selection (held only).</summary>
+    public bool IncludeInSelect { get; set; }
+
     public iGSortType SortType { get; set; }
     public iGCellStyle CellStyle { get; set; }
     public iGColHdrStyle ColHdrStyle { get; set; }
@@ -131,8 +136,29 @@ namespace TenTec.Windows.iGridLib
     public iGColHdrStyle ColHdrStyle { get; set; }
     public object Tag { get; set; }
 
+    /// <summary>The column's cells, by row index.</summary>
+    public iGColCellCollection Cells { get { return new iGColCellCollection(this); } }
+
     /// <summary>Left edge of the column, in the grid's client coordinates.</summary>
     public int X { get { return grid.GetColX(this); } }
+  }
+
+  /// <summary>The cells of one column, by row index.</summary>
+  public class iGColCellCollection
+  {
+    private readonly iGCol col;
+
+    internal iGColCellCollection(iGCol col)
+    {
+      this.col = col;
+    }
+
+    public int Count { get { return col.Grid.Rows.Count; } }
+
+    public iGCell this[int rowIndex]
+    {
+      get { return col.Grid.Rows[rowIndex].Cells[col.Index]; }
+    }
   }
 
   /// <summary>The columns of a grid.</summary>

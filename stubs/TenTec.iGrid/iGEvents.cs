@@ -159,17 +159,21 @@ namespace TenTec.Windows.iGridLib
   /// <summary>An edited value about to be stored; Result Cancel keeps the old value.</summary>
   public class iGBeforeCommitEditEventArgs : EventArgs
   {
-    public iGBeforeCommitEditEventArgs(int rowIndex, int colIndex, object newValue)
+    public iGBeforeCommitEditEventArgs(int rowIndex, int colIndex, object newValue, Exception exception)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
       NewValue = newValue;
+      Exception = exception;
       Result = iGEditResult.Proceed;
     }
 
     public int RowIndex { get; private set; }
     public int ColIndex { get; private set; }
     public object NewValue { get; set; }
+
+    /// <summary>Why the edited text did not convert to the cell's value type, else null.</summary>
+    public Exception Exception { get; private set; }
     public iGEditResult Result { get; set; }
   }
 

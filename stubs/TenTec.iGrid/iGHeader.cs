@@ -62,7 +62,7 @@ namespace TenTec.Windows.iGridLib
       this.header = header;
       this.rowIndex = rowIndex;
       this.col = col;
-      SortInfoVisible = 1;
+      SortInfoVisible = iGBool.True;
     }
 
     public int RowIndex { get { return rowIndex; } }
@@ -85,8 +85,8 @@ namespace TenTec.Windows.iGridLib
     public int SpanCols { get; set; }
     public int SpanRows { get; set; }
 
-    /// <summary>Whether the cell shows the sort mark (0 hides it).</summary>
-    public int SortInfoVisible { get; set; }
+    /// <summary>Whether the cell shows the sort mark.</summary>
+    public iGBool SortInfoVisible { get; set; }
   }
 
   /// <summary>The header cells, by header row and column index or key.</summary>

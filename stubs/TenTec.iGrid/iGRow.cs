@@ -189,7 +189,25 @@ namespace TenTec.Windows.iGridLib
       this.grid = grid;
     }
 
-    public int Count { get { return rows.Count; } }
+    /// <summary>Number of rows; setting it adds rows made from DefaultRow or removes the last ones.</summary>
+    public int Count
+    {
+      get { return rows.Count; }
+      set
+      {
+        if (value < 0)
+          throw new ArgumentOutOfRangeException("value");
+        grid.BeginUpdate();
+        try
+        {
+          while (rows.Count > value)
+            RemoveAt(rows.Count - 1);
+          while (rows.Count < value)
+            Add();
+        }
+        finally { grid.EndUpdate(); }
+      }
+    }
 
     public iGRow this[int index] { get { return rows[index]; } }
 

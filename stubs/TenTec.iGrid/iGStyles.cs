@@ -110,6 +110,15 @@ namespace TenTec.Windows.iGridLib
 
     public iGColHdrStyle(bool isDesign) { }
 
+    internal iGBool? sortInfoVisible;
+
+    /// <summary>Whether headers of this style show the sort mark.</summary>
+    public iGBool SortInfoVisible
+    {
+      get { return sortInfoVisible ?? iGBool.True; }
+      set { sortInfoVisible = value; }
+    }
+
     public iGColHdrStyle Clone()
     {
       return (iGColHdrStyle)MemberwiseClone();

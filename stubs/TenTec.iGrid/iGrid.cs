@@ -34,6 +34,24 @@ namespace TenTec.Windows.iGridLib
     public bool Visible { get; set; }
   }
 
+  /// <summary>The grid's horizontal scroll bar.</summary>
+  public class iGScrollBar
+  {
+    private readonly iGrid grid;
+    private bool enabled = true;
+
+    internal iGScrollBar(iGrid grid)
+    {
+      this.grid = grid;
+    }
+
+    public bool Enabled
+    {
+      get { return enabled; }
+      set { enabled = value; grid.OnScrollBarChanged(); }
+    }
+  }
+
   /// <summary>The footer area under the rows.</summary>
   public class iGFooter
   {
@@ -57,6 +75,8 @@ namespace TenTec.Windows.iGridLib
     private ImageList imageList;
     private Color backColorOddRows = Color.Empty;
     private iGBorderStyle borderStyle;
+    private iGCellStyle[] groupRowLevelStyles;
+    private bool grouped;
 
     public iGrid()
     {
@@ -75,7 +95,7 @@ namespace TenTec.Windows.iGridLib
       RowTextCol = new iGRowTextCol();
       TreeLines = new iGTreeLines();
       Footer = new iGFooter();
-      GroupRowLevelStyles = new iGCellStyle[0];
+      HScrollBar = new iGScrollBar(this);
       HighlightSelCells = true;
 
       view = new DataGridView();
@@ -99,6 +119,7 @@ namespace TenTec.Windows.iGridLib
       view.CellValuePushed += view_CellValuePushed;
       view.CellFormatting += view_CellFormatting;
       view.CellPainting += view_CellPainting;
+      view.RowPostPaint += view_RowPostPaint;
       view.CellBeginEdit += view_CellBeginEdit;
       view.CellMouseDown += view_CellMouseDown;
       view.CellMouseClick += view_CellMouseClick;
@@ -149,7 +170,24 @@ namespace TenTec.Windows.iGridLib
     public iGRowTextCol RowTextCol { get; private set; }
     public iGTreeLines TreeLines { get; private set; }
     public iGCol TreeCol { get; set; }
-    public iGCellStyle[] GroupRowLevelStyles { get; set; }
+    public iGScrollBar HScrollBar { get; private set; }
+
+    /// <summary>One style per group level for the group rows Group() makes.</summary>
+    public iGCellStyle[] GroupRowLevelStyles
+    {
+      get
+      {
+        if (groupRowLevelStyles == null || groupRowLevelStyles.Length < GroupObject.Count)
+        {
+          iGCellStyle[] styles = new iGCellStyle[Math.Max(1, GroupObject.Count)];
+          for (int i = 0; i < styles.Length; i++)
+            styles[i] = groupRowLevelStyles != null && i < groupRowLevelStyles.Length ? groupRowLevelStyles[i] : new iGCellStyle();
+          groupRowLevelStyles = styles;
+        }
+        return groupRowLevelStyles;
+      }
+      set { groupRowLevelStyles = value; view.Invalidate(); }
+    }
 
     #endregion
 
@@ -189,6 +227,11 @@ namespace TenTec.Windows.iGridLib
         view.EditMode = value ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
       }
     }
+
+    /// <summary>Whether the Enter key is handled by the grid (held only).</summary>
+    public bool ProcessEnter { get; set; }
+
+    public Color BorderColor { get; set; }
 
     /// <summary>An edited text that does not convert to the cell's value type is dropped without a message.</summary>
     public bool SilentValidation { get; set; }
@@ -329,6 +372,26 @@ namespace TenTec.Windows.iGridLib
       return list;
     }
 
+    internal void SelectCell(iGCell cell, bool value)
+    {
+      if (rowMode || cell.Col == null)
+      {
+        cell.Row.Selected = value;
+        return;
+      }
+      if (!ViewInStep())
+      {
+        cell.Row.selected = value;
+        return;
+      }
+      if (value && selectionMode == iGSelectionMode.One)
+        ClearSelection(false);
+      syncing = true;
+      try { view[cell.ColIndex, cell.RowIndex].Selected = value; }
+      finally { syncing = false; }
+      view_SelectionChanged(view, EventArgs.Empty);
+    }
+
     internal bool IsCellSelected(iGCell cell)
     {
       if (rowMode || viewDirty || cell.Col == null)
@@ -396,42 +459,112 @@ namespace TenTec.Windows.iGridLib
 
     #region Sorting
 
-    /// <summary>Orders the rows by GroupObject and then SortObject; rows equal in all stay in order.</summary>
+    /// <summary>
+    /// Orders the rows by SortObject (within their groups, once Group() has grouped them); rows
+    /// equal in all criteria keep their order.
+    /// </summary>
     public void Sort()
     {
-      List<iGSortItem> items = new List<iGSortItem>();
-      items.AddRange(GroupObject);
-      items.AddRange(SortObject);
-      items.RemoveAll(i => i.SortOrder == iGSortOrder.None || i.ColIndex < 0 || i.ColIndex >= Cols.Count
-                           || Cols[i.ColIndex].SortType == iGSortType.None);
+      if (grouped)
+      {
+        Group();
+        return;
+      }
+      List<iGSortItem> items = SortItems(SortObject);
       if (items.Count > 0 && Rows.Count > 1)
       {
         PerformAction(iGActions.CommitEdit);
-        List<iGRow> rows = Rows.rows;
-        Dictionary<iGRow, int> before = new Dictionary<iGRow, int>(rows.Count);
-        for (int i = 0; i < rows.Count; i++)
-          before[rows[i]] = i;
-        iGRow[] sorted = rows.ToArray();
-        Array.Sort(sorted, (a, b) =>
-        {
-          foreach (iGSortItem item in items)
-          {
-            int result = CompareCells(a, before[a], b, before[b], item.ColIndex);
-            if (item.SortOrder == iGSortOrder.Descending)
-              result = -result;
-            if (result != 0)
-              return result;
-          }
-          return before[a].CompareTo(before[b]);
-        });
-        rows.Clear();
-        rows.AddRange(sorted);
+        List<iGRow> sorted = SortRows(Rows.rows, items);
+        Rows.rows.Clear();
+        Rows.rows.AddRange(sorted);
         viewDirty = true;
         if (updateCount == 0)
           RebuildView();
       }
       else
         ShowSortMarks();
+    }
+
+    /// <summary>
+    /// Groups the rows by the GroupObject columns: the data rows are sorted by them and then by
+    /// SortObject, and before each run of equal values a group row (Type AutoGroupRow) is put
+    /// whose Level is the group's and whose RowTextCell holds the column text and the value. Data
+    /// rows get the level under the last group. Former group rows are dropped first.
+    /// </summary>
+    public void Group()
+    {
+      PerformAction(iGActions.CommitEdit);
+      List<iGSortItem> groupItems = SortItems(GroupObject);
+      List<iGSortItem> items = new List<iGSortItem>(groupItems);
+      items.AddRange(SortItems(SortObject));
+      List<iGRow> data = Rows.rows.FindAll(r => r.Type != iGRowType.AutoGroupRow);
+      List<iGRow> sorted = items.Count > 0 ? SortRows(data, items) : data;
+      grouped = groupItems.Count > 0;
+      List<iGRow> result = new List<iGRow>(sorted.Count);
+      string[] keys = new string[groupItems.Count];
+      for (int i = 0; i < sorted.Count; i++)
+      {
+        iGRow row = sorted[i];
+        bool changed = i == 0;
+        for (int level = 0; level < groupItems.Count; level++)
+        {
+          iGCol col = Cols[groupItems[level].ColIndex];
+          string key = row.GetCell(col.Index).Text;
+          if (changed || key != keys[level])
+          {
+            changed = true;
+            keys[level] = key;
+            iGRow groupRow = new iGRow(this, DefaultAutoGroupRow);
+            groupRow.Type = iGRowType.AutoGroupRow;
+            groupRow.Level = level;
+            groupRow.RowTextCell.Value = (col.Text == null ? "" : col.Text + ": ") + key;
+            result.Add(groupRow);
+          }
+        }
+        if (grouped)
+          row.Level = groupItems.Count;
+        result.Add(row);
+      }
+      Rows.rows.Clear();
+      Rows.rows.AddRange(result);
+      viewDirty = true;
+      if (updateCount == 0)
+        RebuildView();
+    }
+
+    private List<iGSortItem> SortItems(iGSortObject sortObject)
+    {
+      List<iGSortItem> items = new List<iGSortItem>(sortObject);
+      items.RemoveAll(i => i.SortOrder == iGSortOrder.None || i.ColIndex < 0 || i.ColIndex >= Cols.Count
+                           || Cols[i.ColIndex].SortType == iGSortType.None);
+      return items;
+    }
+
+    /// <summary>A stable sort of the rows by the items; CustomSort gets the rows' present indices.</summary>
+    private List<iGRow> SortRows(List<iGRow> rows, List<iGSortItem> items)
+    {
+      Dictionary<iGRow, int> before = new Dictionary<iGRow, int>(Rows.Count);
+      for (int i = 0; i < Rows.rows.Count; i++)
+        before[Rows.rows[i]] = i;
+      Dictionary<iGRow, int> position = new Dictionary<iGRow, int>(rows.Count);
+      for (int i = 0; i < rows.Count; i++)
+        position[rows[i]] = i;
+      iGRow[] sorted = rows.ToArray();
+      Array.Sort(sorted, (a, b) =>
+      {
+        if (a == b)
+          return 0;
+        foreach (iGSortItem item in items)
+        {
+          int result = CompareCells(a, before[a], b, before[b], item.ColIndex);
+          if (item.SortOrder == iGSortOrder.Descending)
+            result = -result;
+          if (result != 0)
+            return result;
+        }
+        return position[a].CompareTo(position[b]);
+      });
+      return new List<iGRow>(sorted);
     }
 
     private int CompareCells(iGRow rowA, int indexA, iGRow rowB, int indexB, int colIndex)
@@ -496,7 +629,8 @@ namespace TenTec.Windows.iGridLib
       for (int c = 0; c < view.ColumnCount; c++)
         view.Columns[c].HeaderCell.SortGlyphDirection = SortOrder.None;
       if (SortObject.Count > 0 && SortObject[0].ColIndex < view.ColumnCount
-          && Header.Cells[0, SortObject[0].ColIndex].SortInfoVisible != 0)
+          && Header.Cells[0, SortObject[0].ColIndex].SortInfoVisible == iGBool.True
+          && Cols[SortObject[0].ColIndex].ColHdrStyle.SortInfoVisible == iGBool.True)
       {
         view.Columns[SortObject[0].ColIndex].HeaderCell.SortGlyphDirection =
           SortObject[0].SortOrder == iGSortOrder.Descending ? SortOrder.Descending
@@ -593,6 +727,11 @@ namespace TenTec.Windows.iGridLib
       syncing = true;
       try { ApplyColOrder(); }
       finally { syncing = false; }
+    }
+
+    internal void OnScrollBarChanged()
+    {
+      view.ScrollBars = HScrollBar.Enabled ? ScrollBars.Both : ScrollBars.Vertical;
     }
 
     internal void OnHeaderChanged()
@@ -758,6 +897,12 @@ namespace TenTec.Windows.iGridLib
       return col.CellStyle.Type == iGCellType.Check;
     }
 
+    private bool IsCheckCell(iGCell cell)
+    {
+      iGCellType? type = cell.type ?? (cell.Style == null ? null : cell.Style.type);
+      return (type ?? cell.Col.CellStyle.Type) == iGCellType.Check;
+    }
+
     /// <summary>Whether the cell takes no edit: the grid's, the cell's, its style's or its column's flag.</summary>
     private bool IsReadOnly(iGCell cell)
     {
@@ -901,16 +1046,21 @@ namespace TenTec.Windows.iGridLib
       ApplyCellTemplates(r);
     }
 
-    /// <summary>Gives the view a combo box cell where a cell offers a drop-down list.</summary>
+    /// <summary>
+    /// Gives the view a combo box cell where a cell offers a drop-down list, and a check box or
+    /// text cell where a cell's type differs from its column's.
+    /// </summary>
     private void ApplyCellTemplates(int r)
     {
       iGRow row = Rows[r];
+      bool unshared = view.Rows.SharedRow(r).Index >= 0;
       for (int c = 0; c < Cols.Count; c++)
       {
-        if (IsCheckCol(Cols[c]))
-          continue;
         iGCell cell = row.PeekCell(c);
-        iGDropDownList list = cell != null ? DropDownOf(cell) : Cols[c].CellStyle.DropDownControl;
+        iGDropDownList list = row.Type != iGRowType.Normal ? null
+          : cell != null ? DropDownOf(cell) : Cols[c].CellStyle.DropDownControl;
+        bool check = cell != null && row.Type == iGRowType.Normal && IsCheckCell(cell);
+        DataGridViewCell vc = null;
         if (list != null)
         {
           DataGridViewComboBoxCell combo = new DataGridViewComboBoxCell();
@@ -918,10 +1068,18 @@ namespace TenTec.Windows.iGridLib
           combo.FlatStyle = FlatStyle.Flat;
           foreach (iGDropDownListItem item in list.Items)
             combo.Items.Add(item.ToString());
-          view[c, r] = combo;
+          vc = combo;
         }
-        else if (view.Rows.SharedRow(r).Index >= 0 && view[c, r] is DataGridViewComboBoxCell)
-          view[c, r] = new DataGridViewTextBoxCell();
+        else if (check != IsCheckCol(Cols[c]))
+          vc = check ? (DataGridViewCell)new DataGridViewCheckBoxCell() : new DataGridViewTextBoxCell();
+        else if (unshared && view[c, r].GetType() != view.Columns[c].CellTemplate.GetType())
+          vc = (DataGridViewCell)view.Columns[c].CellTemplate.Clone();
+        if (vc != null)
+        {
+          vc.ValueType = check ? typeof(bool) : typeof(string);
+          view[c, r] = vc;
+          unshared = true;
+        }
       }
     }
 
@@ -955,7 +1113,9 @@ namespace TenTec.Windows.iGridLib
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-      if (IsCheckCol(cell.Col))
+      if (cell.Row.Type != iGRowType.Normal)
+        e.Value = IsCheckCol(cell.Col) ? (object)false : "";
+      else if (IsCheckCell(cell))
         e.Value = cell.Value is bool && (bool)cell.Value;
       else
         e.Value = GetCellText(cell);
@@ -967,31 +1127,30 @@ namespace TenTec.Windows.iGridLib
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-      object newValue;
-      if (!TryConvertEdited(cell, e.Value, out newValue))
-      {
-        if (!SilentValidation)
-          MessageBox.Show(this, "The value is not valid.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        return;
-      }
-      iGBeforeCommitEditEventArgs before = new iGBeforeCommitEditEventArgs(e.RowIndex, e.ColumnIndex, newValue);
+      Exception error;
+      object newValue = ConvertEdited(cell, e.Value, out error);
+      iGBeforeCommitEditEventArgs before = new iGBeforeCommitEditEventArgs(e.RowIndex, e.ColumnIndex, newValue, error);
       if (BeforeCommitEdit != null)
         BeforeCommitEdit(this, before);
       if (before.Result == iGEditResult.Cancel)
         return;
+      if (error != null)
+      {
+        if (!SilentValidation)
+          MessageBox.Show(this, error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        return;
+      }
       cell.Value = before.NewValue;
       if (AfterCommitEdit != null)
         AfterCommitEdit(this, new iGAfterCommitEditEventArgs(e.RowIndex, e.ColumnIndex));
     }
 
-    private bool TryConvertEdited(iGCell cell, object edited, out object value)
+    /// <summary>The edited text as a value: a drop-down entry's value, or the text converted to the cell's type.</summary>
+    private object ConvertEdited(iGCell cell, object edited, out Exception error)
     {
-      value = edited;
-      if (IsCheckCol(cell.Col))
-      {
-        value = edited is bool && (bool)edited;
-        return true;
-      }
+      error = null;
+      if (IsCheckCell(cell))
+        return edited is bool && (bool)edited;
       string text = edited == null ? "" : edited.ToString();
       iGDropDownList list = DropDownOf(cell);
       if (list != null)
@@ -1000,24 +1159,20 @@ namespace TenTec.Windows.iGridLib
         if (item != null)
         {
           list.SelectedItem = item;
-          value = item.Value;
-          return true;
+          return item.Value;
         }
       }
       Type type = cell.ValueType;
       if (type == null || type == typeof(string) || type == typeof(object))
-      {
-        value = text;
-        return true;
-      }
+        return text;
       try
       {
-        value = TypeDescriptor.GetConverter(type).ConvertFromString(text);
-        return true;
+        return TypeDescriptor.GetConverter(type).ConvertFromString(text);
       }
-      catch (Exception)
+      catch (Exception ex)
       {
-        return false;
+        error = ex.InnerException ?? ex;
+        return null;
       }
     }
 
@@ -1034,7 +1189,7 @@ namespace TenTec.Windows.iGridLib
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
       bool listCell = DropDownOf(cell) != null;
-      if (IsReadOnly(cell) || cell.Enabled == iGBool.False
+      if (cell.Row.Type != iGRowType.Normal || IsReadOnly(cell) || cell.Enabled == iGBool.False
           || (!listCell && (TypeFlagsOf(cell) & iGCellTypeFlags.NoTextEdit) != 0))
       {
         e.Cancel = true;
@@ -1051,6 +1206,12 @@ namespace TenTec.Windows.iGridLib
     {
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
+      if (Rows[e.RowIndex].Type != iGRowType.Normal)
+      {
+        iGCellStyle groupStyle = GroupStyle(Rows[e.RowIndex]);
+        e.CellStyle.BackColor = groupStyle.BackColor.IsEmpty ? SystemColors.ControlLight : groupStyle.BackColor;
+        return;
+      }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
       iGCol col = Cols[e.ColumnIndex];
       iGCellStyle own = cell == null ? null : cell.Style;
@@ -1087,6 +1248,43 @@ namespace TenTec.Windows.iGridLib
         e.CellStyle.Padding = new Padding(left, 0, right, 0);
     }
 
+    private iGCellStyle GroupStyle(iGRow row)
+    {
+      iGCellStyle[] styles = GroupRowLevelStyles;
+      return styles[Math.Max(0, Math.Min(row.Level, styles.Length - 1))];
+    }
+
+    private bool HasGroupEllipsis(iGRow row)
+    {
+      return (GroupStyle(row).TypeFlags & iGCellTypeFlags.HasEllipsisButton) != 0;
+    }
+
+    /// <summary>A group row shows its RowTextCell across the whole row, indented by its level.</summary>
+    private void view_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+    {
+      if (e.RowIndex >= Rows.Count || Rows[e.RowIndex].Type == iGRowType.Normal)
+        return;
+      iGRow row = Rows[e.RowIndex];
+      iGCellStyle style = GroupStyle(row);
+      Rectangle b = e.RowBounds;
+      int right = Math.Min(b.Right, view.DisplayRectangle.Right);
+      if (HasGroupEllipsis(row))
+      {
+        right -= EllipsisWidth;
+        Rectangle button = new Rectangle(right, b.Y + 1, EllipsisWidth - 1, b.Height - 3);
+        ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
+        TextRenderer.DrawText(e.Graphics, "...", view.Font, button, SystemColors.ControlText,
+                              TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+      }
+      int left = b.X + 4 + row.Level * 16 - view.HorizontalScrollingOffset;
+      Rectangle text = new Rectangle(left, b.Y, Math.Max(0, right - left), b.Height);
+      bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+      Color fore = selected ? e.InheritedRowStyle.SelectionForeColor
+        : style.ForeColor.IsEmpty ? e.InheritedRowStyle.ForeColor : style.ForeColor;
+      TextRenderer.DrawText(e.Graphics, row.RowTextCell.Text, style.Font ?? new Font(view.Font, FontStyle.Bold), text, fore,
+                            TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+    }
+
     private Image ImageOf(iGCell cell)
     {
       if (cell == null || imageList == null || cell.ImageIndex < 0 || cell.ImageIndex >= imageList.Images.Count)
@@ -1099,6 +1297,12 @@ namespace TenTec.Windows.iGridLib
     {
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
+      if (Rows[e.RowIndex].Type != iGRowType.Normal)
+      {
+        e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+        e.Handled = true;
+        return;
+      }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
       Image image = ImageOf(cell);
       bool ellipsis = cell != null && (TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0;
@@ -1164,7 +1368,15 @@ namespace TenTec.Windows.iGridLib
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
       Rectangle bounds = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-      if ((TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0 && e.X >= bounds.Width - EllipsisWidth)
+      bool ellipsis;
+      if (cell.Row.Type != iGRowType.Normal)
+      {
+        Rectangle rowBounds = view.GetRowDisplayRectangle(e.RowIndex, false);
+        ellipsis = HasGroupEllipsis(cell.Row) && bounds.X + e.X >= rowBounds.Right - EllipsisWidth;
+      }
+      else
+        ellipsis = (TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0 && e.X >= bounds.Width - EllipsisWidth;
+      if (ellipsis)
       {
         if (CellEllipsisButtonClick != null)
           CellEllipsisButtonClick(this, new iGEllipsisButtonClickEventArgs(e.RowIndex, e.ColumnIndex));
