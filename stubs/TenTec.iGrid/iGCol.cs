@@ -63,8 +63,9 @@ namespace TenTec.Windows.iGridLib
       AllowMoving = pattern.AllowMoving;
       AllowGrouping = pattern.AllowGrouping;
       SortType = pattern.SortType;
-      cellStyle = pattern.CellStyle;
-      ColHdrStyle = pattern.ColHdrStyle;
+      // Each column gets its own copies, so that setting one column's style leaves the others.
+      cellStyle = pattern.CellStyle.Clone();
+      ColHdrStyle = pattern.ColHdrStyle.Clone();
       Tag = pattern.Tag;
     }
 

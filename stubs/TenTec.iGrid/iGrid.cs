@@ -119,7 +119,6 @@ namespace TenTec.Windows.iGridLib
       view.CellValuePushed += view_CellValuePushed;
       view.CellFormatting += view_CellFormatting;
       view.CellPainting += view_CellPainting;
-      view.RowPostPaint += view_RowPostPaint;
       view.CellBeginEdit += view_CellBeginEdit;
       view.CellMouseDown += view_CellMouseDown;
       view.CellMouseClick += view_CellMouseClick;
@@ -763,7 +762,11 @@ namespace TenTec.Windows.iGridLib
       if (!ViewInStep())
         return;
       syncing = true;
-      try { view.Rows.RemoveAt(index); }
+      try
+      {
+        LeaveCurrentRow(index);
+        view.Rows.RemoveAt(index);
+      }
       finally { syncing = false; }
       view_SelectionChanged(view, EventArgs.Empty);
     }
@@ -773,7 +776,11 @@ namespace TenTec.Windows.iGridLib
       if (!ViewInStep())
         return;
       syncing = true;
-      try { view.Rows.Clear(); }
+      try
+      {
+        LeaveCurrentRow(0);
+        view.Rows.Clear();
+      }
       finally { syncing = false; }
       OnSelectionChanged(EventArgs.Empty);
     }
@@ -951,6 +958,15 @@ namespace TenTec.Windows.iGridLib
         RebuildView();
     }
 
+    /// <summary>Drops the view's current cell before rows from the given one on go away.</summary>
+    private void LeaveCurrentRow(int firstRemoved)
+    {
+      if (view.IsCurrentCellInEditMode)
+        view.CancelEdit();
+      if (view.CurrentCell != null && view.CurrentCell.RowIndex >= firstRemoved)
+        view.CurrentCell = null;
+    }
+
     /// <summary>Makes the view's columns and rows anew from the model.</summary>
     private void RebuildView()
     {
@@ -958,6 +974,7 @@ namespace TenTec.Windows.iGridLib
       try
       {
         int firstRow = view.RowCount > 0 ? view.FirstDisplayedScrollingRowIndex : -1;
+        LeaveCurrentRow(0);
         view.Rows.Clear();
         if (view.ColumnCount != Cols.Count || HasColTypeChange())
         {
@@ -1259,30 +1276,51 @@ namespace TenTec.Windows.iGridLib
       return (GroupStyle(row).TypeFlags & iGCellTypeFlags.HasEllipsisButton) != 0;
     }
 
-    /// <summary>A group row shows its RowTextCell across the whole row, indented by its level.</summary>
-    private void view_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+    /// <summary>The left and right edge of a row's cells in the view, and where its ellipsis button starts.</summary>
+    private void GroupRowEdges(out int left, out int right)
     {
-      if (e.RowIndex >= Rows.Count || Rows[e.RowIndex].Type == iGRowType.Normal)
-        return;
-      iGRow row = Rows[e.RowIndex];
+      left = (view.RowHeadersVisible ? view.RowHeadersWidth : 0) - view.HorizontalScrollingOffset;
+      right = left;
+      foreach (DataGridViewColumn column in view.Columns)
+        if (column.Visible)
+          right += column.Width;
+      right = Math.Min(right, view.ClientSize.Width);
+    }
+
+    /// <summary>
+    /// Paints one cell's part of a group row: the row shows its RowTextCell across all its cells,
+    /// indented by its level, with an ellipsis button at its right end where its style has one.
+    /// </summary>
+    private void PaintGroupCell(DataGridViewCellPaintingEventArgs e, iGRow row)
+    {
+      bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+      using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+        e.Graphics.FillRectangle(back, e.CellBounds);
       iGCellStyle style = GroupStyle(row);
-      Rectangle b = e.RowBounds;
-      int right = Math.Min(b.Right, view.DisplayRectangle.Right);
+      int left, right;
+      GroupRowEdges(out left, out right);
+      Rectangle b = e.CellBounds;
+      // Each cell draws the whole text at the row's position (no clip: the view's graphics do not
+      // keep one here); the next cell's background covers what runs over, and draws it again.
       if (HasGroupEllipsis(row))
       {
         right -= EllipsisWidth;
-        Rectangle button = new Rectangle(right, b.Y + 1, EllipsisWidth - 1, b.Height - 3);
-        ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
-        TextRenderer.DrawText(e.Graphics, "...", view.Font, button, SystemColors.ControlText,
-                              TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        if (b.X <= right && b.Right > right)
+        {
+          Rectangle button = new Rectangle(right, b.Y + 1, EllipsisWidth - 1, b.Height - 3);
+          ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
+          TextRenderer.DrawText(e.Graphics, "...", view.Font, button, SystemColors.ControlText,
+                                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
       }
-      int left = b.X + 4 + row.Level * 16 - view.HorizontalScrollingOffset;
-      Rectangle text = new Rectangle(left, b.Y, Math.Max(0, right - left), b.Height);
-      bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-      Color fore = selected ? e.InheritedRowStyle.SelectionForeColor
-        : style.ForeColor.IsEmpty ? e.InheritedRowStyle.ForeColor : style.ForeColor;
-      TextRenderer.DrawText(e.Graphics, row.RowTextCell.Text, style.Font ?? new Font(view.Font, FontStyle.Bold), text, fore,
-                            TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+      int x = left + 4 + row.Level * 16;
+      Rectangle text = new Rectangle(x, b.Y, Math.Max(0, Math.Min(right, b.Right) - x), b.Height);
+      Color fore = selected ? e.CellStyle.SelectionForeColor
+        : style.ForeColor.IsEmpty ? e.CellStyle.ForeColor : style.ForeColor;
+      using (Font bold = new Font(view.Font, FontStyle.Bold))
+        TextRenderer.DrawText(e.Graphics, row.RowTextCell.Text, style.Font ?? bold, text, fore,
+                              TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+      e.Handled = true;
     }
 
     private Image ImageOf(iGCell cell)
@@ -1299,8 +1337,7 @@ namespace TenTec.Windows.iGridLib
         return;
       if (Rows[e.RowIndex].Type != iGRowType.Normal)
       {
-        e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
-        e.Handled = true;
+        PaintGroupCell(e, Rows[e.RowIndex]);
         return;
       }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
@@ -1371,8 +1408,9 @@ namespace TenTec.Windows.iGridLib
       bool ellipsis;
       if (cell.Row.Type != iGRowType.Normal)
       {
-        Rectangle rowBounds = view.GetRowDisplayRectangle(e.RowIndex, false);
-        ellipsis = HasGroupEllipsis(cell.Row) && bounds.X + e.X >= rowBounds.Right - EllipsisWidth;
+        int left, right;
+        GroupRowEdges(out left, out right);
+        ellipsis = HasGroupEllipsis(cell.Row) && bounds.X + e.X >= right - EllipsisWidth;
       }
       else
         ellipsis = (TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0 && e.X >= bounds.Width - EllipsisWidth;
@@ -1424,13 +1462,19 @@ namespace TenTec.Windows.iGridLib
     {
       if (syncing || viewDirty)
         return;
+      bool changed = !rowMode;
       for (int r = 0; r < Rows.Count && r < view.RowCount; r++)
-        Rows[r].selected = rowMode && (view.Rows.GetRowState(r) & DataGridViewElementStates.Selected) != 0;
+      {
+        bool selected = rowMode && (view.Rows.GetRowState(r) & DataGridViewElementStates.Selected) != 0;
+        changed |= selected != Rows[r].selected;
+        Rows[r].selected = selected;
+      }
       if (!rowMode)
         foreach (DataGridViewCell vc in view.SelectedCells)
           if (vc.RowIndex < Rows.Count)
             Rows[vc.RowIndex].selected = true;
-      OnSelectionChanged(EventArgs.Empty);
+      if (changed)
+        OnSelectionChanged(EventArgs.Empty);
     }
 
     private void view_CurrentCellChanged(object sender, EventArgs e)
