@@ -35,7 +35,7 @@ namespace TenTec.Windows.iGridLib
 
     public iGRow Row { get { return row; } }
     public iGCol Col { get { return col; } }
-    public int RowIndex { get { return row.Index; } }
+    internal int RowIndex { get { return row.Index; } }
     public int ColIndex { get { return col == null ? -1 : col.Index; } }
 
     public object Value
@@ -118,12 +118,6 @@ namespace TenTec.Windows.iGridLib
       set { font = value; Changed(); }
     }
 
-    /// <summary>Number of columns the cell covers (held; the view draws each cell on its own).</summary>
-    public int SpanCols { get; set; }
-
-    /// <summary>Number of rows the cell covers (held; the view draws each cell on its own).</summary>
-    public int SpanRows { get; set; }
-
     /// <summary>The cell's own style; settings left unset fall back to the row's and column's.</summary>
     public iGCellStyle Style
     {
@@ -162,11 +156,6 @@ namespace TenTec.Windows.iGridLib
     public iGCell this[int rowIndex, int colIndex]
     {
       get { return grid.Rows[rowIndex].Cells[colIndex]; }
-    }
-
-    public iGCell this[int rowIndex, string colKey]
-    {
-      get { return grid.Rows[rowIndex].Cells[colKey]; }
     }
   }
 

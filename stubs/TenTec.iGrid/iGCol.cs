@@ -23,10 +23,10 @@ namespace TenTec.Windows.iGridLib
     }
 
     public string Key { get; set; }
-    public object Text { get; set; }
-    public int Width { get; set; }
+    internal object Text { get; set; }
+    internal int Width { get; set; }
     public int MinWidth { get; set; }
-    public bool Visible { get; set; }
+    internal bool Visible { get; set; }
     public bool AllowSizing { get; set; }
     public bool AllowMoving { get; set; }
     public bool AllowGrouping { get; set; }
@@ -34,10 +34,10 @@ namespace TenTec.Windows.iGridLib
     /// <summary>Whether the column's cells take part in a selection (held only).</summary>
     public bool IncludeInSelect { get; set; }
 
-    public iGSortType SortType { get; set; }
+    internal iGSortType SortType { get; set; }
     public iGCellStyle CellStyle { get; set; }
     public iGColHdrStyle ColHdrStyle { get; set; }
-    public object Tag { get; set; }
+    internal object Tag { get; set; }
   }
 
   /// <summary>One column of the grid.</summary>
@@ -61,7 +61,6 @@ namespace TenTec.Windows.iGridLib
       visible = pattern.Visible;
       AllowSizing = pattern.AllowSizing;
       AllowMoving = pattern.AllowMoving;
-      AllowGrouping = pattern.AllowGrouping;
       SortType = pattern.SortType;
       // Each column gets its own copies, so that setting one column's style leaves the others.
       cellStyle = pattern.CellStyle.Clone();
@@ -69,7 +68,7 @@ namespace TenTec.Windows.iGridLib
       Tag = pattern.Tag;
     }
 
-    public iGrid Grid { get { return grid; } }
+    internal iGrid Grid { get { return grid; } }
 
     /// <summary>Position in the grid's Cols collection.</summary>
     public int Index { get { return grid.Cols.IndexOf(this); } }
@@ -123,9 +122,8 @@ namespace TenTec.Windows.iGridLib
       width = Math.Max(value, minWidth);
     }
 
-    public bool AllowSizing { get; set; }
+    internal bool AllowSizing { get; set; }
     public bool AllowMoving { get; set; }
-    public bool AllowGrouping { get; set; }
     public iGSortType SortType { get; set; }
 
     public iGCellStyle CellStyle
@@ -153,8 +151,6 @@ namespace TenTec.Windows.iGridLib
     {
       this.col = col;
     }
-
-    public int Count { get { return col.Grid.Rows.Count; } }
 
     public iGCell this[int rowIndex]
     {
@@ -251,11 +247,6 @@ namespace TenTec.Windows.iGridLib
     {
       cols.Clear();
       grid.OnColsCleared();
-    }
-
-    public void RemoveAt(int index)
-    {
-      RemoveRange(index, 1);
     }
 
     public void RemoveRange(int index, int count)

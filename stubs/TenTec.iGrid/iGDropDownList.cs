@@ -8,17 +8,14 @@ namespace TenTec.Windows.iGridLib
   /// <summary>One entry of a drop-down list: the value a cell takes and the text shown for it.</summary>
   public class iGDropDownListItem
   {
-    public iGDropDownListItem() { }
-
-    public iGDropDownListItem(object value, string text)
+    internal iGDropDownListItem(object value, string text)
     {
       Value = value;
       Text = text;
     }
 
     public object Value { get; set; }
-    public string Text { get; set; }
-    public object Tag { get; set; }
+    internal string Text { get; set; }
 
     public override string ToString()
     {
@@ -31,7 +28,7 @@ namespace TenTec.Windows.iGridLib
   {
     private readonly List<iGDropDownListItem> items = new List<iGDropDownListItem>();
 
-    public int Count { get { return items.Count; } }
+    internal iGDropDownListItemCollection() { }
 
     public iGDropDownListItem this[int index] { get { return items[index]; } }
 
@@ -46,11 +43,6 @@ namespace TenTec.Windows.iGridLib
       iGDropDownListItem item = value as iGDropDownListItem ?? new iGDropDownListItem(value, text);
       items.Add(item);
       return item;
-    }
-
-    public void Clear()
-    {
-      items.Clear();
     }
 
     /// <summary>The entry whose value equals the given value, or null.</summary>

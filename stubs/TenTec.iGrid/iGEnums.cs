@@ -53,7 +53,7 @@ namespace TenTec.Windows.iGridLib
     SizingCol = 16, TextChanged = 32
   }
 
-  public enum iGControlPaintAppearance { StandardCustom, Flat, StyleFlat, Flat3D }
+  public enum iGControlPaintAppearance { StandardCustom, StyleFlat, Flat3D }
 
   public enum iGEditResult { Proceed, Cancel }
 

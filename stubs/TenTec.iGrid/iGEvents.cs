@@ -8,16 +8,14 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A click on a body cell.</summary>
   public class iGCellClickEventArgs : EventArgs
   {
-    public iGCellClickEventArgs(int rowIndex, int colIndex, MouseButtons button)
+    internal iGCellClickEventArgs(int rowIndex, int colIndex)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
-      Button = button;
     }
 
     public int RowIndex { get; private set; }
     public int ColIndex { get; private set; }
-    public MouseButtons Button { get; private set; }
   }
 
   public delegate void iGCellClickEventHandler(object sender, iGCellClickEventArgs e);
@@ -25,16 +23,10 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A double click on a body cell.</summary>
   public class iGCellDoubleClickEventArgs : EventArgs
   {
-    public iGCellDoubleClickEventArgs(int rowIndex, int colIndex, MouseButtons button)
+    internal iGCellDoubleClickEventArgs()
     {
-      RowIndex = rowIndex;
-      ColIndex = colIndex;
-      Button = button;
     }
 
-    public int RowIndex { get; private set; }
-    public int ColIndex { get; private set; }
-    public MouseButtons Button { get; private set; }
   }
 
   public delegate void iGCellDoubleClickEventHandler(object sender, iGCellDoubleClickEventArgs e);
@@ -42,7 +34,7 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A mouse button pressed on a body cell.</summary>
   public class iGCellMouseDownEventArgs : EventArgs
   {
-    public iGCellMouseDownEventArgs(int rowIndex, int colIndex, MouseButtons button)
+    internal iGCellMouseDownEventArgs(int rowIndex, int colIndex, MouseButtons button)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
@@ -59,7 +51,7 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The mouse entering or leaving a body cell.</summary>
   public class iGCellMouseEnterLeaveEventArgs : EventArgs
   {
-    public iGCellMouseEnterLeaveEventArgs(int rowIndex, int colIndex)
+    internal iGCellMouseEnterLeaveEventArgs(int rowIndex, int colIndex)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
@@ -74,35 +66,29 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A click on a column header; DoDefault false stops the sort.</summary>
   public class iGColHdrClickEventArgs : EventArgs
   {
-    public iGColHdrClickEventArgs(int rowIndex, int colIndex, MouseButtons button)
+    internal iGColHdrClickEventArgs(int colIndex)
     {
-      RowIndex = rowIndex;
       ColIndex = colIndex;
-      Button = button;
       DoDefault = true;
     }
 
-    public int RowIndex { get; private set; }
     public int ColIndex { get; private set; }
-    public MouseButtons Button { get; private set; }
     public bool DoDefault { get; set; }
   }
 
   public delegate void iGColHdrClickEventHandler(object sender, iGColHdrClickEventArgs e);
 
-  /// <summary>A mouse button pressed on a column header; DoDefault false stops the header's own handling.</summary>
+  /// <summary>A mouse button pressed on a column header (RowIndex is the header row); DoDefault false stops the header's own handling.</summary>
   public class iGColHdrMouseDownEventArgs : EventArgs
   {
-    public iGColHdrMouseDownEventArgs(int rowIndex, int colIndex, MouseButtons button)
+    internal iGColHdrMouseDownEventArgs(int rowIndex, MouseButtons button)
     {
       RowIndex = rowIndex;
-      ColIndex = colIndex;
       Button = button;
       DoDefault = true;
     }
 
     public int RowIndex { get; private set; }
-    public int ColIndex { get; private set; }
     public MouseButtons Button { get; private set; }
     public bool DoDefault { get; set; }
   }
@@ -112,15 +98,11 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A cell about to be edited; DoDefault false keeps it from editing.</summary>
   public class iGRequestEditEventArgs : EventArgs
   {
-    public iGRequestEditEventArgs(int rowIndex, int colIndex)
+    internal iGRequestEditEventArgs()
     {
-      RowIndex = rowIndex;
-      ColIndex = colIndex;
       DoDefault = true;
     }
 
-    public int RowIndex { get; private set; }
-    public int ColIndex { get; private set; }
     public bool DoDefault { get; set; }
   }
 
@@ -129,7 +111,7 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A click on a cell's ellipsis button.</summary>
   public class iGEllipsisButtonClickEventArgs : EventArgs
   {
-    public iGEllipsisButtonClickEventArgs(int rowIndex, int colIndex)
+    internal iGEllipsisButtonClickEventArgs(int rowIndex, int colIndex)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
@@ -144,7 +126,7 @@ namespace TenTec.Windows.iGridLib
   /// <summary>A cell whose edited value has been stored.</summary>
   public class iGAfterCommitEditEventArgs : EventArgs
   {
-    public iGAfterCommitEditEventArgs(int rowIndex, int colIndex)
+    internal iGAfterCommitEditEventArgs(int rowIndex, int colIndex)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
@@ -156,33 +138,10 @@ namespace TenTec.Windows.iGridLib
 
   public delegate void iGAfterCommitEditEventHandler(object sender, iGAfterCommitEditEventArgs e);
 
-  /// <summary>An edited value about to be stored; Result Cancel keeps the old value.</summary>
-  public class iGBeforeCommitEditEventArgs : EventArgs
-  {
-    public iGBeforeCommitEditEventArgs(int rowIndex, int colIndex, object newValue, Exception exception)
-    {
-      RowIndex = rowIndex;
-      ColIndex = colIndex;
-      NewValue = newValue;
-      Exception = exception;
-      Result = iGEditResult.Proceed;
-    }
-
-    public int RowIndex { get; private set; }
-    public int ColIndex { get; private set; }
-    public object NewValue { get; set; }
-
-    /// <summary>Why the edited text did not convert to the cell's value type, else null.</summary>
-    public Exception Exception { get; private set; }
-    public iGEditResult Result { get; set; }
-  }
-
-  public delegate void iGBeforeCommitEditEventHandler(object sender, iGBeforeCommitEditEventArgs e);
-
   /// <summary>Asks for the text a cell shows in place of its value's text.</summary>
   public class iGCellDynamicContentsEventArgs : EventArgs
   {
-    public iGCellDynamicContentsEventArgs(int rowIndex, int colIndex, string text)
+    internal iGCellDynamicContentsEventArgs(int rowIndex, int colIndex, string text)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
@@ -199,10 +158,11 @@ namespace TenTec.Windows.iGridLib
   /// <summary>Asks for the tooltip of a body cell; an empty text shows none.</summary>
   public class iGRequestCellToolTipTextEventArgs : EventArgs
   {
-    public iGRequestCellToolTipTextEventArgs(int rowIndex, int colIndex)
+    internal iGRequestCellToolTipTextEventArgs(int rowIndex, int colIndex, string text)
     {
       RowIndex = rowIndex;
       ColIndex = colIndex;
+      Text = text;
     }
 
     public int RowIndex { get; private set; }
@@ -215,18 +175,41 @@ namespace TenTec.Windows.iGridLib
   /// <summary>Asks for the tooltip of a column header.</summary>
   public class iGRequestColHdrToolTipTextEventArgs : EventArgs
   {
-    public iGRequestColHdrToolTipTextEventArgs(int rowIndex, int colIndex)
+    internal iGRequestColHdrToolTipTextEventArgs(int colIndex, string text)
     {
-      RowIndex = rowIndex;
       ColIndex = colIndex;
+      Text = text;
     }
 
-    public int RowIndex { get; private set; }
     public int ColIndex { get; private set; }
     public string Text { get; set; }
   }
 
   public delegate void iGRequestColHdrToolTipTextEventHandler(object sender, iGRequestColHdrToolTipTextEventArgs e);
+
+  /// <summary>An edited value about to be stored; Result Cancel keeps the old value.</summary>
+  public class iGBeforeCommitEditEventArgs : EventArgs
+  {
+    internal iGBeforeCommitEditEventArgs(int rowIndex, int colIndex, object newValue, Exception exception)
+    {
+      RowIndex = rowIndex;
+      ColIndex = colIndex;
+      NewValue = newValue;
+      Exception = exception;
+      Result = iGEditResult.Proceed;
+    }
+
+    public int RowIndex { get; private set; }
+    public int ColIndex { get; private set; }
+    public object NewValue { get; set; }
+
+    /// <summary>Why the edited text did not convert to the cell's value type, else null.</summary>
+    public Exception Exception { get; private set; }
+
+    public iGEditResult Result { get; set; }
+  }
+
+  public delegate void iGBeforeCommitEditEventHandler(object sender, iGBeforeCommitEditEventArgs e);
 
   /// <summary>
   /// Compares two cells of a column whose SortType is Custom. Result is negative, zero or positive
@@ -234,7 +217,7 @@ namespace TenTec.Windows.iGridLib
   /// </summary>
   public class iGCustomSortEventArgs : EventArgs
   {
-    public iGCustomSortEventArgs(int colIndex, int rowIndex1, object value1, int rowIndex2, object value2)
+    internal iGCustomSortEventArgs(int colIndex, int rowIndex1, object value1, int rowIndex2, object value2)
     {
       ColIndex = colIndex;
       RowIndex1 = rowIndex1;

@@ -34,7 +34,7 @@ namespace TenTec.Windows.iGridLib
 
     public int Count { get { return rows.Count; } }
 
-    public iGHdrRow this[int index] { get { return rows[index]; } }
+    internal iGHdrRow this[int index] { get { return rows[index]; } }
 
     public iGHdrRow Add()
     {
@@ -64,10 +64,6 @@ namespace TenTec.Windows.iGridLib
       this.col = col;
       SortInfoVisible = iGBool.True;
     }
-
-    public int RowIndex { get { return rowIndex; } }
-    public int ColIndex { get { return col.Index; } }
-    public iGCol Col { get { return col; } }
 
     public object Value
     {
@@ -129,7 +125,6 @@ namespace TenTec.Windows.iGridLib
   {
     private readonly iGrid grid;
     private int height = 20;
-    private bool visible = true;
 
     internal iGHeader(iGrid grid)
     {
@@ -155,15 +150,8 @@ namespace TenTec.Windows.iGridLib
       set { height = value; grid.OnHeaderChanged(); }
     }
 
-    public bool Visible
-    {
-      get { return visible; }
-      set { visible = value; grid.OnHeaderChanged(); }
-    }
-
     public iGAutoHeightEvents AutoHeightEvents { get; set; }
     public iGControlPaintAppearance Appearance { get; set; }
-    public iGBorderStyle BorderStyle { get; set; }
     public Color BackColor { get; set; }
     public iGPenStyle HGridLinesStyle { get; set; }
     public iGPenStyle VGridLinesStyle { get; set; }

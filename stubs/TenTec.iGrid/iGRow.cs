@@ -13,16 +13,12 @@ namespace TenTec.Windows.iGridLib
     {
       Height = 19;
       NormalCellHeight = 19;
-      Visible = true;
       Type = iGRowType.Normal;
     }
 
     public int Height { get; set; }
     public int NormalCellHeight { get; set; }
-    public bool Visible { get; set; }
-    public iGRowType Type { get; set; }
-    public int Level { get; set; }
-    public object Tag { get; set; }
+    internal iGRowType Type { get; set; }
   }
 
   /// <summary>One row of the grid; it holds one cell per column.</summary>
@@ -31,7 +27,6 @@ namespace TenTec.Windows.iGridLib
     private readonly iGrid grid;
     internal readonly List<iGCell> cells = new List<iGCell>();
     internal bool selected;
-    private bool visible;
     private int height;
     private iGCellStyle cellStyle;
     private iGCell rowTextCell;
@@ -39,20 +34,16 @@ namespace TenTec.Windows.iGridLib
     internal iGRow(iGrid grid, iGRowPattern pattern)
     {
       this.grid = grid;
-      visible = pattern.Visible;
       height = pattern.Height;
       Type = pattern.Type;
-      Level = pattern.Level;
-      Tag = pattern.Tag;
       Cells = new iGRowCellCollection(this);
     }
 
-    public iGrid Grid { get { return grid; } }
+    internal iGrid Grid { get { return grid; } }
 
     /// <summary>Position in the grid's Rows collection.</summary>
     public int Index { get { return grid.Rows.IndexOf(this); } }
 
-    public string Key { get; set; }
     public object Tag { get; set; }
     public iGRowType Type { get; set; }
     public int Level { get; set; }
@@ -73,13 +64,7 @@ namespace TenTec.Windows.iGridLib
       }
     }
 
-    public bool Visible
-    {
-      get { return visible; }
-      set { visible = value; grid.OnRowStateChanged(this, false); }
-    }
-
-    public int Height
+    internal int Height
     {
       get { return height; }
       set { height = value; grid.OnRowStateChanged(this, false); }
@@ -210,17 +195,6 @@ namespace TenTec.Windows.iGridLib
     }
 
     public iGRow this[int index] { get { return rows[index]; } }
-
-    public iGRow this[string key]
-    {
-      get
-      {
-        foreach (iGRow row in rows)
-          if (row.Key == key)
-            return row;
-        throw new ArgumentException("no row with key " + key);
-      }
-    }
 
     internal int IndexOf(iGRow row)
     {

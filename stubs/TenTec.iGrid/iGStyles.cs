@@ -55,7 +55,6 @@ namespace TenTec.Windows.iGridLib
   public class iGCellStyle : iGStyleBase
   {
     internal iGBool? readOnly;
-    internal iGBool? enabled;
     internal iGCellType? type;
     internal iGCellTypeFlags? typeFlags;
     internal string formatString;
@@ -70,11 +69,6 @@ namespace TenTec.Windows.iGridLib
     {
       get { return readOnly ?? iGBool.False; }
       set { readOnly = value; }
-    }
-    public iGBool Enabled
-    {
-      get { return enabled ?? iGBool.True; }
-      set { enabled = value; }
     }
     public iGCellType Type
     {
@@ -119,7 +113,7 @@ namespace TenTec.Windows.iGridLib
       set { sortInfoVisible = value; }
     }
 
-    public iGColHdrStyle Clone()
+    internal iGColHdrStyle Clone()
     {
       return (iGColHdrStyle)MemberwiseClone();
     }
@@ -144,13 +138,13 @@ namespace TenTec.Windows.iGridLib
 
     public Color Color { get; set; }
     public int Width { get; set; }
-    public DashStyle DashStyle { get; set; }
+    internal DashStyle DashStyle { get; set; }
   }
 
   /// <summary>The grid's lines: one pen style per kind of line, and how far they extend.</summary>
   public class iGGridLines
   {
-    public iGGridLines()
+    internal iGGridLines()
     {
       GroupRows = new iGPenStyle();
       Horizontal = new iGPenStyle();

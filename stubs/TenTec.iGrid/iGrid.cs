@@ -13,7 +13,7 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The cell style of the text column of group rows.</summary>
   public class iGRowTextCol
   {
-    public iGRowTextCol()
+    internal iGRowTextCol()
     {
       CellStyle = new iGCellStyle();
     }
@@ -24,14 +24,12 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The tree lines drawn for grouped rows.</summary>
   public class iGTreeLines
   {
-    public iGTreeLines()
+    internal iGTreeLines()
     {
       Color = SystemColors.WindowText;
-      Visible = true;
     }
 
     public Color Color { get; set; }
-    public bool Visible { get; set; }
   }
 
   /// <summary>The grid's horizontal scroll bar.</summary>
@@ -55,8 +53,9 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The footer area under the rows.</summary>
   public class iGFooter
   {
+    internal iGFooter() { }
+
     public int Height { get; set; }
-    public bool Visible { get; set; }
   }
 
   /// <summary>A grid of rows and columns of typed cells, with sorting, selection and editing.</summary>
@@ -281,57 +280,6 @@ namespace TenTec.Windows.iGridLib
     #endregion
 
     #region Current cell and selection
-
-    public iGRow CurRow
-    {
-      get
-      {
-        DataGridViewCell cur = view.CurrentCell;
-        return cur == null || cur.RowIndex >= Rows.Count ? null : Rows[cur.RowIndex];
-      }
-      set
-      {
-        if (value == null)
-          view.CurrentCell = null;
-        else
-          SetCurrent(value.Index, FirstVisibleColIndex());
-      }
-    }
-
-    public iGCell CurCell
-    {
-      get
-      {
-        DataGridViewCell cur = view.CurrentCell;
-        if (cur == null || cur.RowIndex >= Rows.Count || cur.ColumnIndex >= Cols.Count)
-          return null;
-        return Rows[cur.RowIndex].Cells[cur.ColumnIndex];
-      }
-      set
-      {
-        if (value == null)
-          view.CurrentCell = null;
-        else
-          SetCurrent(value.RowIndex, value.ColIndex);
-      }
-    }
-
-    private void SetCurrent(int rowIndex, int colIndex)
-    {
-      EnsureView();
-      if (rowIndex >= 0 && colIndex >= 0 && rowIndex < view.RowCount && colIndex < view.ColumnCount
-          && view.Rows[rowIndex].Visible && view.Columns[colIndex].Visible)
-        view.CurrentCell = view[colIndex, rowIndex];
-    }
-
-    private int FirstVisibleColIndex()
-    {
-      int best = -1;
-      foreach (iGCol col in Cols)
-        if (col.Visible && (best < 0 || col.Order < Cols[best].Order))
-          best = col.Index;
-      return best;
-    }
 
     internal void ClearSelection(bool raise)
     {
@@ -665,7 +613,7 @@ namespace TenTec.Windows.iGridLib
         CellClick(this, e);
     }
 
-    protected virtual void OnSelectionChanged(EventArgs e)
+    private void OnSelectionChanged(EventArgs e)
     {
       if (SelectionChanged != null)
         SelectionChanged(this, e);
@@ -735,7 +683,6 @@ namespace TenTec.Windows.iGridLib
 
     internal void OnHeaderChanged()
     {
-      view.ColumnHeadersVisible = Header.Visible;
       if (Header.Height > 0)
         view.ColumnHeadersHeight = Header.Height;
     }
@@ -991,13 +938,15 @@ namespace TenTec.Windows.iGridLib
           ApplyCol(Cols[c], view.Columns[c]);
         ApplyColOrder();
         OnHeaderChanged();
+        if (!GridLines.Horizontal.Color.IsEmpty)
+          view.GridColor = GridLines.Horizontal.Color;
         if (Cols.Count > 0 && Rows.Count > 0)
         {
           view.RowTemplate.Height = Math.Max(DefaultRow.Height, 2);
           view.RowCount = Rows.Count;
           for (int r = 0; r < Rows.Count; r++)
             ApplyRow(r);
-          if (firstRow >= 0 && firstRow < view.RowCount && view.Rows[firstRow].Visible)
+          if (firstRow >= 0 && firstRow < view.RowCount)
             view.FirstDisplayedScrollingRowIndex = firstRow;
         }
         viewDirty = false;
@@ -1036,18 +985,11 @@ namespace TenTec.Windows.iGridLib
         view.Columns[byOrder[i].Index].DisplayIndex = i;
     }
 
-    /// <summary>Puts one row's visibility, height, selection and cell kinds into the view.</summary>
+    /// <summary>Puts one row's height, selection and cell kinds into the view.</summary>
     private void ApplyRow(int r)
     {
       iGRow row = Rows[r];
       DataGridViewElementStates state = view.Rows.GetRowState(r);
-      bool visible = (state & DataGridViewElementStates.Visible) != 0;
-      if (visible != row.Visible)
-      {
-        if (!row.Visible && view.CurrentCell != null && view.CurrentCell.RowIndex == r)
-          view.CurrentCell = null;
-        view.Rows[r].Visible = row.Visible;
-      }
       if (row.Height != view.RowTemplate.Height)
         view.Rows[r].Height = Math.Max(row.Height, 2);
       if (rowMode)
@@ -1212,7 +1154,7 @@ namespace TenTec.Windows.iGridLib
         e.Cancel = true;
         return;
       }
-      iGRequestEditEventArgs args = new iGRequestEditEventArgs(e.RowIndex, e.ColumnIndex);
+      iGRequestEditEventArgs args = new iGRequestEditEventArgs();
       if (RequestEdit != null)
         RequestEdit(this, args);
       if (!args.DoDefault)
@@ -1380,7 +1322,7 @@ namespace TenTec.Windows.iGridLib
       OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
       if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
       {
-        iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.ColumnIndex, e.Button);
+        iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.Button);
         if (ColHdrMouseDown != null)
           ColHdrMouseDown(this, args);
         hdrDoDefault = args.DoDefault;
@@ -1393,7 +1335,7 @@ namespace TenTec.Windows.iGridLib
     {
       if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
       {
-        iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(0, e.ColumnIndex, e.Button);
+        iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(e.ColumnIndex);
         if (ColHdrClick != null)
           ColHdrClick(this, args);
         if (args.DoDefault && hdrDoDefault && Header.AllowPress && e.Button == MouseButtons.Left)
@@ -1420,13 +1362,13 @@ namespace TenTec.Windows.iGridLib
           CellEllipsisButtonClick(this, new iGEllipsisButtonClickEventArgs(e.RowIndex, e.ColumnIndex));
         return;
       }
-      OnCellClick(new iGCellClickEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+      OnCellClick(new iGCellClickEventArgs(e.RowIndex, e.ColumnIndex));
     }
 
     private void view_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
     {
       if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellDoubleClick != null)
-        CellDoubleClick(this, new iGCellDoubleClickEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+        CellDoubleClick(this, new iGCellDoubleClickEventArgs());
     }
 
     private void view_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
@@ -1445,13 +1387,13 @@ namespace TenTec.Windows.iGridLib
     {
       if (IsBodyCell(e.RowIndex, e.ColumnIndex) && RequestCellToolTipText != null)
       {
-        iGRequestCellToolTipTextEventArgs args = new iGRequestCellToolTipTextEventArgs(e.RowIndex, e.ColumnIndex);
+        iGRequestCellToolTipTextEventArgs args = new iGRequestCellToolTipTextEventArgs(e.RowIndex, e.ColumnIndex, null);
         RequestCellToolTipText(this, args);
         e.ToolTipText = args.Text ?? "";
       }
       else if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count && RequestColHdrToolTipText != null)
       {
-        iGRequestColHdrToolTipTextEventArgs args = new iGRequestColHdrToolTipTextEventArgs(0, e.ColumnIndex);
+        iGRequestColHdrToolTipTextEventArgs args = new iGRequestColHdrToolTipTextEventArgs(e.ColumnIndex, null);
         RequestColHdrToolTipText(this, args);
         e.ToolTipText = args.Text ?? "";
       }
