@@ -57,7 +57,7 @@ namespace ALROREN.Database
 
         public static Icon GetStatusIcon(OdbStatusSymbol statusSymbol)
         {
-            if (statusSymbol == OdbStatusSymbol.Disabled || statusSymbol == OdbStatusSymbol.OK)
+            if (statusSymbol == OdbStatusSymbol.Undefined || statusSymbol == OdbStatusSymbol.OK)
             {
                 return null;
             }

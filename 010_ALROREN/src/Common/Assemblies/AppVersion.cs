@@ -1,4 +1,3 @@
-using ALROREN.Reflection;
 
 namespace ALROREN.Common.Assemblies
 {
