@@ -1,0 +1,258 @@
+/*
+ * Stand-in for the vendor's native BACnet stack (bacapi.dll), written for this project: the
+ * session (client/server init, hooks, callbacks) and the client services. Requests go to the
+ * stand-in devices of devices.c; each confirmed request is answered at once into the caller's
+ * result and error blocks, and its completion is called afterwards from the stack's own thread,
+ * as a network answer would arrive. The local device is on loopback, 127.0.0.1:47808.
+ */
+#include "bacstack.h"
+#include <pthread.h>
+
+typedef void *P;
+typedef int (*Hook)(P trans, P src, P dest, P info);
+typedef void (*SimpleCb)(P trans, P src, P dest, int status, P err);
+typedef void (*ReadCb)(P trans, P src, P dest, int status, P info, P contents, P err);
+typedef void (*AnyCb)(P trans, P src, P dest, int status, P result, P err);
+typedef void (*TwoCb)(P trans, P src, P dest, int status, P a, P b);          /* WPM, change list */
+typedef void (*CreateCb)(P trans, P src, P dest, int status, P oid, P err, P first);
+
+static Hook hooks[64];
+static void *net_hooks[8], *read_cb, *write_cb, *release_cb;
+static const u8 local_mac[6] = { 127, 0, 0, 1, 0xBA, 0xC0 };
+
+/* ---------------- the stack's thread: completions and unconfirmed answers ---------------- */
+typedef struct Job { int kind; void *fn; P trans; int status; P a, b, c; u8 src[SZ_ADDR], dest[SZ_ADDR], info[16]; struct Job *next; } Job;
+enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK };
+static Job *qhead, *qtail;
+static pthread_mutex_t qlock = PTHREAD_MUTEX_INITIALIZER;
+static pthread_cond_t qcond = PTHREAD_COND_INITIALIZER;
+static pthread_t worker; static int worker_up;
+
+static void *run_jobs(void *unused)
+{
+    (void)unused;
+    for (;;) {
+        pthread_mutex_lock(&qlock);
+        while (!qhead) pthread_cond_wait(&qcond, &qlock);
+        Job *j = qhead; qhead = j->next; if (!qhead) qtail = NULL;
+        pthread_mutex_unlock(&qlock);
+        switch (j->kind) {
+        case J_SIMPLE: ((SimpleCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a); break;
+        case J_READ: ((ReadCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b, j->c); break;
+        case J_ANY: ((AnyCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b); break;
+        case J_TWO: ((TwoCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b); break;
+        case J_CREATE: ((CreateCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b, j->c); break;
+        case J_HOOK: { Hook h = hooks[j->status]; if (h) h(NULL, j->src, j->dest, j->info); break; }
+        }
+        free(j);
+    }
+    return NULL;
+}
+static Job *job(int kind, void *fn, P trans, int status, Dev *from)
+{
+    Job *j = calloc(1, sizeof *j);
+    j->kind = kind; j->fn = fn; j->trans = trans; j->status = status;
+    if (from) BACnetInitAddrLocal(j->src, from->mac, 6); else BACnetInitAddrLocal(j->src, NULL, 0);
+    BACnetInitAddrLocal(j->dest, (void *)local_mac, 6);
+    return j;
+}
+static int post(Job *j)
+{
+    if (!j->fn && j->kind != J_HOOK) { free(j); return ST_OK; }
+    pthread_mutex_lock(&qlock);
+    if (!worker_up) { pthread_create(&worker, NULL, run_jobs, NULL); pthread_detach(worker); worker_up = 1; }
+    if (qtail) qtail->next = j; else qhead = j;
+    qtail = j;
+    pthread_cond_signal(&qcond);
+    pthread_mutex_unlock(&qlock);
+    return ST_OK;
+}
+/* the device a request goes to; NULL (no answer: time-out) when none or its communication is off */
+static Dev *target(P dest)
+{
+    if (!dest) return NULL;
+    Dev *d = dev_by_mac(dest, *AT(dest, 18));
+    return (d && d->dcc == 0) ? d : NULL;
+}
+static int result(int r, P err, int ec, int code) { if (r) { BACnetInitErrorError(err, ec, code); return ST_ERROR; } return ST_OK; }
+
+/* ---------------- session ---------------- */
+static int start(P init)
+{
+    P dev = init ? rdp(init, 0) : NULL;
+    if (dev) BACnetInitAddrLocal(AT(dev, 16), (void *)local_mac, 6);   /* the template's address */
+    devices_load();
+    return ST_OK;
+}
+API int BACnetClientInit(P init, P reserved) { (void)reserved; return start(init); }
+API int BACnetServerInit(P init, P reserved) { (void)reserved; return start(init); }
+API int BACnetClose(void) { memset(hooks, 0, sizeof hooks); read_cb = write_cb = release_cb = NULL; return ST_OK; }
+API int BACnetSetHook(int type, void *fn)
+{
+    if (type >= 512 && type < 520) { net_hooks[type - 512] = fn; return ST_OK; }
+    if (type < 0 || type >= 64) return ST_FAIL;
+    hooks[type] = (Hook)fn; return ST_OK;
+}
+API int BACnetSetCallback(int type, void *cb, void *release)
+{
+    if (type == 0) { read_cb = cb; release_cb = release; } else { write_cb = cb; }
+    return ST_OK;
+}
+API void BACnetFreeStackAllocatedMemory(P p) { if (p) { h_forget(p); free(p); } }
+API int BACnetSrvcErrorCbCompletion(P t, int c, int k) { (void)t; (void)c; (void)k; return ST_OK; }
+API int BACnetSrvcAbortCbCompletion(P t, int r) { (void)t; (void)r; return ST_OK; }
+API int BACnetSrvcRejectCbCompletion(P t, int r) { (void)t; (void)r; return ST_OK; }
+API int BACnetSrvcResponseCbCompletion(P t) { (void)t; return ST_OK; }
+API int BACnetSrvcIgnoreCbCompletion(P t) { (void)t; return ST_OK; }
+API int BACnetCreateObjectErrorCbCompletion(P t, int c, int k, uint32_t f) { (void)t; (void)c; (void)k; (void)f; return ST_OK; }
+API int BACnetCreateObjectResponseCbCompletion(P t, P oid) { (void)t; (void)oid; return ST_OK; }
+API int BACnetSetDeviceAddressBindingsCacheOptions(uint32_t a, uint32_t b, uint32_t c, uint32_t d, u8 e, u8 f, u8 g, u8 h)
+{ (void)a; (void)b; (void)c; (void)d; (void)e; (void)f; (void)g; (void)h; return ST_OK; }
+API int BACnetStackControl(P msg) { (void)msg; return ST_OK; }
+static int local_dcc;
+API int BACnetGetDccValue(int inst, P out) { (void)inst; if (out) wr32(out, 0, local_dcc); return ST_OK; }
+API int BACnetSetDccValue(int inst, int v) { (void)inst; local_dcc = v; return ST_OK; }
+
+/* ---------------- unconfirmed services ---------------- */
+API int BACnetWhoIs(P src, P dest, int lo, int hi)
+{
+    (void)src;
+    int bcast = !dest || BACnetIsAddrBroadcast(dest);
+    for (Dev *d = devices; d; d = d->next) {
+        if (lo >= 0 && hi >= 0 && (d->inst < lo || d->inst > hi)) continue;
+        if (!bcast && (*AT(dest, 18) != 6 || memcmp(dest, d->mac, 6))) continue;
+        if (d->dcc == 1) continue;                                /* communication disabled */
+        Job *j = job(J_HOOK, NULL, NULL, 34 /* I-Am */, d);
+        BACnetInitAddrLocalBroadcast(j->dest);
+        BACnetInitIAmInfo(j->info, d->inst, d->maxapdu, d->seg, (int16_t)d->vendor);
+        post(j);
+    }
+    return ST_OK;
+}
+API int BACnetIam(int inst, P addr) { (void)inst; (void)addr; return ST_OK; }
+API int BACnetIAmEx(P s, P d, P info, P apdu) { (void)s; (void)d; (void)info; (void)apdu; return ST_OK; }
+API int BACnetIHaveEx(P s, P d, P info, P apdu) { (void)s; (void)d; (void)info; (void)apdu; return ST_OK; }
+API int BACnetWhoHas(P s, P d, int lo, int hi, P spec) { (void)s; (void)d; (void)lo; (void)hi; (void)spec; return ST_OK; }
+static int time_sync(P dest, P dt)
+{
+    if (!dt) return ST_FAIL;
+    for (Dev *d = devices; d; d = d->next) {                       /* received by the addressed devices */
+        if (dest && !BACnetIsAddrBroadcast(dest) && memcmp(dest, d->mac, 6)) continue;
+        Obj *o = obj_find(d, OT_DEVICE, d->inst);
+        if (!o) continue;
+        prop_set(o, 56 /* Local-Date */, DT_DATE, 1, dt, SZ_DATE);
+        prop_set(o, 57 /* Local-Time */, DT_TIME, 1, AT(dt, 11), SZ_TIME);
+    }
+    return ST_OK;
+}
+API int BACnetTimeSynchronization(P src, P dest, P dt) { (void)src; return time_sync(dest, dt); }
+API int BACnetUTCTimeSynchronization(P src, P dest, P dt) { (void)src; return time_sync(dest, dt); }
+
+/* ---------------- property access ---------------- */
+API int BACnetReadProperty(P src, P dest, P info, void *cb, P apdu, P trans, P contents, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_read(d, rd32(info, 0), rd32(info, 4), rd32(info, 8), rd32(info, 12), contents, &ec, &code), err, ec, code);
+    Job *j = job(J_READ, cb, trans, st, d); j->a = info; j->b = contents; j->c = err;
+    return post(j);
+}
+API int BACnetWriteProperty(P src, P dest, P info, void *cb, P apdu, P trans, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_write(d, rd32(info, 0), rd32(info, 4), rd32(info, 8), rd32(info, 12), rd32(info, 16), AT(info, 20), &ec, &code), err, ec, code);
+    Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
+    return post(j);
+}
+API int BACnetWritePropertyMultiple(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = d ? ST_OK : ST_TIMEOUT;
+    u8 *lists = rdp(info, 0);
+    for (int l = 0; d && st == ST_OK && l < rd32(info, 4); l++) {
+        u8 *list = lists + 16 * l, *items = rdp(list, 8);
+        for (int i = 0; st == ST_OK && i < rd32(list, 12); i++) {
+            u8 *it = items + 36 * i;
+            if (svc_write(d, rd32(list, 0), rd32(list, 4), rd32(it, 0), rd32(it, 4), rd32(it, 8), AT(it, 12), &ec, &code)) {
+                st = result(-1, err, ec, code);
+                if (first) { memcpy(first, list, 8); wr32(first, 8, rd32(it, 0)); wr32(first, 12, rd32(it, 4)); }
+            }
+        }
+    }
+    Job *j = job(J_TWO, cb, trans, st, d); j->a = err; j->b = first;
+    return post(j);
+}
+
+/* ---------------- object management, device management ---------------- */
+API int BACnetCreateObject(P src, P dest, P info, void *cb, P apdu, P trans, P oid, P err, P first)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT, inst = 0;
+    if (d) {
+        int type = rd32(info, 4), want = rd32(info, 0) == 1 ? rd32(info, 8) : -1;
+        st = result(svc_create(d, type, want, &inst, &ec, &code), err, ec, code);
+        if (st == ST_OK && oid) BACnetInitObjectID(oid, type, inst);
+        if (st != ST_OK && first) wr32(first, 0, 0);
+    }
+    Job *j = job(J_CREATE, cb, trans, st, d); j->a = oid; j->b = err; j->c = first;
+    return post(j);
+}
+API int BACnetDeleteObject(P src, P dest, P oid, void *cb, P apdu, P trans, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_delete(d, rd32(oid, 0), rd32(oid, 4), &ec, &code), err, ec, code);
+    Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
+    return post(j);
+}
+API int BACnetDeviceCommControl(P src, P dest, P info, void *cb, P apdu, P trans, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = dest ? dev_by_mac(dest, *AT(dest, 18)) : NULL;       /* heard even while disabled */
+    int ec = 0, code = 0, st = ST_TIMEOUT, len;
+    if (d) {
+        const char *pw = string_get(AT(info, 8), &len);
+        st = result(svc_dcc(d, rd32(info, 0), pw ? pw : "", pw ? len : 0, &ec, &code), err, ec, code);
+    }
+    Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
+    return post(j);
+}
+API int BACnetReinitializeDevice(P src, P dest, P info, void *cb, P apdu, P trans, P err)
+{
+    (void)src; (void)apdu; (void)info;
+    Dev *d = target(dest);
+    if (d) d->dcc = 0;                                             /* a restart enables communication */
+    Job *j = job(J_SIMPLE, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = err;
+    return post(j);
+}
+
+/* ---------------- files ---------------- */
+API int BACnetReadFile(P src, P dest, P info, void *cb, P apdu, P trans, P res, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d && rd32(info, 0) != 0) st = result(-1, err, EC_SERVICES, 10 /* invalid-file-access-method */);
+    else if (d) st = result(svc_read_file(d, rd32(info, 8), rd32(info, 12), rd32(info, 16), res, &ec, &code), err, ec, code);
+    Job *j = job(J_ANY, cb, trans, st, d); j->a = res; j->b = err;
+    return post(j);
+}
+API int BACnetWriteFile(P src, P dest, P info, void *cb, P apdu, P trans, P res, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d && rd32(info, 0) != 0) st = result(-1, err, EC_SERVICES, 10);
+    else if (d) {
+        st = result(svc_write_file(d, rd32(info, 8), rd32(info, 12), AT(info, 16), &ec, &code), err, ec, code);
+        if (st == ST_OK && res) { wr32(res, 0, 0); wr32(res, 4, rd32(info, 12)); }
+    }
+    Job *j = job(J_ANY, cb, trans, st, d); j->a = res; j->b = err;
+    return post(j);
+}
