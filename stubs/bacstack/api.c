@@ -7,6 +7,7 @@
  */
 #include "bacstack.h"
 #include <pthread.h>
+#include <time.h>
 
 typedef void *P;
 typedef int (*Hook)(P trans, P src, P dest, P info);
@@ -21,19 +22,30 @@ static void *net_hooks[8], *read_cb, *write_cb, *release_cb;
 static const u8 local_mac[6] = { 127, 0, 0, 1, 0xBA, 0xC0 };
 
 /* ---------------- the stack's thread: completions and unconfirmed answers ---------------- */
-typedef struct Job { int kind; void *fn; P trans; int status; P a, b, c; u8 src[SZ_ADDR], dest[SZ_ADDR], info[16]; struct Job *next; } Job;
-enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK };
+typedef void (*ValueCb)(int dev, P oid, int prop, int index, P contents, int status, P err, u8 polled, P user);
+typedef void (*ProgressCb)(P trans, int status, P err, P info, uint32_t found, uint32_t done, u8 finished);
+typedef struct Job {
+    int kind; void *fn; P trans; int status; P a, b, c;
+    u8 src[SZ_ADDR], dest[SZ_ADDR], info[16], contents[SZ_CONTENTS], err[12];
+    int dev, prop, index; u8 polled;
+    struct Job *next;
+} Job;
+enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS };
 static Job *qhead, *qtail;
 static pthread_mutex_t qlock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t qcond = PTHREAD_COND_INITIALIZER;
 static pthread_t worker; static int worker_up;
 
+static void poll_points(void);
 static void *run_jobs(void *unused)
 {
     (void)unused;
     for (;;) {
         pthread_mutex_lock(&qlock);
-        while (!qhead) pthread_cond_wait(&qcond, &qlock);
+        while (!qhead) {
+            struct timespec t; clock_gettime(CLOCK_REALTIME, &t); t.tv_sec += 1;
+            if (pthread_cond_timedwait(&qcond, &qlock, &t)) { pthread_mutex_unlock(&qlock); poll_points(); pthread_mutex_lock(&qlock); }
+        }
         Job *j = qhead; qhead = j->next; if (!qhead) qtail = NULL;
         pthread_mutex_unlock(&qlock);
         switch (j->kind) {
@@ -43,6 +55,8 @@ static void *run_jobs(void *unused)
         case J_TWO: ((TwoCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b); break;
         case J_CREATE: ((CreateCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b, j->c); break;
         case J_HOOK: { Hook h = hooks[j->status]; if (h) h(NULL, j->src, j->dest, j->info); break; }
+        case J_VALUE: ((ValueCb)j->fn)(j->dev, j->info, j->prop, j->index, j->contents, j->status, j->err, j->polled, j->a); break;
+        case J_PROGRESS: ((ProgressCb)j->fn)(j->trans, j->status, NULL, NULL, (uint32_t)j->dev, (uint32_t)j->dev, 1); break;
         }
         free(j);
     }
@@ -148,6 +162,91 @@ static int time_sync(P dest, P dt)
 API int BACnetTimeSynchronization(P src, P dest, P dt) { (void)src; return time_sync(dest, dt); }
 API int BACnetUTCTimeSynchronization(P src, P dest, P dt) { (void)src; return time_sync(dest, dt); }
 
+/* ---------------- data points of the advanced client ----------------
+ * A registered point is reported at once, again when a write changes it (as a COV notification
+ * would) and every poll interval when it is polled. */
+typedef struct Point { void *cust; int dev, prop, index, poll; uint32_t interval; time_t next; u8 oid[8]; P user; struct Point *next_; } Point;
+typedef struct Customer { ValueCb value; void *event; } Customer;
+static Point *points;
+static pthread_mutex_t plock = PTHREAD_MUTEX_INITIALIZER;
+static Dev *dev_by_inst(int inst) { for (Dev *d = devices; d; d = d->next) if (d->inst == inst) return d; return NULL; }
+static void report(Point *p, int polled)
+{
+    Customer *c = p->cust;
+    if (!c || !c->value) return;
+    Job *j = job(J_VALUE, (void *)c->value, NULL, ST_TIMEOUT, NULL);
+    Dev *d = dev_by_inst(p->dev);
+    int ec = 0, code = 0;
+    BACnetInitContentsToBuf(j->contents, NULL, 0);
+    if (d && d->dcc == 0) j->status = result(svc_read(d, rd32(p->oid, 0), rd32(p->oid, 4), p->prop, p->index, j->contents, &ec, &code), j->err, ec, code);
+    memcpy(j->info, p->oid, 8); j->dev = p->dev; j->prop = p->prop; j->index = p->index; j->polled = (u8)polled; j->a = p->user;
+    post(j);
+}
+static void changed(Dev *d, P info)
+{
+    pthread_mutex_lock(&plock);
+    for (Point *p = points; p; p = p->next_)
+        if (p->dev == d->inst && !memcmp(p->oid, info, 8) && p->prop == rd32(info, 8)) report(p, 0);
+    pthread_mutex_unlock(&plock);
+}
+static void poll_points(void)
+{
+    time_t now = time(NULL);
+    pthread_mutex_lock(&plock);
+    for (Point *p = points; p; p = p->next_)
+        if (p->poll && p->interval && now >= p->next) { p->next = now + p->interval; report(p, 1); }
+    pthread_mutex_unlock(&plock);
+}
+API P BACnetOpenClientCustomer(u8 onlyChanges) { (void)onlyChanges; return calloc(1, sizeof(Customer)); }
+API int BACnetCloseClientCustomer(P c)
+{
+    pthread_mutex_lock(&plock);
+    for (Point **p = &points; *p;) { if ((*p)->cust == c) { Point *x = *p; *p = x->next_; free(x); } else p = &(*p)->next_; }
+    pthread_mutex_unlock(&plock);
+    if (c) ((Customer *)c)->value = NULL;
+    return ST_OK;
+}
+API int BACnetRegisterClientDataValueCallback(P c, void *cb) { if (!c) return ST_FAIL; ((Customer *)c)->value = (ValueCb)cb; return ST_OK; }
+API int BACnetRegisterClientDataPoint(P c, int dev, P oid, int prop, int index, u8 subscribe, uint32_t resub, u8 poll,
+                                      uint32_t interval, uint32_t offset, int mode, P user)
+{
+    (void)subscribe; (void)resub; (void)offset; (void)mode;
+    if (!c || !oid) return ST_FAIL;
+    Point *p = calloc(1, sizeof *p);
+    p->cust = c; p->dev = dev; p->prop = prop; p->index = index; p->poll = poll; p->interval = interval; p->user = user;
+    p->next = time(NULL) + interval; memcpy(p->oid, oid, 8);
+    pthread_mutex_lock(&plock);
+    p->next_ = points; points = p;
+    report(p, 1);
+    pthread_mutex_unlock(&plock);
+    return ST_OK;
+}
+API int BACnetUnregisterClientDataPoint(P c, int dev, P oid, int prop, int index, u8 aligned, u8 force)
+{
+    (void)aligned; (void)force;
+    pthread_mutex_lock(&plock);
+    for (Point **p = &points; *p;) {
+        Point *x = *p;
+        if (x->cust == c && x->dev == dev && !memcmp(x->oid, oid, 8) && x->prop == prop && x->index == index) { *p = x->next_; free(x); }
+        else p = &x->next_;
+    }
+    pthread_mutex_unlock(&plock);
+    return ST_OK;
+}
+API int BACnetRegisterClientEventNotificationCallback(P c, void *cb) { if (!c) return ST_FAIL; ((Customer *)c)->event = cb; return ST_OK; }
+API int BACnetRegisterClientEventNotification(P c, int dev, int cls, P trans, P days, P from, P to, int mode, P user)
+{ (void)c; (void)dev; (void)cls; (void)trans; (void)days; (void)from; (void)to; (void)mode; (void)user; return ST_OK; }
+API int BACnetUnregisterClientEventNotification(P c, int dev, int cls) { (void)c; (void)dev; (void)cls; return ST_OK; }
+/* the devices of the network, reported as found and processed in one step */
+API int BACnetRetrieveListOfNetworkDevices(P req, void *cb, P apdu, P trans)
+{
+    (void)req; (void)apdu;
+    int n = 0; for (Dev *d = devices; d; d = d->next) n++;
+    Job *j = job(J_PROGRESS, cb, trans, ST_OK, NULL); j->dev = n;
+    return post(j);
+}
+API int BACnetCancelPendingConfirmedRequest(P trans) { (void)trans; return ST_OK; }
+
 /* ---------------- property access ---------------- */
 API int BACnetReadProperty(P src, P dest, P info, void *cb, P apdu, P trans, P contents, P err)
 {
@@ -164,6 +263,7 @@ API int BACnetWriteProperty(P src, P dest, P info, void *cb, P apdu, P trans, P 
     Dev *d = target(dest);
     int ec = 0, code = 0, st = ST_TIMEOUT;
     if (d) st = result(svc_write(d, rd32(info, 0), rd32(info, 4), rd32(info, 8), rd32(info, 12), rd32(info, 16), AT(info, 20), &ec, &code), err, ec, code);
+    if (st == ST_OK) changed(d, info);
     Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
     return post(j);
 }
@@ -180,7 +280,7 @@ API int BACnetWritePropertyMultiple(P src, P dest, P info, void *cb, P apdu, P t
             if (svc_write(d, rd32(list, 0), rd32(list, 4), rd32(it, 0), rd32(it, 4), rd32(it, 8), AT(it, 12), &ec, &code)) {
                 st = result(-1, err, ec, code);
                 if (first) { memcpy(first, list, 8); wr32(first, 8, rd32(it, 0)); wr32(first, 12, rd32(it, 4)); }
-            }
+            } else { u8 ref[12]; memcpy(ref, list, 8); wr32(ref, 8, rd32(it, 0)); changed(d, ref); }
         }
     }
     Job *j = job(J_TWO, cb, trans, st, d); j->a = err; j->b = first;
@@ -256,3 +356,57 @@ API int BACnetWriteFile(P src, P dest, P info, void *cb, P apdu, P trans, P res,
     Job *j = job(J_ANY, cb, trans, st, d); j->a = res; j->b = err;
     return post(j);
 }
+
+/* ---------------- alarms and events ---------------- */
+API int BACnetGetAlarmSummary(P src, P dest, void *cb, P apdu, P trans, P info, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    if (d) svc_alarms(d, info, rdp(info, 0) ? rd32(info, 4) : 0);
+    Job *j = job(J_ANY, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = info; j->b = err;
+    return post(j);
+}
+API int BACnetGetEnrollmentSummary(P src, P dest, P filter, void *cb, P apdu, P trans, P info, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    if (d) svc_enrollments(d, filter, info, rdp(info, 0) ? rd32(info, 4) : 0);
+    Job *j = job(J_ANY, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = info; j->b = err;
+    return post(j);
+}
+API int BACnetGetEventInfo(P src, P dest, P req, void *cb, P apdu, P trans, P info, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    if (d) svc_events(d, (req && *AT(req, 0)) ? AT(req, 1) : NULL, info, 0);
+    Job *j = job(J_ANY, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = info; j->b = err;
+    return post(j);
+}
+API int BACnetAcknowledgeAlarm(P src, P dest, P info, void *cb, P apdu, P trans, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_ack(d, AT(info, 4), rd32(info, 12), &ec, &code), err, ec, code);
+    Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
+    return post(j);
+}
+API int BACnetReadRange(P src, P dest, P info, void *cb, P apdu, P trans, P res, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    int ec = 0, code = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_read_range(d, info, res, &ec, &code), err, ec, code);
+    Job *j = job(J_ANY, cb, trans, st, d); j->a = res; j->b = err;
+    return post(j);
+}
+/* list elements are not kept by these devices: the service is refused as a device would */
+static int change_list(P dest, void *cb, P trans, P err, P first)
+{
+    Dev *d = target(dest);
+    int st = d ? result(-1, err, EC_SERVICES, 45 /* optional-functionality-not-supported */) : ST_TIMEOUT;
+    Job *j = job(J_TWO, cb, trans, st, d); j->a = err; j->b = first;
+    return post(j);
+}
+API int BACnetAddListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
+API int BACnetRemoveListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }

@@ -74,6 +74,7 @@ enum {
     DT_NULL = 0, DT_BOOL = 1, DT_UNSIGNED = 2, DT_SIGNED = 3, DT_REAL = 4, DT_DOUBLE = 5,
     DT_OCTETS = 6, DT_STRING = 7, DT_BITS = 8, DT_ENUM = 9, DT_DATE = 10, DT_TIME = 11,
     DT_OBJID = 12, DT_DATETIME = 13, DT_TIMESTAMP = 14, DT_ADDRESS_BINDING = 15,
+    DT_LOG_RECORD = 16, DT_EVENT_LOG_RECORD = 17,
     DT_PRIORITY_VALUE = 24, DT_ANY = 99
 };
 /* BACnetStringType (character sets of clause 20.2.9, Nothing for an unset string) */
@@ -88,7 +89,10 @@ enum { ERR_OTHER = 0, ERR_DYNAMIC_CREATION_NOT_SUPPORTED = 4, ERR_INVALID_DATATY
 /* property identifiers the services themselves look at */
 enum { PROP_OBJECT_IDENTIFIER = 75, PROP_OBJECT_NAME = 77, PROP_OBJECT_TYPE = 79, PROP_OBJECT_LIST = 76,
        PROP_PRESENT_VALUE = 85, PROP_PRIORITY_ARRAY = 87, PROP_RELINQUISH_DEFAULT = 104,
-       PROP_PROPERTY_LIST = 371, PROP_FILE_SIZE = 42, PROP_ALL = 8 };
+       PROP_PROPERTY_LIST = 371, PROP_FILE_SIZE = 42, PROP_ALL = 8, PROP_EVENT_STATE = 36,
+       PROP_ACKED_TRANSITIONS = 0, PROP_EVENT_ENABLE = 35, PROP_NOTIFICATION_CLASS = 17, PROP_EVENT_TYPE = 37,
+       PROP_NOTIFY_TYPE = 72, PROP_PRIORITY = 86, PROP_EVENT_TIME_STAMPS = 130, PROP_LOG_BUFFER = 131,
+       PROP_RECORD_COUNT = 141, PROP_TOTAL_RECORD_COUNT = 145 };
 enum { OT_DEVICE = 8, OT_FILE = 10 };
 
 /* ---- structure sizes and contents (BACnetPropContents, 24 bytes) ---- */
@@ -116,6 +120,25 @@ u8 BACnetInitErrorError(void *p, int cls, int code);
 u8 BACnetInitAddrLocal(void *p, void *mac, int len);
 u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
 void h_forget(void *p);
+u8 BACnetInitPriArrayItem(void *p);
+u8 BACnetInitTimeStampSeqNumber(void *p, uint32_t n);
+u8 BACnetInitEventLogRecordLogStatus(void *p, void *dt, void *b);
+u8 BACnetInitEventLogRecordTimeChange(void *p, void *dt, float v);
+u8 BACnetInitLogRecordRealValue(void *p, void *dt, float v);
+u8 BACnetInitLogRecordBoolValue(void *p, void *dt, u8 v);
+u8 BACnetInitLogRecordEnumValue(void *p, void *dt, int v);
+u8 BACnetInitLogRecordUnsignedValue(void *p, void *dt, uint32_t v);
+u8 BACnetInitLogRecordSignedValue(void *p, void *dt, int v);
+u8 BACnetInitLogRecordLogStatus(void *p, void *dt, void *bits);
+u8 BACnetInitAlarmSummary(void *p, void *oid, int state, void *acked);
+u8 BACnetInitEnrlSummary(void *p, void *oid, int type, int state, u8 prio);
+u8 BACnetSetEnrlSummaryNotClass(void *p, uint32_t c);
+u8 BACnetInitEventSumm(void *p, void *oid, int state, void *acked, void *stamps, int notify, void *enable, const int *prio);
+u8 BACnetInitDateTime(void *p);
+u8 BACnetCloneContents(void *d, void *s);
+u8 BACnetTestBitStringBit(void *p, int i);
+u8 BACnetInitContentsToBuf(void *c, void *buf, int size);
+void *list_room(void *p, int n, int stride);
 u8 BACnetIsAddrBroadcast(void *p);
 u8 BACnetInitAddrLocalBroadcast(void *p);
 u8 BACnetInitBitString(void *p, int n);
@@ -145,6 +168,11 @@ Prop *prop_set(Obj *o, int id, int type, int n, const void *data, int size);
 int svc_read_file(Dev *d, int inst, int start, int count, void *result, int *ec, int *code);
 int svc_write_file(Dev *d, int inst, int start, const void *os, int *ec, int *code);
 int svc_dcc(Dev *d, int value, const char *pw, int pwlen, int *ec, int *code);
+int svc_alarms(Dev *d, void *info, int max);
+int svc_enrollments(Dev *d, const void *filter, void *info, int max);
+int svc_events(Dev *d, const void *after, void *info, int max);
+int svc_ack(Dev *d, const void *oid, int state, int *ec, int *code);
+int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code);
 int svc_read(Dev *d, int otype, int oinst, int prop, int index, void *contents, int *ec, int *code);
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code);
 int svc_create(Dev *d, int otype, int oinst, int *newinst, int *ec, int *code);

@@ -21,6 +21,9 @@ int tagged_size(int type)
     case DT_DATETIME: return 15;
     case DT_TIMESTAMP: return 19;
     case DT_ADDRESS_BINDING: return 32;
+    case DT_LOG_RECORD: return 96;
+    case DT_EVENT_LOG_RECORD: return 61;
+    case DT_PRIORITY_VALUE: return 40;
     default: return 4;
     }
 }

@@ -9,7 +9,10 @@
  *   [*]<property-id> <kind> <value...>          a property of the last object; '*' = writable
  * kinds: null bool uint int real double enum str oct(hex) bits(0/1...) date(yyyy-mm-dd)
  *        time(hh:mm:ss) oid(type:instance), and arrays uint[] enum[] real[] oid[] str[] ('|' between
- *        strings); 'file <hex>' holds the contents of a file object.
+ *        strings); 'prio' makes an empty Priority-Array; each
+ *        'log <date> <time> <real|bool|enum|uint|int|status> <value>' line adds a record to a trend
+ *        log's buffer, each 'evlog <date> <time> <status|timechange> <value>' one to an event log's.
+ *   file <hex>                                  the contents of the last (file) object
  * Object-Identifier, Object-Type, the device's Object-List and every Property-List are made here.
  */
 #define _GNU_SOURCE
@@ -95,6 +98,39 @@ static Obj *obj_add(Dev *d, int type, int inst)
     return o;
 }
 
+/* one record of a trend log or event log buffer */
+static void log_add(Obj *o, int id, int ev, char *txt)
+{
+    char date[16] = "", time[16] = "", kind[16] = "", val[64] = "";
+    sscanf(txt, "%15s %15s %15s %63s", date, time, kind, val);
+    u8 dt[15], rec[96] = {0}, bits[SZ_BITS];
+    int y = 0, mo = 0, d = 0, h = 0, mi = 0, se = 0;
+    sscanf(date, "%d-%d-%d", &y, &mo, &d); sscanf(time, "%d:%d:%d", &h, &mi, &se);
+    BACnetInitDate(dt, (uint16_t)y, mo, (u8)d); BACnetInitTime(dt + 11, (u8)h, (u8)mi, (u8)se, 0);
+    BACnetInitBitString(bits, (int)strlen(val));
+    for (int i = 0; val[i]; i++) BACnetSetBitStringBit(bits, i, val[i] == '1');
+    if (ev) {
+        if (!strcmp(kind, "status")) BACnetInitEventLogRecordLogStatus(rec, dt, bits);
+        else BACnetInitEventLogRecordTimeChange(rec, dt, strtof(val, 0));
+    } else if (!strcmp(kind, "real")) BACnetInitLogRecordRealValue(rec, dt, strtof(val, 0));
+    else if (!strcmp(kind, "bool")) BACnetInitLogRecordBoolValue(rec, dt, !strcmp(val, "true"));
+    else if (!strcmp(kind, "enum")) BACnetInitLogRecordEnumValue(rec, dt, atoi(val));
+    else if (!strcmp(kind, "uint")) BACnetInitLogRecordUnsignedValue(rec, dt, (uint32_t)strtoul(val, 0, 0));
+    else if (!strcmp(kind, "int")) BACnetInitLogRecordSignedValue(rec, dt, atoi(val));
+    else BACnetInitLogRecordLogStatus(rec, dt, bits);
+    int el = ev ? 61 : 96;
+    Prop *p = prop_find(o, id);
+    int n = p ? p->n : 0;
+    u8 *all = malloc(el * (n + 1));
+    if (n) memcpy(all, p->data, el * n);
+    memcpy(all + el * n, rec, el);
+    prop_set(o, id, ev ? DT_EVENT_LOG_RECORD : DT_LOG_RECORD, n + 1, all, el * (n + 1));
+    free(all);
+    uint32_t cnt = (uint32_t)(n + 1);
+    prop_set(o, PROP_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
+    prop_set(o, PROP_TOTAL_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
+}
+
 static const char *data_path(void)
 {
     static char path[4096];
@@ -154,9 +190,16 @@ void devices_load(void)
         if (!o) continue;
         int writable = (*s == '*'); if (writable) s++;
         char kind[16] = ""; int id, used = 0;
-        if (sscanf(s, "%d %15s %n", &id, kind, &used) < 2) continue;
+        if (!strncmp(s, "file ", 5)) { id = PROP_FILE_DATA; strcpy(kind, "file"); used = 5; }
+        else if (sscanf(s, "%d %15s %n", &id, kind, &used) < 2) continue;
         int type, n; u8 *vals;
-        if (!strcmp(kind, "file")) id = PROP_FILE_DATA;
+        if (!strcmp(kind, "prio")) {                       /* 16 empty slots */
+            u8 items[16 * 40];
+            for (int i = 0; i < 16; i++) BACnetInitPriArrayItem(items + 40 * i);
+            prop_set(o, id, DT_PRIORITY_VALUE, 16, items, sizeof items);
+            continue;
+        }
+        if (!strcmp(kind, "log") || !strcmp(kind, "evlog")) { log_add(o, id, !strcmp(kind, "evlog"), s + used); continue; }
         if (parse_values(kind, s + used, &type, &vals, &n) < 0) continue;
         Prop *p = prop_set(o, id, type, n, vals, n * tagged_size(type));
         p->writable = writable;
@@ -241,6 +284,26 @@ static int convert(int to, int from, const u8 *src, u8 *dst)
     return -1;
 }
 
+/* a write to the Present-Value of a commandable object: into its slot of the Priority-Array, then
+ * the value of the highest priority in use (else Relinquish-Default) becomes the Present-Value */
+static int command(Obj *o, Prop *pv, int prio, int t, const u8 *src, int *ec, int *code)
+{
+    if (prio < 1 || prio > 16) prio = 16;
+    Prop *pa = prop_find(o, PROP_PRIORITY_ARRAY), *rd = prop_find(o, PROP_RELINQUISH_DEFAULT);
+    u8 *slot = (u8 *)pa->data + 40 * (prio - 1), v[8];
+    if (t == DT_NULL || !src) BACnetInitPriArrayItem(slot);
+    else {
+        if (t == pv->type) memcpy(v, src, 4); else if (convert(pv->type, t, src, v)) FAIL(EC_PROPERTY, ERR_INVALID_DATATYPE);
+        BACnetInitPriArrayItem(slot); wr32(slot, 0, pv->type); memcpy(slot + 4, v, 4);
+    }
+    for (int i = 0; i < 16; i++) {
+        u8 *s = (u8 *)pa->data + 40 * i;
+        if (rd32(s, 0) != DT_NULL) { memcpy(pv->data, s + 4, 4); return 0; }
+    }
+    if (rd) memcpy(pv->data, rd->data, 4);
+    return 0;
+}
+
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code)
 {
     (void)prio;
@@ -251,6 +314,9 @@ int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const
     if (!p->writable) FAIL(EC_PROPERTY, ERR_WRITE_ACCESS_DENIED);
     int t = contents_type(contents), n = contents_count(contents), el = tagged_size(p->type);
     const u8 *src = contents_buf(contents);
+    Prop *pa = prop_find(o, PROP_PRIORITY_ARRAY);
+    if (prop == PROP_PRESENT_VALUE && pa && pa->type == DT_PRIORITY_VALUE)
+        return command(o, p, prio, t, src, ec, code);
     if (t == DT_NULL) {                                  /* relinquish: back to Relinquish-Default */
         Prop *r = prop_find(o, PROP_RELINQUISH_DEFAULT);
         if (prop != PROP_PRESENT_VALUE || !r) FAIL(EC_PROPERTY, ERR_INVALID_DATATYPE);
@@ -349,5 +415,143 @@ int svc_dcc(Dev *d, int value, const char *pw, int pwlen, int *ec, int *code)
     const char *want = dev_password(d);
     if (*want && ((int)strlen(want) != pwlen || memcmp(want, pw, pwlen))) FAIL(4 /* security */, 26 /* password-failure */);
     d->dcc = value;
+    return 0;
+}
+
+/* ---------------- alarms and events ----------------
+ * An object takes part when it has an Event-State; acknowledgments live in Acked-Transitions
+ * (to-offnormal, to-fault, to-normal), priorities in its Notification-Class object. */
+static int prop_int(Obj *o, int id, int dflt) { Prop *p = prop_find(o, id); return (p && p->n >= 1 && p->size >= 4) ? rd32(p->data, 0) : dflt; }
+static int transition(int state) { return state == 0 ? 2 : state == 1 ? 1 : 0; }
+static void acked_bits(Obj *o, u8 *bits)
+{
+    Prop *p = prop_find(o, PROP_ACKED_TRANSITIONS);
+    if (p && p->type == DT_BITS) memcpy(bits, p->data, SZ_BITS);
+    else { BACnetInitBitString(bits, 3); for (int i = 0; i < 3; i++) BACnetSetBitStringBit(bits, i, 1); }
+}
+static int nc_priority(Dev *d, Obj *o, int state)
+{
+    Obj *nc = obj_find(d, 15, prop_int(o, PROP_NOTIFICATION_CLASS, -1));
+    Prop *p = nc ? prop_find(nc, PROP_PRIORITY) : NULL;
+    return (p && p->n == 3) ? rd32(p->data, 4 * transition(state)) : 255;
+}
+static int event_type(Obj *o)
+{
+    Prop *p = prop_find(o, PROP_EVENT_TYPE);
+    if (p) return rd32(p->data, 0);
+    return (o->type <= 2) ? 5 /* out-of-range */ : (o->type <= 5) ? 1 /* change-of-state */ : 0;
+}
+int svc_alarms(Dev *d, void *info, int max)
+{
+    int n = 0;
+    for (Obj *o = d->objs; o; o = o->next) { int st = prop_int(o, PROP_EVENT_STATE, 0); if (st != 0 && st != 1) n++; }
+    u8 *buf = list_room(info, n > max && max > 0 ? max : n, 48); int i = 0;
+    for (Obj *o = d->objs; o && (max <= 0 || i < max); o = o->next) {
+        int st = prop_int(o, PROP_EVENT_STATE, 0);
+        if (st == 0 || st == 1) continue;
+        u8 oid[8], bits[SZ_BITS]; BACnetInitObjectID(oid, o->type, o->inst); acked_bits(o, bits);
+        BACnetInitAlarmSummary(buf + 48 * i++, oid, st, bits);
+    }
+    wr32(info, 8, i); *AT(info, 12) = 0;
+    return 0;
+}
+int svc_enrollments(Dev *d, const void *f, void *info, int max)
+{
+    int ack = rd32(f, 0), mask = rd32(f, 4), want = rd32(f, 36), type = rd32(f, 40), cls = rd32(f, 46);
+    int n = 0; for (Obj *o = d->objs; o; o = o->next) n++;
+    u8 *buf = list_room(info, n > max && max > 0 ? max : n, 22); int i = 0;
+    for (Obj *o = d->objs; o && (max <= 0 || i < max); o = o->next) {
+        if (!prop_find(o, PROP_EVENT_STATE) || !prop_find(o, PROP_NOTIFICATION_CLASS)) continue;
+        int st = prop_int(o, PROP_EVENT_STATE, 0), prio = nc_priority(d, o, st);
+        u8 bits[SZ_BITS]; acked_bits(o, bits);
+        int acked = BACnetTestBitStringBit(bits, 0) && BACnetTestBitStringBit(bits, 1) && BACnetTestBitStringBit(bits, 2);
+        if ((ack == 1 && !acked) || (ack == 2 && acked)) continue;      /* acked / not-acked */
+        if (mask & 2) {                                                   /* offnormal fault normal all active */
+            if ((want == 0 && (st == 0 || st == 1)) || (want == 1 && st != 1) || (want == 2 && st != 0) || (want == 4 && st == 0)) continue;
+        }
+        if ((mask & 4) && event_type(o) != type) continue;
+        if ((mask & 8) && (prio < *AT(f, 44) || prio > *AT(f, 45))) continue;
+        if ((mask & 16) && prop_int(o, PROP_NOTIFICATION_CLASS, -1) != cls) continue;
+        u8 oid[8]; BACnetInitObjectID(oid, o->type, o->inst);
+        u8 *s = buf + 22 * i++;
+        BACnetInitEnrlSummary(s, oid, event_type(o), st, (u8)prio);
+        BACnetSetEnrlSummaryNotClass(s, (uint32_t)prop_int(o, PROP_NOTIFICATION_CLASS, 0));
+    }
+    wr32(info, 8, i); *AT(info, 12) = 0;
+    return 0;
+}
+int svc_events(Dev *d, const void *after, void *info, int max)
+{
+    u8 *buf = rdp(info, 0); int cap = (uint16_t)rd16(info, 4), i = 0, skip = after != NULL, more = 0;
+    if (!buf) { int n = 0; for (Obj *o = d->objs; o; o = o->next) n++; uint32_t h; buf = h_alloc(157 * (n ? n : 1), &h); wr32(info, 0, (int32_t)h); cap = n; wr16(info, 4, (int16_t)n); }
+    if (max > 0 && cap > max) cap = max;
+    for (Obj *o = d->objs; o; o = o->next) {
+        if (skip) { if (rd32(after, 0) == o->type && rd32(after, 4) == o->inst) skip = 0; continue; }
+        if (!prop_find(o, PROP_EVENT_STATE)) continue;
+        int st = prop_int(o, PROP_EVENT_STATE, 0);
+        u8 bits[SZ_BITS], en[SZ_BITS], stamps[57] = {0}, oid[8]; acked_bits(o, bits);
+        int acked = BACnetTestBitStringBit(bits, 0) && BACnetTestBitStringBit(bits, 1) && BACnetTestBitStringBit(bits, 2);
+        if (st == 0 && acked) continue;
+        if (i >= cap) { more = 1; break; }
+        Prop *pe = prop_find(o, PROP_EVENT_ENABLE);
+        if (pe && pe->type == DT_BITS) memcpy(en, pe->data, SZ_BITS); else memcpy(en, bits, SZ_BITS);
+        for (int k = 0; k < 3; k++) BACnetInitTimeStampSeqNumber(stamps + 19 * k, 0);
+        int prio[3]; for (int k = 0; k < 3; k++) prio[k] = nc_priority(d, o, k == 0 ? 2 : k == 1 ? 1 : 0);
+        BACnetInitObjectID(oid, o->type, o->inst);
+        BACnetInitEventSumm(buf + 157 * i++, oid, st, bits, stamps, prop_int(o, PROP_NOTIFY_TYPE, 0), en, prio);
+    }
+    wr16(info, 6, (int16_t)i); wr16(info, 8, (int16_t)i); *AT(info, 10) = (u8)more;
+    return 0;
+}
+int svc_ack(Dev *d, const void *oid, int state, int *ec, int *code)
+{
+    Obj *o = dev_obj(d, rd32(oid, 0), rd32(oid, 4));
+    if (!o) FAIL(EC_OBJECT, ERR_UNKNOWN_OBJECT);
+    if (!prop_find(o, PROP_EVENT_STATE)) FAIL(EC_SERVICES, 0);
+    u8 bits[SZ_BITS]; acked_bits(o, bits);
+    BACnetSetBitStringBit(bits, transition(state), 1);
+    prop_set(o, PROP_ACKED_TRANSITIONS, DT_BITS, 1, bits, SZ_BITS);
+    return 0;
+}
+
+static long long dt_key(const u8 *dt)          /* a date-time as one number, in time order */
+{
+    return ((((((long long)(uint16_t)rd16(dt, 0) * 13 + rd32(dt, 2)) * 32 + dt[6]) * 24 + dt[11]) * 60 + dt[12]) * 60 + dt[13]) * 100 + dt[14];
+}
+
+/* ReadRange of a log buffer: by position (1-based), by sequence number (1 = oldest record) or by
+ * time, a negative count reading backwards */
+int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code)
+{
+    Obj *o = dev_obj(d, rd32(info, 0), rd32(info, 4));
+    if (!o) FAIL(EC_OBJECT, ERR_UNKNOWN_OBJECT);
+    Prop *p = prop_find(o, rd32(info, 8));
+    if (!p) FAIL(EC_PROPERTY, ERR_UNKNOWN_PROPERTY);
+    int el = tagged_size(p->type), n = p->n, type = rd32(info, 16), count = rd32(info, 39), first, last;
+    if (type == 0) { first = 1; last = n; }
+    else {
+        int ref = rd32(info, 20);
+        if (type == 3) {                                   /* the first record after (or before) the time */
+            ref = count < 0 ? 0 : n + 1;
+            for (int i = 0; i < n; i++) {
+                long long a = dt_key((u8 *)p->data + el * i), b = dt_key(AT(info, 24));
+                int c = a > b ? 1 : a < b ? -1 : 0;
+                if (count >= 0 && c > 0) { ref = i + 1; break; }
+                if (count < 0 && c < 0) ref = i + 1;
+            }
+        }
+        if (count >= 0) { first = ref; last = ref + count - 1; } else { last = ref; first = ref + count + 1; }
+        if (first < 1) first = 1;
+        if (last > n) last = n;
+    }
+    int k = last >= first ? last - first + 1 : 0;
+    memcpy(res, info, 16);
+    u8 *flags = AT(res, 16);
+    BACnetInitBitString(flags, 3);
+    BACnetSetBitStringBit(flags, 0, k > 0 && first == 1);
+    BACnetSetBitStringBit(flags, 1, k > 0 && last == n);
+    BACnetSetBitStringBit(flags, 2, k > 0 && (first > 1 || last < n) && (type != 0));
+    contents_set(AT(res, 52), p->type, k, k ? (u8 *)p->data + el * (first - 1) : NULL, el * k);
+    wr32(res, 76, k ? first : 0);
     return 0;
 }
