@@ -74,7 +74,8 @@ enum {
     DT_NULL = 0, DT_BOOL = 1, DT_UNSIGNED = 2, DT_SIGNED = 3, DT_REAL = 4, DT_DOUBLE = 5,
     DT_OCTETS = 6, DT_STRING = 7, DT_BITS = 8, DT_ENUM = 9, DT_DATE = 10, DT_TIME = 11,
     DT_OBJID = 12, DT_DATETIME = 13, DT_TIMESTAMP = 14, DT_ADDRESS_BINDING = 15,
-    DT_LOG_RECORD = 16, DT_EVENT_LOG_RECORD = 17,
+    DT_LOG_RECORD = 16, DT_EVENT_LOG_RECORD = 17, DT_DAILY_SCHEDULE = 18, DT_SPECIAL_EVENT = 19,
+    DT_CALENDAR_ENTRY = 20, DT_DATE_RANGE = 21,
     DT_PRIORITY_VALUE = 24, DT_ANY = 99
 };
 /* BACnetStringType (character sets of clause 20.2.9, Nothing for an unset string) */
@@ -120,6 +121,15 @@ u8 BACnetInitErrorError(void *p, int cls, int code);
 u8 BACnetInitAddrLocal(void *p, void *mac, int len);
 u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
 void h_forget(void *p);
+void value_own(int type, int n, u8 *data);
+u8 BACnetInitTimeValue(void *p, void *t, void *v);
+u8 BACnetInitCalEntryDate(void *p, void *d);
+u8 BACnetInitCalEntryDateRange(void *p, void *r);
+u8 BACnetInitSpecEventCalEntry(void *p, void *ce, void *e, int16_t n, u8 prio);
+u8 BACnetSetContentsReal(void *c, float v);
+u8 BACnetSetContentsEnum(void *c, int32_t v);
+u8 BACnetSetContentsNull(void *c);
+u8 BACnetSetDailyScheduleEntries(void *p, void *e, int16_t n);
 u8 BACnetInitPriArrayItem(void *p);
 u8 BACnetInitTimeStampSeqNumber(void *p, uint32_t n);
 u8 BACnetInitEventLogRecordLogStatus(void *p, void *dt, void *b);

@@ -24,6 +24,10 @@ int tagged_size(int type)
     case DT_LOG_RECORD: return 96;
     case DT_EVENT_LOG_RECORD: return 61;
     case DT_PRIORITY_VALUE: return 40;
+    case DT_DAILY_SCHEDULE: return 8;
+    case DT_SPECIAL_EVENT: return 39;
+    case DT_CALENDAR_ENTRY: return 26;
+    case DT_DATE_RANGE: return 22;
     default: return 4;
     }
 }
@@ -40,19 +44,12 @@ static void *room(void *c, int size)
     wr32(c, 8, (int32_t)h); wr32(c, 12, size);
     return b;
 }
-/* copies a value in; strings and octet strings get their own copy of the bytes */
+/* copies a value in, with its own copy of what it points at */
 void contents_set(void *c, int type, int n, const void *data, int size)
 {
     u8 *b = room(c, size ? size : 4);
     if (data && size) memmove(b, data, size);
-    if (type == DT_STRING)
-        for (int i = 0; i < n; i++) BACnetCloneString(b + i * SZ_STRING, b + i * SZ_STRING);
-    if (type == DT_OCTETS)
-        for (int i = 0; i < n; i++) {
-            u8 *o = b + i * SZ_OCTETS; int k = rd32(o, 8); const void *src = rdp(o, 0); uint32_t h;
-            void *copy = h_alloc(k, &h); if (src && k) memcpy(copy, src, k);
-            wr32(o, 0, (int32_t)h); wr32(o, 4, k);
-        }
+    if (data && size) value_own(type, n, b);
     wr32(c, 0, type); wr16(c, 4, (int16_t)n); *AT(c, 6) = (type == DT_NULL); wr32(c, 16, size);
 }
 API u8 BACnetInitContentsToVar(void *c, int type, void *var, int size)

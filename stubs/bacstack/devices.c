@@ -13,6 +13,10 @@
  *        'log <date> <time> <real|bool|enum|uint|int|status> <value>' line adds a record to a trend
  *        log's buffer, each 'evlog <date> <time> <status|timechange> <value>' one to an event log's.
  *   file <hex>                                  the contents of the last (file) object
+ * schedules: '<id> week <day>|<day>|... (Monday first)' with a day as 'hh:mm=value,...' (a value
+ * with '.' is real, 'null' is null, else enumerated); each '<id> except <date> <priority> <day>'
+ * line adds a special event; '<id> dates <date>[..<date>] ...' is a calendar's date list;
+ * '<id> range <date> <date>' a date range.
  * Object-Identifier, Object-Type, the device's Object-List and every Property-List are made here.
  */
 #define _GNU_SOURCE
@@ -79,7 +83,7 @@ Prop *prop_set(Obj *o, int id, int type, int n, const void *data, int size)
     p->data = realloc(p->data, size ? size : 4);
     if (size) memcpy(p->data, data, size);
     p->type = type; p->n = n; p->size = size;
-    if (type == DT_STRING) for (int i = 0; i < n; i++) BACnetCloneString((u8 *)p->data + i * SZ_STRING, (u8 *)p->data + i * SZ_STRING);
+    if (size) value_own(type, n, p->data);
     return p;
 }
 Obj *obj_find(Dev *d, int type, int inst) { for (Obj *o = d ? d->objs : NULL; o; o = o->next) if (o->type == type && o->inst == inst) return o; return NULL; }
@@ -129,6 +133,75 @@ static void log_add(Obj *o, int id, int ev, char *txt)
     uint32_t cnt = (uint32_t)(n + 1);
     prop_set(o, PROP_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
     prop_set(o, PROP_TOTAL_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
+}
+
+/* the time-values of one day: 'hh:mm=value,...' */
+static u8 *day_values(char *txt, int *n)
+{
+    u8 *tv = NULL; *n = 0;
+    char *save = NULL;
+    for (char *e = strtok_r(txt, ",", &save); e; e = strtok_r(NULL, ",", &save)) {
+        int h = 0, m = 0; char val[32] = "";
+        if (sscanf(e, " %d:%d=%31s", &h, &m, val) < 3) continue;
+        tv = realloc(tv, 28 * (*n + 1));
+        u8 t[SZ_TIME], c[SZ_CONTENTS]; BACnetInitTime(t, (u8)h, (u8)m, 0, 0);
+        BACnetInitContentsToBuf(c, NULL, 0);
+        if (!strcmp(val, "null")) BACnetSetContentsNull(c);
+        else if (strchr(val, '.')) BACnetSetContentsReal(c, strtof(val, 0));
+        else BACnetSetContentsEnum(c, atoi(val));
+        BACnetInitTimeValue(tv + 28 * (*n)++, t, c);
+    }
+    return tv;
+}
+static void parse_date(const char *txt, u8 *date)
+{
+    int y = 0, m = 0, d = 0; sscanf(txt, "%d-%d-%d", &y, &m, &d);
+    BACnetInitDate(date, (uint16_t)y, m, (u8)d);
+}
+/* weekly and exception schedules, date lists and date ranges */
+static int schedule_value(Obj *o, int id, const char *kind, char *txt)
+{
+    if (!strcmp(kind, "week")) {
+        u8 days[7 * 8] = {0}; char *save = NULL; int i = 0;
+        for (char *day = strtok_r(txt, "|", &save); day && i < 7; day = strtok_r(NULL, "|", &save), i++) {
+            int n; u8 *tv = day_values(day, &n);
+            BACnetSetDailyScheduleEntries(days + 8 * i, tv, (int16_t)n);
+        }
+        prop_set(o, id, DT_DAILY_SCHEDULE, 7, days, sizeof days);   /* keeps its own copy */
+        return 1;
+    }
+    if (!strcmp(kind, "except")) {
+        char date[16] = ""; int prio = 16, used = 0;
+        sscanf(txt, "%15s %d %n", date, &prio, &used);
+        int n; u8 *tv = day_values(txt + used, &n);
+        u8 d[SZ_DATE], ce[26], ev[39];
+        parse_date(date, d); BACnetInitCalEntryDate(ce, d);
+        BACnetInitSpecEventCalEntry(ev, ce, tv, (int16_t)n, (u8)prio);
+        Prop *p = prop_find(o, id); int k = p ? p->n : 0;
+        u8 *all = malloc(39 * (k + 1)); if (k) memcpy(all, p->data, 39 * k); memcpy(all + 39 * k, ev, 39);
+        prop_set(o, id, DT_SPECIAL_EVENT, k + 1, all, 39 * (k + 1));
+        free(all); free(tv);
+        return 1;
+    }
+    if (!strcmp(kind, "dates")) {
+        u8 *all = NULL; int k = 0; char *save = NULL;
+        for (char *t = strtok_r(txt, " \t", &save); t; t = strtok_r(NULL, " \t", &save)) {
+            all = realloc(all, 26 * (k + 1));
+            char *dots = strstr(t, "..");
+            if (dots) { u8 r[22]; *dots = 0; parse_date(t, r); parse_date(dots + 2, r + 11); BACnetInitCalEntryDateRange(all + 26 * k++, r); }
+            else { u8 d[SZ_DATE]; parse_date(t, d); BACnetInitCalEntryDate(all + 26 * k++, d); }
+        }
+        prop_set(o, id, DT_CALENDAR_ENTRY, k, all, 26 * k);
+        free(all);
+        return 1;
+    }
+    if (!strcmp(kind, "range")) {
+        char a[16] = "", b[16] = ""; u8 r[22];
+        sscanf(txt, "%15s %15s", a, b); parse_date(a, r); parse_date(b, r + 11);
+        prop_set(o, id, DT_DATE_RANGE, 1, r, 22);
+        return 1;
+    }
+    return 0;
 }
 
 static const char *data_path(void)
@@ -200,6 +273,7 @@ void devices_load(void)
             continue;
         }
         if (!strcmp(kind, "log") || !strcmp(kind, "evlog")) { log_add(o, id, !strcmp(kind, "evlog"), s + used); continue; }
+        if (schedule_value(o, id, kind, s + used)) { prop_find(o, id)->writable = writable; continue; }
         if (parse_values(kind, s + used, &type, &vals, &n) < 0) continue;
         Prop *p = prop_set(o, id, type, n, vals, n * tagged_size(type));
         p->writable = writable;
@@ -327,9 +401,10 @@ int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const
     if (!src) FAIL(EC_PROPERTY, ERR_INVALID_DATATYPE);
     if (index > 0) {                                     /* one element of an array */
         if (index > p->n) FAIL(EC_PROPERTY, ERR_INVALID_ARRAY_INDEX);
-        u8 tmp[64];
+        u8 tmp[64] = {0};
+        if (el > (int)sizeof tmp) FAIL(EC_PROPERTY, ERR_WRITE_ACCESS_DENIED);
         if (t == p->type) memcpy(tmp, src, el); else if (convert(p->type, t, src, tmp)) FAIL(EC_PROPERTY, ERR_INVALID_DATATYPE);
-        if (p->type == DT_STRING) BACnetCloneString(tmp, tmp);
+        value_own(p->type, 1, tmp);
         memcpy((u8 *)p->data + (index - 1) * el, tmp, el);
         return 0;
     }
