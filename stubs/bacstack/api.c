@@ -26,16 +26,17 @@ typedef void (*ValueCb)(int dev, P oid, int prop, int index, P contents, int sta
 typedef void (*ProgressCb)(P trans, int status, P err, P info, uint32_t found, uint32_t done, u8 finished);
 typedef struct Job {
     int kind; void *fn; P trans; int status; P a, b, c;
-    u8 src[SZ_ADDR], dest[SZ_ADDR], info[16], contents[SZ_CONTENTS], err[12];
+    u8 src[SZ_ADDR], dest[SZ_ADDR], info[16], contents[SZ_CONTENTS], err[12], big[40];
     int dev, prop, index; u8 polled;
     struct Job *next;
 } Job;
-enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS };
+enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS, J_EVENT };
 static Job *qhead, *qtail;
 static pthread_mutex_t qlock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t qcond = PTHREAD_COND_INITIALIZER;
 static pthread_t worker; static int worker_up;
 
+typedef void (*EventCb)(int dev, int cls, P info, int status, P err, P user);
 static void poll_points(void);
 static void *run_jobs(void *unused)
 {
@@ -54,7 +55,8 @@ static void *run_jobs(void *unused)
         case J_ANY: ((AnyCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b); break;
         case J_TWO: ((TwoCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b); break;
         case J_CREATE: ((CreateCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b, j->c); break;
-        case J_HOOK: { Hook h = hooks[j->status]; if (h) h(NULL, j->src, j->dest, j->info); break; }
+        case J_HOOK: { Hook h = hooks[j->status]; if (h) h(NULL, j->src, j->dest, j->a ? j->a : j->info); break; }
+        case J_EVENT: ((EventCb)j->fn)(j->dev, j->prop, j->big, j->status, j->err, j->a); break;
         case J_VALUE: ((ValueCb)j->fn)(j->dev, j->info, j->prop, j->index, j->contents, j->status, j->err, j->polled, j->a); break;
         case J_PROGRESS: ((ProgressCb)j->fn)(j->trans, j->status, NULL, NULL, (uint32_t)j->dev, (uint32_t)j->dev, 1); break;
         }
@@ -81,12 +83,13 @@ static int post(Job *j)
     pthread_mutex_unlock(&qlock);
     return ST_OK;
 }
-/* the device a request goes to; NULL (no answer: time-out) when none or its communication is off */
+/* the device a request goes to; NULL (no answer: time-out) when none or its communication is
+ * disabled (DeviceCommunicationControl 1) */
 static Dev *target(P dest)
 {
     if (!dest) return NULL;
     Dev *d = dev_by_mac(dest, *AT(dest, 18));
-    return (d && d->dcc == 0) ? d : NULL;
+    return (d && d->dcc != 1) ? d : NULL;
 }
 static int result(int r, P err, int ec, int code) { if (r) { BACnetInitErrorError(err, ec, code); return ST_ERROR; } return ST_OK; }
 
@@ -95,7 +98,7 @@ static int start(P init)
 {
     P dev = init ? rdp(init, 0) : NULL;
     if (dev) BACnetInitAddrLocal(AT(dev, 16), (void *)local_mac, 6);   /* the template's address */
-    devices_load();
+    if (!devices) devices_load();          /* the devices keep their state while the process runs */
     return ST_OK;
 }
 API int BACnetClientInit(P init, P reserved) { (void)reserved; return start(init); }
@@ -166,7 +169,9 @@ API int BACnetUTCTimeSynchronization(P src, P dest, P dt) { (void)src; return ti
  * A registered point is reported at once, again when a write changes it (as a COV notification
  * would) and every poll interval when it is polled. */
 typedef struct Point { void *cust; int dev, prop, index, poll; uint32_t interval; time_t next; u8 oid[8]; P user; struct Point *next_; } Point;
-typedef struct Customer { ValueCb value; void *event; } Customer;
+typedef struct Customer { ValueCb value; EventCb event; } Customer;
+typedef struct Listen { Customer *cust; int dev, cls; P user; struct Listen *next; } Listen;
+static Listen *listens;
 static Point *points;
 static pthread_mutex_t plock = PTHREAD_MUTEX_INITIALIZER;
 static Dev *dev_by_inst(int inst) { for (Dev *d = devices; d; d = d->next) if (d->inst == inst) return d; return NULL; }
@@ -178,7 +183,7 @@ static void report(Point *p, int polled)
     Dev *d = dev_by_inst(p->dev);
     int ec = 0, code = 0;
     BACnetInitContentsToBuf(j->contents, NULL, 0);
-    if (d && d->dcc == 0) j->status = result(svc_read(d, rd32(p->oid, 0), rd32(p->oid, 4), p->prop, p->index, j->contents, &ec, &code), j->err, ec, code);
+    if (d && d->dcc != 1) j->status = result(svc_read(d, rd32(p->oid, 0), rd32(p->oid, 4), p->prop, p->index, j->contents, &ec, &code), j->err, ec, code);
     memcpy(j->info, p->oid, 8); j->dev = p->dev; j->prop = p->prop; j->index = p->index; j->polled = (u8)polled; j->a = p->user;
     post(j);
 }
@@ -233,10 +238,39 @@ API int BACnetUnregisterClientDataPoint(P c, int dev, P oid, int prop, int index
     pthread_mutex_unlock(&plock);
     return ST_OK;
 }
-API int BACnetRegisterClientEventNotificationCallback(P c, void *cb) { if (!c) return ST_FAIL; ((Customer *)c)->event = cb; return ST_OK; }
+API int BACnetRegisterClientEventNotificationCallback(P c, void *cb) { if (!c) return ST_FAIL; ((Customer *)c)->event = (EventCb)cb; return ST_OK; }
+/* the customer hears the notifications of that device and class (transitions, days and times
+ * are not filtered) */
 API int BACnetRegisterClientEventNotification(P c, int dev, int cls, P trans, P days, P from, P to, int mode, P user)
-{ (void)c; (void)dev; (void)cls; (void)trans; (void)days; (void)from; (void)to; (void)mode; (void)user; return ST_OK; }
-API int BACnetUnregisterClientEventNotification(P c, int dev, int cls) { (void)c; (void)dev; (void)cls; return ST_OK; }
+{
+    (void)trans; (void)days; (void)from; (void)to; (void)mode;
+    if (!c) return ST_FAIL;
+    Listen *l = calloc(1, sizeof *l); l->cust = c; l->dev = dev; l->cls = cls; l->user = user;
+    pthread_mutex_lock(&plock); l->next = listens; listens = l; pthread_mutex_unlock(&plock);
+    return ST_OK;
+}
+API int BACnetUnregisterClientEventNotification(P c, int dev, int cls)
+{
+    pthread_mutex_lock(&plock);
+    for (Listen **l = &listens; *l;) { Listen *x = *l; if (x->cust == c && x->dev == dev && x->cls == cls) { *l = x->next; free(x); } else l = &x->next; }
+    pthread_mutex_unlock(&plock);
+    return ST_OK;
+}
+/* an event notification of a device: to the customers listening and to the hook */
+static void notify(Dev *d, int cls, const u8 *info)
+{
+    pthread_mutex_lock(&plock);
+    for (Listen *l = listens; l; l = l->next) {
+        if (l->dev != d->inst || l->cls != cls || !l->cust->event) continue;
+        Job *j = job(J_EVENT, (void *)l->cust->event, NULL, ST_OK, d);
+        BACnetCloneEventInfo(j->big, (void *)info); j->dev = d->inst; j->prop = cls; j->a = l->user;
+        post(j);
+    }
+    pthread_mutex_unlock(&plock);
+    Job *j = job(J_HOOK, NULL, NULL, 37 /* unconfirmed event notification */, d);
+    BACnetCloneEventInfo(j->big, (void *)info); j->a = j->big;
+    post(j);
+}
 /* the devices of the network, reported as found and processed in one step */
 API int BACnetRetrieveListOfNetworkDevices(P req, void *cb, P apdu, P trans)
 {
@@ -389,7 +423,11 @@ API int BACnetAcknowledgeAlarm(P src, P dest, P info, void *cb, P apdu, P trans,
     int ec = 0, code = 0, st = ST_TIMEOUT;
     if (d) st = result(svc_ack(d, AT(info, 4), rd32(info, 12), &ec, &code), err, ec, code);
     Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
-    return post(j);
+    post(j);
+    u8 note[40];
+    int cls = st == ST_OK ? ack_notification(d, AT(info, 4), (uint32_t)rd32(info, 0), note) : -1;
+    if (cls >= 0) notify(d, cls, note);
+    return ST_OK;
 }
 API int BACnetReadRange(P src, P dest, P info, void *cb, P apdu, P trans, P res, P err)
 {

@@ -74,8 +74,8 @@ enum {
     DT_NULL = 0, DT_BOOL = 1, DT_UNSIGNED = 2, DT_SIGNED = 3, DT_REAL = 4, DT_DOUBLE = 5,
     DT_OCTETS = 6, DT_STRING = 7, DT_BITS = 8, DT_ENUM = 9, DT_DATE = 10, DT_TIME = 11,
     DT_OBJID = 12, DT_DATETIME = 13, DT_TIMESTAMP = 14, DT_ADDRESS_BINDING = 15,
-    DT_LOG_RECORD = 16, DT_EVENT_LOG_RECORD = 17, DT_DAILY_SCHEDULE = 18, DT_SPECIAL_EVENT = 19,
-    DT_CALENDAR_ENTRY = 20, DT_DATE_RANGE = 21,
+    DT_LOG_RECORD = 16, DT_EVENT_LOG_RECORD = 17, DT_CALENDAR_ENTRY = 36, DT_DAILY_SCHEDULE = 40,
+    DT_DATE_RANGE = 41, DT_SPECIAL_EVENT = 74,
     DT_PRIORITY_VALUE = 24, DT_ANY = 99
 };
 /* BACnetStringType (character sets of clause 20.2.9, Nothing for an unset string) */
@@ -121,6 +121,11 @@ u8 BACnetInitErrorError(void *p, int cls, int code);
 u8 BACnetInitAddrLocal(void *p, void *mac, int len);
 u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
 void h_forget(void *p);
+u8 BACnetInitEventInfo(void *p, void *dev, void *obj, void *mand);
+u8 BACnetCloneEventInfo(void *d, void *s);
+u8 BACnetInitENMandatory(void *p, uint32_t proc, void *stamp, uint32_t cls, u8 prio, int type, int notify);
+u8 BACnetInitStringChar(void *p, const char *s, int type);
+u8 BACnetCloneEventInfoMessageText(void *p, void *s);
 void value_own(int type, int n, u8 *data);
 u8 BACnetInitTimeValue(void *p, void *t, void *v);
 u8 BACnetInitCalEntryDate(void *p, void *d);
@@ -182,6 +187,7 @@ int svc_alarms(Dev *d, void *info, int max);
 int svc_enrollments(Dev *d, const void *filter, void *info, int max);
 int svc_events(Dev *d, const void *after, void *info, int max);
 int svc_ack(Dev *d, const void *oid, int state, int *ec, int *code);
+int ack_notification(Dev *d, const void *oid, uint32_t proc, void *info);
 int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code);
 int svc_read(Dev *d, int otype, int oinst, int prop, int index, void *contents, int *ec, int *code);
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code);

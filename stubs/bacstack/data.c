@@ -153,16 +153,16 @@ GET32(BACnetGetErrorTypeCode, int, 4)
 SET32(BACnetSetErrorTypeCode, int, 4)
 COPYALL(BACnetCopyErrorType, 8)
 
-/* ---------------- BACnetAPDUProperties (44): 8 ints @0, presence bits @40 ---------------- */
+/* ---------------- BACnetAPDUProperties (44): 9 ints @0, presence bits @36, segmentation @38 (present @40) ---------------- */
 API u8 BACnetInitAPDUProp(void *p) { memset(p, 0, 44); return 1; }
-API u8 BACnetSetAPDUPropInt(void *p, int t, int v) { if (t < 0 || t > 7) return 0; wr32(p, 4 * t, v); *AT(p, 40) |= (u8)(1 << t); return 1; }
-API u8 BACnetIsAPDUPropIntPresent(void *p, int t) { return (t >= 0 && t < 8) ? (*AT(p, 40) >> t) & 1 : 0; }
-API int BACnetGetAPDUPropInt(void *p, int t) { return (t >= 0 && t < 8) ? rd32(p, 4 * t) : 0; }
-API u8 BACnetRemoveAPDUPropInt(void *p, int t) { if (t >= 0 && t < 8) *AT(p, 40) &= (u8)~(1 << t); return 1; }
-API u8 BACnetSetAPDUPropSegmentation(void *p, int s) { wr16(p, 36, (int16_t)s); *AT(p, 41) = 1; return 1; }
-API int BACnetGetAPDUPropSegmentation(void *p) { return rd16(p, 36); }
-API u8 BACnetIsAPDUPropSegmentationPresent(void *p) { return *AT(p, 41); }
-API u8 BACnetRemoveAPDUPropSegmentation(void *p) { *AT(p, 41) = 0; return 1; }
+API u8 BACnetSetAPDUPropInt(void *p, int t, int v) { if (t < 0 || t > 8) return 0; wr32(p, 4 * t, v); wr16(p, 36, (int16_t)(rd16(p, 36) | 1 << t)); return 1; }
+API u8 BACnetIsAPDUPropIntPresent(void *p, int t) { return (t >= 0 && t < 9) ? (rd16(p, 36) >> t) & 1 : 0; }
+API int BACnetGetAPDUPropInt(void *p, int t) { return (t >= 0 && t < 9) ? rd32(p, 4 * t) : 0; }
+API u8 BACnetRemoveAPDUPropInt(void *p, int t) { if (t >= 0 && t < 9) wr16(p, 36, (int16_t)(rd16(p, 36) & ~(1 << t))); return 1; }
+API u8 BACnetSetAPDUPropSegmentation(void *p, int s) { wr16(p, 38, (int16_t)s); *AT(p, 40) = 1; return 1; }
+API int BACnetGetAPDUPropSegmentation(void *p) { return rd16(p, 38); }
+API u8 BACnetIsAPDUPropSegmentationPresent(void *p) { return *AT(p, 40); }
+API u8 BACnetRemoveAPDUPropSegmentation(void *p) { *AT(p, 40) = 0; return 1; }
 COPYALL(BACnetCopyAPDUProp, 44)
 
 /* ---------------- BACnetClientInit (65) / BACnetServerInit (88) ---------------- */

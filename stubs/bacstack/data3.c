@@ -302,3 +302,55 @@ INPLACE(BACnetGetReadRangeResultItemsPtr, 52)
 GET32(BACnetGetReadRangeResultFirstSeqNumber, uint32_t, 76)
 INPLACE(BACnetGetReadRangeResultObjectIDPtr, 0)
 GET32(BACnetGetReadRangeResultPropID, int, 8)
+
+/* ---------------- event notifications ---------------- */
+/* BACnetEventNotifInfo (38): initiating device @0, object @8, mandatory part @16 (handle),
+ * message text @20 (string), conditional part @34 (handle, 0 when absent: ack notifications) */
+API u8 BACnetInitEventInfo(void *p, void *dev, void *obj, void *mand)
+{
+    memset(p, 0, 38);
+    if (dev) memcpy(p, dev, 8);
+    if (obj) memcpy(AT(p, 8), obj, 8);
+    if (mand) memcpy(sub(p, 16, 36), mand, 36);
+    BACnetInitString(AT(p, 20));
+    return 1;
+}
+COPYIN(BACnetCopyEventInfoInitDevice, 0, 8)
+COPYIN(BACnetCopyEventInfoInitObject, 8, 8)
+API u8 BACnetCloneEventInfoMessageText(void *p, void *s) { return BACnetCloneString(AT(p, 20), s); }
+API u8 BACnetCloneEventInfoMandParams(void *p, void *m) { if (m) memcpy(sub(p, 16, 36), m, 36); return 1; }
+API u8 BACnetCloneEventInfoCondParams(void *p, void *c) { if (c) memcpy(sub(p, 34, 102), c, 102); else wr32(p, 34, 0); return 1; }
+API u8 BACnetCloneEventInfo(void *d, void *s)
+{
+    memmove(d, s, 38);
+    BACnetCloneString(AT(d, 20), AT(s, 20));
+    if (rdp(s, 16)) { void *m = rdp(s, 16); wr32(d, 16, 0); memcpy(sub(d, 16, 36), m, 36); }
+    if (rdp(s, 34)) { void *c = rdp(s, 34); wr32(d, 34, 0); memcpy(sub(d, 34, 102), c, 102); }
+    return 1;
+}
+INPLACE(BACnetGetEventInfoInitDevicePtr, 0)
+INPLACE(BACnetGetEventInfoInitObjectPtr, 8)
+INPLACE(BACnetGetEventInfoMessageTextPtr, 20)
+SUBPTR(BACnetGetEventInfoMandParamsPtr, 16, 36)
+GETP(BACnetGetEventInfoCondParamsPtr, 34)
+/* BACnetENMandatory (36): process @0, time stamp @4 (19), class @23, priority @27, event type @28, notify type @32 */
+API u8 BACnetInitENMandatory(void *p, uint32_t proc, void *stamp, uint32_t cls, u8 prio, int type, int notify)
+{
+    memset(p, 0, 36); wr32(p, 0, (int32_t)proc);
+    if (stamp) memcpy(AT(p, 4), stamp, 19);
+    wr32(p, 23, (int32_t)cls); *AT(p, 27) = prio; wr32(p, 28, type); wr32(p, 32, notify);
+    return 1;
+}
+COPYIN(BACnetCopyENMandatoryStamp, 4, 19)
+COPYALL(BACnetCopyENMandatory, 36)
+INPLACE(BACnetGetENMandatoryStampPtr, 4)
+SET32(BACnetSetENMandatoryProcessID, uint32_t, 0)
+GET32(BACnetGetENMandatoryProcessID, uint32_t, 0)
+SET32(BACnetSetENMandatoryNotClass, uint32_t, 23)
+GET32(BACnetGetENMandatoryNotClass, uint32_t, 23)
+SET8(BACnetSetENMandatoryPriority, 27)
+GET8(BACnetGetENMandatoryPriority, 27)
+SET32(BACnetSetENMandatoryEventType, int, 28)
+GET32(BACnetGetENMandatoryEventType, int, 28)
+SET32(BACnetSetENMandatoryNotifyType, int, 32)
+GET32(BACnetGetENMandatoryNotifyType, int, 32)

@@ -630,3 +630,19 @@ int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code)
     wr32(res, 76, k ? first : 0);
     return 0;
 }
+
+/* the ack-notification a device sends once an alarm is acknowledged; returns its class */
+int ack_notification(Dev *d, const void *oid, uint32_t proc, void *info)
+{
+    Obj *o = dev_obj(d, rd32(oid, 0), rd32(oid, 4));
+    if (!o) return -1;
+    int st = prop_int(o, PROP_EVENT_STATE, 0), cls = prop_int(o, PROP_NOTIFICATION_CLASS, 0);
+    u8 dev[8], stamp[19], mand[36], text[SZ_STRING];
+    BACnetInitObjectID(dev, OT_DEVICE, d->inst);
+    BACnetInitTimeStampSeqNumber(stamp, 0);
+    BACnetInitENMandatory(mand, proc, stamp, (uint32_t)cls, (u8)nc_priority(d, o, st), event_type(o), 2 /* ack-notification */);
+    BACnetInitEventInfo(info, dev, (void *)oid, mand);
+    string_set(text, "acknowledged");
+    BACnetCloneEventInfoMessageText(info, text);
+    return cls;
+}
