@@ -75,7 +75,7 @@ enum {
     DT_OCTETS = 6, DT_STRING = 7, DT_BITS = 8, DT_ENUM = 9, DT_DATE = 10, DT_TIME = 11,
     DT_OBJID = 12, DT_DATETIME = 13, DT_TIMESTAMP = 14, DT_ADDRESS_BINDING = 15,
     DT_LOG_RECORD = 16, DT_EVENT_LOG_RECORD = 17, DT_CALENDAR_ENTRY = 36, DT_DAILY_SCHEDULE = 40,
-    DT_DATE_RANGE = 41, DT_SPECIAL_EVENT = 74,
+    DT_DATE_RANGE = 41, DT_DESTINATION = 42, DT_DEVOBJPROP_REF = 43, DT_SPECIAL_EVENT = 74,
     DT_PRIORITY_VALUE = 24, DT_ANY = 99
 };
 /* BACnetStringType (character sets of clause 20.2.9, Nothing for an unset string) */
@@ -121,6 +121,10 @@ u8 BACnetInitErrorError(void *p, int cls, int code);
 u8 BACnetInitAddrLocal(void *p, void *mac, int len);
 u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
 void h_forget(void *p);
+u8 BACnetInitDevObjPropReference(void *p, void *oid, int prop);
+u8 BACnetCopyDevObjPropReferenceDevice(void *p, void *dev);
+u8 BACnetInitDestination(void *p, void *from, void *to, void *rcpt, uint32_t proc, u8 conf);
+u8 BACnetInitRecipientDevice(void *p, void *oid);
 u8 BACnetInitEventInfo(void *p, void *dev, void *obj, void *mand);
 u8 BACnetCloneEventInfo(void *d, void *s);
 u8 BACnetInitENMandatory(void *p, uint32_t proc, void *stamp, uint32_t cls, u8 prio, int type, int notify);

@@ -28,6 +28,8 @@ int tagged_size(int type)
     case DT_SPECIAL_EVENT: return 39;
     case DT_CALENDAR_ENTRY: return 26;
     case DT_DATE_RANGE: return 22;
+    case DT_DESTINATION: return 113;
+    case DT_DEVOBJPROP_REF: return 25;
     default: return 4;
     }
 }

@@ -100,3 +100,52 @@ void value_own(int type, int n, u8 *data)
         }
     }
 }
+
+/* BACnetRecipient (28): tag @0 (0 device, 1 address, 2 none), device object id or address @4 */
+API u8 BACnetInitRecipientDevice(void *p, void *oid) { memset(p, 0, 28); if (oid) memcpy(AT(p, 4), oid, 8); return 1; }
+API u8 BACnetInitRecipientAddress(void *p, void *a) { memset(p, 0, 28); wr32(p, 0, 1); if (a) memcpy(AT(p, 4), a, SZ_ADDR); return 1; }
+API u8 BACnetInitRecipientNull(void *p) { memset(p, 0, 28); wr32(p, 0, 2); return 1; }
+COPYALL(BACnetCopyRecipient, 28)
+GET32(BACnetGetRecipientTag, int, 0)
+INPLACE(BACnetGetRecipientDevicePtr, 4)
+INPLACE(BACnetGetRecipientAddressPtr, 4)
+/* BACnetDestination (113): valid days @0 (bit string), from @36, to @40, recipient @44 (28),
+ * process @72, confirmed @76, transitions @77 (bit string) */
+API u8 BACnetInitDestination(void *p, void *from, void *to, void *rcpt, uint32_t proc, u8 conf)
+{
+    memset(p, 0, 113);
+    BACnetInitBitString(p, 7); for (int i = 0; i < 7; i++) BACnetSetBitStringBit(p, i, 1);
+    if (from) memcpy(AT(p, 36), from, SZ_TIME);
+    if (to) memcpy(AT(p, 40), to, SZ_TIME); else BACnetInitTime(AT(p, 40), 23, 59, 59, 99);
+    if (rcpt) memcpy(AT(p, 44), rcpt, 28); else BACnetInitRecipientNull(AT(p, 44));
+    wr32(p, 72, (int32_t)proc); *AT(p, 76) = conf;
+    BACnetInitBitString(AT(p, 77), 3); for (int i = 0; i < 3; i++) BACnetSetBitStringBit(AT(p, 77), i, 1);
+    return 1;
+}
+COPYALL(BACnetCopyDestination, 113)
+COPYIN(BACnetCopyDestinationDays, 0, SZ_BITS)
+COPYIN(BACnetCopyDestinationFromTime, 36, SZ_TIME)
+COPYIN(BACnetCopyDestinationToTime, 40, SZ_TIME)
+COPYIN(BACnetCopyDestinationRecipient, 44, 28)
+COPYIN(BACnetCopyDestinationTransBits, 77, SZ_BITS)
+INPLACE(BACnetGetDestinationDaysPtr, 0)
+INPLACE(BACnetGetDestinationFromTimePtr, 36)
+INPLACE(BACnetGetDestinationToTimePtr, 40)
+INPLACE(BACnetGetDestinationRecipientPtr, 44)
+INPLACE(BACnetGetDestinationTransBitsPtr, 77)
+SET32(BACnetSetDestinationProcessID, int, 72)
+GET32(BACnetGetDestinationProcessID, int, 72)
+SET8(BACnetSetDestinationConfFlag, 76)
+GET8(BACnetGetDestinationConfFlag, 76)
+/* BACnetDevObjPropReference (25): object id @0, property @8, index @12, device present @16, device id @17 */
+API u8 BACnetInitDevObjPropReference(void *p, void *oid, int prop) { memset(p, 0, 25); if (oid) memcpy(p, oid, 8); wr32(p, 8, prop); wr32(p, 12, -1); return 1; }
+COPYIN(BACnetCopyDevObjPropReferenceObjID, 0, 8)
+API u8 BACnetCopyDevObjPropReferenceDevice(void *p, void *dev) { if (dev) { memcpy(AT(p, 17), dev, 8); *AT(p, 16) = 1; } else *AT(p, 16) = 0; return 1; }
+COPYALL(BACnetCopyDevObjPropReference, 25)
+INPLACE(BACnetGetDevObjPropReferenceObjIDPtr, 0)
+INPLACE(BACnetGetDevObjPropReferenceDevPtr, 17)
+SET32(BACnetSetDevObjPropReferencePropID, int, 8)
+GET32(BACnetGetDevObjPropReferencePropID, int, 8)
+SET32(BACnetSetDevObjPropReferenceIndex, int, 12)
+GET32(BACnetGetDevObjPropReferenceIndex, int, 12)
+GET8(BACnetIsDevObjPropReferenceDevPresent, 16)

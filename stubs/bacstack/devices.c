@@ -16,7 +16,9 @@
  * schedules: '<id> week <day>|<day>|... (Monday first)' with a day as 'hh:mm=value,...' (a value
  * with '.' is real, 'null' is null, else enumerated); each '<id> except <date> <priority> <day>'
  * line adds a special event; '<id> dates <date>[..<date>] ...' is a calendar's date list;
- * '<id> range <date> <date>' a date range.
+ * '<id> range <date> <date>' a date range; '<id> refs [device:]type:instance.property ...' lists
+ * device-object-property references; '<id> recipients <device> <process> <confirmed 0/1> ...'
+ * lists destinations (every day, all day, all transitions).
  * Object-Identifier, Object-Type, the device's Object-List and every Property-List are made here.
  */
 #define _GNU_SOURCE
@@ -192,6 +194,35 @@ static int schedule_value(Obj *o, int id, const char *kind, char *txt)
             else { u8 d[SZ_DATE]; parse_date(t, d); BACnetInitCalEntryDate(all + 26 * k++, d); }
         }
         prop_set(o, id, DT_CALENDAR_ENTRY, k, all, 26 * k);
+        free(all);
+        return 1;
+    }
+    if (!strcmp(kind, "refs")) {
+        u8 *all = NULL; int k = 0; char *save = NULL;
+        for (char *t = strtok_r(txt, " \t", &save); t; t = strtok_r(NULL, " \t", &save)) {
+            int a = -1, b = -1, c = -1, prop = 85; u8 oid[8], dev[8];
+            all = realloc(all, 25 * (k + 1));
+            if (sscanf(t, "%d:%d:%d.%d", &a, &b, &c, &prop) == 4) {
+                BACnetInitObjectID(oid, b, c); BACnetInitObjectID(dev, OT_DEVICE, a);
+                BACnetInitDevObjPropReference(all + 25 * k, oid, prop); BACnetCopyDevObjPropReferenceDevice(all + 25 * k, dev);
+            } else if (sscanf(t, "%d:%d.%d", &a, &b, &prop) == 3) {
+                BACnetInitObjectID(oid, a, b); BACnetInitDevObjPropReference(all + 25 * k, oid, prop);
+            } else continue;
+            k++;
+        }
+        prop_set(o, id, DT_DEVOBJPROP_REF, k, all, 25 * k);
+        free(all);
+        return 1;
+    }
+    if (!strcmp(kind, "recipients")) {
+        u8 *all = NULL; int k = 0, dev, proc, conf, used = 0;
+        while (sscanf(txt, "%d %d %d %n", &dev, &proc, &conf, &used) == 3) {
+            u8 oid[8], r[28]; txt += used;
+            BACnetInitObjectID(oid, OT_DEVICE, dev); BACnetInitRecipientDevice(r, oid);
+            all = realloc(all, 113 * (k + 1));
+            BACnetInitDestination(all + 113 * k++, NULL, NULL, r, (uint32_t)proc, (u8)conf);
+        }
+        prop_set(o, id, DT_DESTINATION, k, all, 113 * k);
         free(all);
         return 1;
     }
