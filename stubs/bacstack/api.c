@@ -328,10 +328,10 @@ API int BACnetCreateObject(P src, P dest, P info, void *cb, P apdu, P trans, P o
     Dev *d = target(dest);
     int ec = 0, code = 0, st = ST_TIMEOUT, inst = 0;
     if (d) {
-        int type = rd32(info, 4), want = rd32(info, 0) == 1 ? rd32(info, 8) : -1;
-        st = result(svc_create(d, type, want, &inst, &ec, &code), err, ec, code);
+        int type = rd32(info, 4), want = rd32(info, 0) == 1 ? rd32(info, 8) : -1, failed = 0;
+        st = result(svc_create(d, type, want, *AT(info, 20) ? rdp(info, 12) : NULL, rd32(info, 16), &inst, &failed, &ec, &code), err, ec, code);
         if (st == ST_OK && oid) BACnetInitObjectID(oid, type, inst);
-        if (st != ST_OK && first) wr32(first, 0, 0);
+        if (st != ST_OK && first) wr32(first, 0, failed + 1);
     }
     Job *j = job(J_CREATE, cb, trans, st, d); j->a = oid; j->b = err; j->c = first;
     return post(j);

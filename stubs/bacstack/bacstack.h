@@ -195,7 +195,7 @@ int ack_notification(Dev *d, const void *oid, uint32_t proc, void *info);
 int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code);
 int svc_read(Dev *d, int otype, int oinst, int prop, int index, void *contents, int *ec, int *code);
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code);
-int svc_create(Dev *d, int otype, int oinst, int *newinst, int *ec, int *code);
+int svc_create(Dev *d, int otype, int oinst, const u8 *vals, int nvals, int *newinst, int *failed, int *ec, int *code);
 int svc_delete(Dev *d, int otype, int oinst, int *ec, int *code);
 
 #endif

@@ -142,6 +142,23 @@ SET32(BACnetSetPropReferenceIndex, int, 4)
 GET32(BACnetGetPropReferenceIndex, int, 4)
 COPYALL(BACnetCopyPropReference, 8)
 
+/* BACnetPropertyValue (36): property @0, index @4, priority @8, value contents @12 */
+API u8 BACnetInitPropValue(void *p, int prop, void *val)
+{
+    memset(p, 0, 36); wr32(p, 0, prop); wr32(p, 4, -1);
+    if (val) BACnetCloneContents(AT(p, 12), val); else BACnetInitContentsToBuf(AT(p, 12), NULL, 0);
+    return 1;
+}
+API u8 BACnetClonePropValueValue(void *p, void *val) { return BACnetCloneContents(AT(p, 12), val); }
+API u8 BACnetClonePropValue(void *d, void *s) { memmove(d, s, 12); return BACnetCloneContents(AT(d, 12), AT(s, 12)); }
+SET32(BACnetSetPropValuePropID, int, 0)
+GET32(BACnetGetPropValuePropID, int, 0)
+SET32(BACnetSetPropValueIndex, int, 4)
+GET32(BACnetGetPropValueIndex, int, 4)
+SET32(BACnetSetPropValuePriority, int, 8)
+GET32(BACnetGetPropValuePriority, int, 8)
+INPLACE(BACnetGetPropValueValuePtr, 12)
+
 /* ---------------- write property multiple ---------------- */
 /* BACnetWriteMulInfo (8): lists @0 (BACnetWriteList, 16 each), count @4 */
 API u8 BACnetInitWriteMulInfo(void *p, void *lists, int n) { wrp(p, 0, lists); wr32(p, 4, n); return 1; }

@@ -450,7 +450,9 @@ int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const
     return 0;
 }
 
-int svc_create(Dev *d, int otype, int oinst, int *newinst, int *ec, int *code)
+/* a new object with its name, identifier and type, then the initial values (BACnetPropertyValue,
+ * 36 bytes each); on a bad value the object goes again and *failed tells which */
+int svc_create(Dev *d, int otype, int oinst, const u8 *vals, int nvals, int *newinst, int *failed, int *ec, int *code)
 {
     if (!d) FAIL(EC_DEVICE, ERR_OTHER);
     if (otype == OT_DEVICE) FAIL(EC_OBJECT, ERR_DYNAMIC_CREATION_NOT_SUPPORTED);
@@ -460,6 +462,15 @@ int svc_create(Dev *d, int otype, int oinst, int *newinst, int *ec, int *code)
     char name[64]; snprintf(name, sizeof name, "Object %d:%d", otype, oinst);
     u8 s[SZ_STRING]; string_set(s, name);
     prop_set(o, PROP_OBJECT_NAME, DT_STRING, 1, s, SZ_STRING)->writable = 1;
+    for (int i = 0; vals && i < nvals; i++) {
+        const u8 *v = vals + 36 * i, *c = v + 12;
+        int prop = rd32(v, 0), t = contents_type(c), n = contents_count(c);
+        if (prop == PROP_OBJECT_IDENTIFIER || prop == PROP_OBJECT_TYPE || !contents_buf(c) || t == DT_NULL) {
+            svc_delete(d, otype, oinst, ec, code); *failed = i;
+            FAIL(EC_PROPERTY, ERR_WRITE_ACCESS_DENIED);
+        }
+        prop_set(o, prop, t, n < 1 ? 1 : n, contents_buf(c), (n < 1 ? 1 : n) * tagged_size(t))->writable = 1;
+    }
     *newinst = oinst;
     return 0;
 }
