@@ -3,11 +3,14 @@
  * session (client/server init, hooks, callbacks) and the client services. Requests go to the
  * stand-in devices of devices.c; each confirmed request is answered at once into the caller's
  * result and error blocks, and its completion is called afterwards from the stack's own thread,
- * as a network answer would arrive. The local device is on loopback, 127.0.0.1:47808.
+ * as a network answer would arrive. The local device is on loopback, 127.0.0.1, at the udp_port
+ * of the first data link of bacstackd.ini when the program's folder for it (the working
+ * directory here) holds one, else 47808.
  */
 #include "bacstack.h"
 #include <pthread.h>
 #include <time.h>
+#include <stdio.h>
 
 typedef void *P;
 typedef int (*Hook)(P trans, P src, P dest, P info);
@@ -19,7 +22,7 @@ typedef void (*CreateCb)(P trans, P src, P dest, int status, P oid, P err, P fir
 
 static Hook hooks[64];
 static void *net_hooks[8], *read_cb, *write_cb, *release_cb;
-static const u8 local_mac[6] = { 127, 0, 0, 1, 0xBA, 0xC0 };
+static u8 local_mac[6] = { 127, 0, 0, 1, 0xBA, 0xC0 };
 
 /* ---------------- the stack's thread: completions and unconfirmed answers ---------------- */
 typedef void (*ValueCb)(int dev, P oid, int prop, int index, P contents, int status, P err, u8 polled, P user);
@@ -69,7 +72,7 @@ static Job *job(int kind, void *fn, P trans, int status, Dev *from)
     Job *j = calloc(1, sizeof *j);
     j->kind = kind; j->fn = fn; j->trans = trans; j->status = status;
     if (from) BACnetInitAddrLocal(j->src, from->mac, 6); else BACnetInitAddrLocal(j->src, NULL, 0);
-    BACnetInitAddrLocal(j->dest, (void *)local_mac, 6);
+    BACnetInitAddrLocal(j->dest, local_mac, 6);
     return j;
 }
 static int post(Job *j)
@@ -94,10 +97,21 @@ static Dev *target(P dest)
 static int result(int r, P err, int ec, int code) { if (r) { BACnetInitErrorError(err, ec, code); return ST_ERROR; } return ST_OK; }
 
 /* ---------------- session ---------------- */
+static void local_port(void)
+{
+    FILE *f = fopen("bacstackd.ini", "r");
+    char line[256]; int port;
+    while (f && fgets(line, sizeof line, f))
+        if (sscanf(line, " udp_port = %d", &port) == 1 && port > 0 && port < 65536) {
+            local_mac[4] = (u8)(port >> 8); local_mac[5] = (u8)port; break;
+        }
+    if (f) fclose(f);
+}
 static int start(P init)
 {
+    local_port();
     P dev = init ? rdp(init, 0) : NULL;
-    if (dev) BACnetInitAddrLocal(AT(dev, 16), (void *)local_mac, 6);   /* the template's address */
+    if (dev) BACnetInitAddrLocal(AT(dev, 16), local_mac, 6);   /* the template's address */
     if (!devices) devices_load();          /* the devices keep their state while the process runs */
     return ST_OK;
 }
@@ -126,6 +140,22 @@ API int BACnetCreateObjectResponseCbCompletion(P t, P oid) { (void)t; (void)oid;
 API int BACnetSetDeviceAddressBindingsCacheOptions(uint32_t a, uint32_t b, uint32_t c, uint32_t d, u8 e, u8 f, u8 g, u8 h)
 { (void)a; (void)b; (void)c; (void)d; (void)e; (void)f; (void)g; (void)h; return ST_OK; }
 API int BACnetStackControl(P msg) { (void)msg; return ST_OK; }
+/* the device address bindings of the stack: every stand-in device, from index on, at most count */
+API int BACnetGetDeviceAddressBindingList(P contents, int index, uint32_t count, u8 onlyResolved)
+{
+    (void)onlyResolved;
+    int n = 0; u8 *all = NULL;
+    for (Dev *d = devices; d; d = d->next, index--) {
+        if (index > 0 || (uint32_t)n >= count) continue;
+        all = realloc(all, 32 * (n + 1));
+        u8 oid[8], addr[SZ_ADDR];
+        BACnetInitObjectID(oid, OT_DEVICE, d->inst); BACnetInitAddrLocal(addr, d->mac, 6);
+        BACnetInitAddressBinding(all + 32 * n++, oid, addr);
+    }
+    contents_set(contents, DT_ADDRESS_BINDING, n, all, 32 * n);
+    free(all);
+    return ST_OK;
+}
 static int local_dcc;
 API int BACnetGetDccValue(int inst, P out) { (void)inst; if (out) wr32(out, 0, local_dcc); return ST_OK; }
 API int BACnetSetDccValue(int inst, int v) { (void)inst; local_dcc = v; return ST_OK; }

@@ -121,6 +121,7 @@ u8 BACnetInitErrorError(void *p, int cls, int code);
 u8 BACnetInitAddrLocal(void *p, void *mac, int len);
 u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
 void h_forget(void *p);
+u8 BACnetInitAddressBinding(void *p, void *oid, void *addr);
 u8 BACnetInitDevObjPropReference(void *p, void *oid, int prop);
 u8 BACnetCopyDevObjPropReferenceDevice(void *p, void *dev);
 u8 BACnetInitDestination(void *p, void *from, void *to, void *rcpt, uint32_t proc, u8 conf);
