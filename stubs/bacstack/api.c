@@ -111,7 +111,7 @@ static int start(P init)
 {
     local_port();
     P dev = init ? rdp(init, 0) : NULL;
-    if (dev) BACnetInitAddrLocal(AT(dev, 16), local_mac, 6);   /* the template's address */
+    if (dev) { BACnetInitAddrLocal(AT(dev, 16), local_mac, 6); local_build(dev); }   /* the template's address */
     if (!devices) devices_load();          /* the devices keep their state while the process runs */
     return ST_OK;
 }
@@ -478,3 +478,91 @@ static int change_list(P dest, void *cb, P trans, P err, P first)
 }
 API int BACnetAddListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
 API int BACnetRemoveListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
+
+/* ---------------- the local device (server side of the program's own device) ---------------- */
+static Obj *local_obj(int inst, P oid) { return (local && inst == local->inst && oid) ? dev_obj(local, rd32(oid, 0), rd32(oid, 4)) : NULL; }
+API P BACnetGetObjectHandle(int inst, P oid) { return local_obj(inst, oid); }
+API int BACnetGetObjectIdentifierFromHandle(P h, P inst, P oid)
+{
+    Obj *o = h;
+    if (!o || !local) return ST_FAIL;
+    if (inst) wr32(inst, 0, local->inst);
+    if (oid) BACnetInitObjectID(oid, o->type, o->inst);
+    return ST_OK;
+}
+API u8 BACnetDoesObjectExist(int inst, P oid) { return local_obj(inst, oid) != NULL; }
+API u8 BACnetDoesObjectNameExist(int inst, P name)
+{
+    int len, l2; const char *want = name ? string_get(name, &len) : NULL;
+    for (Obj *o = (local && inst == local->inst) ? local->objs : NULL; o && want; o = o->next) {
+        Prop *p = prop_find(o, PROP_OBJECT_NAME);
+        const char *have = p && p->type == DT_STRING ? string_get(p->data, &l2) : NULL;
+        if (have && l2 == len && !memcmp(have, want, len)) return 1;
+    }
+    return 0;
+}
+static int retrieve(Obj *o, int prop, int index, P contents)
+{
+    int ec, code;
+    if (!o) return ST_FAIL;
+    return svc_read(local, o->type, o->inst, prop, index, contents, &ec, &code) ? ST_ERROR : ST_OK;
+}
+API int BACnetRetrievePropertyInstance(int inst, P oid, int prop, int index, P c) { return retrieve(local_obj(inst, oid), prop, index, c); }
+API int BACnetRetrievePropertyInstanceByHandle(P h, int prop, int index, P c) { return retrieve(h, prop, index, c); }
+static int store(Obj *o, int prop, int index, P c)             /* the program's own values: no access check */
+{
+    if (!o || !c) return ST_FAIL;
+    Prop *p = prop_find(o, prop);
+    int t = contents_type(c), n = contents_count(c) < 1 ? 1 : contents_count(c), el = tagged_size(t);
+    if (index > 0) {
+        if (!p || index > p->n || p->type != t) return ST_ERROR;
+        memcpy((u8 *)p->data + el * (index - 1), contents_buf(c), el);
+        value_own(t, 1, (u8 *)p->data + el * (index - 1));
+        return ST_OK;
+    }
+    int w = p ? p->writable : 0;
+    prop_set(o, prop, t, contents_buf(c) ? n : 0, contents_buf(c), contents_buf(c) ? n * el : 0)->writable = w;
+    return ST_OK;
+}
+API int BACnetStorePropertyInstance(int inst, P oid, int prop, int index, P c) { return store(local_obj(inst, oid), prop, index, c); }
+API int BACnetStorePropertyInstanceByHandle(P h, int prop, int index, P c) { return store(h, prop, index, c); }
+static int write_local(Obj *o, int prop, int index, int prio, P c, P err)
+{
+    int ec = 0, code = 0;
+    if (!o) return ST_FAIL;
+    return result(svc_write(local, o->type, o->inst, prop, index, prio, c, &ec, &code), err, ec, code);
+}
+API int BACnetWritePropertyInstance(int inst, P oid, int prop, int index, int prio, P c, P src, P err) { (void)src; return write_local(local_obj(inst, oid), prop, index, prio, c, err); }
+API int BACnetWritePropertyInstanceByHandle(P h, int prop, int index, int prio, P c, P src, P err) { (void)src; return write_local(h, prop, index, prio, c, err); }
+API int BACnetIsPropertyWriteable(int inst, P oid, int prop) { Prop *p = prop_find(local_obj(inst, oid), prop); return (p && p->writable) ? ST_OK : ST_ERROR; }
+API int BACnetSetPropertyAccessRight(int inst, P oid, int prop, int access) { Prop *p = prop_find(local_obj(inst, oid), prop); if (!p) return ST_ERROR; p->writable = access != 0; return ST_OK; }
+static int get_cb(Obj *o, int prop, P w, P r) { Prop *p = prop_find(o, prop); if (!p) return ST_ERROR; if (w) *(u8 *)w = p->callbacks & 1; if (r) *(u8 *)r = (p->callbacks >> 1) & 1; return ST_OK; }
+static int set_cb(Obj *o, int prop, u8 w, u8 r) { Prop *p = prop_find(o, prop); if (!p) return ST_ERROR; p->callbacks = (u8)((w != 0) | (r != 0) << 1); return ST_OK; }
+API int BACnetGetPropertyCallbackAttachment(int inst, P oid, int prop, P w, P r) { return get_cb(local_obj(inst, oid), prop, w, r); }
+API int BACnetGetPropertyCallbackAttachmentByHandle(P h, int prop, P w, P r) { return get_cb(h, prop, w, r); }
+API int BACnetSetPropertyCallbackAttachment(int inst, P oid, int prop, u8 w, u8 r) { return set_cb(local_obj(inst, oid), prop, w, r); }
+API int BACnetSetPropertyCallbackAttachmentByHandle(P h, int prop, u8 w, u8 r) { return set_cb(h, prop, w, r); }
+API void BACnetAttachUserDataToObjectHandle(P h, P user) { if (h) ((Obj *)h)->user = user; }
+API P BACnetGetUserDataFromObjectHandle(P h) { return h ? ((Obj *)h)->user : NULL; }
+/* a new object of the local device from its property instances (40 bytes each) */
+API int BACnetConstructObject(int inst, P oid, P props, uint32_t n, P err, P first, u8 cov, u8 fn, u8 hide)
+{
+    (void)cov; (void)fn; (void)hide; (void)first;
+    if (!local || inst != local->inst || !oid) return ST_FAIL;
+    if (dev_obj(local, rd32(oid, 0), rd32(oid, 4))) { if (err) BACnetInitErrorError(err, EC_OBJECT, ERR_OBJECT_IDENTIFIER_ALREADY_EXISTS); return ST_ERROR; }
+    Obj *o = obj_add(local, rd32(oid, 0), rd32(oid, 4));
+    for (uint32_t k = 0; props && k < n; k++) {
+        u8 *pi = (u8 *)props + 40 * k, *c = AT(pi, 13);
+        if (rd32(pi, 0) == PROP_OBJECT_IDENTIFIER) continue;
+        store(o, rd32(pi, 0), -1, c);
+        prop_find(o, rd32(pi, 0))->writable = rd32(pi, 4) != 0;
+    }
+    return ST_OK;
+}
+API int BACnetDestroyObject(int inst, P oid)
+{
+    int ec, code;
+    if (!local || inst != local->inst || !oid) return ST_FAIL;
+    return svc_delete(local, rd32(oid, 0), rd32(oid, 4), &ec, &code) ? ST_ERROR : ST_OK;
+}
+API int BACnetUnconfCOVNotification(P src, P dest, P info) { (void)src; (void)dest; (void)info; return ST_OK; }

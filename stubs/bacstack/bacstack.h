@@ -169,8 +169,8 @@ u8 BACnetInitObjectID(void *p, int type, int inst);
 u8 BACnetCopyAddr(void *d, void *s);
 
 /* ---- the stand-in devices (devices.c) ---- */
-typedef struct Prop { int id; int type; int n; int size; void *data; int writable; struct Prop *next; } Prop;
-typedef struct Obj { int type, inst; Prop *props; struct Obj *next; } Obj;
+typedef struct Prop { int id; int type; int n; int size; void *data; int writable; u8 callbacks; struct Prop *next; } Prop;
+typedef struct Obj { int type, inst; Prop *props; void *user; struct Obj *next; } Obj;
 typedef struct Dev {
     int inst, vendor, maxapdu, seg, dcc;
     u8 mac[6];
@@ -178,6 +178,10 @@ typedef struct Dev {
     struct Dev *next;
 } Dev;
 extern Dev *devices;
+extern Dev *local;        /* the program's own device, from the template it starts the stack with */
+void local_build(void *templ);
+Obj *obj_add(Dev *d, int type, int inst);
+Obj *dev_obj(Dev *d, int type, int inst);
 void devices_load(void);
 void devices_free(void);
 Dev *dev_by_mac(const u8 *mac, int len);

@@ -28,7 +28,7 @@
 #include <dlfcn.h>
 #include <arpa/inet.h>
 
-Dev *devices;
+Dev *devices, *local;
 static char passwords[64][32];
 #define PROP_FILE_DATA (-2)   /* the bytes of a file object */
 
@@ -94,7 +94,7 @@ Dev *dev_by_mac(const u8 *mac, int len)
     for (Dev *d = devices; d; d = d->next) if (len == 6 && !memcmp(d->mac, mac, 6)) return d;
     return NULL;
 }
-static Obj *obj_add(Dev *d, int type, int inst)
+Obj *obj_add(Dev *d, int type, int inst)
 {
     Obj *o = calloc(1, sizeof *o); o->type = type; o->inst = inst;
     Obj **t = &d->objs; while (*t) t = &(*t)->next; *t = o;
@@ -323,7 +323,7 @@ static const char *dev_password(Dev *d)
 
 /* ---------------- services ---------------- */
 #define FAIL(c, k) do { *ec = (c); *code = (k); return -1; } while (0)
-static Obj *dev_obj(Dev *d, int type, int inst)
+Obj *dev_obj(Dev *d, int type, int inst)
 {
     if (type == OT_DEVICE && inst == 4194303 && d) inst = d->inst;   /* the wildcard device instance */
     return obj_find(d, type, inst);
@@ -687,4 +687,31 @@ int ack_notification(Dev *d, const void *oid, uint32_t proc, void *info)
     string_set(text, "acknowledged");
     BACnetCloneEventInfoMessageText(info, text);
     return cls;
+}
+
+/* the local device: the objects and property instances of the template device (BACnetTemplateDevice:
+ * objects @12, BACnetTemplateObject: count @0, property instances @4 of 40 bytes: property @0,
+ * access @4, value contents @13) */
+void local_build(void *templ)
+{
+    Dev *d = calloc(1, sizeof *d);
+    d->inst = rd32(templ, 0);
+    memcpy(d->mac, AT(templ, 16), 6);
+    u8 *objs = rdp(templ, 12);
+    for (int i = 0; objs && i < rd32(templ, 8); i++) {
+        u8 *to = objs + 8 * i, *pis = rdp(to, 4);
+        Obj *o = NULL;
+        for (int k = 0; pis && k < rd32(to, 0); k++) {
+            u8 *pi = pis + 40 * k, *c = AT(pi, 13);
+            if (rd32(pi, 0) == PROP_OBJECT_IDENTIFIER && contents_buf(c)) o = obj_add(d, rd32(contents_buf(c), 0), rd32(contents_buf(c), 4));
+        }
+        for (int k = 0; o && k < rd32(to, 0); k++) {
+            u8 *pi = pis + 40 * k, *c = AT(pi, 13);
+            int n = contents_count(c) < 1 ? 1 : contents_count(c), t = contents_type(c);
+            if (rd32(pi, 0) == PROP_OBJECT_IDENTIFIER) continue;
+            prop_set(o, rd32(pi, 0), t, contents_buf(c) ? n : 0, contents_buf(c), contents_buf(c) ? n * tagged_size(t) : 0)->writable = rd32(pi, 4) != 0;
+        }
+    }
+    if (local) { local->next = NULL; Dev *old = devices; devices = local; devices_free(); devices = old; }
+    local = d;
 }
