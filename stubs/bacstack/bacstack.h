@@ -24,7 +24,7 @@ void *h_get(uint32_t h);
 uint32_t h_size(uint32_t h);
 int h_owned(uint32_t h);
 void *h_alloc(uint32_t size, uint32_t *h);            /* zeroed block owned by the stack */
-uint32_t h_dup(uint32_t h);                           /* deep copy of an owned block, else same */
+void h_forget(void *p);                               /* a block freed by its user */
 
 /* ---- field helpers (unaligned, by byte offset) ---- */
 #define AT(p, o) ((u8 *)(p) + (o))
@@ -48,21 +48,14 @@ void *sub(void *p, int o, int size);
 #define SET16(fn, T, o)  API u8 fn(void *p, T v) { wr16(p, o, (int16_t)v); return 1; }
 #define GET8(fn, o)      API u8 fn(void *p) { return *AT(p, o); }
 #define SET8(fn, o)      API u8 fn(void *p, u8 v) { *AT(p, o) = v; return 1; }
-#define GETD(fn, o)      API double fn(void *p) { return rdd(p, o); }
-#define SETD(fn, o)      API u8 fn(void *p, double v) { wrd(p, o, v); return 1; }
-#define GETF(fn, o)      API float fn(void *p) { return rdf(p, o); }
-#define SETF(fn, o)      API u8 fn(void *p, float v) { wrf(p, o, v); return 1; }
 #define GETP(fn, o)      API void *fn(void *p) { return rdp(p, o); }
 #define SETP(fn, o)      API u8 fn(void *p, void *v) { wrp(p, o, v); return 1; }
 #define INPLACE(fn, o)   API void *fn(void *p) { return AT(p, o); }            /* embedded part */
 #define COPYIN(fn, o, n) API u8 fn(void *p, void *s) { if (s) memcpy(AT(p, o), s, n); return 1; }
 #define SUBPTR(fn, o, n) API void *fn(void *p) { return sub(p, o, n); }        /* held by handle */
-#define SUBCOPY(fn, o, cp) API u8 fn(void *p, void *s) { return cp(sub(p, o, 64), s); }
 #define FLAG_IS(fn, o, b)  API u8 fn(void *p) { return (*AT(p, o) >> (b)) & 1; }
-#define FLAG_RM(fn, o, b)  API u8 fn(void *p) { *AT(p, o) &= (u8)~(1u << (b)); return 1; }
-#define FLAG_ON(p, o, b)   (*AT(p, o) |= (u8)(1u << (b)))
 #define COPYALL(fn, n)     API u8 fn(void *d, void *s) { return copy_struct(d, s, n); }
-u8 copy_struct(void *d, const void *s, int n);  /* memcpy, then deep-copies owned handles */
+u8 copy_struct(void *d, const void *s, int n);  /* the bytes; what they point at is shared */
 
 /* ---- values shared with the managed enums (BACnet.Types) ---- */
 /* BACnetStatus */
@@ -86,7 +79,7 @@ enum { ERR_OTHER = 0, ERR_DYNAMIC_CREATION_NOT_SUPPORTED = 4, ERR_INVALID_DATATY
        ERR_OBJECT_DELETION_NOT_PERMITTED = 23, ERR_OBJECT_IDENTIFIER_ALREADY_EXISTS = 24,
        ERR_SERVICE_REQUEST_DENIED = 29, ERR_UNKNOWN_OBJECT = 31, ERR_UNKNOWN_PROPERTY = 32,
        ERR_VALUE_OUT_OF_RANGE = 37, ERR_WRITE_ACCESS_DENIED = 40, ERR_PROPERTY_IS_NOT_AN_ARRAY = 50,
-       ERR_INVALID_ARRAY_INDEX = 42, ERR_INVALID_FILE_START_POSITION = 73 };
+       ERR_INVALID_ARRAY_INDEX = 42, ERR_INVALID_FILE_START_POSITION = 11 };
 /* property identifiers the services themselves look at */
 enum { PROP_OBJECT_IDENTIFIER = 75, PROP_OBJECT_NAME = 77, PROP_OBJECT_TYPE = 79, PROP_OBJECT_LIST = 76,
        PROP_PRESENT_VALUE = 85, PROP_PRIORITY_ARRAY = 87, PROP_RELINQUISH_DEFAULT = 104,
@@ -113,60 +106,60 @@ void *contents_buf(const void *c);
 int contents_size(const void *c);
 void string_set(void *s, const char *text);  /* stack-owned UTF-8 copy */
 const char *string_get(const void *s, int *len);
-u8 BACnetCopyObjectID(void *d, void *s);
-u8 BACnetCloneString(void *d, void *s);
-u8 BACnetInitString(void *p);
-u8 BACnetInitOctetString(void *p, void *buf, int size, int count);
-u8 BACnetInitErrorError(void *p, int cls, int code);
-u8 BACnetInitAddrLocal(void *p, void *mac, int len);
-u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
-void h_forget(void *p);
-u8 BACnetInitAddressBinding(void *p, void *oid, void *addr);
-u8 BACnetInitDevObjPropReference(void *p, void *oid, int prop);
-u8 BACnetCopyDevObjPropReferenceDevice(void *p, void *dev);
-u8 BACnetInitDestination(void *p, void *from, void *to, void *rcpt, uint32_t proc, u8 conf);
-u8 BACnetInitRecipientDevice(void *p, void *oid);
-u8 BACnetInitEventInfo(void *p, void *dev, void *obj, void *mand);
-u8 BACnetCloneEventInfo(void *d, void *s);
-u8 BACnetInitENMandatory(void *p, uint32_t proc, void *stamp, uint32_t cls, u8 prio, int type, int notify);
-u8 BACnetInitStringChar(void *p, const char *s, int type);
-u8 BACnetCloneEventInfoMessageText(void *p, void *s);
 void value_own(int type, int n, u8 *data);
-u8 BACnetInitTimeValue(void *p, void *t, void *v);
+void *list_room(void *p, int n, int stride);
+/* exported functions the stand-in also calls itself */
+u8 BACnetCloneContents(void *d, void *s);
+u8 BACnetCloneEventInfo(void *d, void *s);
+u8 BACnetCloneEventInfoMessageText(void *p, void *s);
+u8 BACnetCloneString(void *d, void *s);
+u8 BACnetCopyAddr(void *d, void *s);
+u8 BACnetCopyDevObjPropReferenceDevice(void *p, void *dev);
+u8 BACnetCopyObjectID(void *d, void *s);
+u8 BACnetInitAddrLocal(void *p, void *mac, int len);
+u8 BACnetInitAddrLocalBroadcast(void *p);
+u8 BACnetInitAddressBinding(void *p, void *oid, void *addr);
+u8 BACnetInitAlarmSummary(void *p, void *oid, int state, void *acked);
+u8 BACnetInitBitString(void *p, int n);
 u8 BACnetInitCalEntryDate(void *p, void *d);
 u8 BACnetInitCalEntryDateRange(void *p, void *r);
-u8 BACnetInitSpecEventCalEntry(void *p, void *ce, void *e, int16_t n, u8 prio);
-u8 BACnetSetContentsReal(void *c, float v);
-u8 BACnetSetContentsEnum(void *c, int32_t v);
-u8 BACnetSetContentsNull(void *c);
-u8 BACnetSetDailyScheduleEntries(void *p, void *e, int16_t n);
-u8 BACnetInitPriArrayItem(void *p);
-u8 BACnetInitTimeStampSeqNumber(void *p, uint32_t n);
+u8 BACnetInitContentsToBuf(void *c, void *buf, int size);
+u8 BACnetInitDate(void *p, uint16_t y, int m, u8 d);
+u8 BACnetInitDateTime(void *p);
+u8 BACnetInitDestination(void *p, void *from, void *to, void *rcpt, uint32_t proc, u8 conf);
+u8 BACnetInitDevObjPropReference(void *p, void *oid, int prop);
+u8 BACnetInitENMandatory(void *p, uint32_t proc, void *stamp, uint32_t cls, u8 prio, int type, int notify);
+u8 BACnetInitEnrlSummary(void *p, void *oid, int type, int state, u8 prio);
+u8 BACnetInitErrorError(void *p, int cls, int code);
+u8 BACnetInitEventInfo(void *p, void *dev, void *obj, void *mand);
 u8 BACnetInitEventLogRecordLogStatus(void *p, void *dt, void *b);
 u8 BACnetInitEventLogRecordTimeChange(void *p, void *dt, float v);
-u8 BACnetInitLogRecordRealValue(void *p, void *dt, float v);
+u8 BACnetInitEventSumm(void *p, void *oid, int state, void *acked, void *stamps, int notify, void *enable, const int *prio);
+u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
 u8 BACnetInitLogRecordBoolValue(void *p, void *dt, u8 v);
 u8 BACnetInitLogRecordEnumValue(void *p, void *dt, int v);
-u8 BACnetInitLogRecordUnsignedValue(void *p, void *dt, uint32_t v);
-u8 BACnetInitLogRecordSignedValue(void *p, void *dt, int v);
 u8 BACnetInitLogRecordLogStatus(void *p, void *dt, void *bits);
-u8 BACnetInitAlarmSummary(void *p, void *oid, int state, void *acked);
-u8 BACnetInitEnrlSummary(void *p, void *oid, int type, int state, u8 prio);
-u8 BACnetSetEnrlSummaryNotClass(void *p, uint32_t c);
-u8 BACnetInitEventSumm(void *p, void *oid, int state, void *acked, void *stamps, int notify, void *enable, const int *prio);
-u8 BACnetInitDateTime(void *p);
-u8 BACnetCloneContents(void *d, void *s);
-u8 BACnetTestBitStringBit(void *p, int i);
-u8 BACnetInitContentsToBuf(void *c, void *buf, int size);
-void *list_room(void *p, int n, int stride);
-u8 BACnetIsAddrBroadcast(void *p);
-u8 BACnetInitAddrLocalBroadcast(void *p);
-u8 BACnetInitBitString(void *p, int n);
-u8 BACnetSetBitStringBit(void *p, int i, u8 v);
-u8 BACnetInitDate(void *p, uint16_t y, int m, u8 d);
-u8 BACnetInitTime(void *p, u8 h, u8 m, u8 s, u8 hs);
+u8 BACnetInitLogRecordRealValue(void *p, void *dt, float v);
+u8 BACnetInitLogRecordSignedValue(void *p, void *dt, int v);
+u8 BACnetInitLogRecordUnsignedValue(void *p, void *dt, uint32_t v);
 u8 BACnetInitObjectID(void *p, int type, int inst);
-u8 BACnetCopyAddr(void *d, void *s);
+u8 BACnetInitOctetString(void *p, void *buf, int size, int count);
+u8 BACnetInitPriArrayItem(void *p);
+u8 BACnetInitRecipientDevice(void *p, void *oid);
+u8 BACnetInitSpecEventCalEntry(void *p, void *ce, void *e, int16_t n, u8 prio);
+u8 BACnetInitString(void *p);
+u8 BACnetInitStringChar(void *p, const char *s, int type);
+u8 BACnetInitTime(void *p, u8 h, u8 m, u8 s, u8 hs);
+u8 BACnetInitTimeStampSeqNumber(void *p, uint32_t n);
+u8 BACnetInitTimeValue(void *p, void *t, void *v);
+u8 BACnetIsAddrBroadcast(void *p);
+u8 BACnetSetBitStringBit(void *p, int i, u8 v);
+u8 BACnetSetContentsEnum(void *c, int32_t v);
+u8 BACnetSetContentsNull(void *c);
+u8 BACnetSetContentsReal(void *c, float v);
+u8 BACnetSetDailyScheduleEntries(void *p, void *e, int16_t n);
+u8 BACnetSetEnrlSummaryNotClass(void *p, uint32_t c);
+u8 BACnetTestBitStringBit(void *p, int i);
 
 /* ---- the stand-in devices (devices.c) ---- */
 typedef struct Prop { int id; int type; int n; int size; void *data; int writable; u8 callbacks; struct Prop *next; } Prop;

@@ -56,13 +56,6 @@ void *h_alloc(uint32_t size, uint32_t *h)
     if (h) *h = x;
     return p;
 }
-uint32_t h_dup(uint32_t h)
-{
-    if (!h_owned(h)) return h;
-    uint32_t n; void *p = h_alloc(h_size(h), &n);
-    memcpy(p, h_get(h), h_size(h));
-    return n;
-}
 void *sub(void *p, int o, int size)
 {
     uint32_t h = (uint32_t)rd32(p, o);
