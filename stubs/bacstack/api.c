@@ -164,7 +164,7 @@ API int BACnetSetDccValue(int inst, int v) { (void)inst; local_dcc = v; return S
 API int BACnetWhoIs(P src, P dest, int lo, int hi)
 {
     (void)src;
-    int bcast = !dest || BACnetIsAddrBroadcast(dest);
+    int bcast = !dest || BACnetIsAddrBroadcast(dest) || *AT(dest, 18) == 0;   /* no MAC: nobody in particular */
     for (Dev *d = devices; d; d = d->next) {
         if (lo >= 0 && hi >= 0 && (d->inst < lo || d->inst > hi)) continue;
         if (!bcast && (*AT(dest, 18) != 6 || memcmp(dest, d->mac, 6))) continue;
