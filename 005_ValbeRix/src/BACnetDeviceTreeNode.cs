@@ -3,14 +3,10 @@ using System.Collections.Generic;
 
 using BACnet;
 using BACnet.Types;
-using BACnet.Utilities;
-using BACnet.Devices;
 using BACnet.Services;
-using BACnet.ApplicationLayerCodec;
 
 using Lannonex;
 using Lannonex.Data;
-using Lannonex.BacnetUtil; 
 
 using System.Windows.Forms;
 
@@ -366,9 +362,9 @@ namespace ValbeRix
 
 				if (bacnetDevice.ObjTypesSupported.IsTrendlogMultiple)
 				{
-					if (allowedObjTypes == null || allowedObjTypes.Contains(BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE))
+					if (allowedObjTypes == null || allowedObjTypes.Contains(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE))
 					{
-						Nodes.Add(new BACnetObjectTypeTreeNode(BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE));
+						Nodes.Add(new BACnetObjectTypeTreeNode(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE));
 					}
 				}
 			}

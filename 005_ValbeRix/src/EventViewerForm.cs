@@ -11,7 +11,6 @@ using BACnet.Types;
 using BACnet.ServiceModel;
 using BACnet.ServiceModel.Advanced;
 using BACnet.ServiceModel.Requests;
-using BACnet.UI.Windows;
 
 using Lannonex.Data;
 using Lannonex.Data.ServiceInfo;
@@ -293,7 +292,7 @@ namespace ValbeRix
 		{
 			foreach (BACnetObject bacnetObject in bacnetEvDevice.BACnetObjectList)
 			{
-				if (bacnetObject.ObjId.Type == BACnetObjectType.ObjectNotificationClass)
+				if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_NOTIFICATION_CLASS)
 					this.registerEventNotification(bacnetEvDevice.DeviceNumber, bacnetObject.ObjId.InstNum, null);
 			}
 		}
@@ -309,7 +308,7 @@ namespace ValbeRix
 			{
 				foreach (BACnetObject bacnetObject in bacnetEvDevice.BACnetObjectList)
 				{
-					if (bacnetObject.ObjId.Type == BACnetObjectType.ObjectNotificationClass)
+					if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_NOTIFICATION_CLASS)
 						this.unregisterEventNotification(bacnetEvDevice.DeviceNumber, bacnetObject.ObjId.InstNum);
 				}
 			}

@@ -9,26 +9,13 @@ using System.Windows.Forms;
 using Lannonex.Data;
 using BACnet;
 using BACnet.Access;
-using BACnet.Access.Odb;
-using BACnet.Serial;
 using BACnet.ServiceModel;
 using BACnet.Types;
 using BACnet.UI;
 using ALROREN.Common;
 using ALROREN.Common.Assemblies;
-using ALROREN.Common.Lannonex.Data;
-using ALROREN.Common.Lannonex.Data.Types;
-using ALROREN.Common.Debugging;
-using ALROREN.Common.Debugging.EventViewerList;
-using ALROREN.Common.Drawing;
-using ALROREN.Common.Environment.WinForms;
-using ALROREN.Common.Globalization;
-using ALROREN.Common.Policy;
-using ALROREN.Common.Reporting.ReportBuilder;
-using ALROREN.Common.Security.Cryptography;
+using static ALROREN.Common.Reporting.ReportBuilder;
 using ALROREN.Controls;
-using ALROREN.Controls.BACnet.Forms;
-using CA.Data.SchemaList;
 using ALROREN.Database;
 using ALROREN.Trend;
 using Control178Mng;
@@ -287,7 +274,7 @@ namespace ValbeRix
 
 
                         case BACnetObjectType.OBJECT_TRENDLOG:
-                        case BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE:
+                        case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                             if (e.Tag != null)
                                 updateGridObjectsTrendlog(e.BACnetObject, e.PropertyList, (int) e.Tag);
                             break;
@@ -619,7 +606,7 @@ namespace ValbeRix
 
 
                     case BACnetObjectType.OBJECT_TRENDLOG:
-                    case BACnetObjectType.OBJECT_TRENDLOG_MULTIPLE:
+                    case BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE:
                         readNextExtProperties(rowIndex, extGridObjectsTrendlog);
                         break;
 

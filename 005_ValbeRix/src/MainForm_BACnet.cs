@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Lannonex.Data;
 using BACnet;
-using BACnet.Common.ObjectModel.Collections;
 using BACnet.UI;
 using ValbeRix.Properties;
 using ALROREN.Controls;
@@ -11,7 +10,6 @@ using ALROREN.Database;
 using System.Collections.Generic;
 using System.Linq;
 using ALROREN.Collections.Generic;
-using BACnet.Services.ConfirmedRequest;
 using ALROREN.Common.Reporting;
 using System.Data;
 using TenTec.Windows.iGridLib;
@@ -795,14 +793,6 @@ namespace ValbeRix
 
         #endregion
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 
     #endregion
