@@ -1,7 +1,5 @@
 using System;
 
-using ControlResource;
-
 using VendorLicense = ALROREN.Common.License.Vendor.VendorLicense;
 
 namespace ALROREN.Common.License.Vendor
@@ -23,10 +21,10 @@ namespace ALROREN.Common.License.Vendor
 
         public static string GetExtensionText(VendorLicense.ActivationId id)
         {
-            string res = string.Format("Ext{0}", (int)id);
+            string res = string.Format("Ext{0:000}", (int)id);
             
             // Looks up a display text under a resource key built from the numeric id, for example
-            // "Ext2" for ProjectAdministration.
+            // "Ext002" for ProjectAdministration.
             string key = Control178Res.ResourceManager.GetString(res);
 
             if(key == null)
