@@ -322,8 +322,11 @@ namespace ValbeRix
 				Type enumType = ((LannonexEnumerated)lannonexRefType).EnumType;
 				if( enumType != null )
 				{
+					// A value with several names is offered once.
+					HashSet<int> values = new HashSet<int>();
 					foreach( object value in Enum.GetValues( enumType ) )
 					{
+						if( !values.Add( Convert.ToInt32( value ) ) ) continue;
 						LannonexEnumerated tmpValue = new LannonexEnumerated( Convert.ToInt32( value ), enumType );
 						stateValues.Add( new StateValue( tmpValue, this.getStateText( tmpValue, bacnetRefObject ) ) );
 					}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using BACnet.Types;
 using Lannonex.Data;
@@ -36,10 +37,15 @@ namespace ValbeRix
             }
             else if (valueType != null && valueType.IsEnum)
             {
-                // Items are LannonexEnumerated values of the enum type; they show its texts.
+                // Items are LannonexEnumerated values of the enum type; they show its texts. A
+                // value with several names is listed once.
+                HashSet<int> values = new HashSet<int>();
                 foreach (object e in Enum.GetValues(valueType))
                 {
-                    comboBox.Items.Add(new LannonexEnumerated(Convert.ToInt32(e), valueType));
+                    if (values.Add(Convert.ToInt32(e)))
+                    {
+                        comboBox.Items.Add(new LannonexEnumerated(Convert.ToInt32(e), valueType));
+                    }
                 }
             }
             if (comboBox.Items.Count > 0)
