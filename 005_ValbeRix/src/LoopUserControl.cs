@@ -18,22 +18,22 @@ namespace ValbeRix
         private ColumnHeader columnHeaderProperty;
         private ColumnHeader columnHeaderValue;
 
-        // BACnet property identifiers of the Loop object (ASHRAE 135).
-        private const BACnetPropertyID Action = (BACnetPropertyID)2;
-        private const BACnetPropertyID Bias = (BACnetPropertyID)14;
-        private const BACnetPropertyID ControlledVariableReference = (BACnetPropertyID)19;
-        private const BACnetPropertyID ControlledVariableUnits = (BACnetPropertyID)20;
-        private const BACnetPropertyID ControlledVariableValue = (BACnetPropertyID)21;
-        private const BACnetPropertyID DerivativeConstant = (BACnetPropertyID)26;
-        private const BACnetPropertyID IntegralConstant = (BACnetPropertyID)49;
-        private const BACnetPropertyID ManipulatedVariableReference = (BACnetPropertyID)60;
-        private const BACnetPropertyID MaximumOutput = (BACnetPropertyID)61;
-        private const BACnetPropertyID MinimumOutput = (BACnetPropertyID)68;
-        private const BACnetPropertyID OutputUnits = (BACnetPropertyID)82;
-        private const BACnetPropertyID PresentValue = (BACnetPropertyID)85;
-        private const BACnetPropertyID ProportionalConstant = (BACnetPropertyID)93;
-        private const BACnetPropertyID Setpoint = (BACnetPropertyID)108;
-        private const BACnetPropertyID SetpointReference = (BACnetPropertyID)109;
+        // The properties of the Loop object shown here.
+        private const BACnetPropertyID Action = BACnetPropertyID.ACTION;
+        private const BACnetPropertyID Bias = BACnetPropertyID.BIAS;
+        private const BACnetPropertyID ControlledVariableReference = BACnetPropertyID.CONTROLLED_VARIABLE_REFERENCE;
+        private const BACnetPropertyID ControlledVariableUnits = BACnetPropertyID.CONTROLLED_VARIABLE_UNITS;
+        private const BACnetPropertyID ControlledVariableValue = BACnetPropertyID.CONTROLLED_VARIABLE_VALUE;
+        private const BACnetPropertyID DerivativeConstant = BACnetPropertyID.DERIVATIVE_CONSTANT;
+        private const BACnetPropertyID IntegralConstant = BACnetPropertyID.INTEGRAL_CONSTANT;
+        private const BACnetPropertyID ManipulatedVariableReference = BACnetPropertyID.MANIPULATED_VARIABLE_REFERENCE;
+        private const BACnetPropertyID MaximumOutput = BACnetPropertyID.MAXIMUM_OUTPUT;
+        private const BACnetPropertyID MinimumOutput = BACnetPropertyID.MINIMUM_OUTPUT;
+        private const BACnetPropertyID OutputUnits = BACnetPropertyID.OutputUnits;
+        private const BACnetPropertyID PresentValue = BACnetPropertyID.PRESENT_VALUE;
+        private const BACnetPropertyID ProportionalConstant = BACnetPropertyID.PROPORTIONAL_CONSTANT;
+        private const BACnetPropertyID Setpoint = BACnetPropertyID.SETPOINT;
+        private const BACnetPropertyID SetpointReference = BACnetPropertyID.PROP_SETPOINT_REFERENCE;
 
         public LoopUserControl()
         {

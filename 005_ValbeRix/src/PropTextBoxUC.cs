@@ -92,30 +92,30 @@ namespace ValbeRix
         /// </summary>
         private static bool isReadOnly(BACnetPropertyID propertyId)
         {
-            switch ((uint)propertyId)
+            switch (propertyId)
             {
-                case 12:  // application-software-version
-                case 16:  // change-of-state-time
-                case 44:  // firmware-revision
-                case 62:  // max-apdu-length-accepted
-                case 70:  // model-name
-                case 98:  // protocol-version
-                case 114: // time-of-active-time-reset
-                case 115: // time-of-state-count-reset
-                case 120: // vendor-identifier
-                case 121: // vendor-name
-                case 125: // average-value
-                case 135: // maximum-value
-                case 136: // minimum-value
-                case 139: // protocol-revision
-                case 140: // records-since-notification
-                case 145: // total-record-count
-                case 146: // valid-samples
-                case 149: // maximum-value-timestamp
-                case 150: // minimum-value-timestamp
-                case 151: // variance-value
-                case 155: // database-revision
-                case 173: // last-notify-record
+                case BACnetPropertyID.ApplicationSoftwareVersion:
+                case BACnetPropertyID.ChangeOfStateTime:
+                case BACnetPropertyID.FirmwareRevision:
+                case BACnetPropertyID.MaxAPDULengthAccepted:
+                case BACnetPropertyID.ModelName:
+                case BACnetPropertyID.ProtocolVersion:
+                case BACnetPropertyID.TimeOfActiveTimeReset:
+                case BACnetPropertyID.TimeOfStateCountReset:
+                case BACnetPropertyID.VendorIdentifier:
+                case BACnetPropertyID.VendorName:
+                case BACnetPropertyID.AVERAGE_VALUE:
+                case BACnetPropertyID.MAXIMUM_VALUE:
+                case BACnetPropertyID.MINIMUM_VALUE:
+                case BACnetPropertyID.ProtocolRevision:
+                case BACnetPropertyID.RecordsSinceNotification:
+                case BACnetPropertyID.TotalRecordCount:
+                case BACnetPropertyID.VALID_SAMPLES:
+                case BACnetPropertyID.MAXIMUM_VALUE_TIMESTAMP:
+                case BACnetPropertyID.MINIMUM_VALUE_TIMESTAMP:
+                case BACnetPropertyID.VARIANCE_VALUE:
+                case BACnetPropertyID.DatabaseRevision:
+                case BACnetPropertyID.LastNotifyRecord:
                     return true;
             }
             return false;
