@@ -41,6 +41,13 @@ namespace BACnet.ServiceModel
 		/// </summary>
 		[DllImport(BACnetAPI.AssemblyName, CallingConvention = BACnetAPI.AssemblyCallingConvention)]
 		public static extern BACnetStatus BACnetWhoIs(IntPtr sourceAddrPtr, IntPtr destAddrPtr, int filterMin, int filterMax);
+
+		/// <summary>
+		/// Sends a network layer message (a BVLL or NPDU network message); answers come back through
+		/// the network event hook.
+		/// </summary>
+		[DllImport(BACnetAPI.AssemblyName, CallingConvention = BACnetAPI.AssemblyCallingConvention)]
+		public static extern BACnetStatus BACnetSendNetworkManagementMessage(IntPtr sourceAddrPtr, IntPtr destAddrPtr, IntPtr networkManagementMessagePtr);
         #endregion
 
         #region Client Cooperation API Function Prototypes
