@@ -44,11 +44,15 @@ namespace Lannonex.Data {
 			set { Values[_AccumulatedValue] = value; }
 		}
 
-		public BACnetAccumulatorStatus AccumulatorStatus { get; set; }
+		public BACnetAccumulatorStatus AccumulatorStatus {
+			get { return Values[_AccumulatorStatus] == null ? default(BACnetAccumulatorStatus) : (BACnetAccumulatorStatus)((LannonexEnumerated)Values[_AccumulatorStatus]).EnumValue; }
+			set { Values[_AccumulatorStatus] = new LannonexEnumerated((int)value, typeof(BACnetAccumulatorStatus)); }
+		}
 
-		private const int _Size = 3;
+		private const int _Size = 4;
 		private const int _Timestamp = 0;
 		private const int _PresentValue = 1;
 		private const int _AccumulatedValue = 2;
+		private const int _AccumulatorStatus = 3;
 	}
 }

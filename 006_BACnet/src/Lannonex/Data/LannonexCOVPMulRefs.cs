@@ -28,17 +28,20 @@ namespace Lannonex.Data {
 		}
 
 		public double Increment {
-			get { return increment ?? double.NaN; }
-			set { increment = value; }
+			get { var v = Values[_Increment] as LannonexReal; return v == null ? double.NaN : v.Value; }
+			set { Values[_Increment] = new LannonexReal(value); }
 		}
 
-		public bool HasIncrement { get { return increment.HasValue; } }
+		public bool HasIncrement { get { return Values[_Increment] != null; } }
 
-		public bool Timestamped { get; set; }
+		public bool Timestamped {
+			get { var v = Values[_Timestamped] as LannonexBoolean; return v != null && v.Value; }
+			set { Values[_Timestamped] = new LannonexBoolean(value); }
+		}
 
-		private double? increment;
-
-		private const int _Size = 1;
+		private const int _Size = 3;
 		private const int _MonitoredPropRef = 0;
+		private const int _Timestamped = 1;
+		private const int _Increment = 2;
 	}
 }

@@ -34,24 +34,31 @@ namespace Lannonex.Data {
 			set { Values[_MonitoredPropRef] = value; }
 		}
 
-		public bool Confirmed { get; set; }
+		public bool Confirmed {
+			get { var v = Values[_Confirmed] as LannonexBoolean; return v != null && v.Value; }
+			set { Values[_Confirmed] = new LannonexBoolean(value); }
+		}
 
-		public uint TimeRemaining { get; set; }
+		public uint TimeRemaining {
+			get { var v = Values[_TimeRemaining] as LannonexUnsigned; return v == null ? 0 : v.Value; }
+			set { Values[_TimeRemaining] = new LannonexUnsigned(value); }
+		}
 
 		/// <summary>
 		/// NaN when the subscription has no COV increment.
 		/// </summary>
 		public double Increment {
-			get { return increment ?? double.NaN; }
-			set { increment = value; }
+			get { var v = Values[_Increment] as LannonexReal; return v == null ? double.NaN : v.Value; }
+			set { Values[_Increment] = new LannonexReal(value); }
 		}
 
-		public bool HasIncrement { get { return increment.HasValue; } }
+		public bool HasIncrement { get { return Values[_Increment] != null; } }
 
-		private double? increment;
-
-		private const int _Size = 2;
+		private const int _Size = 5;
 		private const int _Recipient = 0;
 		private const int _MonitoredPropRef = 1;
+		private const int _Confirmed = 2;
+		private const int _TimeRemaining = 3;
+		private const int _Increment = 4;
 	}
 }

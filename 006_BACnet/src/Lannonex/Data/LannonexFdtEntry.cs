@@ -33,7 +33,10 @@ namespace Lannonex.Data {
 			set { Values[_LenIpAddress] = value; }
 		}
 
-		public IPAddress IpAddress { get; set; }
+		public IPAddress IpAddress {
+			get { var v = Values[_IpAddress] as LannonexOctetString; return v == null ? null : new IPAddress(v.OctetString); }
+			set { Values[_IpAddress] = value == null ? null : new LannonexOctetString(value.GetAddressBytes()); }
+		}
 
 		public LannonexUnsigned TimeToLive {
 			get { return Values[_TimeToLive] as LannonexUnsigned; }
@@ -45,9 +48,10 @@ namespace Lannonex.Data {
 			set { Values[_RemainingTimeToLive] = value; }
 		}
 
-		private const int _Size = 3;
+		private const int _Size = 4;
 		private const int _LenIpAddress = 0;
 		private const int _TimeToLive = 1;
 		private const int _RemainingTimeToLive = 2;
+		private const int _IpAddress = 3;
 	}
 }

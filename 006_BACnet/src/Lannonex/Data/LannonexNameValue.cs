@@ -30,7 +30,10 @@ namespace Lannonex.Data {
 			get { return BasicTypes.Complex; }
 		}
 
-		public string Name { get; set; }
+		public string Name {
+			get { var v = Values[_Name] as LannonexCharString; return v == null ? null : v.Value; }
+			set { Values[_Name] = value == null ? null : new LannonexCharString(value); }
+		}
 
 		public LannonexType Value {
 			get { return Values[_Value]; }
@@ -39,7 +42,8 @@ namespace Lannonex.Data {
 
 		public bool ValueIsPresent { get { return Value != null; } }
 
-		private const int _Size = 1;
+		private const int _Size = 2;
 		private const int _Value = 0;
+		private const int _Name = 1;
 	}
 }

@@ -32,12 +32,18 @@ namespace Lannonex.Data {
 			set { Values[_ObjectID] = value; }
 		}
 
-		public BACnetPropertyID PropertyID { get; set; }
+		public BACnetPropertyID PropertyID {
+			get { return Values[_PropertyID] == null ? default(BACnetPropertyID) : (BACnetPropertyID)((LannonexEnumerated)Values[_PropertyID]).EnumValue; }
+			set { Values[_PropertyID] = new LannonexEnumerated((int)value, typeof(BACnetPropertyID)); }
+		}
 
 		/// <summary>
 		/// Null (or -1) when the reference is to the whole property.
 		/// </summary>
-		public int? ArrayIndex { get; set; }
+		public int? ArrayIndex {
+			get { var v = Values[_ArrayIndex] as LannonexInteger; return v == null ? (int?)null : v.Value; }
+			set { Values[_ArrayIndex] = value.HasValue ? new LannonexInteger(value.Value) : null; }
+		}
 
 		/// <summary>
 		/// Equal when object, property and array index are equal (no index equals -1).
@@ -65,7 +71,9 @@ namespace Lannonex.Data {
 			return (ArrayIndex ?? -1).CompareTo(other.ArrayIndex ?? -1);
 		}
 
-		private const int _Size = 1;
+		private const int _Size = 3;
 		private const int _ObjectID = 0;
+		private const int _PropertyID = 1;
+		private const int _ArrayIndex = 2;
 	}
 }

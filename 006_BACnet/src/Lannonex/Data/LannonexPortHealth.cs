@@ -43,17 +43,16 @@ namespace Lannonex.Data {
 		}
 
 		public BACnetPropertyID PropertyId {
-			get { return propertyId.Value; }
-			set { propertyId = value; }
+			get { return (BACnetPropertyID)((LannonexEnumerated)Values[_PropertyId]).EnumValue; }
+			set { Values[_PropertyId] = new LannonexEnumerated((int)value, typeof(BACnetPropertyID)); }
 		}
 
-		public bool HasPropertyId { get { return propertyId.HasValue; } }
+		public bool HasPropertyId { get { return Values[_PropertyId] != null; } }
 
-		private BACnetPropertyID? propertyId;
-
-		private const int _Size = 3;
+		private const int _Size = 4;
 		private const int _TimeStamp = 0;
 		private const int _Result = 1;
 		private const int _Details = 2;
+		private const int _PropertyId = 3;
 	}
 }

@@ -22,9 +22,15 @@ namespace Lannonex.Data {
 			get { return BACnetAppDataType.PropReference; }
 		}
 
-		public BACnetPropertyID PropertyID { get; set; }
+		public BACnetPropertyID PropertyID {
+			get { return Values[_PropertyID] == null ? default(BACnetPropertyID) : (BACnetPropertyID)((LannonexEnumerated)Values[_PropertyID]).EnumValue; }
+			set { Values[_PropertyID] = new LannonexEnumerated((int)value, typeof(BACnetPropertyID)); }
+		}
 
-		public int ArrayIndex { get; set; }
+		public int ArrayIndex {
+			get { var v = Values[_ArrayIndex] as LannonexInteger; return v == null ? 0 : v.Value; }
+			set { Values[_ArrayIndex] = new LannonexInteger(value); }
+		}
 
 		public bool HasArrayIndex { get { return ArrayIndex != -1; } }
 
@@ -40,6 +46,8 @@ namespace Lannonex.Data {
 			return ((int)PropertyID * 397) ^ ArrayIndex;
 		}
 
-		private const int _Size = 0;
+		private const int _Size = 2;
+		private const int _PropertyID = 0;
+		private const int _ArrayIndex = 1;
 	}
 }

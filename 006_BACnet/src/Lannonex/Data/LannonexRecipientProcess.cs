@@ -26,9 +26,13 @@ namespace Lannonex.Data {
 			set { Values[_Recipient] = value; }
 		}
 
-		public uint ProcessID { get; set; }
+		public uint ProcessID {
+			get { var v = Values[_ProcessID] as LannonexUnsigned; return v == null ? 0 : v.Value; }
+			set { Values[_ProcessID] = new LannonexUnsigned(value); }
+		}
 
-		private const int _Size = 1;
+		private const int _Size = 2;
 		private const int _Recipient = 0;
+		private const int _ProcessID = 1;
 	}
 }

@@ -31,7 +31,10 @@ namespace Lannonex.Data {
 			set { Values[_Uri] = value; }
 		}
 
-		public BACnetSCHubConnectorState ConnectionState { get; set; }
+		public BACnetSCHubConnectorState ConnectionState {
+			get { return Values[_ConnectionState] == null ? default(BACnetSCHubConnectorState) : (BACnetSCHubConnectorState)((LannonexEnumerated)Values[_ConnectionState]).EnumValue; }
+			set { Values[_ConnectionState] = new LannonexEnumerated((int)value, typeof(BACnetSCHubConnectorState)); }
+		}
 
 		public LannonexDateTime ConnectTime {
 			get { return Values[_ConnectTime] as LannonexDateTime; }
@@ -76,7 +79,7 @@ namespace Lannonex.Data {
 
 		public bool HasError { get { return Error != null; } }
 
-		private const int _Size = 8;
+		private const int _Size = 9;
 		private const int _Uri = 0;
 		private const int _ConnectTime = 1;
 		private const int _DisconnectTime = 2;
@@ -85,5 +88,6 @@ namespace Lannonex.Data {
 		private const int _PeerUUID = 5;
 		private const int _Error = 6;
 		private const int _ErrorDetails = 7;
+		private const int _ConnectionState = 8;
 	}
 }

@@ -29,7 +29,10 @@ namespace Lannonex.Data {
 			get { return BasicTypes.Complex; }
 		}
 
-		public BACnetSCHubConnectorState ConnectionState { get; set; }
+		public BACnetSCHubConnectorState ConnectionState {
+			get { return Values[_ConnectionState] == null ? default(BACnetSCHubConnectorState) : (BACnetSCHubConnectorState)((LannonexEnumerated)Values[_ConnectionState]).EnumValue; }
+			set { Values[_ConnectionState] = new LannonexEnumerated((int)value, typeof(BACnetSCHubConnectorState)); }
+		}
 
 		public LannonexDateTime ConnectTime {
 			get { return Values[_ConnectTime] as LannonexDateTime; }
@@ -53,10 +56,11 @@ namespace Lannonex.Data {
 
 		public bool HasError { get { return Error != null; } }
 
-		private const int _Size = 4;
+		private const int _Size = 5;
 		private const int _ConnectTime = 0;
 		private const int _DisconnectTime = 1;
 		private const int _Error = 2;
 		private const int _ErrorDetails = 3;
+		private const int _ConnectionState = 4;
 	}
 }

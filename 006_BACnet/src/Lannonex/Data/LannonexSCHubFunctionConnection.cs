@@ -29,7 +29,10 @@ namespace Lannonex.Data {
 			get { return BACnetAppDataType.BACNET_APP_SC_HUB_FUNCTION_CONNECTION; }
 		}
 
-		public BACnetSCHubConnectorState ConnectionState { get; set; }
+		public BACnetSCHubConnectorState ConnectionState {
+			get { return Values[_ConnectionState] == null ? default(BACnetSCHubConnectorState) : (BACnetSCHubConnectorState)((LannonexEnumerated)Values[_ConnectionState]).EnumValue; }
+			set { Values[_ConnectionState] = new LannonexEnumerated((int)value, typeof(BACnetSCHubConnectorState)); }
+		}
 
 		public LannonexDateTime ConnectTime {
 			get { return Values[_ConnectTime] as LannonexDateTime; }
@@ -68,7 +71,7 @@ namespace Lannonex.Data {
 
 		public bool HasError { get { return Error != null; } }
 
-		private const int _Size = 7;
+		private const int _Size = 8;
 		private const int _ConnectTime = 0;
 		private const int _DisconnectTime = 1;
 		private const int _PeerAddress = 2;
@@ -76,5 +79,6 @@ namespace Lannonex.Data {
 		private const int _PeerUUID = 4;
 		private const int _Error = 5;
 		private const int _ErrorDetails = 6;
+		private const int _ConnectionState = 7;
 	}
 }
