@@ -68,6 +68,8 @@ namespace TenTec.Windows.iGridLib
     private bool viewDirty = true;
     private bool syncing;
     private bool hdrDoDefault = true;
+    private int hdrDownCol = -1;
+    private int hdrDownWidth;
     private bool rowMode;
     private bool singleClickEdit;
     private iGSelectionMode selectionMode = iGSelectionMode.One;
@@ -132,7 +134,7 @@ namespace TenTec.Windows.iGridLib
       view.CurrentCellDirtyStateChanged += view_CurrentCellDirtyStateChanged;
       view.DataError += (s, e) => e.ThrowException = false;
       view.MouseDown += view_MouseDown;
-      view.MouseUp += (s, e) => OnMouseUp(ToGrid(e));
+      view.MouseUp += view_MouseUp;
       view.Click += (s, e) => OnClick(e);
       view.DoubleClick += (s, e) => OnDoubleClick(e);
       view.KeyDown += (s, e) => OnKeyDown(e);
@@ -1086,6 +1088,9 @@ namespace TenTec.Windows.iGridLib
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      // An edit that leaves the shown text as it was changes nothing and commits nothing.
+      if (!IsCheckCell(cell) && (e.Value == null ? "" : e.Value.ToString()) == GetCellText(cell))
+        return;
       Exception error;
       object newValue = ConvertEdited(cell, e.Value, out error);
       iGBeforeCommitEditEventArgs before = new iGBeforeCommitEditEventArgs(e.RowIndex, e.ColumnIndex, newValue, error);
@@ -1310,39 +1315,58 @@ namespace TenTec.Windows.iGridLib
       return new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
     }
 
+    /// <summary>
+    /// Mouse down outside the body cells: the grid's own MouseDown, and on a column header its
+    /// ColHdrMouseDown (headers are found by hit test, as not every view reports them as cells).
+    /// </summary>
     private void view_MouseDown(object sender, MouseEventArgs e)
     {
-      if (view.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
-        OnMouseDown(ToGrid(e));
-    }
-
-    private void view_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
-    {
-      Rectangle cellRect = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-      OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
-      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
+      DataGridView.HitTestInfo hit = view.HitTest(e.X, e.Y);
+      if (hit.Type == DataGridViewHitTestType.Cell)
+        return;
+      OnMouseDown(ToGrid(e));
+      if (hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= 0 && hit.ColumnIndex < Cols.Count)
       {
         iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.Button);
         if (ColHdrMouseDown != null)
           ColHdrMouseDown(this, args);
         hdrDoDefault = args.DoDefault;
+        hdrDownCol = hit.ColumnIndex;
+        hdrDownWidth = view.Columns[hit.ColumnIndex].Width;
       }
-      else if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellMouseDown != null)
+    }
+
+    /// <summary>A press and release on one column header that did not size it is a header click; a left one sorts.</summary>
+    private void view_MouseUp(object sender, MouseEventArgs e)
+    {
+      OnMouseUp(ToGrid(e));
+      int col = hdrDownCol;
+      bool doDefault = hdrDoDefault;
+      hdrDownCol = -1;
+      hdrDoDefault = true;
+      DataGridView.HitTestInfo hit = view.HitTest(e.X, e.Y);
+      if (col < 0 || col >= Cols.Count || hit.Type != DataGridViewHitTestType.ColumnHeader || hit.ColumnIndex != col
+          || view.Columns[col].Width != hdrDownWidth)
+        return;
+      iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(col);
+      if (ColHdrClick != null)
+        ColHdrClick(this, args);
+      if (args.DoDefault && doDefault && Header.AllowPress && e.Button == MouseButtons.Left)
+        SortByHeader(col);
+    }
+
+    private void view_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      Rectangle cellRect = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+      OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
+      if (CellMouseDown != null)
         CellMouseDown(this, new iGCellMouseDownEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
     }
 
     private void view_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
-      {
-        iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(e.ColumnIndex);
-        if (ColHdrClick != null)
-          ColHdrClick(this, args);
-        if (args.DoDefault && hdrDoDefault && Header.AllowPress && e.Button == MouseButtons.Left)
-          SortByHeader(e.ColumnIndex);
-        hdrDoDefault = true;
-        return;
-      }
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
