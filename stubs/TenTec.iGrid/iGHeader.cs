@@ -56,6 +56,7 @@ namespace TenTec.Windows.iGridLib
     private readonly int rowIndex;
     private readonly iGCol col;
     private object value;
+    private Color backColor;
 
     internal iGColHdr(iGHeader header, int rowIndex, iGCol col)
     {
@@ -74,10 +75,15 @@ namespace TenTec.Windows.iGridLib
           col.Text = value;
         else
           this.value = value;
+        header.Grid.Invalidate(true);
       }
     }
 
-    public Color BackColor { get; set; }
+    public Color BackColor
+    {
+      get { return backColor; }
+      set { backColor = value; header.Grid.Invalidate(true); }
+    }
     public int SpanCols { get; set; }
     public int SpanRows { get; set; }
 

@@ -685,8 +685,9 @@ namespace TenTec.Windows.iGridLib
 
     internal void OnHeaderChanged()
     {
-      if (Header.Height > 0)
-        view.ColumnHeadersHeight = Header.Height;
+      int height = Math.Max(Header.Height, Header.Rows.Count > 1 ? Header.Rows.Count * (Font.Height + 6) : 0);
+      if (height > 0)
+        view.ColumnHeadersHeight = Math.Max(4, height);
     }
 
     internal void OnRowInserted(int index)
@@ -1270,6 +1271,74 @@ namespace TenTec.Windows.iGridLib
       e.Handled = true;
     }
 
+    /// <summary>Left edge of a column in the view, counting the shown columns before it.</summary>
+    private int ColumnLeft(int colIndex)
+    {
+      int left, right;
+      GroupRowEdges(out left, out right);
+      int displayIndex = view.Columns[colIndex].DisplayIndex;
+      foreach (DataGridViewColumn column in view.Columns)
+        if (column.Visible && column.DisplayIndex < displayIndex)
+          left += column.Width;
+      return left;
+    }
+
+    /// <summary>
+    /// Paints a column's part of a header of several rows. Row 0 is the lowest and holds the
+    /// column text, over as many rows as its SpanRows; a cell of an upper row shows its value
+    /// over the columns its SpanCols covers.
+    /// </summary>
+    private void PaintHeaderCell(DataGridViewCellPaintingEventArgs e, int c)
+    {
+      int rows = Header.Rows.Count;
+      Rectangle b = e.CellBounds;
+      int rowHeight = b.Height / rows;
+      e.PaintBackground(b, false);
+      Region clip = e.Graphics.Clip;
+      e.Graphics.SetClip(b);
+      TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis;
+      int textRows = Math.Min(rows, Math.Max(1, Header.Cells[0, c].SpanRows));
+      int textTop = textRows >= rows ? b.Y : b.Bottom - textRows * rowHeight;
+      iGContentAlignment align = Cols[c].ColHdrStyle.TextAlign;
+      TextFormatFlags horizontal = align == iGContentAlignment.MiddleCenter || align == iGContentAlignment.TopCenter
+        || align == iGContentAlignment.BottomCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+      TextRenderer.DrawText(e.Graphics, Cols[c].Text == null ? "" : Cols[c].Text.ToString(), e.CellStyle.Font,
+                            new Rectangle(b.X + 2, textTop, b.Width - 4, b.Bottom - textTop), e.CellStyle.ForeColor, flags | horizontal);
+      int lineTop = textTop;
+      for (int r = textRows; r < rows; r++)
+      {
+        int top = r == rows - 1 ? b.Y : b.Bottom - (r + 1) * rowHeight;
+        int bottom = b.Bottom - r * rowHeight;
+        bool spanEnds = true;
+        for (int k = c; k >= 0; k--)
+        {
+          iGColHdr cell = Header.Cells[r, k];
+          int span = Math.Max(1, cell.SpanCols);
+          if (cell.Value == null && span == 1)
+            continue;
+          if (k + span > c)
+          {
+            spanEnds = k + span - 1 == c;
+            int left = ColumnLeft(k);
+            int right = ColumnLeft(Math.Min(k + span, Cols.Count) - 1) + view.Columns[Math.Min(k + span, Cols.Count) - 1].Width;
+            Rectangle area = new Rectangle(left, top, right - left, bottom - top);
+            if (!cell.BackColor.IsEmpty)
+              using (Brush back = new SolidBrush(cell.BackColor))
+                e.Graphics.FillRectangle(back, Rectangle.Intersect(area, b));
+            TextRenderer.DrawText(e.Graphics, cell.Value == null ? "" : cell.Value.ToString(), e.CellStyle.Font,
+                                  area, e.CellStyle.ForeColor, flags | TextFormatFlags.HorizontalCenter);
+            e.Graphics.DrawLine(SystemPens.ControlDark, b.X, bottom - 1, b.Right, bottom - 1);
+          }
+          break;
+        }
+        if (spanEnds)
+          lineTop = Math.Min(lineTop, top);
+      }
+      e.Graphics.DrawLine(SystemPens.ControlDark, b.Right - 1, lineTop, b.Right - 1, b.Bottom);
+      e.Graphics.Clip = clip;
+      e.Handled = true;
+    }
+
     private Image ImageOf(iGCell cell)
     {
       if (cell == null || imageList == null || cell.ImageIndex < 0 || cell.ImageIndex >= imageList.Images.Count)
@@ -1280,6 +1349,11 @@ namespace TenTec.Windows.iGridLib
     /// <summary>Draws a cell's image and ellipsis button over the view's own painting.</summary>
     private void view_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
     {
+      if (e.RowIndex == -1 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count && Header.Rows.Count > 1)
+      {
+        PaintHeaderCell(e, e.ColumnIndex);
+        return;
+      }
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       if (Rows[e.RowIndex].Type != iGRowType.Normal)
