@@ -118,12 +118,17 @@ namespace TenTec.Windows.iGridLib
       set { font = value; Changed(); }
     }
 
-    /// <summary>The cell's own style; settings left unset fall back to the row's and column's.</summary>
+    /// <summary>
+    /// The cell's style: its own once one is set (settings left unset in it fall back to the
+    /// row's and column's), else the column's cell style, which the cell shares.
+    /// </summary>
     public iGCellStyle Style
     {
-      get { return style; }
-      set { style = value; Changed(); }
+      get { return style ?? (col == null ? row.Grid.RowTextCol.CellStyle : col.CellStyle); }
+      set { style = value; row.Grid.OnCellTypeChanged(this); Changed(); }
     }
+
+    internal iGCellStyle OwnStyle { get { return style; } }
 
     public iGDropDownList DropDownControl
     {

@@ -830,7 +830,7 @@ namespace TenTec.Windows.iGridLib
         if (item != null)
           return item.ToString();
       }
-      string format = cell.Style != null && !string.IsNullOrEmpty(cell.Style.FormatString) ? cell.Style.FormatString
+      string format = cell.OwnStyle != null && !string.IsNullOrEmpty(cell.OwnStyle.FormatString) ? cell.OwnStyle.FormatString
         : cell.Col != null ? cell.Col.CellStyle.FormatString : null;
       if (!string.IsNullOrEmpty(format))
       {
@@ -844,8 +844,8 @@ namespace TenTec.Windows.iGridLib
     {
       if (cell.DropDownControl != null)
         return cell.DropDownControl;
-      if (cell.Style != null && cell.Style.DropDownControl != null)
-        return cell.Style.DropDownControl;
+      if (cell.OwnStyle != null && cell.OwnStyle.DropDownControl != null)
+        return cell.OwnStyle.DropDownControl;
       return cell.Col == null ? null : cell.Col.CellStyle.DropDownControl;
     }
 
@@ -856,7 +856,7 @@ namespace TenTec.Windows.iGridLib
 
     private bool IsCheckCell(iGCell cell)
     {
-      iGCellType? type = cell.type ?? (cell.Style == null ? null : cell.Style.type);
+      iGCellType? type = cell.type ?? (cell.OwnStyle == null ? null : cell.OwnStyle.type);
       return (type ?? cell.Col.CellStyle.Type) == iGCellType.Check;
     }
 
@@ -867,8 +867,8 @@ namespace TenTec.Windows.iGridLib
         return true;
       if (cell.readOnly.HasValue)
         return cell.readOnly == iGBool.True;
-      if (cell.Style != null && cell.Style.readOnly.HasValue)
-        return cell.Style.readOnly == iGBool.True;
+      if (cell.OwnStyle != null && cell.OwnStyle.readOnly.HasValue)
+        return cell.OwnStyle.readOnly == iGBool.True;
       iGCellStyle rowStyle = cell.Row.OwnCellStyle;
       if (rowStyle != null && rowStyle.readOnly.HasValue)
         return rowStyle.readOnly == iGBool.True;
@@ -879,8 +879,8 @@ namespace TenTec.Windows.iGridLib
     {
       if (cell.typeFlags.HasValue)
         return cell.typeFlags.Value;
-      if (cell.Style != null && cell.Style.typeFlags.HasValue)
-        return cell.Style.typeFlags.Value;
+      if (cell.OwnStyle != null && cell.OwnStyle.typeFlags.HasValue)
+        return cell.OwnStyle.typeFlags.Value;
       return cell.Col.CellStyle.TypeFlags;
     }
 
@@ -1089,8 +1089,13 @@ namespace TenTec.Windows.iGridLib
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-      // An edit that leaves the shown text as it was changes nothing and commits nothing.
-      if (!IsCheckCell(cell) && (e.Value == null ? "" : e.Value.ToString()) == GetCellText(cell))
+      // An edit that leaves the shown text as it was changes nothing and commits nothing; nor
+      // does a drop-down cell left without one of its entries chosen.
+      string text = e.Value == null ? "" : e.Value.ToString();
+      if (!IsCheckCell(cell) && text == GetCellText(cell))
+        return;
+      iGDropDownList list = DropDownOf(cell);
+      if (list != null && list.Items.FindByText(text) == null)
         return;
       Exception error;
       object newValue = ConvertEdited(cell, e.Value, out error);
@@ -1154,6 +1159,32 @@ namespace TenTec.Windows.iGridLib
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
       bool listCell = DropDownOf(cell) != null;
+      if (cell.Row.Type == iGRowType.Normal && IsHandleCreated)
+      {
+        // A style changed after the row was shown may want another kind of cell: the view gets it
+        // first, and the edit starts again on it.
+        Type kind = listCell ? typeof(DataGridViewComboBoxCell)
+          : IsCheckCell(cell) ? typeof(DataGridViewCheckBoxCell) : view.Columns[e.ColumnIndex].CellTemplate.GetType();
+        if (view[e.ColumnIndex, e.RowIndex].GetType() != kind)
+        {
+          e.Cancel = true;
+          int r = e.RowIndex, c = e.ColumnIndex;
+          BeginInvoke((MethodInvoker)delegate
+          {
+            if (r >= Rows.Count || c >= Cols.Count || viewDirty)
+              return;
+            syncing = true;
+            try { ApplyCellTemplates(r); }
+            finally { syncing = false; }
+            if (view[c, r].GetType() == kind)
+            {
+              view.CurrentCell = view[c, r];
+              view.BeginEdit(true);
+            }
+          });
+          return;
+        }
+      }
       if (cell.Row.Type != iGRowType.Normal || IsReadOnly(cell) || cell.Enabled == iGBool.False
           || (!listCell && (TypeFlagsOf(cell) & iGCellTypeFlags.NoTextEdit) != 0))
       {
@@ -1179,7 +1210,7 @@ namespace TenTec.Windows.iGridLib
       }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
       iGCol col = Cols[e.ColumnIndex];
-      iGCellStyle own = cell == null ? null : cell.Style;
+      iGCellStyle own = cell == null ? null : cell.OwnStyle;
       iGCellStyle rowStyle = Rows[e.RowIndex].OwnCellStyle;
       iGCellStyle colStyle = col.CellStyle;
 
