@@ -796,9 +796,9 @@ namespace TenTec.Windows.iGridLib
       return rect.Height > 0 ? view.Top + rect.Y : 0;
     }
 
+    /// <summary>Fits the row's height to the most lines any of its cells shows.</summary>
     internal void AutoHeightRow(iGRow row)
     {
-      int r = row.Index;
       int lines = 1;
       foreach (iGCell cell in row.Cells)
         lines = Math.Max(lines, cell.Text.Split('\n').Length);
