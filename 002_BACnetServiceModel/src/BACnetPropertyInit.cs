@@ -1,7 +1,6 @@
 using BACnet.Access;
 using BACnet.Types;
 using Lannonex.Data;
-using BACnetAccess = BACnet.Types.BACnetAccess;
 
 namespace BACnet.ServiceModel {
 
