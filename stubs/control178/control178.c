@@ -99,3 +99,27 @@ int DeleteContainer(void *licenseHandle, uint16_t boxMask, uint32_t serialNumber
     (void)licenseHandle; (void)boxMask; (void)serialNumber;
     return RESULT_OPEN_FAILED;
 }
+
+/* Text functions of the same library, imported by name (ALROREN.Common.Control.NativeMethods).
+ * The stand-in holds no text of its own: a text passes through unchanged, and the product
+ * version text is this library's version number (GetVersionInfo). */
+__attribute__((visibility("default"))) int GetVerifiedText1(uint16_t *text, int textSize)
+{
+    (void)text; (void)textSize;
+    return 0;
+}
+
+__attribute__((visibility("default"))) int GetVerifiedText2(uint16_t *text, int textSize)
+{
+    (void)text; (void)textSize;
+    return 0;
+}
+
+__attribute__((visibility("default"))) int GetProductVersionText(uint16_t *text, int textSize)
+{
+    if (text != NULL && textSize > 1) {
+        text[0] = (uint16_t)('0' + GetVersionInfo());
+        text[1] = 0;
+    }
+    return 0;
+}
