@@ -2,6 +2,7 @@ using System.Windows.Forms;
 
 using BACnet.Types;
 using Lannonex.Data;
+using Lannonex.Data.Schedule;
 
 namespace ValbeRix
 {
