@@ -4,13 +4,11 @@ using System.Linq;
 using System.Net;
 using System.Windows.Forms;
 
-using CA.Windows.Forms;
 
 using Lannonex.Data;
 
 using BACnet.Types;
 using BACnet.Access;
-using BACnet.Protocol;
 
 using TenTec.Windows.iGridLib;
 using System.IO;

@@ -99,7 +99,7 @@ namespace BACnet.UI
 
         /// <summary>
         /// Device object getters are gated by mode: only Vendor_Identifier and Protocol_Revision
-        /// can be read in Basic mode, every other getter needs ImportAll and throws
+        /// can be read in Import mode, every other getter needs ImportAll and throws
         /// InvalidOperationException otherwise.
         /// </summary>
         public class BACnetDeviceObject : BACnetObject
@@ -124,9 +124,9 @@ namespace BACnet.UI
 
             public uint? GetVendorIdentifier()
             {
-                // Basic mode is accepted here as well as ImportAll, unlike most other device
+                // Import mode is accepted here as well as ImportAll, unlike most other device
                 // getters.
-                if ((mode == Mode.Basic) || (mode == Mode.ImportAll))
+                if ((mode == Mode.Import) || (mode == Mode.ImportAll))
                 {
                     // Numeric getters return null when the property is missing so the caller can
                     // tell "not read" from zero.
@@ -155,7 +155,7 @@ namespace BACnet.UI
 
             public uint? GetProtocolRevision()
             {
-                if ((mode == Mode.Basic) || (mode == Mode.ImportAll))
+                if ((mode == Mode.Import) || (mode == Mode.ImportAll))
                 {
                     LannonexType lannonexProtocolRevision = GetPropertyValue(BACnetPropertyID.BACNET_PROPERTY_ID_PROTOCOL_REVISION);
                     if (lannonexProtocolRevision == null)
@@ -406,6 +406,18 @@ namespace BACnet.UI
 
 
             /// <summary>
+            /// The EDE default of the present value: the Relinquish_Default that was read, or an
+            /// empty string when the object has none.
+            /// </summary>
+            public string GetPresentValueDefault()
+            {
+                LannonexType lannonexRelinquishDefault = GetPropertyValue(BACnetPropertyID.BACNET_PROPERTY_ID_RELINQUISH_DEFAULT);
+                if (lannonexRelinquishDefault == null)
+                    return "";
+                return lannonexRelinquishDefault.ToString();
+            }
+
+            /// <summary>
             /// Min and max present value are shown only when they are REAL; other data types give
             /// an empty string.
             /// </summary>
@@ -520,7 +532,7 @@ namespace BACnet.UI
                     lannonexUnitCode = GetPropertyValue(BACnetPropertyID.BACNET_PROPERTY_ID_UNITS);
                 if ((lannonexUnitCode == null) || (lannonexUnitCode.AppDataType != LannonexType.BACnetAppDataType.LANNONEX_ENUMERATED))
                     return null;
-                return ((LannonexEnumerated)lannonexUnitCode).GetEnumValue<BACnetUnits>();
+                return (BACnetEngineeringUnits)((LannonexEnumerated)lannonexUnitCode).GetEnumValue<BACnetUnits>();
             }
 
             /// <summary>
@@ -539,7 +551,7 @@ namespace BACnet.UI
                 if ((lannonexUnitCode == null) || (lannonexUnitCode.AppDataType != LannonexType.BACnetAppDataType.LANNONEX_ENUMERATED))
                     return null;
                 text = lannonexUnitCode.FormatDisplayString();
-                return ((LannonexEnumerated)lannonexUnitCode).GetEnumValue<BACnetUnits>();
+                return (BACnetEngineeringUnits)((LannonexEnumerated)lannonexUnitCode).GetEnumValue<BACnetUnits>();
             }
 
             public string GetSupportsCOV()

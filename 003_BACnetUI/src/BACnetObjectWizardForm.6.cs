@@ -2,7 +2,6 @@
 using System;
 
 using System.Windows.Forms;
-using BACnet.Access.Data;
 
 using Lannonex.Data;
 using System.Diagnostics;

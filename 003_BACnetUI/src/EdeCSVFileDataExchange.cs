@@ -3,10 +3,8 @@ using System.IO;
 using System.Text;
 
 using Lannonex.Data;
-using Lannonex.Constants;
 using BACnet.Access;
 using BACnet.Types;
-using BACnet.Access.Data;
 
 namespace BACnet.UI {
     /// <summary>
