@@ -1,7 +1,8 @@
 // Stand-in for Telerik's commercial scheduler (Telerik.WinControls.UI.RadScheduler); no package
 // registry serves it. Own code, written from the calls of 007_Lannonex: a plain control that holds the
 // appointments and backgrounds it is given and draws the appointments in one column per day, from the
-// first to the last day that has one, with the hours of the day from top to bottom.
+// first to the last day that has one (or the DayCount days from FirstDay), with the hours of the day
+// from top to bottom; GetAppointmentAt and GetDateTimeAt find what lies under a point.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -30,16 +31,60 @@ namespace Telerik.WinControls.UI
 
     public SchedulerCollection<AppointmentBackgroundInfo> Backgrounds { get; private set; }
 
+    /// <summary>The first day shown; null: the first day that has an appointment.</summary>
+    public DateTime? FirstDay { get; set; }
+
+    /// <summary>The number of days shown from FirstDay; 0: up to the last day that has an appointment.</summary>
+    public int DayCount { get; set; }
+
+    /// <summary>The text over a day's column; null: the date.</summary>
+    public Func<DateTime, string> DayHeaderText { get; set; }
+
+    private void getLayout(out DateTime first, out int days, out float dayWidth, out float hourHeight)
+    {
+      first = FirstDay ?? (Appointments.Count > 0 ? Appointments.Min(a => a.Start.Date) : DateTime.Today);
+      DateTime last = Appointments.Count > 0 ? Appointments.Max(a => a.Start.Date) : first;
+      days = DayCount > 0 ? DayCount : Math.Max(1, (int)(last - first).TotalDays + 1);
+      dayWidth = Math.Max(1f, (float)(ClientSize.Width - HourWidth) / days);
+      hourHeight = Math.Max(1f, (float)(ClientSize.Height - HeaderHeight) / 24);
+    }
+
+    private RectangleF getBounds(Appointment appointment, DateTime first, float dayWidth, float hourHeight)
+    {
+      return new RectangleF(
+        HourWidth + (float)(appointment.Start.Date - first).TotalDays * dayWidth + 2,
+        HeaderHeight + (float)appointment.Start.TimeOfDay.TotalHours * hourHeight,
+        dayWidth - 4,
+        Math.Max(Font.Height, (float)appointment.Duration.TotalHours * hourHeight));
+    }
+
+    /// <summary>The appointment drawn at point (the last drawn, on top), or null.</summary>
+    public Appointment GetAppointmentAt(Point point)
+    {
+      DateTime first; int days; float dayWidth, hourHeight;
+      getLayout(out first, out days, out dayWidth, out hourHeight);
+      return Appointments.LastOrDefault(a => getBounds(a, first, dayWidth, hourHeight).Contains(point));
+    }
+
+    /// <summary>The day and time of day at point, or null outside the days.</summary>
+    public DateTime? GetDateTimeAt(Point point)
+    {
+      DateTime first; int days; float dayWidth, hourHeight;
+      getLayout(out first, out days, out dayWidth, out hourHeight);
+      if(point.X < HourWidth || point.Y < HeaderHeight)
+        return null;
+      int day = (int)((point.X - HourWidth) / dayWidth);
+      double hours = Math.Min((point.Y - HeaderHeight) / hourHeight, 24 - 1.0 / 60);
+      return day < days ? first.AddDays(day).AddMinutes(Math.Floor(hours * 60)) : (DateTime?)null;
+    }
+
     protected override void OnPaint(PaintEventArgs e)
     {
       base.OnPaint(e);
       Graphics g = e.Graphics;
 
-      DateTime first = Appointments.Count > 0 ? Appointments.Min(a => a.Start.Date) : DateTime.Today;
-      DateTime last = Appointments.Count > 0 ? Appointments.Max(a => a.Start.Date) : first;
-      int days = (int)(last - first).TotalDays + 1;
-      float dayWidth = Math.Max(1f, (float)(ClientSize.Width - HourWidth) / days);
-      float hourHeight = Math.Max(1f, (float)(ClientSize.Height - HeaderHeight) / 24);
+      DateTime first; int days; float dayWidth, hourHeight;
+      getLayout(out first, out days, out dayWidth, out hourHeight);
 
       using(var gridPen = new Pen(Color.LightGray))
       using(var textBrush = new SolidBrush(ForeColor))
@@ -54,19 +99,13 @@ namespace Telerik.WinControls.UI
         {
           float x = HourWidth + day * dayWidth;
           g.DrawLine(gridPen, x, 0, x, ClientSize.Height);
-          g.DrawString(first.AddDays(day).ToShortDateString(), Font, textBrush, x + 2, 2);
+          DateTime date = first.AddDays(day);
+          g.DrawString(DayHeaderText != null ? DayHeaderText(date) : date.ToShortDateString(), Font, textBrush, x + 2, 2);
         }
       }
 
       foreach(Appointment appointment in Appointments)
-      {
-        var rect = new RectangleF(
-          HourWidth + (float)(appointment.Start.Date - first).TotalDays * dayWidth + 2,
-          HeaderHeight + (float)appointment.Start.TimeOfDay.TotalHours * hourHeight,
-          dayWidth - 4,
-          Math.Max(Font.Height, (float)appointment.Duration.TotalHours * hourHeight));
-        drawAppointment(g, appointment, rect);
-      }
+        drawAppointment(g, appointment, getBounds(appointment, first, dayWidth, hourHeight));
     }
 
     private void drawAppointment(Graphics g, Appointment appointment, RectangleF rect)

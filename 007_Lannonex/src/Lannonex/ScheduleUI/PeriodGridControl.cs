@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using TenTec.Windows.iGridLib;
 using Lannonex.Data;
 using Lannonex.Data.Schedule;
-using Lannonex.Data.Controls.Drawing;
 using BACnet.Types;
 
 namespace Lannonex.ScheduleUI

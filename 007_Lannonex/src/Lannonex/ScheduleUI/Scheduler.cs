@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using Lannonex.Data;
 using ALROREN.Common;
-using Telerik.WinControls.UI;
 
 namespace Lannonex.ScheduleUI
 {
