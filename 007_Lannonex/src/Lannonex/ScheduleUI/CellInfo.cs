@@ -9,7 +9,7 @@ namespace Lannonex.ScheduleUI
         /// <summary>
         /// Default covers every day that is neither Saturday nor Sunday.
         /// </summary>
-        public enum CellType { Default, Saturday, Sunday };
+        public enum CellType { Default, Saturday, Sunday, Day = Default };
 
         /// <summary>
         /// Text of the cell
