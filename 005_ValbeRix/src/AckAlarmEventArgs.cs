@@ -4,12 +4,7 @@ using BACnet.Types;
 using BACnet.ServiceModel;
 using BACnet.ServiceModel.Requests;
 using Lannonex.Data;
-using Lannonex.Data.Entities;
-using Lannonex.Data.Business;
-using Lannonex.Data.Converters;
-using Lannonex.Data.RegulatorBehavior;
 using BACnet.UI;
-using BACnet.UI.Controller;
 using System.Windows.Forms;
 
 namespace ValbeRix

@@ -6,13 +6,7 @@ using BACnet.ServiceModel.Requests;
 using BACnet.Access;
 using BACnet.Access.DateTime;
 using Lannonex.Data;
-using Lannonex.Data.Entities;
-using Lannonex.Data.Business;
-using Lannonex.Data.Converters;
-using Lannonex.Data.RegulatorBehavior;
 using BACnet.UI;
-using BACnet.UI.Controller;
-using Core.Utils;
 using System.Windows.Forms;
 using System.Threading;
 

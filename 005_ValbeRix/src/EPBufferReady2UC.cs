@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Lannonex.Data;
 using BACnet.Types;
-using Core.Utils;
 
 #endregion
 

@@ -6,9 +6,6 @@ using BACnet;
 using Lannonex.Data;
 using BACnet.Types;
 using BACnet.Access;
-using Core.Utils;
-using Control178Mng;
-using CoreTypes;
 
 namespace ValbeRix
 {

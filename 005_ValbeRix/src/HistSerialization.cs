@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BACnet.Types;
 using Lannonex.Data;
-using Core.Utils;
 using BACnet.Access;
 using ValbeRix;
 using System.Runtime.Serialization.Formatters.Binary;

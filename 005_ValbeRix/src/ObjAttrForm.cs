@@ -9,7 +9,6 @@ using BACnet.Types;
 using Lannonex.Data;
 using Lannonex.Data.Schedule;
 using Lannonex.ScheduleUI;
-using CA;
 using ALROREN.Controls;
 using ALROREN.Database;
 

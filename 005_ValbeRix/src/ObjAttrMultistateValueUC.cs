@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.ComponentModel;
 using BACnet.Types;
-using Core.Utils;
 using System.Windows.Forms;
 
 namespace ValbeRix

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BACnet;
 using BACnet.ServiceModel;
 using BACnet.Types;
-using Core.Utils;
 using System.Data.SqlClient;
 using Lannonex.Data;
 using BACnet.UI;

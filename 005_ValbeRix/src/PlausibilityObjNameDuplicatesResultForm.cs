@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TenTec.Windows.iGridLib;
 using BACnet.Types;
 using Lannonex.Data;
-using Core.Utils;
 using ALROREN.Controls;
 using ALROREN.Common;
 

@@ -1,6 +1,6 @@
 using ValbeRix.Properties;
 using Lannonex.Data;
-using LannonexScheduleUI;
+using Lannonex.ScheduleUI;
 using ALROREN.Common;
 using ALROREN.Controls;
 using System;

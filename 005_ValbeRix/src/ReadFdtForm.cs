@@ -1,4 +1,3 @@
-using BAC;
 using BACnet;
 using BACnet.Access;
 using BACnet.Access.ServiceInfo;
@@ -6,7 +5,6 @@ using BACnet.ServiceModel;
 using BACnet.ServiceModel.Requests;
 using BACnet.Types;
 using Lannonex.Data;
-using CA;
 using ALROREN.Common;
 using System;
 using System.Collections.Generic;

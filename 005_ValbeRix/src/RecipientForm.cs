@@ -1,4 +1,3 @@
-using BAC;
 using Lannonex.Data;
 using System;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Lannonex.Data;
-using Core.Utils;
 
 using TenTec.Windows.iGridLib;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Core.Utils;
 using System.IO;
 
 namespace ValbeRix

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
-using BACnet.Utility;
 using ALROREN.Trend;
 
 
