@@ -1,6 +1,5 @@
 using ValbeRix.Properties;
 using Lannonex.Data;
-using Lannonex.ScheduleUI;
 using ALROREN.Common;
 using ALROREN.Controls;
 using System;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Lannonex.Data;
-using Lannonex.ScheduleUI;
 using ValbeRix.CustomControls;
 using BACnet.Types;
 using BACnet;
