@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ALROREN.Common;
+using BACnet.Types;
+using Lannonex.Data;
+using Xunit;
+
+namespace ValbeRix.Tests.Part005 {
+    /// <summary>
+    /// The start reads its tables through ImportFileReader; a watchlist is kept in its XML file;
+    /// windows get back the bounds stored in the settings.
+    /// </summary>
+    public class StartTableAndWatchlistTests {
+        [Fact]
+        public void ShippedVendorTableReadsHeaderAndRowsFromFirstDataRow() {
+            // The test runner copies assemblies aside; the tables stay next to the original.
+            string fName = Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(PrjInfo).Assembly.CodeBase).LocalPath), "bacVendors.txt");
+            var reader = new ImportFileReader(fName, System.Text.Encoding.Default);
+            try {
+                Assert.True(reader.ReadHeaderInfo());
+                Assert.Equal("BACnet Vendors", reader.HeaderInfo.TypeOfFile);
+                Assert.Equal("ANSI", reader.HeaderInfo.Encoding);
+                Assert.Equal(1, reader.HeaderInfo.LayoutVersion);
+                Assert.NotEqual(-1, reader.HeaderInfo.Release);
+
+                string[] dataColumns;
+                Assert.True(reader.ReadDataColumns(out dataColumns));
+                Assert.Equal(reader.HeaderInfo.FirstDataRow, reader.RowNo);
+                Assert.Equal(new[] { "0", "ASHRAE" }, dataColumns);
+
+                int rows = 1;
+                while (reader.ReadDataColumns(out dataColumns)) {
+                    Assert.Equal(2, dataColumns.Length);
+                    rows++;
+                }
+                Assert.True(rows > 1);
+            } finally {
+                reader.Close();
+            }
+        }
+
+        [Fact]
+        public void WatchlistIsReadBackAsWritten() {
+            var written = new WatchlistSettings { Frame00 = "10;20;300;200;0", GridColumns = "cols" };
+            foreach (var dop in new[] {
+                    new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, 1001),
+                        new LannonexObjectIdentifier(BACnetObjectType.OBJECT_ANALOG_INPUT, 3), BACnetPropertyID.PresentValue),
+                    new LannonexDevObjPropReference(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, 1002),
+                        new LannonexObjectIdentifier(BACnetObjectType.OBJECT_BINARY_VALUE, 7), BACnetPropertyID.PresentValue) }) {
+                written.DevObjPropRefDictionary.Add(WatchlistSettings.GetKey(dop), dop);
+            }
+
+            string file = Path.GetTempFileName();
+            try {
+                new XmlWatchlistSettingsWriter(written).WriteXmlFile(file);
+                var read = new WatchlistSettings();
+                new XmlWatchlistSettingsReader(read).ReadXmlFile(file);
+
+                Assert.Equal(written.Frame00, read.Frame00);
+                Assert.Equal(written.GridColumns, read.GridColumns);
+                Assert.Equal(new List<string>(written.DevObjPropRefDictionary.Keys), new List<string>(read.DevObjPropRefDictionary.Keys));
+                foreach (var pair in written.DevObjPropRefDictionary) {
+                    var dop = read.DevObjPropRefDictionary[pair.Key];
+                    Assert.Equal(pair.Value.DeviceID.InstNum, dop.DeviceID.InstNum);
+                    Assert.Equal(pair.Value.ObjectID, dop.ObjectID);
+                    Assert.Equal(pair.Value.PropertyID, dop.PropertyID);
+                }
+            } finally {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void StoredBoundsPutTheWindowBack() {
+            using (var form = new Form()) {
+                form.StartPosition = FormStartPosition.Manual;
+                form.Bounds = new Rectangle(40, 50, 320, 240);
+                string bounds = FormBounds.GetBounds(form);
+
+                using (var other = new Form()) {
+                    FormBounds.ApplyBounds(other, bounds);
+                    Assert.Equal(new Rectangle(40, 50, 320, 240), other.Bounds);
+                    Assert.Equal(FormWindowState.Normal, other.WindowState);
+                }
+            }
+        }
+    }
+}
