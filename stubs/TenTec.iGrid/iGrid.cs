@@ -68,6 +68,8 @@ namespace TenTec.Windows.iGridLib
     private bool viewDirty = true;
     private bool syncing;
     private bool hdrDoDefault = true;
+    private int hdrDownCol = -1;
+    private int hdrDownWidth;
     private bool rowMode;
     private bool singleClickEdit;
     private iGSelectionMode selectionMode = iGSelectionMode.One;
@@ -132,7 +134,7 @@ namespace TenTec.Windows.iGridLib
       view.CurrentCellDirtyStateChanged += view_CurrentCellDirtyStateChanged;
       view.DataError += (s, e) => e.ThrowException = false;
       view.MouseDown += view_MouseDown;
-      view.MouseUp += (s, e) => OnMouseUp(ToGrid(e));
+      view.MouseUp += view_MouseUp;
       view.Click += (s, e) => OnClick(e);
       view.DoubleClick += (s, e) => OnDoubleClick(e);
       view.KeyDown += (s, e) => OnKeyDown(e);
@@ -683,8 +685,9 @@ namespace TenTec.Windows.iGridLib
 
     internal void OnHeaderChanged()
     {
-      if (Header.Height > 0)
-        view.ColumnHeadersHeight = Header.Height;
+      int height = Math.Max(Header.Height, Header.Rows.Count > 1 ? Header.Rows.Count * (Font.Height + 6) : 0);
+      if (height > 0)
+        view.ColumnHeadersHeight = Math.Max(4, height);
     }
 
     internal void OnRowInserted(int index)
@@ -793,9 +796,9 @@ namespace TenTec.Windows.iGridLib
       return rect.Height > 0 ? view.Top + rect.Y : 0;
     }
 
+    /// <summary>Fits the row's height to the most lines any of its cells shows.</summary>
     internal void AutoHeightRow(iGRow row)
     {
-      int r = row.Index;
       int lines = 1;
       foreach (iGCell cell in row.Cells)
         lines = Math.Max(lines, cell.Text.Split('\n').Length);
@@ -827,7 +830,7 @@ namespace TenTec.Windows.iGridLib
         if (item != null)
           return item.ToString();
       }
-      string format = cell.Style != null && !string.IsNullOrEmpty(cell.Style.FormatString) ? cell.Style.FormatString
+      string format = cell.OwnStyle != null && !string.IsNullOrEmpty(cell.OwnStyle.FormatString) ? cell.OwnStyle.FormatString
         : cell.Col != null ? cell.Col.CellStyle.FormatString : null;
       if (!string.IsNullOrEmpty(format))
       {
@@ -841,8 +844,8 @@ namespace TenTec.Windows.iGridLib
     {
       if (cell.DropDownControl != null)
         return cell.DropDownControl;
-      if (cell.Style != null && cell.Style.DropDownControl != null)
-        return cell.Style.DropDownControl;
+      if (cell.OwnStyle != null && cell.OwnStyle.DropDownControl != null)
+        return cell.OwnStyle.DropDownControl;
       return cell.Col == null ? null : cell.Col.CellStyle.DropDownControl;
     }
 
@@ -853,7 +856,7 @@ namespace TenTec.Windows.iGridLib
 
     private bool IsCheckCell(iGCell cell)
     {
-      iGCellType? type = cell.type ?? (cell.Style == null ? null : cell.Style.type);
+      iGCellType? type = cell.type ?? (cell.OwnStyle == null ? null : cell.OwnStyle.type);
       return (type ?? cell.Col.CellStyle.Type) == iGCellType.Check;
     }
 
@@ -864,8 +867,8 @@ namespace TenTec.Windows.iGridLib
         return true;
       if (cell.readOnly.HasValue)
         return cell.readOnly == iGBool.True;
-      if (cell.Style != null && cell.Style.readOnly.HasValue)
-        return cell.Style.readOnly == iGBool.True;
+      if (cell.OwnStyle != null && cell.OwnStyle.readOnly.HasValue)
+        return cell.OwnStyle.readOnly == iGBool.True;
       iGCellStyle rowStyle = cell.Row.OwnCellStyle;
       if (rowStyle != null && rowStyle.readOnly.HasValue)
         return rowStyle.readOnly == iGBool.True;
@@ -876,8 +879,8 @@ namespace TenTec.Windows.iGridLib
     {
       if (cell.typeFlags.HasValue)
         return cell.typeFlags.Value;
-      if (cell.Style != null && cell.Style.typeFlags.HasValue)
-        return cell.Style.typeFlags.Value;
+      if (cell.OwnStyle != null && cell.OwnStyle.typeFlags.HasValue)
+        return cell.OwnStyle.typeFlags.Value;
       return cell.Col.CellStyle.TypeFlags;
     }
 
@@ -1086,6 +1089,14 @@ namespace TenTec.Windows.iGridLib
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      // An edit that leaves the shown text as it was changes nothing and commits nothing; nor
+      // does a drop-down cell left without one of its entries chosen.
+      string text = e.Value == null ? "" : e.Value.ToString();
+      if (!IsCheckCell(cell) && text == GetCellText(cell))
+        return;
+      iGDropDownList list = DropDownOf(cell);
+      if (list != null && list.Items.FindByText(text) == null)
+        return;
       Exception error;
       object newValue = ConvertEdited(cell, e.Value, out error);
       iGBeforeCommitEditEventArgs before = new iGBeforeCommitEditEventArgs(e.RowIndex, e.ColumnIndex, newValue, error);
@@ -1148,6 +1159,32 @@ namespace TenTec.Windows.iGridLib
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
       bool listCell = DropDownOf(cell) != null;
+      if (cell.Row.Type == iGRowType.Normal && IsHandleCreated)
+      {
+        // A style changed after the row was shown may want another kind of cell: the view gets it
+        // first, and the edit starts again on it.
+        Type kind = listCell ? typeof(DataGridViewComboBoxCell)
+          : IsCheckCell(cell) ? typeof(DataGridViewCheckBoxCell) : view.Columns[e.ColumnIndex].CellTemplate.GetType();
+        if (view[e.ColumnIndex, e.RowIndex].GetType() != kind)
+        {
+          e.Cancel = true;
+          int r = e.RowIndex, c = e.ColumnIndex;
+          BeginInvoke((MethodInvoker)delegate
+          {
+            if (r >= Rows.Count || c >= Cols.Count || viewDirty)
+              return;
+            syncing = true;
+            try { ApplyCellTemplates(r); }
+            finally { syncing = false; }
+            if (view[c, r].GetType() == kind)
+            {
+              view.CurrentCell = view[c, r];
+              view.BeginEdit(true);
+            }
+          });
+          return;
+        }
+      }
       if (cell.Row.Type != iGRowType.Normal || IsReadOnly(cell) || cell.Enabled == iGBool.False
           || (!listCell && (TypeFlagsOf(cell) & iGCellTypeFlags.NoTextEdit) != 0))
       {
@@ -1173,7 +1210,7 @@ namespace TenTec.Windows.iGridLib
       }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
       iGCol col = Cols[e.ColumnIndex];
-      iGCellStyle own = cell == null ? null : cell.Style;
+      iGCellStyle own = cell == null ? null : cell.OwnStyle;
       iGCellStyle rowStyle = Rows[e.RowIndex].OwnCellStyle;
       iGCellStyle colStyle = col.CellStyle;
 
@@ -1265,6 +1302,74 @@ namespace TenTec.Windows.iGridLib
       e.Handled = true;
     }
 
+    /// <summary>Left edge of a column in the view, counting the shown columns before it.</summary>
+    private int ColumnLeft(int colIndex)
+    {
+      int left, right;
+      GroupRowEdges(out left, out right);
+      int displayIndex = view.Columns[colIndex].DisplayIndex;
+      foreach (DataGridViewColumn column in view.Columns)
+        if (column.Visible && column.DisplayIndex < displayIndex)
+          left += column.Width;
+      return left;
+    }
+
+    /// <summary>
+    /// Paints a column's part of a header of several rows. Row 0 is the lowest and holds the
+    /// column text, over as many rows as its SpanRows; a cell of an upper row shows its value
+    /// over the columns its SpanCols covers.
+    /// </summary>
+    private void PaintHeaderCell(DataGridViewCellPaintingEventArgs e, int c)
+    {
+      int rows = Header.Rows.Count;
+      Rectangle b = e.CellBounds;
+      int rowHeight = b.Height / rows;
+      e.PaintBackground(b, false);
+      Region clip = e.Graphics.Clip;
+      e.Graphics.SetClip(b);
+      TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis;
+      int textRows = Math.Min(rows, Math.Max(1, Header.Cells[0, c].SpanRows));
+      int textTop = textRows >= rows ? b.Y : b.Bottom - textRows * rowHeight;
+      iGContentAlignment align = Cols[c].ColHdrStyle.TextAlign;
+      TextFormatFlags horizontal = align == iGContentAlignment.MiddleCenter || align == iGContentAlignment.TopCenter
+        || align == iGContentAlignment.BottomCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+      TextRenderer.DrawText(e.Graphics, Cols[c].Text == null ? "" : Cols[c].Text.ToString(), e.CellStyle.Font,
+                            new Rectangle(b.X + 2, textTop, b.Width - 4, b.Bottom - textTop), e.CellStyle.ForeColor, flags | horizontal);
+      int lineTop = textTop;
+      for (int r = textRows; r < rows; r++)
+      {
+        int top = r == rows - 1 ? b.Y : b.Bottom - (r + 1) * rowHeight;
+        int bottom = b.Bottom - r * rowHeight;
+        bool spanEnds = true;
+        for (int k = c; k >= 0; k--)
+        {
+          iGColHdr cell = Header.Cells[r, k];
+          int span = Math.Max(1, cell.SpanCols);
+          if (cell.Value == null && span == 1)
+            continue;
+          if (k + span > c)
+          {
+            spanEnds = k + span - 1 == c;
+            int left = ColumnLeft(k);
+            int right = ColumnLeft(Math.Min(k + span, Cols.Count) - 1) + view.Columns[Math.Min(k + span, Cols.Count) - 1].Width;
+            Rectangle area = new Rectangle(left, top, right - left, bottom - top);
+            if (!cell.BackColor.IsEmpty)
+              using (Brush back = new SolidBrush(cell.BackColor))
+                e.Graphics.FillRectangle(back, Rectangle.Intersect(area, b));
+            TextRenderer.DrawText(e.Graphics, cell.Value == null ? "" : cell.Value.ToString(), e.CellStyle.Font,
+                                  area, e.CellStyle.ForeColor, flags | TextFormatFlags.HorizontalCenter);
+            e.Graphics.DrawLine(SystemPens.ControlDark, b.X, bottom - 1, b.Right, bottom - 1);
+          }
+          break;
+        }
+        if (spanEnds)
+          lineTop = Math.Min(lineTop, top);
+      }
+      e.Graphics.DrawLine(SystemPens.ControlDark, b.Right - 1, lineTop, b.Right - 1, b.Bottom);
+      e.Graphics.Clip = clip;
+      e.Handled = true;
+    }
+
     private Image ImageOf(iGCell cell)
     {
       if (cell == null || imageList == null || cell.ImageIndex < 0 || cell.ImageIndex >= imageList.Images.Count)
@@ -1275,6 +1380,11 @@ namespace TenTec.Windows.iGridLib
     /// <summary>Draws a cell's image and ellipsis button over the view's own painting.</summary>
     private void view_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
     {
+      if (e.RowIndex == -1 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count && Header.Rows.Count > 1)
+      {
+        PaintHeaderCell(e, e.ColumnIndex);
+        return;
+      }
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       if (Rows[e.RowIndex].Type != iGRowType.Normal)
@@ -1310,39 +1420,58 @@ namespace TenTec.Windows.iGridLib
       return new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
     }
 
+    /// <summary>
+    /// Mouse down outside the body cells: the grid's own MouseDown, and on a column header its
+    /// ColHdrMouseDown (headers are found by hit test, as not every view reports them as cells).
+    /// </summary>
     private void view_MouseDown(object sender, MouseEventArgs e)
     {
-      if (view.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
-        OnMouseDown(ToGrid(e));
-    }
-
-    private void view_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
-    {
-      Rectangle cellRect = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
-      OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
-      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
+      DataGridView.HitTestInfo hit = view.HitTest(e.X, e.Y);
+      if (hit.Type == DataGridViewHitTestType.Cell)
+        return;
+      OnMouseDown(ToGrid(e));
+      if (hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= 0 && hit.ColumnIndex < Cols.Count)
       {
         iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.Button);
         if (ColHdrMouseDown != null)
           ColHdrMouseDown(this, args);
         hdrDoDefault = args.DoDefault;
+        hdrDownCol = hit.ColumnIndex;
+        hdrDownWidth = view.Columns[hit.ColumnIndex].Width;
       }
-      else if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellMouseDown != null)
+    }
+
+    /// <summary>A press and release on one column header that did not size it is a header click; a left one sorts.</summary>
+    private void view_MouseUp(object sender, MouseEventArgs e)
+    {
+      OnMouseUp(ToGrid(e));
+      int col = hdrDownCol;
+      bool doDefault = hdrDoDefault;
+      hdrDownCol = -1;
+      hdrDoDefault = true;
+      DataGridView.HitTestInfo hit = view.HitTest(e.X, e.Y);
+      if (col < 0 || col >= Cols.Count || hit.Type != DataGridViewHitTestType.ColumnHeader || hit.ColumnIndex != col
+          || view.Columns[col].Width != hdrDownWidth)
+        return;
+      iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(col);
+      if (ColHdrClick != null)
+        ColHdrClick(this, args);
+      if (args.DoDefault && doDefault && Header.AllowPress && e.Button == MouseButtons.Left)
+        SortByHeader(col);
+    }
+
+    private void view_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
+      Rectangle cellRect = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+      OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
+      if (CellMouseDown != null)
         CellMouseDown(this, new iGCellMouseDownEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
     }
 
     private void view_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
-      {
-        iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(e.ColumnIndex);
-        if (ColHdrClick != null)
-          ColHdrClick(this, args);
-        if (args.DoDefault && hdrDoDefault && Header.AllowPress && e.Button == MouseButtons.Left)
-          SortByHeader(e.ColumnIndex);
-        hdrDoDefault = true;
-        return;
-      }
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
