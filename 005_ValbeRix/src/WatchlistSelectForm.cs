@@ -16,7 +16,7 @@ namespace ValbeRix
 
         public WatchlistSelectForm(List<string> watchlistList, List<string> excludedList, string selectedWatchlist, bool allowNew)
         {
-            this.Text = Properties.Resources.IDS_WATCHLIST.Replace(" - {0}", "");
+            this.Text = "Watchlists";
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
