@@ -524,7 +524,7 @@ namespace ValbeRix
                     if( rd.Name == "Value" ) {
                         string v = rd.ReadElementContentAsString();
                         try {
-                            appSettings.TrendConfig.BackgroundMode = (TrendControl.BackgroundFillStyle)Convert.ToInt32( v );
+                            appSettings.TrendConfig.BackgroundMode = (ALROREN.Trend.TrendControl.BackgroundFillStyle)Convert.ToInt32( v );
                         } catch( Exception ex ) {
                             throw new Exception( "BackgroundMode: " + ex.Message );
                         }
