@@ -8,31 +8,32 @@
 
 /* ---------------- BACnetPropContents (24) ----------------
  * type @0, element count @4 (16 bits), null flag @6, buffer @8, buffer size @12, used size @16 */
+/* the size of one element of each BACnetDataType: the StructSize of the wrapper of that type */
+static const struct { int type, size; } sizes[] = {
+    { DT_NULL, 4 }, { DT_BOOL, 4 }, { DT_UNSIGNED, 4 }, { DT_SIGNED, 4 }, { DT_REAL, 4 }, { DT_DOUBLE, 8 },
+    { DT_OCTETS, SZ_OCTETS }, { DT_STRING, SZ_STRING }, { DT_BITS, SZ_BITS }, { DT_ENUM, 4 }, { DT_DATE, SZ_DATE },
+    { DT_TIME, SZ_TIME }, { DT_OBJID, 8 }, { DT_DATETIME, 15 }, { DT_TIMESTAMP, 19 }, { DT_ADDRESS_BINDING, 32 },
+    { DT_LOG_RECORD, 96 }, { DT_EVENT_LOG_RECORD, 61 }, { DT_PRIORITY_VALUE, 40 }, { 30, 27 } /* accumulator record */,
+    { 31, 8 } /* action list */, { 32, SZ_ADDR }, { 34, 4 } /* boolean */, { 35, 32 } /* BDT entry */,
+    { DT_CALENDAR_ENTRY, 26 }, { 37, 8 } /* client COV */, { 38, 49 } /* COV multiple subscription */,
+    { 39, 58 } /* COV subscription */, { DT_DAILY_SCHEDULE, 8 }, { DT_DATE_RANGE, 22 }, { DT_DESTINATION, 113 },
+    { DT_DEVOBJPROP_REF, 25 }, { 44, 48 } /* device object property value */, { 45, 17 } /* device object reference */,
+    { 46, 12 } /* error */, { 47, 49 } /* event parameter */, { 48, 37 } /* fault parameter */, { 49, 29 } /* FDT entry */,
+    { 50, 27 } /* host-n-port */, { 51, 28 } /* lighting command */, { 52, 59 } /* log multiple record */,
+    { 53, 39 } /* name-value */, { 54, 16 } /* object property reference */, { 55, SZ_STRING } /* optional string */,
+    { 56, 42 } /* port health */, { 57, 8 } /* prescale */, { 58, 40 } /* priority array */,
+    { 59, 50 } /* property access result */, { 60, 8 } /* property reference */, { 61, 8 } /* property states */,
+    { 62, 20 } /* read access result */, { 63, 16 } /* read access specification */, { 64, 32 } /* recipient process */,
+    { 65, 28 } /* recipient */, { 67, 29 } /* router entry */, { 68, 8 } /* scale */, { 69, 123 }, { 70, 88 }, { 71, 57 },
+    { 72, 106 } /* secure connect connections */, { 73, 17 } /* setpoint reference */, { DT_SPECIAL_EVENT, 39 },
+    { 75, 28 } /* time-value */, { 76, 42 } /* VMAC entry */, { 77, 12 } /* week-n-day */, { DT_ANY, SZ_CONTENTS },
+};
 int tagged_size(int type)
 {
-    switch (type) {
-    case DT_NULL: case DT_BOOL: case DT_UNSIGNED: case DT_SIGNED: case DT_REAL: case DT_ENUM: return 4;
-    case DT_DOUBLE: case DT_OBJID: return 8;
-    case DT_OCTETS: return SZ_OCTETS;
-    case DT_STRING: return SZ_STRING;
-    case DT_BITS: return SZ_BITS;
-    case DT_DATE: return SZ_DATE;
-    case DT_TIME: return SZ_TIME;
-    case DT_DATETIME: return 15;
-    case DT_TIMESTAMP: return 19;
-    case DT_ADDRESS_BINDING: return 32;
-    case DT_LOG_RECORD: return 96;
-    case DT_EVENT_LOG_RECORD: return 61;
-    case DT_PRIORITY_VALUE: return 40;
-    case DT_DAILY_SCHEDULE: return 8;
-    case DT_SPECIAL_EVENT: return 39;
-    case DT_CALENDAR_ENTRY: return 26;
-    case DT_DATE_RANGE: return 22;
-    case DT_DESTINATION: return 113;
-    case DT_DEVOBJPROP_REF: return 25;
-    default: return 4;
-    }
+    for (unsigned i = 0; i < sizeof sizes / sizeof *sizes; i++) if (sizes[i].type == type) return sizes[i].size;
+    return 4;
 }
+API int BACnetGetTaggedValueSize(int type) { return tagged_size(type); }
 int contents_type(const void *c) { return rd32(c, 0); }
 int contents_count(const void *c) { return rd16(c, 4); }
 void *contents_buf(const void *c) { return rdp(c, 8); }
