@@ -389,10 +389,15 @@ API int BACnetDeviceCommControl(P src, P dest, P info, void *cb, P apdu, P trans
 }
 API int BACnetReinitializeDevice(P src, P dest, P info, void *cb, P apdu, P trans, P err)
 {
-    (void)src; (void)apdu; (void)info;
-    Dev *d = target(dest);
-    if (d) d->dcc = 0;                                             /* a restart enables communication */
-    Job *j = job(J_SIMPLE, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = err;
+    (void)src; (void)apdu;
+    Dev *d = dest ? dev_by_mac(dest, *AT(dest, 18)) : NULL;       /* heard even while disabled */
+    int ec = 0, code = 0, st = ST_TIMEOUT, len;
+    if (d) {
+        const char *pw = string_get(AT(info, 4), &len);
+        st = result(svc_password(d, pw ? pw : "", pw ? len : 0, &ec, &code), err, ec, code);
+        if (st == ST_OK) d->dcc = 0;                               /* a restart enables communication */
+    }
+    Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
     return post(j);
 }
 
@@ -468,16 +473,18 @@ API int BACnetReadRange(P src, P dest, P info, void *cb, P apdu, P trans, P res,
     Job *j = job(J_ANY, cb, trans, st, d); j->a = res; j->b = err;
     return post(j);
 }
-/* list elements are not kept by these devices: the service is refused as a device would */
-static int change_list(P dest, void *cb, P trans, P err, P first)
+/* AddListElement / RemoveListElement (BACnetChangeListInfo: object id @0, property @8, elements @16) */
+static int change_list(int add, P dest, P info, void *cb, P trans, P err, P first)
 {
     Dev *d = target(dest);
-    int st = d ? result(-1, err, EC_SERVICES, 45 /* optional-functionality-not-supported */) : ST_TIMEOUT;
+    int ec = 0, code = 0, failed = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_change_list(d, add, rd32(info, 0), rd32(info, 4), rd32(info, 8), AT(info, 16), &failed, &ec, &code), err, ec, code);
+    if (first) wr32(first, 0, failed);
     Job *j = job(J_TWO, cb, trans, st, d); j->a = err; j->b = first;
     return post(j);
 }
-API int BACnetAddListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
-API int BACnetRemoveListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
+API int BACnetAddListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)apdu; return change_list(1, dest, info, cb, trans, err, first); }
+API int BACnetRemoveListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)apdu; return change_list(0, dest, info, cb, trans, err, first); }
 
 /* ---------------- the local device (server side of the program's own device) ---------------- */
 static Obj *local_obj(int inst, P oid) { return (local && inst == local->inst && oid) ? dev_obj(local, rd32(oid, 0), rd32(oid, 4)) : NULL; }

@@ -184,6 +184,7 @@ Prop *prop_set(Obj *o, int id, int type, int n, const void *data, int size);
 /* service bodies: 0 on success, else fills class/code */
 int svc_read_file(Dev *d, int inst, int start, int count, void *result, int *ec, int *code);
 int svc_write_file(Dev *d, int inst, int start, const void *os, int *ec, int *code);
+int svc_password(Dev *d, const char *pw, int pwlen, int *ec, int *code);
 int svc_dcc(Dev *d, int value, const char *pw, int pwlen, int *ec, int *code);
 int svc_alarms(Dev *d, void *info, int max);
 int svc_enrollments(Dev *d, const void *filter, void *info, int max);
@@ -195,5 +196,6 @@ int svc_read(Dev *d, int otype, int oinst, int prop, int index, void *contents, 
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code);
 int svc_create(Dev *d, int otype, int oinst, const u8 *vals, int nvals, int *newinst, int *failed, int *ec, int *code);
 int svc_delete(Dev *d, int otype, int oinst, int *ec, int *code);
+int svc_change_list(Dev *d, int add, int otype, int oinst, int prop, const void *elems, int *failed, int *ec, int *code);
 
 #endif

@@ -307,3 +307,21 @@ API u8 BACnetInitWFResultRecords(void *p, int start) { wr32(p, 0, 1); wr32(p, 4,
 GET32(BACnetGetWFResultStartPos, int, 4)
 GET32(BACnetGetWFResultStartRecord, int, 4)
 COPYALL(BACnetCopyWFResult, 12)
+
+/* ---------------- add / remove list element ---------------- */
+/* BACnetChangeListInfo (40): object id @0, property @8, index @12, elements contents @16 */
+API u8 BACnetInitARLEHookInfo(void *p, void *oid, int prop, void *elems)
+{
+    memset(p, 0, 40); if (oid) memcpy(p, oid, 8); wr32(p, 8, prop); wr32(p, 12, -1);
+    if (elems) BACnetCloneContents(AT(p, 16), elems); else BACnetInitContentsToBuf(AT(p, 16), NULL, 0);
+    return 1;
+}
+COPYIN(BACnetCopyARLEHookInfoObjectID, 0, 8)
+INPLACE(BACnetGetARLEHookInfoObjectIDPtr, 0)
+SET32(BACnetSetARLEHookInfoPropID, int, 8)
+GET32(BACnetGetARLEHookInfoPropID, int, 8)
+SET32(BACnetSetARLEHookInfoIndex, int, 12)
+GET32(BACnetGetARLEHookInfoIndex, int, 12)
+API u8 BACnetCloneARLEHookInfoElements(void *p, void *elems) { return BACnetCloneContents(AT(p, 16), elems); }
+INPLACE(BACnetGetARLEHookInfoElementsPtr, 16)
+API u8 BACnetCloneARLEHookInfo(void *d, void *s) { memmove(d, s, 16); return BACnetCloneContents(AT(d, 16), AT(s, 16)); }

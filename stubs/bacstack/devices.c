@@ -526,11 +526,17 @@ int svc_write_file(Dev *d, int inst, int start, const void *os, int *ec, int *co
     return 0;
 }
 
-/* DeviceCommunicationControl: the password of the data file must match when one is set */
-int svc_dcc(Dev *d, int value, const char *pw, int pwlen, int *ec, int *code)
+/* DeviceCommunicationControl and ReinitializeDevice: the password of the data file must match
+ * when one is set */
+int svc_password(Dev *d, const char *pw, int pwlen, int *ec, int *code)
 {
     const char *want = dev_password(d);
     if (*want && ((int)strlen(want) != pwlen || memcmp(want, pw, pwlen))) FAIL(4 /* security */, 26 /* password-failure */);
+    return 0;
+}
+int svc_dcc(Dev *d, int value, const char *pw, int pwlen, int *ec, int *code)
+{
+    if (svc_password(d, pw, pwlen, ec, code)) return -1;
     d->dcc = value;
     return 0;
 }
@@ -714,4 +720,30 @@ void local_build(void *templ)
     }
     if (local) { local->next = NULL; Dev *old = devices; devices = local; devices_free(); devices = old; }
     local = d;
+}
+
+/* AddListElement / RemoveListElement on a list property: elements are equal when their bytes are;
+ * *failed is the (1-based) element that could not be removed */
+int svc_change_list(Dev *d, int add, int otype, int oinst, int prop, const void *elems, int *failed, int *ec, int *code)
+{
+    Obj *o = dev_obj(d, otype, oinst);
+    if (!o) FAIL(EC_OBJECT, ERR_UNKNOWN_OBJECT);
+    Prop *p = prop_find(o, prop);
+    if (!p) FAIL(EC_PROPERTY, ERR_UNKNOWN_PROPERTY);
+    if (!p->writable) FAIL(EC_PROPERTY, ERR_WRITE_ACCESS_DENIED);
+    int t = contents_type(elems), k = contents_count(elems), el = tagged_size(p->type);
+    const u8 *src = contents_buf(elems);
+    if (t != p->type || !src) FAIL(EC_PROPERTY, ERR_INVALID_DATATYPE);
+    u8 *list = malloc(el * (p->n + k + 1)); int n = p->n;
+    memcpy(list, p->data, el * n);
+    for (int i = 0; i < k; i++) {
+        const u8 *e = src + el * i; int at = -1;
+        for (int j = 0; j < n; j++) if (!memcmp(list + el * j, e, el)) { at = j; break; }
+        if (add && at < 0) memcpy(list + el * n++, e, el);
+        if (!add && at < 0) { free(list); *failed = i + 1; FAIL(EC_SERVICES, 81 /* list-element-not-found */); }
+        if (!add) { memmove(list + el * at, list + el * (at + 1), el * (n - at - 1)); n--; }
+    }
+    prop_set(o, prop, p->type, n, list, el * n);
+    free(list);
+    return 0;
 }
