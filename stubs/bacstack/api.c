@@ -19,6 +19,7 @@ typedef void (*ReadCb)(P trans, P src, P dest, int status, P info, P contents, P
 typedef void (*AnyCb)(P trans, P src, P dest, int status, P result, P err);
 typedef void (*TwoCb)(P trans, P src, P dest, int status, P a, P b);          /* WPM, change list */
 typedef void (*CreateCb)(P trans, P src, P dest, int status, P oid, P err, P first);
+typedef int (*NetHook)(u8 port, P src, P dest, P message);
 
 static Hook hooks[64];
 static void *net_hooks[8], *read_cb, *write_cb, *release_cb;
@@ -33,7 +34,7 @@ typedef struct Job {
     int dev, prop, index; u8 polled;
     struct Job *next;
 } Job;
-enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS, J_EVENT };
+enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS, J_EVENT, J_NET };
 static Job *qhead, *qtail;
 static pthread_mutex_t qlock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t qcond = PTHREAD_COND_INITIALIZER;
@@ -60,6 +61,7 @@ static void *run_jobs(void *unused)
         case J_CREATE: ((CreateCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b, j->c); break;
         case J_HOOK: { Hook h = hooks[j->status]; if (h) h(NULL, j->src, j->dest, j->a ? j->a : j->info); break; }
         case J_EVENT: ((EventCb)j->fn)(j->dev, j->prop, j->big, j->status, j->err, j->a); break;
+        case J_NET: { NetHook h = (NetHook)net_hooks[0]; if (h) h(1, j->src, j->dest, j->a); free(j->a); break; }
         case J_VALUE: ((ValueCb)j->fn)(j->dev, j->info, j->prop, j->index, j->contents, j->status, j->err, j->polled, j->a); break;
         case J_PROGRESS: ((ProgressCb)j->fn)(j->trans, j->status, NULL, NULL, (uint32_t)j->dev, (uint32_t)j->dev, 1); break;
         }
@@ -77,7 +79,7 @@ static Job *job(int kind, void *fn, P trans, int status, Dev *from)
 }
 static int post(Job *j)
 {
-    if (!j->fn && j->kind != J_HOOK) { free(j); return ST_OK; }
+    if (!j->fn && j->kind != J_HOOK && j->kind != J_NET) { free(j); return ST_OK; }
     pthread_mutex_lock(&qlock);
     if (!worker_up) { pthread_create(&worker, NULL, run_jobs, NULL); pthread_detach(worker); worker_up = 1; }
     if (qtail) qtail->next = j; else qhead = j;
@@ -175,6 +177,17 @@ API int BACnetWhoIs(P src, P dest, int lo, int hi)
         post(j);
     }
     return ST_OK;
+}
+/* a network layer message: the answer of the device arrives through the network events hook */
+API int BACnetSendNetworkManagementMessage(P src, P dest, P msg)
+{
+    (void)src;
+    Dev *d = target(dest);
+    if (!d || !msg) return ST_OK;                                  /* nobody answers */
+    u8 *answer = malloc(1042);
+    if (svc_network_message(d, msg, answer)) { free(answer); return ST_OK; }
+    Job *j = job(J_NET, NULL, NULL, ST_OK, d); j->a = answer;
+    return post(j);
 }
 API int BACnetIam(int inst, P addr) { (void)inst; (void)addr; return ST_OK; }
 API int BACnetIAmEx(P s, P d, P info, P apdu) { (void)s; (void)d; (void)info; (void)apdu; return ST_OK; }

@@ -24,6 +24,7 @@ void *h_get(uint32_t h);
 uint32_t h_size(uint32_t h);
 int h_owned(uint32_t h);
 void *h_alloc(uint32_t size, uint32_t *h);            /* zeroed block owned by the stack */
+void *low_alloc(uint32_t size);                       /* zeroed, below 2 GB: for 32-bit pointer fields */
 void h_forget(void *p);                               /* a block freed by its user */
 
 /* ---- field helpers (unaligned, by byte offset) ---- */
@@ -167,6 +168,8 @@ typedef struct Obj { int type, inst; Prop *props; void *user; struct Obj *next; 
 typedef struct Dev {
     int inst, vendor, maxapdu, seg, dcc;
     u8 mac[6];
+    int nbdt, nfdt;
+    u8 bdt[8][10], fdt[8][14];     /* BBMD tables, as the BVLL messages carry their entries */
     Obj *objs;
     struct Dev *next;
 } Dev;
@@ -192,6 +195,7 @@ int svc_events(Dev *d, const void *after, void *info, int max);
 int svc_ack(Dev *d, const void *oid, int state, int *ec, int *code);
 int ack_notification(Dev *d, const void *oid, uint32_t proc, void *info);
 int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code);
+int svc_network_message(Dev *d, const void *msg, void *answer);
 int svc_read(Dev *d, int otype, int oinst, int prop, int index, void *contents, int *ec, int *code);
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code);
 int svc_create(Dev *d, int otype, int oinst, const u8 *vals, int nvals, int *newinst, int *failed, int *ec, int *code);

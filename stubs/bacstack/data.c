@@ -56,6 +56,28 @@ void *h_alloc(uint32_t size, uint32_t *h)
     if (h) *h = x;
     return p;
 }
+/* memory that a 32-bit pointer field can hold (the BVLL table messages carry their entries so) */
+#include <sys/mman.h>
+void *low_alloc(uint32_t size)
+{
+    static u8 *low, *end;
+    static uintptr_t hint = 0x10000000;
+    size = (size + 15) & ~15u;
+    pthread_mutex_lock(&hlock);
+    if (!low || low + size > end) {
+        size_t len = size > 65536 ? size : 65536;
+        void *m = MAP_FAILED;
+        for (int i = 0; i < 64 && m == MAP_FAILED; i++, hint += 0x1000000) {
+            m = mmap((void *)hint, len, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS, -1, 0);
+            if (m != MAP_FAILED && (uintptr_t)m + len > 0x7FFFFFFF) { munmap(m, len); m = MAP_FAILED; }
+        }
+        if (m == MAP_FAILED) { pthread_mutex_unlock(&hlock); return calloc(1, size); }
+        low = m; end = low + len;
+    }
+    void *r = low; low += size;
+    pthread_mutex_unlock(&hlock);
+    return r;
+}
 void *sub(void *p, int o, int size)
 {
     uint32_t h = (uint32_t)rd32(p, o);

@@ -5,6 +5,7 @@
  *
  * devices.txt, one item a line ('#' starts a comment):
  *   device <instance> vendor=<id> address=<ip>:<port> maxapdu=<n> segmentation=<0..3> [password=<text>]
+ *          [bdt=<ip>:<port>/<mask>,...] [fdt=<ip>:<port>/<time-to-live>/<remaining>,...]
  *   object <type>:<instance>                    an object of the last device
  *   [*]<property-id> <kind> <value...>          a property of the last object; '*' = writable
  * kinds: null bool uint int real double enum str oct(hex) bits(0/1...) date(yyyy-mm-dd)
@@ -284,6 +285,27 @@ void devices_load(void)
                 char ip[64] = ""; int port = 47808;
                 sscanf(a + 8, "%63[^:]:%d", ip, &port);
                 inet_pton(AF_INET, ip, nd->mac); nd->mac[4] = (u8)(port >> 8); nd->mac[5] = (u8)port;
+            }
+            if ((a = strstr(s, "bdt="))) {
+                char *e = a + 4;
+                for (int k = 0; k < 8; k++) {
+                    char ip[64], mask[64]; int port, used = 0;
+                    if (sscanf(e, "%63[^:]:%d/%63[^, ]%n", ip, &port, mask, &used) < 3) break;
+                    u8 *b = nd->bdt[nd->nbdt++];
+                    inet_pton(AF_INET, ip, b); memcpy(b + 4, &(uint16_t){ (uint16_t)port }, 2); inet_pton(AF_INET, mask, b + 6);
+                    e += used; if (*e != ',') break; e++;
+                }
+            }
+            if ((a = strstr(s, "fdt="))) {
+                char *e = a + 4;
+                for (int k = 0; k < 8; k++) {
+                    char ip[64]; int port, ttl, rem, used = 0;
+                    if (sscanf(e, "%63[^:]:%d/%d/%d%n", ip, &port, &ttl, &rem, &used) < 4) break;
+                    u8 *f = nd->fdt[nd->nfdt++];
+                    inet_pton(AF_INET, ip, f); memcpy(f + 4, &(uint16_t){ (uint16_t)port }, 2);
+                    wr32(f, 6, ttl); wr32(f, 10, rem);
+                    e += used; if (*e != ',') break; e++;
+                }
             }
             Dev **t = &devices; while (*t) t = &(*t)->next; *t = nd;
             d = nd; o = NULL; d->dcc = ndev++;   /* dcc holds the index of its password until first use */
@@ -745,5 +767,23 @@ int svc_change_list(Dev *d, int add, int otype, int oinst, int prop, const void 
     }
     prop_set(o, prop, p->type, n, list, el * n);
     free(list);
+    return 0;
+}
+
+/* a BVLL network management message (BACnetNetworkManagementMessage: message type @0, BVLL type @4,
+ * BVLL data @8): Read-BDT (2) and Read-FDT (6) are answered with the device's table (ack 3 / 7:
+ * entry count, then a 32-bit pointer to 10- or 14-byte entries), a device without one answers
+ * BVLC-Result (0) with the NAK code */
+int svc_network_message(Dev *d, const void *msg, void *answer)
+{
+    int type = rd32(msg, 4), n = type == 2 ? d->nbdt : d->nfdt, el = type == 2 ? 10 : 14;
+    memset(answer, 0, 1042);
+    if (type != 2 && type != 6) return -1;
+    if (n == 0) { wr32(answer, 4, 0); wr32(answer, 8, type == 2 ? 0x20 : 0x40); return 0; }
+    u8 *entries = low_alloc(el * n);
+    memcpy(entries, type == 2 ? (void *)d->bdt : (void *)d->fdt, el * n);
+    wr32(answer, 4, type == 2 ? 3 : 7);
+    wr32(answer, 8, n);
+    wr32(answer, 12, (int32_t)(uintptr_t)entries);
     return 0;
 }
