@@ -344,6 +344,29 @@ API int BACnetWriteProperty(P src, P dest, P info, void *cb, P apdu, P trans, P 
     Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
     return post(j);
 }
+/* every read list of the request into the result list of the same position; a property that
+ * cannot be read gives its error in its result item */
+API int BACnetReadPropertyMultiple(P src, P dest, P info, void *cb, P apdu, P trans, P results, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    u8 *lists = rdp(info, 0);
+    for (int l = 0; d && lists && results && l < rd32(info, 4); l++) {
+        u8 *list = lists + 16 * l, *refs = rdp(list, 8), *res = (u8 *)results + 20 * l, *items = rdp(res, 8);
+        int n = rd32(list, 12) < rd16(res, 12) ? rd32(list, 12) : rd16(res, 12);
+        memcpy(res, list, 8);
+        for (int i = 0; refs && items && i < n; i++) {
+            u8 *it = items + 33 * i; int ec = 0, code = 0;
+            wr32(it, 0, rd32(refs + 8 * i, 0)); wr32(it, 4, rd32(refs + 8 * i, 4));
+            if (svc_read(d, rd32(list, 0), rd32(list, 4), rd32(it, 0), rd32(it, 4), AT(it, 9), &ec, &code)) {
+                *AT(it, 8) = 0; memset(AT(it, 9), 0, 24); wr32(it, 9, ec); wr32(it, 13, code);
+            } else *AT(it, 8) = 1;
+        }
+        wr16(res, 14, (int16_t)n); wr16(res, 16, (int16_t)n);
+    }
+    Job *j = job(J_ANY, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = results; j->b = err;
+    return post(j);
+}
 API int BACnetWritePropertyMultiple(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first)
 {
     (void)src; (void)apdu;

@@ -325,3 +325,44 @@ GET32(BACnetGetARLEHookInfoIndex, int, 12)
 API u8 BACnetCloneARLEHookInfoElements(void *p, void *elems) { return BACnetCloneContents(AT(p, 16), elems); }
 INPLACE(BACnetGetARLEHookInfoElementsPtr, 16)
 API u8 BACnetCloneARLEHookInfo(void *d, void *s) { memmove(d, s, 16); return BACnetCloneContents(AT(d, 16), AT(s, 16)); }
+
+/* ---------------- read property multiple ---------------- */
+/* BACnetReadMulInfo (8): read lists @0 (BACnetReadList, 16 each), count @4 */
+API u8 BACnetInitReadMulInfo(void *p, void *lists, uint32_t n) { wrp(p, 0, lists); wr32(p, 4, (int32_t)n); return 1; }
+GET32(BACnetGetReadMulInfoCount, int, 4)
+API void *BACnetGetReadMulInfoList(void *p, uint32_t i) { u8 *l = rdp(p, 0); return (l && i < (uint32_t)rd32(p, 4)) ? l + 16 * i : NULL; }
+COPYALL(BACnetCloneReadMulInfo, 8)
+/* BACnetReadList (16): object id @0, property references @8 (8 each), count @12 */
+API u8 BACnetInitReadList(void *p, void *oid, void *items, int n) { memset(p, 0, 16); if (oid) memcpy(p, oid, 8); wrp(p, 8, items); wr32(p, 12, n); return 1; }
+INPLACE(BACnetGetReadListObjectIDPtr, 0)
+COPYIN(BACnetCopyReadListObjectID, 0, 8)
+API u8 BACnetSetReadListItems(void *p, void *items, int n) { wrp(p, 8, items); wr32(p, 12, n); return 1; }
+API void *BACnetGetReadListItemPtr(void *p, int i) { u8 *l = rdp(p, 8); return (l && i >= 0 && i < rd32(p, 12)) ? l + 8 * i : NULL; }
+API int BACnetGetReadListItemID(void *p, int i) { u8 *r = BACnetGetReadListItemPtr(p, i); return r ? rd32(r, 0) : -1; }
+API int BACnetGetReadListItemIndex(void *p, int i) { u8 *r = BACnetGetReadListItemPtr(p, i); return r ? rd32(r, 4) : -1; }
+COPYALL(BACnetCloneReadList, 16)
+GET32(BACnetGetReadListItemCount, int, 12)
+/* BACnetReadResultList (20): object id @0, result items @8 (33 each), buffer count @12, actual @14, returned @16 */
+API u8 BACnetInitReadResultList(void *p) { memset(p, 0, 20); return 1; }
+API u8 BACnetSetReadResultListItems(void *p, void *items, int n) { wrp(p, 8, items); wr16(p, 12, (int16_t)n); wr16(p, 14, 0); wr16(p, 16, 0); return 1; }
+COPYIN(BACnetCopyReadResultListObjectID, 0, 8)
+COPYALL(BACnetCopyReadResultList, 20)
+API void *BACnetGetReadResultListItemPtr(void *p, int i) { u8 *l = rdp(p, 8); return (l && i >= 0 && i < rd16(p, 12)) ? l + 33 * i : NULL; }
+API int BACnetGetReadResultListCount(void *p, int which) { return rd16(p, which == 1 ? 12 : which == 2 ? 16 : 14); }
+INPLACE(BACnetGetReadResultListObjectIDPtr, 0)
+/* BACnetReadResultItem (33): property @0, index @4, status @8 (1 = value), then the value contents
+ * @9 or, on failure, error class @9 and code @13 */
+API u8 BACnetInitReadResultItem(void *p, void *buf, int size) { memset(p, 0, 33); wr32(p, 4, -1); BACnetInitContentsToBuf(AT(p, 9), buf, size); return 1; }
+SET32(BACnetSetReadResultItemID, int, 0)
+GET32(BACnetGetReadResultItemID, int, 0)
+SET32(BACnetSetReadResultItemIndex, int, 4)
+GET32(BACnetGetReadResultItemIndex, int, 4)
+SET8(BACnetSetReadResultItemStatus, 8)
+GET8(BACnetGetReadResultItemStatus, 8)
+INPLACE(BACnetGetReadResultItemValuePtr, 9)
+INPLACE(BACnetGetReadResultItemErrPtr, 9)
+GET32(BACnetGetReadResultItemErrClass, int, 9)
+GET32(BACnetGetReadResultItemErrCode, int, 13)
+API u8 BACnetCloneReadResultItemValue(void *p, void *v) { *AT(p, 8) = 1; return BACnetCloneContents(AT(p, 9), v); }
+COPYALL(BACnetCopyReadResultItem, 33)
+API u8 BACnetSetReadResultItemError(void *p, int cls, int code) { *AT(p, 8) = 0; memset(AT(p, 9), 0, 24); wr32(p, 9, cls); wr32(p, 13, code); return 1; }
