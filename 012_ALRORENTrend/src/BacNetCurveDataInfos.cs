@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ALROREN.Database;
 using Lannonex.Data;
-using Core.Diagnostic;
 
 namespace ALROREN.Trend
 {

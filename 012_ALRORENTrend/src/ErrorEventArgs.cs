@@ -1,4 +1,3 @@
-using Core.Diagnostic;
 using System;
 
 namespace ALROREN.Trend

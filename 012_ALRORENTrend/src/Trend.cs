@@ -7,14 +7,10 @@ using System.IO;
 using System.Diagnostics;
 using System.Globalization;
 using System.Drawing;
-using ALROREN.Trend.TrendConfigurationInfo;
 using ALROREN.Trend.TrendControl;
 using ALROREN.Common;
 using ALROREN.Database;
 using ALROREN.Collections.Generic;
-using ALROREN.Trend.Webservices;
-using ALROREN.Trend.TrendDefinitionInfo;
-using Core.Utils.Common;
 using BACnet.Types;
 
 namespace ALROREN.Trend

@@ -2,9 +2,7 @@
 
 namespace ALROREN.Trend
 {
-    using Lannonex.Data.HistoricalValues;
     using ALROREN.Collections.Generic;
-    using Core.Utils.Drawing;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -226,10 +224,10 @@ namespace ALROREN.Trend
             // The flag table is keyed by the int value of HdbPropertyGetFlagsBas. All four flags
             // must be present for the casts and property reads.
             Hashtable statusFlagInfos = this.parentTrend.DataConsumptionContainer.BACnetStatusFlagsInfo;
-            TrendControl.HdbStatusFlagsVisualisationInfo inAlarmFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.InAlarm];
-            TrendControl.HdbStatusFlagsVisualisationInfo faultFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.Fault];
-            TrendControl.HdbStatusFlagsVisualisationInfo overriddenFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.OverRidden];
-            TrendControl.HdbStatusFlagsVisualisationInfo outOfServiceFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.OutOfService];
+            TrendControl.HdbStatusFlagsVisualisationInfo inAlarmFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.inAlarm];
+            TrendControl.HdbStatusFlagsVisualisationInfo faultFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.fault];
+            TrendControl.HdbStatusFlagsVisualisationInfo overriddenFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.overridden];
+            TrendControl.HdbStatusFlagsVisualisationInfo outOfServiceFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.outOfService];
 
             this.checkBoxInAlarm.Checked = inAlarmFlagInfo.Enabled;
             this.checkBoxFault.Checked = faultFlagInfo.Enabled;
@@ -729,10 +727,10 @@ namespace ALROREN.Trend
                 if (this.saveStatusFlagsSettings && this.parentTrend != null)
                 {
                     Hashtable statusFlagInfos = this.parentTrend.DataConsumptionContainer.BACnetStatusFlagsInfo;
-                    TrendControl.HdbStatusFlagsVisualisationInfo inAlarmFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.InAlarm];
-                    TrendControl.HdbStatusFlagsVisualisationInfo faultFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.Fault];
-                    TrendControl.HdbStatusFlagsVisualisationInfo overriddenFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.OverRidden];
-                    TrendControl.HdbStatusFlagsVisualisationInfo outOfServiceFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)HdbPropertyGetFlagsBas.OutOfService];
+                    TrendControl.HdbStatusFlagsVisualisationInfo inAlarmFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.inAlarm];
+                    TrendControl.HdbStatusFlagsVisualisationInfo faultFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.fault];
+                    TrendControl.HdbStatusFlagsVisualisationInfo overriddenFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.overridden];
+                    TrendControl.HdbStatusFlagsVisualisationInfo outOfServiceFlagInfo = (TrendControl.HdbStatusFlagsVisualisationInfo)statusFlagInfos[(int)BACnet.Types.BACnetStatusFlags.outOfService];
 
                     inAlarmFlagInfo.Enabled = this.checkBoxInAlarm.Checked;
                     inAlarmFlagInfo.StatusFlagCurveColor = this.labelInAlarm.BackColor;

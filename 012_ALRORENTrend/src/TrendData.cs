@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ALROREN.Trend.TrendControl;
-using BACnet.Types.Exceptions;
 using ALROREN.Database;
 using BACnet.Types;
 

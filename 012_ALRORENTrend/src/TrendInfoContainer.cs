@@ -176,7 +176,7 @@ namespace ALROREN.Trend
                             string unit = "";
                             if (this.ObjektInfos[vert].ObjectData.UnitId != null)
                             {
-                                string[] arr = this.trend.TextProviderInfo.GetUnitText((UInt32)this.ObjektInfos[vert].ObjectData.UnitId);
+                                string[] arr = this.trend.TextProviderInfo.GetUnitText((BACnetEngineeringUnits)this.ObjektInfos[vert].ObjectData.UnitId);
                                 // The unit text stays empty when the provider returns no text for
                                 // the unit id.
                                 if (arr != null && arr.Length > 0 && arr[0] != null) { unit = arr[0]; }
@@ -224,7 +224,7 @@ namespace ALROREN.Trend
 
                             string unit = "";
                             if (this.ObjektInfos[vert].ObjectData.UnitId != null)
-                                unit = this.trend.TextProviderInfo.GetUnitText((UInt32)this.ObjektInfos[vert].ObjectData.UnitId)[0];
+                                unit = this.trend.TextProviderInfo.GetUnitText((BACnetEngineeringUnits)this.ObjektInfos[vert].ObjectData.UnitId)[0];
                             trendControl.GetAreaByAreaIndex(binaryArea).PtSubsets[tagIndexInTypeList].Unit = unit;
                             if (this.ObjektInfos[vert].ObjectData.Resolution != null)
                                 trendControl.GetAreaByAreaIndex(binaryArea).PtSubsets[tagIndexInTypeList].Resolution = (double)this.ObjektInfos[vert].ObjectData.Resolution;

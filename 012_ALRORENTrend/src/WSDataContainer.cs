@@ -324,7 +324,7 @@ namespace ALROREN.Trend
                 CurveData cd = new CurveData();
                 cd.PropertyId = otid[i].PropertyId;
                 cd.ObjectName = otid[i].ObjectName;
-                cd.CurveDefinition = new CurveSubset();
+                cd.CurveDefinition = new CurveSubset(null);
 
                 for (int j = 0; j < kurvendaten[i].Length; j++)
                 {
@@ -338,16 +338,16 @@ namespace ALROREN.Trend
                     IFormatProvider provider = CultureInfo.CurrentCulture;
                     switch (yValue.Tag)
                     {
-                        case BACnetLogRecordType.@enum:
+                        case BACnetLogRecordType.EnumValue:
                             strYValue = yValue.EnumValue.ToString();
                             break;
-                        case BACnetLogRecordType.real:
+                        case BACnetLogRecordType.RealValue:
                             strYValue = yValue.RealValue.ToString(provider);
                             break;
-                        case BACnetLogRecordType.signed:
+                        case BACnetLogRecordType.SignedValue:
                             strYValue = yValue.SignedValue.ToString();
                             break;
-                        case BACnetLogRecordType.unsigned:
+                        case BACnetLogRecordType.UnsignedValue:
                             strYValue = yValue.UnsignedValue.ToString();
                             break;
                         default:
@@ -358,7 +358,7 @@ namespace ALROREN.Trend
                     if (!otid[i].IsAnalog)
                     {
                         // get the mapped value for special object types like mi, mo, av, muv, bi, bo, bav, muiv
-                        yt.YValue = this.getMultistateAdjustment((int)yt.YValue, MultistateAdjustment.physicalToLogical, otid[i].ObjectType);
+                        yt.YValue = this.getMultistateAdjustment((int)yt.YValue, MultistateAdjustment.ProcessToStateIndex, otid[i].ObjectType);
                         if (yt.YValue < 0)
                             yt.IsEmpty = true;  // e.g. for bi,bo,bav,muiv: physicalToLogical result is -1 - do not paint this value
                     }

@@ -824,7 +824,7 @@ namespace ALROREN.Trend.TrendControl
             {
                 // pniw counts the widgets already drawn; only one more widget is placed along the
                 // lines, while it is below 1.
-                int pniw = DrawPoints(g, subset);   // pniw is true if NextIsWidget, do check if more than one widget in every node is allowed
+                int pniw = DrawPoints(g, subset, 0);   // pniw is true if NextIsWidget, do check if more than one widget in every node is allowed
 
                 Pen pen = new Pen(PtSubsets[subset].CurveColor);
 

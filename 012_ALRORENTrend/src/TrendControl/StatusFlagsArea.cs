@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using ALROREN.TrendDataBaseLib;
 using System.Drawing.Drawing2D;
 using System.Collections;
-using ALROREN.TrendObjectsLib;
 
 namespace ALROREN.Trend.TrendControl
 {

@@ -12,7 +12,6 @@ namespace ALROREN.Trend.TrendControl
     using System.Linq;
     using System.Runtime.InteropServices;
     using System.Drawing.Drawing2D;
-    using ALROREN.Trend.TrendControl.Properties;
     using ALROREN.Database;
 
     #endregion .Net F/W
@@ -2240,8 +2239,8 @@ namespace ALROREN.Trend.TrendControl
             double y2 = 0;
             DateTime x2 = DateTime.MinValue;
 
-            StatusFlags flags1 = new StatusFlags(StatusFlagsMask.NoFlags);
-            StatusFlags flags2 = new StatusFlags(StatusFlagsMask.NoFlags);
+            StatusFlags flags1 = new StatusFlags(StatusFlags.None);
+            StatusFlags flags2 = new StatusFlags(StatusFlags.None);
             
             this.TrackInfos.Clear();
 
