@@ -35,7 +35,7 @@ namespace TenTec.Windows.iGridLib
 
     public iGRow Row { get { return row; } }
     public iGCol Col { get { return col; } }
-    public int RowIndex { get { return row.Index; } }
+    internal int RowIndex { get { return row.Index; } }
     public int ColIndex { get { return col == null ? -1 : col.Index; } }
 
     public object Value
@@ -118,18 +118,17 @@ namespace TenTec.Windows.iGridLib
       set { font = value; Changed(); }
     }
 
-    /// <summary>Number of columns the cell covers (held; the view draws each cell on its own).</summary>
-    public int SpanCols { get; set; }
-
-    /// <summary>Number of rows the cell covers (held; the view draws each cell on its own).</summary>
-    public int SpanRows { get; set; }
-
-    /// <summary>The cell's own style; settings left unset fall back to the row's and column's.</summary>
+    /// <summary>
+    /// The cell's style: its own once one is set (settings left unset in it fall back to the
+    /// row's and column's), else the column's cell style, which the cell shares.
+    /// </summary>
     public iGCellStyle Style
     {
-      get { return style; }
-      set { style = value; Changed(); }
+      get { return style ?? (col == null ? row.Grid.RowTextCol.CellStyle : col.CellStyle); }
+      set { style = value; row.Grid.OnCellTypeChanged(this); Changed(); }
     }
+
+    internal iGCellStyle OwnStyle { get { return style; } }
 
     public iGDropDownList DropDownControl
     {
@@ -162,11 +161,6 @@ namespace TenTec.Windows.iGridLib
     public iGCell this[int rowIndex, int colIndex]
     {
       get { return grid.Rows[rowIndex].Cells[colIndex]; }
-    }
-
-    public iGCell this[int rowIndex, string colKey]
-    {
-      get { return grid.Rows[rowIndex].Cells[colKey]; }
     }
   }
 

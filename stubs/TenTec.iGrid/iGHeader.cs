@@ -34,7 +34,7 @@ namespace TenTec.Windows.iGridLib
 
     public int Count { get { return rows.Count; } }
 
-    public iGHdrRow this[int index] { get { return rows[index]; } }
+    internal iGHdrRow this[int index] { get { return rows[index]; } }
 
     public iGHdrRow Add()
     {
@@ -56,6 +56,7 @@ namespace TenTec.Windows.iGridLib
     private readonly int rowIndex;
     private readonly iGCol col;
     private object value;
+    private Color backColor;
 
     internal iGColHdr(iGHeader header, int rowIndex, iGCol col)
     {
@@ -64,10 +65,6 @@ namespace TenTec.Windows.iGridLib
       this.col = col;
       SortInfoVisible = iGBool.True;
     }
-
-    public int RowIndex { get { return rowIndex; } }
-    public int ColIndex { get { return col.Index; } }
-    public iGCol Col { get { return col; } }
 
     public object Value
     {
@@ -78,10 +75,15 @@ namespace TenTec.Windows.iGridLib
           col.Text = value;
         else
           this.value = value;
+        header.Grid.Invalidate(true);
       }
     }
 
-    public Color BackColor { get; set; }
+    public Color BackColor
+    {
+      get { return backColor; }
+      set { backColor = value; header.Grid.Invalidate(true); }
+    }
     public int SpanCols { get; set; }
     public int SpanRows { get; set; }
 
@@ -129,7 +131,6 @@ namespace TenTec.Windows.iGridLib
   {
     private readonly iGrid grid;
     private int height = 20;
-    private bool visible = true;
 
     internal iGHeader(iGrid grid)
     {
@@ -155,15 +156,8 @@ namespace TenTec.Windows.iGridLib
       set { height = value; grid.OnHeaderChanged(); }
     }
 
-    public bool Visible
-    {
-      get { return visible; }
-      set { visible = value; grid.OnHeaderChanged(); }
-    }
-
     public iGAutoHeightEvents AutoHeightEvents { get; set; }
     public iGControlPaintAppearance Appearance { get; set; }
-    public iGBorderStyle BorderStyle { get; set; }
     public Color BackColor { get; set; }
     public iGPenStyle HGridLinesStyle { get; set; }
     public iGPenStyle VGridLinesStyle { get; set; }

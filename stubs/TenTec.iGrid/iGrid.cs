@@ -13,7 +13,7 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The cell style of the text column of group rows.</summary>
   public class iGRowTextCol
   {
-    public iGRowTextCol()
+    internal iGRowTextCol()
     {
       CellStyle = new iGCellStyle();
     }
@@ -24,14 +24,12 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The tree lines drawn for grouped rows.</summary>
   public class iGTreeLines
   {
-    public iGTreeLines()
+    internal iGTreeLines()
     {
       Color = SystemColors.WindowText;
-      Visible = true;
     }
 
     public Color Color { get; set; }
-    public bool Visible { get; set; }
   }
 
   /// <summary>The grid's horizontal scroll bar.</summary>
@@ -55,8 +53,9 @@ namespace TenTec.Windows.iGridLib
   /// <summary>The footer area under the rows.</summary>
   public class iGFooter
   {
+    internal iGFooter() { }
+
     public int Height { get; set; }
-    public bool Visible { get; set; }
   }
 
   /// <summary>A grid of rows and columns of typed cells, with sorting, selection and editing.</summary>
@@ -69,6 +68,8 @@ namespace TenTec.Windows.iGridLib
     private bool viewDirty = true;
     private bool syncing;
     private bool hdrDoDefault = true;
+    private int hdrDownCol = -1;
+    private int hdrDownWidth;
     private bool rowMode;
     private bool singleClickEdit;
     private iGSelectionMode selectionMode = iGSelectionMode.One;
@@ -119,7 +120,6 @@ namespace TenTec.Windows.iGridLib
       view.CellValuePushed += view_CellValuePushed;
       view.CellFormatting += view_CellFormatting;
       view.CellPainting += view_CellPainting;
-      view.RowPostPaint += view_RowPostPaint;
       view.CellBeginEdit += view_CellBeginEdit;
       view.CellMouseDown += view_CellMouseDown;
       view.CellMouseClick += view_CellMouseClick;
@@ -134,7 +134,7 @@ namespace TenTec.Windows.iGridLib
       view.CurrentCellDirtyStateChanged += view_CurrentCellDirtyStateChanged;
       view.DataError += (s, e) => e.ThrowException = false;
       view.MouseDown += view_MouseDown;
-      view.MouseUp += (s, e) => OnMouseUp(ToGrid(e));
+      view.MouseUp += view_MouseUp;
       view.Click += (s, e) => OnClick(e);
       view.DoubleClick += (s, e) => OnDoubleClick(e);
       view.KeyDown += (s, e) => OnKeyDown(e);
@@ -282,57 +282,6 @@ namespace TenTec.Windows.iGridLib
     #endregion
 
     #region Current cell and selection
-
-    public iGRow CurRow
-    {
-      get
-      {
-        DataGridViewCell cur = view.CurrentCell;
-        return cur == null || cur.RowIndex >= Rows.Count ? null : Rows[cur.RowIndex];
-      }
-      set
-      {
-        if (value == null)
-          view.CurrentCell = null;
-        else
-          SetCurrent(value.Index, FirstVisibleColIndex());
-      }
-    }
-
-    public iGCell CurCell
-    {
-      get
-      {
-        DataGridViewCell cur = view.CurrentCell;
-        if (cur == null || cur.RowIndex >= Rows.Count || cur.ColumnIndex >= Cols.Count)
-          return null;
-        return Rows[cur.RowIndex].Cells[cur.ColumnIndex];
-      }
-      set
-      {
-        if (value == null)
-          view.CurrentCell = null;
-        else
-          SetCurrent(value.RowIndex, value.ColIndex);
-      }
-    }
-
-    private void SetCurrent(int rowIndex, int colIndex)
-    {
-      EnsureView();
-      if (rowIndex >= 0 && colIndex >= 0 && rowIndex < view.RowCount && colIndex < view.ColumnCount
-          && view.Rows[rowIndex].Visible && view.Columns[colIndex].Visible)
-        view.CurrentCell = view[colIndex, rowIndex];
-    }
-
-    private int FirstVisibleColIndex()
-    {
-      int best = -1;
-      foreach (iGCol col in Cols)
-        if (col.Visible && (best < 0 || col.Order < Cols[best].Order))
-          best = col.Index;
-      return best;
-    }
 
     internal void ClearSelection(bool raise)
     {
@@ -666,7 +615,7 @@ namespace TenTec.Windows.iGridLib
         CellClick(this, e);
     }
 
-    protected virtual void OnSelectionChanged(EventArgs e)
+    private void OnSelectionChanged(EventArgs e)
     {
       if (SelectionChanged != null)
         SelectionChanged(this, e);
@@ -736,9 +685,9 @@ namespace TenTec.Windows.iGridLib
 
     internal void OnHeaderChanged()
     {
-      view.ColumnHeadersVisible = Header.Visible;
-      if (Header.Height > 0)
-        view.ColumnHeadersHeight = Header.Height;
+      int height = Math.Max(Header.Height, Header.Rows.Count > 1 ? Header.Rows.Count * (Font.Height + 6) : 0);
+      if (height > 0)
+        view.ColumnHeadersHeight = Math.Max(4, height);
     }
 
     internal void OnRowInserted(int index)
@@ -763,7 +712,11 @@ namespace TenTec.Windows.iGridLib
       if (!ViewInStep())
         return;
       syncing = true;
-      try { view.Rows.RemoveAt(index); }
+      try
+      {
+        LeaveCurrentRow(index);
+        view.Rows.RemoveAt(index);
+      }
       finally { syncing = false; }
       view_SelectionChanged(view, EventArgs.Empty);
     }
@@ -773,7 +726,11 @@ namespace TenTec.Windows.iGridLib
       if (!ViewInStep())
         return;
       syncing = true;
-      try { view.Rows.Clear(); }
+      try
+      {
+        LeaveCurrentRow(0);
+        view.Rows.Clear();
+      }
       finally { syncing = false; }
       OnSelectionChanged(EventArgs.Empty);
     }
@@ -839,9 +796,9 @@ namespace TenTec.Windows.iGridLib
       return rect.Height > 0 ? view.Top + rect.Y : 0;
     }
 
+    /// <summary>Fits the row's height to the most lines any of its cells shows.</summary>
     internal void AutoHeightRow(iGRow row)
     {
-      int r = row.Index;
       int lines = 1;
       foreach (iGCell cell in row.Cells)
         lines = Math.Max(lines, cell.Text.Split('\n').Length);
@@ -873,7 +830,7 @@ namespace TenTec.Windows.iGridLib
         if (item != null)
           return item.ToString();
       }
-      string format = cell.Style != null && !string.IsNullOrEmpty(cell.Style.FormatString) ? cell.Style.FormatString
+      string format = cell.OwnStyle != null && !string.IsNullOrEmpty(cell.OwnStyle.FormatString) ? cell.OwnStyle.FormatString
         : cell.Col != null ? cell.Col.CellStyle.FormatString : null;
       if (!string.IsNullOrEmpty(format))
       {
@@ -887,8 +844,8 @@ namespace TenTec.Windows.iGridLib
     {
       if (cell.DropDownControl != null)
         return cell.DropDownControl;
-      if (cell.Style != null && cell.Style.DropDownControl != null)
-        return cell.Style.DropDownControl;
+      if (cell.OwnStyle != null && cell.OwnStyle.DropDownControl != null)
+        return cell.OwnStyle.DropDownControl;
       return cell.Col == null ? null : cell.Col.CellStyle.DropDownControl;
     }
 
@@ -899,7 +856,7 @@ namespace TenTec.Windows.iGridLib
 
     private bool IsCheckCell(iGCell cell)
     {
-      iGCellType? type = cell.type ?? (cell.Style == null ? null : cell.Style.type);
+      iGCellType? type = cell.type ?? (cell.OwnStyle == null ? null : cell.OwnStyle.type);
       return (type ?? cell.Col.CellStyle.Type) == iGCellType.Check;
     }
 
@@ -910,8 +867,8 @@ namespace TenTec.Windows.iGridLib
         return true;
       if (cell.readOnly.HasValue)
         return cell.readOnly == iGBool.True;
-      if (cell.Style != null && cell.Style.readOnly.HasValue)
-        return cell.Style.readOnly == iGBool.True;
+      if (cell.OwnStyle != null && cell.OwnStyle.readOnly.HasValue)
+        return cell.OwnStyle.readOnly == iGBool.True;
       iGCellStyle rowStyle = cell.Row.OwnCellStyle;
       if (rowStyle != null && rowStyle.readOnly.HasValue)
         return rowStyle.readOnly == iGBool.True;
@@ -922,8 +879,8 @@ namespace TenTec.Windows.iGridLib
     {
       if (cell.typeFlags.HasValue)
         return cell.typeFlags.Value;
-      if (cell.Style != null && cell.Style.typeFlags.HasValue)
-        return cell.Style.typeFlags.Value;
+      if (cell.OwnStyle != null && cell.OwnStyle.typeFlags.HasValue)
+        return cell.OwnStyle.typeFlags.Value;
       return cell.Col.CellStyle.TypeFlags;
     }
 
@@ -951,6 +908,15 @@ namespace TenTec.Windows.iGridLib
         RebuildView();
     }
 
+    /// <summary>Drops the view's current cell before rows from the given one on go away.</summary>
+    private void LeaveCurrentRow(int firstRemoved)
+    {
+      if (view.IsCurrentCellInEditMode)
+        view.CancelEdit();
+      if (view.CurrentCell != null && view.CurrentCell.RowIndex >= firstRemoved)
+        view.CurrentCell = null;
+    }
+
     /// <summary>Makes the view's columns and rows anew from the model.</summary>
     private void RebuildView()
     {
@@ -958,6 +924,7 @@ namespace TenTec.Windows.iGridLib
       try
       {
         int firstRow = view.RowCount > 0 ? view.FirstDisplayedScrollingRowIndex : -1;
+        LeaveCurrentRow(0);
         view.Rows.Clear();
         if (view.ColumnCount != Cols.Count || HasColTypeChange())
         {
@@ -974,13 +941,15 @@ namespace TenTec.Windows.iGridLib
           ApplyCol(Cols[c], view.Columns[c]);
         ApplyColOrder();
         OnHeaderChanged();
+        if (!GridLines.Horizontal.Color.IsEmpty)
+          view.GridColor = GridLines.Horizontal.Color;
         if (Cols.Count > 0 && Rows.Count > 0)
         {
           view.RowTemplate.Height = Math.Max(DefaultRow.Height, 2);
           view.RowCount = Rows.Count;
           for (int r = 0; r < Rows.Count; r++)
             ApplyRow(r);
-          if (firstRow >= 0 && firstRow < view.RowCount && view.Rows[firstRow].Visible)
+          if (firstRow >= 0 && firstRow < view.RowCount)
             view.FirstDisplayedScrollingRowIndex = firstRow;
         }
         viewDirty = false;
@@ -1019,18 +988,11 @@ namespace TenTec.Windows.iGridLib
         view.Columns[byOrder[i].Index].DisplayIndex = i;
     }
 
-    /// <summary>Puts one row's visibility, height, selection and cell kinds into the view.</summary>
+    /// <summary>Puts one row's height, selection and cell kinds into the view.</summary>
     private void ApplyRow(int r)
     {
       iGRow row = Rows[r];
       DataGridViewElementStates state = view.Rows.GetRowState(r);
-      bool visible = (state & DataGridViewElementStates.Visible) != 0;
-      if (visible != row.Visible)
-      {
-        if (!row.Visible && view.CurrentCell != null && view.CurrentCell.RowIndex == r)
-          view.CurrentCell = null;
-        view.Rows[r].Visible = row.Visible;
-      }
       if (row.Height != view.RowTemplate.Height)
         view.Rows[r].Height = Math.Max(row.Height, 2);
       if (rowMode)
@@ -1127,6 +1089,14 @@ namespace TenTec.Windows.iGridLib
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+      // An edit that leaves the shown text as it was changes nothing and commits nothing; nor
+      // does a drop-down cell left without one of its entries chosen.
+      string text = e.Value == null ? "" : e.Value.ToString();
+      if (!IsCheckCell(cell) && text == GetCellText(cell))
+        return;
+      iGDropDownList list = DropDownOf(cell);
+      if (list != null && list.Items.FindByText(text) == null)
+        return;
       Exception error;
       object newValue = ConvertEdited(cell, e.Value, out error);
       iGBeforeCommitEditEventArgs before = new iGBeforeCommitEditEventArgs(e.RowIndex, e.ColumnIndex, newValue, error);
@@ -1189,13 +1159,39 @@ namespace TenTec.Windows.iGridLib
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
       bool listCell = DropDownOf(cell) != null;
+      if (cell.Row.Type == iGRowType.Normal && IsHandleCreated)
+      {
+        // A style changed after the row was shown may want another kind of cell: the view gets it
+        // first, and the edit starts again on it.
+        Type kind = listCell ? typeof(DataGridViewComboBoxCell)
+          : IsCheckCell(cell) ? typeof(DataGridViewCheckBoxCell) : view.Columns[e.ColumnIndex].CellTemplate.GetType();
+        if (view[e.ColumnIndex, e.RowIndex].GetType() != kind)
+        {
+          e.Cancel = true;
+          int r = e.RowIndex, c = e.ColumnIndex;
+          BeginInvoke((MethodInvoker)delegate
+          {
+            if (r >= Rows.Count || c >= Cols.Count || viewDirty)
+              return;
+            syncing = true;
+            try { ApplyCellTemplates(r); }
+            finally { syncing = false; }
+            if (view[c, r].GetType() == kind)
+            {
+              view.CurrentCell = view[c, r];
+              view.BeginEdit(true);
+            }
+          });
+          return;
+        }
+      }
       if (cell.Row.Type != iGRowType.Normal || IsReadOnly(cell) || cell.Enabled == iGBool.False
           || (!listCell && (TypeFlagsOf(cell) & iGCellTypeFlags.NoTextEdit) != 0))
       {
         e.Cancel = true;
         return;
       }
-      iGRequestEditEventArgs args = new iGRequestEditEventArgs(e.RowIndex, e.ColumnIndex);
+      iGRequestEditEventArgs args = new iGRequestEditEventArgs();
       if (RequestEdit != null)
         RequestEdit(this, args);
       if (!args.DoDefault)
@@ -1214,7 +1210,7 @@ namespace TenTec.Windows.iGridLib
       }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
       iGCol col = Cols[e.ColumnIndex];
-      iGCellStyle own = cell == null ? null : cell.Style;
+      iGCellStyle own = cell == null ? null : cell.OwnStyle;
       iGCellStyle rowStyle = Rows[e.RowIndex].OwnCellStyle;
       iGCellStyle colStyle = col.CellStyle;
 
@@ -1259,30 +1255,119 @@ namespace TenTec.Windows.iGridLib
       return (GroupStyle(row).TypeFlags & iGCellTypeFlags.HasEllipsisButton) != 0;
     }
 
-    /// <summary>A group row shows its RowTextCell across the whole row, indented by its level.</summary>
-    private void view_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+    /// <summary>The left and right edge of a row's cells in the view, and where its ellipsis button starts.</summary>
+    private void GroupRowEdges(out int left, out int right)
     {
-      if (e.RowIndex >= Rows.Count || Rows[e.RowIndex].Type == iGRowType.Normal)
-        return;
-      iGRow row = Rows[e.RowIndex];
+      left = (view.RowHeadersVisible ? view.RowHeadersWidth : 0) - view.HorizontalScrollingOffset;
+      right = left;
+      foreach (DataGridViewColumn column in view.Columns)
+        if (column.Visible)
+          right += column.Width;
+      right = Math.Min(right, view.ClientSize.Width);
+    }
+
+    /// <summary>
+    /// Paints one cell's part of a group row: the row shows its RowTextCell across all its cells,
+    /// indented by its level, with an ellipsis button at its right end where its style has one.
+    /// </summary>
+    private void PaintGroupCell(DataGridViewCellPaintingEventArgs e, iGRow row)
+    {
+      bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+      using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+        e.Graphics.FillRectangle(back, e.CellBounds);
       iGCellStyle style = GroupStyle(row);
-      Rectangle b = e.RowBounds;
-      int right = Math.Min(b.Right, view.DisplayRectangle.Right);
+      int left, right;
+      GroupRowEdges(out left, out right);
+      Rectangle b = e.CellBounds;
+      // Each cell draws the whole text at the row's position (no clip: the view's graphics do not
+      // keep one here); the next cell's background covers what runs over, and draws it again.
       if (HasGroupEllipsis(row))
       {
         right -= EllipsisWidth;
-        Rectangle button = new Rectangle(right, b.Y + 1, EllipsisWidth - 1, b.Height - 3);
-        ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
-        TextRenderer.DrawText(e.Graphics, "...", view.Font, button, SystemColors.ControlText,
-                              TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        if (b.X <= right && b.Right > right)
+        {
+          Rectangle button = new Rectangle(right, b.Y + 1, EllipsisWidth - 1, b.Height - 3);
+          ControlPaint.DrawButton(e.Graphics, button, ButtonState.Normal);
+          TextRenderer.DrawText(e.Graphics, "...", view.Font, button, SystemColors.ControlText,
+                                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
       }
-      int left = b.X + 4 + row.Level * 16 - view.HorizontalScrollingOffset;
-      Rectangle text = new Rectangle(left, b.Y, Math.Max(0, right - left), b.Height);
-      bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
-      Color fore = selected ? e.InheritedRowStyle.SelectionForeColor
-        : style.ForeColor.IsEmpty ? e.InheritedRowStyle.ForeColor : style.ForeColor;
-      TextRenderer.DrawText(e.Graphics, row.RowTextCell.Text, style.Font ?? new Font(view.Font, FontStyle.Bold), text, fore,
-                            TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+      int x = left + 4 + row.Level * 16;
+      Rectangle text = new Rectangle(x, b.Y, Math.Max(0, Math.Min(right, b.Right) - x), b.Height);
+      Color fore = selected ? e.CellStyle.SelectionForeColor
+        : style.ForeColor.IsEmpty ? e.CellStyle.ForeColor : style.ForeColor;
+      using (Font bold = new Font(view.Font, FontStyle.Bold))
+        TextRenderer.DrawText(e.Graphics, row.RowTextCell.Text, style.Font ?? bold, text, fore,
+                              TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+      e.Handled = true;
+    }
+
+    /// <summary>Left edge of a column in the view, counting the shown columns before it.</summary>
+    private int ColumnLeft(int colIndex)
+    {
+      int left, right;
+      GroupRowEdges(out left, out right);
+      int displayIndex = view.Columns[colIndex].DisplayIndex;
+      foreach (DataGridViewColumn column in view.Columns)
+        if (column.Visible && column.DisplayIndex < displayIndex)
+          left += column.Width;
+      return left;
+    }
+
+    /// <summary>
+    /// Paints a column's part of a header of several rows. Row 0 is the lowest and holds the
+    /// column text, over as many rows as its SpanRows; a cell of an upper row shows its value
+    /// over the columns its SpanCols covers.
+    /// </summary>
+    private void PaintHeaderCell(DataGridViewCellPaintingEventArgs e, int c)
+    {
+      int rows = Header.Rows.Count;
+      Rectangle b = e.CellBounds;
+      int rowHeight = b.Height / rows;
+      e.PaintBackground(b, false);
+      Region clip = e.Graphics.Clip;
+      e.Graphics.SetClip(b);
+      TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis;
+      int textRows = Math.Min(rows, Math.Max(1, Header.Cells[0, c].SpanRows));
+      int textTop = textRows >= rows ? b.Y : b.Bottom - textRows * rowHeight;
+      iGContentAlignment align = Cols[c].ColHdrStyle.TextAlign;
+      TextFormatFlags horizontal = align == iGContentAlignment.MiddleCenter || align == iGContentAlignment.TopCenter
+        || align == iGContentAlignment.BottomCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+      TextRenderer.DrawText(e.Graphics, Cols[c].Text == null ? "" : Cols[c].Text.ToString(), e.CellStyle.Font,
+                            new Rectangle(b.X + 2, textTop, b.Width - 4, b.Bottom - textTop), e.CellStyle.ForeColor, flags | horizontal);
+      int lineTop = textTop;
+      for (int r = textRows; r < rows; r++)
+      {
+        int top = r == rows - 1 ? b.Y : b.Bottom - (r + 1) * rowHeight;
+        int bottom = b.Bottom - r * rowHeight;
+        bool spanEnds = true;
+        for (int k = c; k >= 0; k--)
+        {
+          iGColHdr cell = Header.Cells[r, k];
+          int span = Math.Max(1, cell.SpanCols);
+          if (cell.Value == null && span == 1)
+            continue;
+          if (k + span > c)
+          {
+            spanEnds = k + span - 1 == c;
+            int left = ColumnLeft(k);
+            int right = ColumnLeft(Math.Min(k + span, Cols.Count) - 1) + view.Columns[Math.Min(k + span, Cols.Count) - 1].Width;
+            Rectangle area = new Rectangle(left, top, right - left, bottom - top);
+            if (!cell.BackColor.IsEmpty)
+              using (Brush back = new SolidBrush(cell.BackColor))
+                e.Graphics.FillRectangle(back, Rectangle.Intersect(area, b));
+            TextRenderer.DrawText(e.Graphics, cell.Value == null ? "" : cell.Value.ToString(), e.CellStyle.Font,
+                                  area, e.CellStyle.ForeColor, flags | TextFormatFlags.HorizontalCenter);
+            e.Graphics.DrawLine(SystemPens.ControlDark, b.X, bottom - 1, b.Right, bottom - 1);
+          }
+          break;
+        }
+        if (spanEnds)
+          lineTop = Math.Min(lineTop, top);
+      }
+      e.Graphics.DrawLine(SystemPens.ControlDark, b.Right - 1, lineTop, b.Right - 1, b.Bottom);
+      e.Graphics.Clip = clip;
+      e.Handled = true;
     }
 
     private Image ImageOf(iGCell cell)
@@ -1295,12 +1380,16 @@ namespace TenTec.Windows.iGridLib
     /// <summary>Draws a cell's image and ellipsis button over the view's own painting.</summary>
     private void view_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
     {
+      if (e.RowIndex == -1 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count && Header.Rows.Count > 1)
+      {
+        PaintHeaderCell(e, e.ColumnIndex);
+        return;
+      }
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       if (Rows[e.RowIndex].Type != iGRowType.Normal)
       {
-        e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
-        e.Handled = true;
+        PaintGroupCell(e, Rows[e.RowIndex]);
         return;
       }
       iGCell cell = Rows[e.RowIndex].PeekCell(e.ColumnIndex);
@@ -1331,39 +1420,58 @@ namespace TenTec.Windows.iGridLib
       return new MouseEventArgs(e.Button, e.Clicks, e.X + view.Left, e.Y + view.Top, e.Delta);
     }
 
+    /// <summary>
+    /// Mouse down outside the body cells: the grid's own MouseDown, and on a column header its
+    /// ColHdrMouseDown (headers are found by hit test, as not every view reports them as cells).
+    /// </summary>
     private void view_MouseDown(object sender, MouseEventArgs e)
     {
-      if (view.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.None)
-        OnMouseDown(ToGrid(e));
+      DataGridView.HitTestInfo hit = view.HitTest(e.X, e.Y);
+      if (hit.Type == DataGridViewHitTestType.Cell)
+        return;
+      OnMouseDown(ToGrid(e));
+      if (hit.Type == DataGridViewHitTestType.ColumnHeader && hit.ColumnIndex >= 0 && hit.ColumnIndex < Cols.Count)
+      {
+        iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.Button);
+        if (ColHdrMouseDown != null)
+          ColHdrMouseDown(this, args);
+        hdrDoDefault = args.DoDefault;
+        hdrDownCol = hit.ColumnIndex;
+        hdrDownWidth = view.Columns[hit.ColumnIndex].Width;
+      }
+    }
+
+    /// <summary>A press and release on one column header that did not size it is a header click; a left one sorts.</summary>
+    private void view_MouseUp(object sender, MouseEventArgs e)
+    {
+      OnMouseUp(ToGrid(e));
+      int col = hdrDownCol;
+      bool doDefault = hdrDoDefault;
+      hdrDownCol = -1;
+      hdrDoDefault = true;
+      DataGridView.HitTestInfo hit = view.HitTest(e.X, e.Y);
+      if (col < 0 || col >= Cols.Count || hit.Type != DataGridViewHitTestType.ColumnHeader || hit.ColumnIndex != col
+          || view.Columns[col].Width != hdrDownWidth)
+        return;
+      iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(col);
+      if (ColHdrClick != null)
+        ColHdrClick(this, args);
+      if (args.DoDefault && doDefault && Header.AllowPress && e.Button == MouseButtons.Left)
+        SortByHeader(col);
     }
 
     private void view_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
     {
+      if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
+        return;
       Rectangle cellRect = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
       OnMouseDown(new MouseEventArgs(e.Button, e.Clicks, cellRect.X + e.X + view.Left, cellRect.Y + e.Y + view.Top, e.Delta));
-      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
-      {
-        iGColHdrMouseDownEventArgs args = new iGColHdrMouseDownEventArgs(0, e.ColumnIndex, e.Button);
-        if (ColHdrMouseDown != null)
-          ColHdrMouseDown(this, args);
-        hdrDoDefault = args.DoDefault;
-      }
-      else if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellMouseDown != null)
+      if (CellMouseDown != null)
         CellMouseDown(this, new iGCellMouseDownEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
     }
 
     private void view_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
     {
-      if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count)
-      {
-        iGColHdrClickEventArgs args = new iGColHdrClickEventArgs(0, e.ColumnIndex, e.Button);
-        if (ColHdrClick != null)
-          ColHdrClick(this, args);
-        if (args.DoDefault && hdrDoDefault && Header.AllowPress && e.Button == MouseButtons.Left)
-          SortByHeader(e.ColumnIndex);
-        hdrDoDefault = true;
-        return;
-      }
       if (!IsBodyCell(e.RowIndex, e.ColumnIndex))
         return;
       iGCell cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
@@ -1371,8 +1479,9 @@ namespace TenTec.Windows.iGridLib
       bool ellipsis;
       if (cell.Row.Type != iGRowType.Normal)
       {
-        Rectangle rowBounds = view.GetRowDisplayRectangle(e.RowIndex, false);
-        ellipsis = HasGroupEllipsis(cell.Row) && bounds.X + e.X >= rowBounds.Right - EllipsisWidth;
+        int left, right;
+        GroupRowEdges(out left, out right);
+        ellipsis = HasGroupEllipsis(cell.Row) && bounds.X + e.X >= right - EllipsisWidth;
       }
       else
         ellipsis = (TypeFlagsOf(cell) & iGCellTypeFlags.HasEllipsisButton) != 0 && e.X >= bounds.Width - EllipsisWidth;
@@ -1382,13 +1491,13 @@ namespace TenTec.Windows.iGridLib
           CellEllipsisButtonClick(this, new iGEllipsisButtonClickEventArgs(e.RowIndex, e.ColumnIndex));
         return;
       }
-      OnCellClick(new iGCellClickEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+      OnCellClick(new iGCellClickEventArgs(e.RowIndex, e.ColumnIndex));
     }
 
     private void view_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
     {
       if (IsBodyCell(e.RowIndex, e.ColumnIndex) && CellDoubleClick != null)
-        CellDoubleClick(this, new iGCellDoubleClickEventArgs(e.RowIndex, e.ColumnIndex, e.Button));
+        CellDoubleClick(this, new iGCellDoubleClickEventArgs());
     }
 
     private void view_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
@@ -1407,13 +1516,13 @@ namespace TenTec.Windows.iGridLib
     {
       if (IsBodyCell(e.RowIndex, e.ColumnIndex) && RequestCellToolTipText != null)
       {
-        iGRequestCellToolTipTextEventArgs args = new iGRequestCellToolTipTextEventArgs(e.RowIndex, e.ColumnIndex);
+        iGRequestCellToolTipTextEventArgs args = new iGRequestCellToolTipTextEventArgs(e.RowIndex, e.ColumnIndex, null);
         RequestCellToolTipText(this, args);
         e.ToolTipText = args.Text ?? "";
       }
       else if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < Cols.Count && RequestColHdrToolTipText != null)
       {
-        iGRequestColHdrToolTipTextEventArgs args = new iGRequestColHdrToolTipTextEventArgs(0, e.ColumnIndex);
+        iGRequestColHdrToolTipTextEventArgs args = new iGRequestColHdrToolTipTextEventArgs(e.ColumnIndex, null);
         RequestColHdrToolTipText(this, args);
         e.ToolTipText = args.Text ?? "";
       }
@@ -1424,13 +1533,19 @@ namespace TenTec.Windows.iGridLib
     {
       if (syncing || viewDirty)
         return;
+      bool changed = !rowMode;
       for (int r = 0; r < Rows.Count && r < view.RowCount; r++)
-        Rows[r].selected = rowMode && (view.Rows.GetRowState(r) & DataGridViewElementStates.Selected) != 0;
+      {
+        bool selected = rowMode && (view.Rows.GetRowState(r) & DataGridViewElementStates.Selected) != 0;
+        changed |= selected != Rows[r].selected;
+        Rows[r].selected = selected;
+      }
       if (!rowMode)
         foreach (DataGridViewCell vc in view.SelectedCells)
           if (vc.RowIndex < Rows.Count)
             Rows[vc.RowIndex].selected = true;
-      OnSelectionChanged(EventArgs.Empty);
+      if (changed)
+        OnSelectionChanged(EventArgs.Empty);
     }
 
     private void view_CurrentCellChanged(object sender, EventArgs e)
