@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using BACnet;
 using BACnet.Types;
-using BACnet.Services;
 
 using Lannonex;
 using Lannonex.Data;

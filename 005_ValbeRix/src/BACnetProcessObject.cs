@@ -4,7 +4,6 @@ using System.Linq;
 using Lannonex.Data;
 using BACnet.Types;
 using Lannonex.Data.Schedule;
-using BACnet.UI.BACnetObjectWizardForm;
 
 namespace ValbeRix {
 	/// <summary>
@@ -623,7 +622,7 @@ namespace ValbeRix {
             }
             if(lannonexType!=null && lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetEnumerated) {
                 // The enum is read as BACnetUnits and stored as BACnetEngineeringUnits.
-                BACnetEngineeringUnits tmp = ((LannonexEnumerated)lannonexType).GetEnumValue<BACnetUnits>();
+                BACnetEngineeringUnits tmp = (BACnetEngineeringUnits)((LannonexEnumerated)lannonexType).GetEnumValue<BACnetUnits>();
                 if(tmp!=unitId) {
                     unitId=tmp;
                     ret=true;

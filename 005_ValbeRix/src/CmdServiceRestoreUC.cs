@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using BACnet.Services.Client;
 using TenTec.Windows.iGridLib;
 using BACnet;
 using BACnet.Types;

@@ -99,12 +99,12 @@ namespace ValbeRix
             // Create local device object
             BACnetTemplateDevice localDevice = this.createLocalDevice(devInstNum, networkPortCount, activeScDataLinkCount, devUuid);
             BACnetSession.StartClient(
-                name: devName,
-                ifindex: Convert.ToUInt32(devInstNum),
+                appName: devName,
+                processID: Convert.ToUInt32(devInstNum),
                 localDevice: localDevice,
-                trace: null,
+                traceSource: null,
                 apduProperties: this.apduProperties == null ? null : new BACnetAPDUProperties(this.apduProperties),
-                demoMode: true, resetDevice: true, maxNrOfPendingRequests: this.maxNrOfPendingRequests);
+                maxNrOfPendingRequests: this.maxNrOfPendingRequests);
 
             // With no secure connect data link the device is reached over IPv4, so IP and port are
             // returned and vmac stays null; otherwise only the VMAC is returned and ipAddr stays
@@ -229,7 +229,7 @@ namespace ValbeRix
             #region // Create device object
             // The template holds only the device object, matching the single entry in the object
             // list above.
-            var objects = new BACnetArray<BACnetTemplateObject>(8, 1, withHeader: true);
+            var objects = new BACnetArray<BACnetTemplateObject>(8, 1, allocItems: true);
             objects.Items[0].Init(devPropInstDescrs);
 
             // Now create the device object

@@ -5,18 +5,15 @@ using System.Windows.Forms;
 using TenTec.Windows.iGridLib;
 
 using BACnet.Types;
-using BACnet.Services;
 using BACnet.UI;
 
 using ALROREN.Database;
-using CA.File;
 using ALROREN.Controls;
 using ALROREN.Collections.Generic;
 using ALROREN.Trend;
 
 using Lannonex.Data;
 
-using Trend;
 
 
 using ValbeRix.Properties;
@@ -51,45 +48,45 @@ namespace ValbeRix
 
                 // The instance number is typed as Int32 here, while the comparison view stores it
                 // as a string so it can show the not-available text.
-                row.Cells[(int)OverviewDevicesColIndex.InstNum].ValueType = typeof(Int32);
-                row.Cells[(int)OverviewDevicesColIndex.InstNum].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.InstNum].Value = bacnetDevice.DeviceNumber;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].ValueType = typeof(Int32);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].Value = bacnetDevice.DeviceNumber;
 
-                row.Cells[(int)OverviewDevicesColIndex.ObjName].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.ObjName].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.ObjName].Value = bacnetDevice.BACnetDeviceObject.ObjName;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].Value = bacnetDevice.BACnetDeviceObject.ObjName;
 
-                row.Cells[(int)OverviewDevicesColIndex.Descr].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.Descr].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.Descr].Value = bacnetDevice.BACnetDeviceObject.Descr;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.Descr].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.Descr].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.Descr].Value = bacnetDevice.BACnetDeviceObject.Descr;
 
-                row.Cells[(int)OverviewDevicesColIndex.Location].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.Location].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.Location].Value = bacnetDevice.BACnetDeviceObject.Location;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.Location].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.Location].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.Location].Value = bacnetDevice.BACnetDeviceObject.Location;
 
-                row.Cells[(int)OverviewDevicesColIndex.ProfileName].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.ProfileName].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.ProfileName].Value = bacnetDevice.BACnetDeviceObject.ProfileName;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].Value = bacnetDevice.BACnetDeviceObject.ProfileName;
 
-                row.Cells[(int)OverviewDevicesColIndex.VendorName].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.VendorName].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
 
-                row.Cells[(int)OverviewDevicesColIndex.ModelName].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.ModelName].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.ModelName].Value = bacnetDevice.BACnetDeviceObject.ModelName;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].Value = bacnetDevice.BACnetDeviceObject.ModelName;
 
-                row.Cells[(int)OverviewDevicesColIndex.FwRev].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.FwRev].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.FwRev].Value = bacnetDevice.BACnetDeviceObject.FirmwareRevision;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].Value = bacnetDevice.BACnetDeviceObject.FirmwareRevision;
 
-                row.Cells[(int)OverviewDevicesColIndex.Net].ValueType = typeof(UInt32);
-                row.Cells[(int)OverviewDevicesColIndex.Net].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.Net].Value = bacnetDevice.Address.NetworkNumber;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].ValueType = typeof(UInt32);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].Value = bacnetDevice.Address.NetworkNumber;
 
-                row.Cells[(int)OverviewDevicesColIndex.Mac].ValueType = typeof(String);
-                row.Cells[(int)OverviewDevicesColIndex.Mac].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewDevicesColIndex.Mac].Value = bacnetDevice.Address.MacAddress.FormatDisplayString();
+                row.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].Value = bacnetDevice.Address.MacAddress.FormatDisplayString();
 
                 row.Cells[ObjectsImageIndexCmdPrio11].ValueType = typeof(String);
                 row.Cells[ObjectsImageIndexCmdPrio11].ReadOnly = iGBool.True;
@@ -139,56 +136,56 @@ namespace ValbeRix
 
                 // This column is typed as String rather than Int32 because the missing side shows
                 // the not-available text instead of a number.
-                rowHist.Cells[(int)OverviewDevicesColIndex.InstNum].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.InstNum].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.InstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Resources.IDS_NA;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Resources.IDS_NA;
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.ObjName].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.ObjName].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.ObjName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ObjName : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ObjName : "";
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.Descr].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.Descr].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.Descr].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Descr : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.Descr].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.Descr].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.Descr].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Descr : "";
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.Location].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.Location].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.Location].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Location : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.Location].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.Location].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.Location].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.Location : "";
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.ProfileName].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.ProfileName].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.ProfileName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ProfileName : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ProfileName : "";
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.VendorName].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.VendorName].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.VendorName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.VendorName : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.VendorName : "";
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.ModelName].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.ModelName].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.ModelName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ModelName : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.ModelName : "";
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.FwRev].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.FwRev].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewDevicesColIndex.FwRev].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.FirmwareRevision : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.FirmwareRevision : "";
 
                 // The network number is nullable so the missing side can hold null instead of a
                 // misleading 0.
-                rowHist.Cells[(int)OverviewDevicesColIndex.Net].ValueType = typeof(UInt32?);
-                rowHist.Cells[(int)OverviewDevicesColIndex.Net].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].ValueType = typeof(UInt32?);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].ReadOnly = iGBool.True;
                 if (deviceRef.HistDevice != null)
                 {
-                    rowHist.Cells[(int)OverviewDevicesColIndex.Net].Value = deviceRef.HistDevice.NetworkNumber;
+                    rowHist.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].Value = deviceRef.HistDevice.NetworkNumber;
                 }
                 else
                 {
-                    rowHist.Cells[(int)OverviewDevicesColIndex.Net].Value = null;
+                    rowHist.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].Value = null;
                 }
 
-                rowHist.Cells[(int)OverviewDevicesColIndex.Mac].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewDevicesColIndex.Mac].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].ReadOnly = iGBool.True;
                 // The saved MAC is wrapped in a LannonexAddress so it is formatted the same way as the
                 // current address in the row below.
-                rowHist.Cells[(int)OverviewDevicesColIndex.Mac].Value = deviceRef.HistDevice != null ? new LannonexAddress(deviceRef.HistDevice.NetworkNumber, deviceRef.HistDevice.MacAddress).MacAddress.FormatDisplayString() : "";
+                rowHist.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].Value = deviceRef.HistDevice != null ? new LannonexAddress(deviceRef.HistDevice.NetworkNumber, deviceRef.HistDevice.MacAddress).MacAddress.FormatDisplayString() : "";
 
                 rowHist.Cells[ObjectsImageIndexCmdPrio11].ValueType = typeof(String);
                 rowHist.Cells[ObjectsImageIndexCmdPrio11].ReadOnly = iGBool.True;
@@ -211,54 +208,54 @@ namespace ValbeRix
                 // row, so each cell lines up with its counterpart.
                 iGRow rowCur = extGridOverviewDevices.Rows[i * 2 + 1];
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.InstNum].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.InstNum].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].ReadOnly = iGBool.True;
                 // When the device is not found in the current scan, this shows the not-available
                 // text and leaves the other cells empty.
-                rowCur.Cells[(int)OverviewDevicesColIndex.InstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.ObjName].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.ObjName].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.ObjName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ObjName : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ObjName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ObjName : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.Descr].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.Descr].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.Descr].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Descr : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.Descr].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.Descr].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.Descr].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Descr : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.Location].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.Location].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.Location].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Location : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.Location].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.Location].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.Location].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.Location : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.ProfileName].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.ProfileName].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.ProfileName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ProfileName : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ProfileName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ProfileName : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.VendorName].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.VendorName].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.ModelName].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.ModelName].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.FwRev].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.FwRev].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.FwRev].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.FirmwareRevision].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.Net].ValueType = typeof(UInt32?);
-                rowCur.Cells[(int)OverviewDevicesColIndex.Net].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].ValueType = typeof(UInt32?);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].ReadOnly = iGBool.True;
                 if (deviceRef.BACnetDevice != null)
                 {
-                    rowCur.Cells[(int)OverviewDevicesColIndex.Net].Value = deviceRef.BACnetDevice.Address.NetworkNumber;
+                    rowCur.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].Value = deviceRef.BACnetDevice.Address.NetworkNumber;
                 }
                 else
                 {
-                    rowCur.Cells[(int)OverviewDevicesColIndex.Net].Value = null;
+                    rowCur.Cells[(int)ColumnTypeGridOverviewDevices.NetworkNumber].Value = null;
                 }
 
-                rowCur.Cells[(int)OverviewDevicesColIndex.Mac].ValueType = typeof(String);
-                rowCur.Cells[(int)OverviewDevicesColIndex.Mac].ReadOnly = iGBool.True;
-                rowCur.Cells[(int)OverviewDevicesColIndex.Mac].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.Address.MacAddress.FormatDisplayString() : "";
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].ValueType = typeof(String);
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].ReadOnly = iGBool.True;
+                rowCur.Cells[(int)ColumnTypeGridOverviewDevices.MacAddress].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.Address.MacAddress.FormatDisplayString() : "";
 
                 rowCur.Cells[ObjectsImageIndexCmdPrio11].ValueType = typeof(String);
                 rowCur.Cells[ObjectsImageIndexCmdPrio11].ReadOnly = iGBool.True;
@@ -328,18 +325,18 @@ namespace ValbeRix
 
                 iGRow row = extGridOverviewVendors.Rows[rowIndex++];
 
-                row.Cells[(int)OverviewVendorsColIndex.Name].ValueType = typeof(String);
-                row.Cells[(int)OverviewVendorsColIndex.Name].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewVendorsColIndex.Name].Value = vendorName;
+                row.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].ValueType = typeof(String);
+                row.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].Value = vendorName;
 
                 // The vendor id is a UInt32 key, shown in an Int32-typed column.
-                row.Cells[(int)OverviewVendorsColIndex.Id].ValueType = typeof(Int32);
-                row.Cells[(int)OverviewVendorsColIndex.Id].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewVendorsColIndex.Id].Value = vendorId;
+                row.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].ValueType = typeof(Int32);
+                row.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].Value = vendorId;
 
-                row.Cells[(int)OverviewVendorsColIndex.Count].ValueType = typeof(Int32);
-                row.Cells[(int)OverviewVendorsColIndex.Count].ReadOnly = iGBool.True;
-                row.Cells[(int)OverviewVendorsColIndex.Count].Value = vendorCount;
+                row.Cells[(int)ColumnTypeGridOverviewVendors.Count].ValueType = typeof(Int32);
+                row.Cells[(int)ColumnTypeGridOverviewVendors.Count].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewVendors.Count].Value = vendorCount;
             }
 
             gridEndUpdate(extGridOverviewVendors);
@@ -455,36 +452,36 @@ namespace ValbeRix
                 // setRowHistDiffColor expects.
                 iGRow rowHist = extGridOverviewVendors.Rows[rowIndex * 2];
 
-                rowHist.Cells[(int)OverviewVendorsColIndex.Name].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewVendorsColIndex.Name].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].ReadOnly = iGBool.True;
                 // The not-available text appears only when this side has no device for the vendor.
                 // A known count with an unknown name shows an empty name instead.
-                rowHist.Cells[(int)OverviewVendorsColIndex.Name].Value = vendorHistCount == 0 ? Resources.IDS_NA : vendorHistName;
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].Value = vendorHistCount == 0 ? Resources.IDS_NA : vendorHistName;
 
                 // All three columns are strings here so that the empty and not-available values
                 // can appear next to numbers.
-                rowHist.Cells[(int)OverviewVendorsColIndex.Id].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewVendorsColIndex.Id].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewVendorsColIndex.Id].Value = vendorHistCount == 0 ? "" : vendorId.ToString();
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].Value = vendorHistCount == 0 ? "" : vendorId.ToString();
 
-                rowHist.Cells[(int)OverviewVendorsColIndex.Count].ValueType = typeof(String);
-                rowHist.Cells[(int)OverviewVendorsColIndex.Count].ReadOnly = iGBool.True;
-                rowHist.Cells[(int)OverviewVendorsColIndex.Count].Value = vendorHistCount == 0 ? "" : vendorHistCount.ToString();
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.Count].ValueType = typeof(String);
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.Count].ReadOnly = iGBool.True;
+                rowHist.Cells[(int)ColumnTypeGridOverviewVendors.Count].Value = vendorHistCount == 0 ? "" : vendorHistCount.ToString();
 
                 
                 iGRow rowActDisc = extGridOverviewVendors.Rows[rowIndex * 2 + 1];
 
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Name].ValueType = typeof(String);
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Name].ReadOnly = iGBool.True;
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Name].Value = vendorDiscCount == 0 ? Resources.IDS_NA : vendorDiscName;
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].ValueType = typeof(String);
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].ReadOnly = iGBool.True;
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.VendorName].Value = vendorDiscCount == 0 ? Resources.IDS_NA : vendorDiscName;
 
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Id].ValueType = typeof(String);
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Id].ReadOnly = iGBool.True;
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Id].Value = vendorDiscCount == 0 ? "" : vendorId.ToString();
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].ValueType = typeof(String);
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].ReadOnly = iGBool.True;
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.VendorId].Value = vendorDiscCount == 0 ? "" : vendorId.ToString();
 
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Count].ValueType = typeof(String);
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Count].ReadOnly = iGBool.True;
-                rowActDisc.Cells[(int)OverviewVendorsColIndex.Count].Value = vendorDiscCount == 0 ? "" : vendorDiscCount.ToString();
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.Count].ValueType = typeof(String);
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.Count].ReadOnly = iGBool.True;
+                rowActDisc.Cells[(int)ColumnTypeGridOverviewVendors.Count].Value = vendorDiscCount == 0 ? "" : vendorDiscCount.ToString();
 
 
                 setRowHistDiffColor(rowHist, rowActDisc, extGridOverviewVendors);
@@ -525,33 +522,33 @@ namespace ValbeRix
                     {
                         iGRow row = extGridOverviewAddr.Rows.Add();
 
-                        row.Cells[(int)OverviewAddrColIndex.InstNum].ValueType = typeof(Int32);
-                        row.Cells[(int)OverviewAddrColIndex.InstNum].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.InstNum].Value = bacnetDevice.DeviceNumber;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.DevInstNum].ValueType = typeof(Int32);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.DevInstNum].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.DevInstNum].Value = bacnetDevice.DeviceNumber;
 
-                        row.Cells[(int)OverviewAddrColIndex.Address].ValueType = typeof(String);
-                        row.Cells[(int)OverviewAddrColIndex.Address].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.Address].Value = String.Format("{0}:{1}", FormatIpAddr(bacnetDevice.Address.GetIPv4Addr()), bacnetDevice.Address.GetIPv4Port());
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.IpAddress].ValueType = typeof(String);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.IpAddress].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.IpAddress].Value = String.Format("{0}:{1}", FormatIpAddr(bacnetDevice.Address.GetIPv4Addr()), bacnetDevice.Address.GetIPv4Port());
 
-                        row.Cells[(int)OverviewAddrColIndex.Location].ValueType = typeof(String);
-                        row.Cells[(int)OverviewAddrColIndex.Location].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.Location].Value = bacnetDevice.BACnetDeviceObject.Location;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.Location].ValueType = typeof(String);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.Location].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.Location].Value = bacnetDevice.BACnetDeviceObject.Location;
 
-                        row.Cells[(int)OverviewAddrColIndex.Descr].ValueType = typeof(String);
-                        row.Cells[(int)OverviewAddrColIndex.Descr].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.Descr].Value = bacnetDevice.BACnetDeviceObject.Descr;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.Descr].ValueType = typeof(String);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.Descr].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.Descr].Value = bacnetDevice.BACnetDeviceObject.Descr;
 
-                        row.Cells[(int)OverviewAddrColIndex.ObjName].ValueType = typeof(String);
-                        row.Cells[(int)OverviewAddrColIndex.ObjName].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.ObjName].Value = bacnetDevice.BACnetDeviceObject.ObjName;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.ObjName].ValueType = typeof(String);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.ObjName].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.ObjName].Value = bacnetDevice.BACnetDeviceObject.ObjName;
 
-                        row.Cells[(int)OverviewAddrColIndex.VendorName].ValueType = typeof(String);
-                        row.Cells[(int)OverviewAddrColIndex.VendorName].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.VendorName].ValueType = typeof(String);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.VendorName].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
 
-                        row.Cells[(int)OverviewAddrColIndex.ModelName].ValueType = typeof(String);
-                        row.Cells[(int)OverviewAddrColIndex.ModelName].ReadOnly = iGBool.True;
-                        row.Cells[(int)OverviewAddrColIndex.ModelName].Value = bacnetDevice.BACnetDeviceObject.ModelName;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.ModelName].ValueType = typeof(String);
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.ModelName].ReadOnly = iGBool.True;
+                        row.Cells[(int)ColumnTypeGridOverviewAddr.ModelName].Value = bacnetDevice.BACnetDeviceObject.ModelName;
                     }
                 }
             }
@@ -608,66 +605,66 @@ namespace ValbeRix
 
                             iGRow row = extGridOverviewSwGwNc.Rows.Add();
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.InstNum].ValueType = typeof(Int32);
-                            row.Cells[(int)OverviewSwGwNcColIndex.InstNum].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.InstNum].Value = bacnetDevice.DeviceNumber;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.DevInstNum].ValueType = typeof(Int32);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.DevInstNum].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.DevInstNum].Value = bacnetDevice.DeviceNumber;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.DevName].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.DevName].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.DevName].Value = bacnetDevice.DeviceName;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.DevObjName].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.DevObjName].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.DevObjName].Value = bacnetDevice.DeviceName;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.ObjId].ValueType = typeof(GridObjectIdentifier);
-                            row.Cells[(int)OverviewSwGwNcColIndex.ObjId].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.ObjId].Value = new GridObjectIdentifier(bacnetProcessObject.ObjId, null, null);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.ObjId].ValueType = typeof(GridObjectIdentifier);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.ObjId].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.ObjId].Value = new GridObjectIdentifier(bacnetProcessObject.ObjId, null, null);
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.ObjName].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.ObjName].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.ObjName].Value = bacnetProcessObject.ObjName;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.ObjName].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.ObjName].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.ObjName].Value = bacnetProcessObject.ObjName;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.Descr].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.Descr].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.Descr].Value = bacnetProcessObject.Descr;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.Descr].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.Descr].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.Descr].Value = bacnetProcessObject.Descr;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.PresVal].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.PresVal].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.PresentValue].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.PresentValue].ReadOnly = iGBool.True;
                             // The value is formatted as a PRESENT_VALUE property, so it gets the
                             // object's own display format. When there is no value, the cell is
                             // left null.
-                            row.Cells[(int)OverviewSwGwNcColIndex.PresVal].Value = bacnetProcessObject.PresentValue != null ? bacnetObject.FormatDisplayObject(new BACnetProperty(BACnetPropertyID.PRESENT_VALUE, bacnetProcessObject.PresentValue), null) : null;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.PresentValue].Value = bacnetProcessObject.PresentValue != null ? bacnetObject.FormatDisplayObject(new BACnetProperty(BACnetPropertyID.PRESENT_VALUE, bacnetProcessObject.PresentValue), null) : null;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.Unit].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.Unit].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.Unit].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.Unit].ReadOnly = iGBool.True;
                             // Objects without a unit show an empty cell.
-                            row.Cells[(int)OverviewSwGwNcColIndex.Unit].Value = bacnetProcessObject.UnitId != null ? GetUnitTextShort(bacnetProcessObject.UnitId.Value) : "";
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.Unit].Value = bacnetProcessObject.UnitId != null ? GetUnitTextShort(bacnetProcessObject.UnitId.Value) : "";
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.LoLimEn].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.LoLimEn].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.LowLimitEnable].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.LowLimitEnable].ReadOnly = iGBool.True;
                             // Enabled limits are marked with "X", and disabled ones are left
                             // blank.
-                            row.Cells[(int)OverviewSwGwNcColIndex.LoLimEn].Value = bacnetProcessObject.LowLimitEnable ? "X" : "";
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.LowLimitEnable].Value = bacnetProcessObject.LowLimitEnable ? "X" : "";
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.LoLim].ValueType = typeof(Double);
-                            row.Cells[(int)OverviewSwGwNcColIndex.LoLim].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.LowLimit].ValueType = typeof(Double);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.LowLimit].ReadOnly = iGBool.True;
                             // Both a missing limit and NaN leave the cell null, so NaN is never
                             // shown as a number.
-                            row.Cells[(int)OverviewSwGwNcColIndex.LoLim].Value = bacnetProcessObject.LowLimit != null ? (!Double.IsNaN(bacnetProcessObject.LowLimit.Value) ? bacnetProcessObject.LowLimit.Value : (double?)null) : null;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.LowLimit].Value = bacnetProcessObject.LowLimit != null ? (!Double.IsNaN(bacnetProcessObject.LowLimit.Value) ? bacnetProcessObject.LowLimit.Value : (double?)null) : null;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.HiLimEn].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.HiLimEn].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.HiLimEn].Value = bacnetProcessObject.HighLimitEnable ? "X" : "";
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.HighLimitEnable].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.HighLimitEnable].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.HighLimitEnable].Value = bacnetProcessObject.HighLimitEnable ? "X" : "";
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.HiLim].ValueType = typeof(Double);
-                            row.Cells[(int)OverviewSwGwNcColIndex.HiLim].ReadOnly = iGBool.True;
-                            row.Cells[(int)OverviewSwGwNcColIndex.HiLim].Value = bacnetProcessObject.HighLimit != null ? (!Double.IsNaN(bacnetProcessObject.HighLimit.Value) ? bacnetProcessObject.HighLimit.Value : (double?)null) : null;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.HighLimit].ValueType = typeof(Double);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.HighLimit].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.HighLimit].Value = bacnetProcessObject.HighLimit != null ? (!Double.IsNaN(bacnetProcessObject.HighLimit.Value) ? bacnetProcessObject.HighLimit.Value : (double?)null) : null;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.NcInst].ValueType = typeof(Int32);
-                            row.Cells[(int)OverviewSwGwNcColIndex.NcInst].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClass].ValueType = typeof(Int32);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClass].ReadOnly = iGBool.True;
                             // The value is boxed to object so the conditional can return either
                             // the value or null.
-                            row.Cells[(int)OverviewSwGwNcColIndex.NcInst].Value = bacnetProcessObject.NotificationClass != null ? (object)bacnetProcessObject.NotificationClass.Value : null;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClass].Value = bacnetProcessObject.NotificationClass != null ? (object)bacnetProcessObject.NotificationClass.Value : null;
 
-                            row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].ValueType = typeof(String);
-                            row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].ReadOnly = iGBool.True;
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClassDescr].ValueType = typeof(String);
+                            row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClassDescr].ReadOnly = iGBool.True;
                             // The notification class description is looked up only in the same
                             // device's object list. A class that is missing there gives an empty
                             // description.
@@ -681,16 +678,16 @@ namespace ValbeRix
                                 if (iFoundNc >= 0)
                                 {
                                     ncObjSearch = (BACnetProcessObject)bacnetDevice.BACnetObjectList[iFoundNc];
-                                    row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].Value = ncObjSearch.Descr;
+                                    row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClassDescr].Value = ncObjSearch.Descr;
                                 }
                                 else
                                 {
-                                    row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].Value = "";
+                                    row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClassDescr].Value = "";
                                 }
                             }
                             else
                             {
-                                row.Cells[(int)OverviewSwGwNcColIndex.NcDescr].Value = "";
+                                row.Cells[(int)ColumnTypeGridOverviewSwGwNc.NotificationClassDescr].Value = "";
                             }
 
                             break;

@@ -3,8 +3,6 @@ using BACnet.Access;
 using BACnet.ServiceModel;
 using ValbeRix.Properties;
 using Lannonex.Data;
-using Core.Utils;
-using CoreTypes;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,26 +12,20 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Trend;
-using STORE = ALROREN.Trend.STORE;
-using SCHEDULE = ALROREN.Trend.SCHEDULE;
-using Control178Mng;
 using TenTec.Windows.iGridLib;
 using Microsoft.VisualBasic;
 using System.Globalization;
-using CA;
 using ALROREN.Controls;
 using Microsoft.Web.WebView2.WinForms;
 using ALROREN.Database;
 using ALROREN.Trend;
 using System.Security.AccessControl;
-using static CA.Plant.PlantXmlSystem;
-using LannonexScheduleUI;
+using Lannonex.ScheduleUI;
 using System.Xml.XPath;
 
 namespace ValbeRix
 {
-    public partial class MainForm : Form, ITextProvider, ITrendConfig
+    public partial class MainForm : Form, ALROREN.Database.ITextProvider, ITrendConfig
     {
         private void fillGridDevicesServices(List<BACnetDevice> bacnetDeviceList, HistData histData)
         {
@@ -60,11 +52,11 @@ namespace ValbeRix
                 var deviceRef = deviceRefList[i];
 
                 iGRow row = extGridDevicesServices.Rows[i * 2];
-                row.Cells[(int)ColumnTypeGridDevicesServices.Instance].ValueType = typeof(string);
-                row.Cells[(int)ColumnTypeGridDevicesServices.Instance].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ValueType = typeof(string);
+                row.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ReadOnly = iGBool.True;
                 // A missing source shows IDS_NA for instance and vendor, but an empty string for
                 // model and firmware. Keep that split if columns are added.
-                row.Cells[(int)ColumnTypeGridDevicesServices.Instance].Value = (deviceRef.HistDevice != null) ? 
+                row.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].Value = (deviceRef.HistDevice != null) ? 
                                                                                deviceRef.HistDevice.InstNum.ToString() : Resources.IDS_NA;
 
                 row.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ValueType = typeof(string);
@@ -134,11 +126,11 @@ namespace ValbeRix
                 }
 
                 iGRow row2 = extGridDevicesServices.Rows[i * 2 + 1];
-                row2.Cells[(int)ColumnTypeGridDevicesServices.Instance].ValueType = typeof(string);
-                row2.Cells[(int)ColumnTypeGridDevicesServices.Instance].ReadOnly = iGBool.True;
+                row2.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ValueType = typeof(string);
+                row2.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ReadOnly = iGBool.True;
                 // The live row takes its instance from DeviceNumber, while the history row above
                 // uses InstNum. Both land in the same column so a pair lines up.
-                row2.Cells[(int)ColumnTypeGridDevicesServices.Instance].Value = (deviceRef.BACnetDevice != null) ? 
+                row2.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].Value = (deviceRef.BACnetDevice != null) ? 
                                                                                 deviceRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
                 row2.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ValueType = typeof(string);
                 row2.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ReadOnly = iGBool.True;
@@ -256,9 +248,9 @@ namespace ValbeRix
                 // The instance is typed as int here, so the cell holds the number itself. The
                 // services grid stores the same value as text, because that column must also hold
                 // IDS_NA.
-                row.Cells[(int)ColumnTypeGridDevicesObjTypes.Instance].ValueType = typeof(int);
-                row.Cells[(int)ColumnTypeGridDevicesObjTypes.Instance].ReadOnly = iGBool.True;
-                row.Cells[(int)ColumnTypeGridDevicesObjTypes.Instance].Value = device.DeviceNumber;
+                row.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ValueType = typeof(int);
+                row.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].Value = device.DeviceNumber;
 
                 row.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ValueType = typeof(string);
                 row.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ReadOnly = iGBool.True;

@@ -6,10 +6,8 @@ using System.Linq;
 using System.Windows.Forms;
 
 using BACnet;
-using Lannonex = BACnet.ASHRAE_135;
 using ALROREN.Controls;
 using ALROREN.Database;
-using CA.Schedule;
 using ALROREN.Utils;
 
 namespace ValbeRix
@@ -49,12 +47,12 @@ namespace ValbeRix
 
                 // This is the snapshot half of the pair, always at the even index.
                 TenTec.Windows.iGridLib.iGRow row = extGridDevicesObjTypes.Rows[i * 2];
-                row.Cells[(int)ColumnTypeGridDevicesObjTypes.InstNum].ValueType = typeof(string);
-                row.Cells[(int)ColumnTypeGridDevicesObjTypes.InstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                row.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ValueType = typeof(string);
+                row.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // When the snapshot has no matching device, the instance number and vendor show
                 // the N/A text while model and firmware stay empty. This keeps the identifying
                 // columns readable on a one-sided pair.
-                row.Cells[(int)ColumnTypeGridDevicesObjTypes.InstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Properties.Resources.IDS_NA;
+                row.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Properties.Resources.IDS_NA;
                 row.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ValueType = typeof(string);
                 row.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.VendorName : Properties.Resources.IDS_NA;
@@ -114,12 +112,12 @@ namespace ValbeRix
                 // This is the live half of the pair, always at the odd index directly below its
                 // snapshot row.
                 TenTec.Windows.iGridLib.iGRow row1 = extGridDevicesObjTypes.Rows[i * 2 + 1];
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.InstNum].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.InstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ValueType = typeof(string);
+                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // The live side uses DeviceNumber where the snapshot side uses InstNum. Both are
                 // turned into strings so the pair compares as text and the N/A fallback fits the
                 // same cell type.
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.InstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
+                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
                 row1.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ValueType = typeof(string);
                 row1.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row1.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Properties.Resources.IDS_NA;
@@ -240,9 +238,9 @@ namespace ValbeRix
                 TenTec.Windows.iGridLib.iGRow row = extGridDevicesDateTime.Rows[i];
                 // In single mode the instance number is typed as int, so the grid sorts it
                 // numerically. In compare mode it is a string so it can also hold the N/A text.
-                row.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].ValueType = typeof(int);
-                row.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].Value = bacnetDevice.DeviceNumber;
+                row.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ValueType = typeof(int);
+                row.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                row.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].Value = bacnetDevice.DeviceNumber;
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ValueType = typeof(string);
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;
@@ -292,11 +290,11 @@ namespace ValbeRix
                 DeviceRef deviceRef = list[i];
 
                 TenTec.Windows.iGridLib.iGRow row = extGridDevicesDateTime.Rows[i * 2];
-                row.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].ValueType = typeof(string);
-                row.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                row.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ValueType = typeof(string);
+                row.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // A missing snapshot device shows N/A only in the instance and vendor columns.
                 // Every other column falls back to an empty string.
-                row.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Properties.Resources.IDS_NA;
+                row.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.InstNum.ToString() : Properties.Resources.IDS_NA;
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ValueType = typeof(string);
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.VendorName : Properties.Resources.IDS_NA;
@@ -326,12 +324,12 @@ namespace ValbeRix
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.DaylightSavingsStatus : "";
 
                 TenTec.Windows.iGridLib.iGRow row1 = extGridDevicesDateTime.Rows[i * 2 + 1];
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ValueType = typeof(string);
+                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // The live row mirrors the snapshot row's fallbacks exactly. This matters because
                 // the diff coloring compares the two rows, and mismatched placeholders would show
                 // as differences.
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.InstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
+                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
                 row1.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ValueType = typeof(string);
                 row1.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row1.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Properties.Resources.IDS_NA;
@@ -387,9 +385,9 @@ namespace ValbeRix
 
                 TenTec.Windows.iGridLib.iGRow row = extGridDevicesBackupRestore.Rows[i];
                 // The instance number is typed int so this single-mode grid sorts it numerically.
-                row.Cells[(int)ColumnTypeGridDevicesBackupRestore.InstNum].ValueType = typeof(int);
-                row.Cells[(int)ColumnTypeGridDevicesBackupRestore.InstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row.Cells[(int)ColumnTypeGridDevicesBackupRestore.InstNum].Value = bacnetDevice.DeviceNumber;
+                row.Cells[(int)ColumnTypeGridDevicesBackupRestore.DevInstNum].ValueType = typeof(int);
+                row.Cells[(int)ColumnTypeGridDevicesBackupRestore.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                row.Cells[(int)ColumnTypeGridDevicesBackupRestore.DevInstNum].Value = bacnetDevice.DeviceNumber;
                 row.Cells[(int)ColumnTypeGridDevicesBackupRestore.VendorName].ValueType = typeof(string);
                 row.Cells[(int)ColumnTypeGridDevicesBackupRestore.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row.Cells[(int)ColumnTypeGridDevicesBackupRestore.VendorName].Value = bacnetDevice.BACnetDeviceObject.VendorName;

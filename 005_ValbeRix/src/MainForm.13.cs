@@ -15,7 +15,6 @@ using Lannonex.Data;
 using ALROREN.Controls;
 using ALROREN.Database;
 using ALROREN.Trend;
-using Core.Utils;
 using TenTec.Windows.iGridLib;
 
 
@@ -502,7 +501,7 @@ namespace ValbeRix
 
                             if ((lannonexType != null) && (lannonexType.AppDataType == LannonexType.BACnetAppDataType.APP_ENUMERATED))
                             {
-                                units = GetUnitTextShort(((LannonexEnumerated)lannonexType).GetEnumValue<BACnetUnits>());
+                                units = GetUnitTextShort((BACnetEngineeringUnits)((LannonexEnumerated)lannonexType).GetEnumValue<BACnetUnits>());
                             }
 
                             if (str1 != units)
@@ -599,17 +598,17 @@ namespace ValbeRix
 
                                     // Alarm and fault each get one icon, chosen from the status
                                     // flags together with the acknowledgement state.
-                                    idx2_il = getStatusImageIndex(OdbStatusIcons.GetPriorizedStatusSymbol(flags, eventTransition, OdbStatusFlags.STATUS_IN_ALARM));
-                                    idx2_fl = getStatusImageIndex(OdbStatusIcons.GetPriorizedStatusSymbol(flags, eventTransition, OdbStatusFlags.STATUS_FAULT));
+                                    idx2_il = getStatusImageIndex(OdbStatusIcons.GetPriorizedStatusSymbol(flags, eventTransition, OdbStatusFlags.InAlarm));
+                                    idx2_fl = getStatusImageIndex(OdbStatusIcons.GetPriorizedStatusSymbol(flags, eventTransition, OdbStatusFlags.Fault));
 
                                     if (value.Overridden)
                                     {
-                                        idx2_or = getStatusImageIndex(OdbStatusSymbol.SYMBOL_OVERRIDDEN);
+                                        idx2_or = getStatusImageIndex(OdbStatusSymbol.Ovr);
                                     }
 
                                     if (value.OutOfService)
                                     {
-                                        idx2_of = getStatusImageIndex(OdbStatusSymbol.SYMBOL_OUTOFSERVICE);
+                                        idx2_of = getStatusImageIndex(OdbStatusSymbol.OoS);
                                     }
                                 }
 

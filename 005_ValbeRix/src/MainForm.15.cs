@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.ExceptionServices;
 using System.Linq;
-using Core.Utils;
 using BACnet.Access;
 using BACnet.ServiceModel;
 using BACnet.Types;
@@ -14,13 +13,9 @@ using ALROREN.Database;
 using ALROREN.Trend;
 using TenTec.Windows.iGridLib;
 using System.Xml.Serialization;
-using Trend;
-using LannonexScheduleUI;
 using Lannonex.ScheduleUI;
 using Lannonex.Data.Schedule;
 using System.ComponentModel;
-using CoreTypes;
-using Control178Mng;
 using Microsoft.VisualBasic.PowerPacks;
 using ALROREN.Controls;
 
@@ -357,7 +352,7 @@ namespace ValbeRix
                             continue;
                         }
                         break;
-                    case LannonexPropertyFilter.NonStandard:
+                    case LannonexPropertyFilter.Proprietary:
                         if (BACnetPropertyIdHelper.IsStandard(bacnetProperty.PropertyId))
                         {
                             continue;

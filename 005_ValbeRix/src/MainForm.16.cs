@@ -7,11 +7,11 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BACnet.Access;
-using BACnet.Services.Client;
 using BACnet.Types;
 using Lannonex.Data;
 using Lannonex.Data.Schedule;
 using Lannonex.ScheduleUI;
+using ALROREN.Common.Reporting;
 using static ALROREN.Common.Reporting.ReportBuilder;
 using ALROREN.Controls;
 using ALROREN.Database;
@@ -22,7 +22,7 @@ using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
 namespace ValbeRix
 {
-    public partial class MainForm : Form, ITextProvider, ITrendConfig
+    public partial class MainForm : Form, ALROREN.Database.ITextProvider, ITrendConfig
     {
         #region class EventViewerTreeNode
 
@@ -632,7 +632,7 @@ namespace ValbeRix
                         reportLayout.Columns[i].BackColor = yearCalendarUserControl.SundayBackColor;
                         reportLayout.Columns[i].ForeColor = yearCalendarUserControl.SundayForeColor;
                         break;
-                    case CellInfo.CellType.Day:
+                    case CellInfo.CellType.Default:
                         break;
                     default:
                         // Only weekday, Saturday and Sunday header types are accepted. Any other

@@ -18,7 +18,6 @@ using static ALROREN.Common.Reporting.ReportBuilder;
 using ALROREN.Controls;
 using ALROREN.Database;
 using ALROREN.Trend;
-using Control178Mng;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using TenTec.Windows.iGridLib;

@@ -3,14 +3,11 @@
 using BACnet.ServiceModel;
 using BACnet.Types;
 using BACnet.UI;
-using LannonexScheduleUI;
-using CA;
+using Lannonex.ScheduleUI;
 using ALROREN.Collections.Generic;
 using ALROREN.Controls;
 using ALROREN.Database;
 using ALROREN.Trend;
-using Control178Mng;
-using Core.Utils;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -697,7 +694,7 @@ namespace ValbeRix
 			}
 		}
 
-		public TrendControl.BackgroundFillStyle BackgroundMode
+		public ALROREN.Trend.TrendControl.BackgroundFillStyle BackgroundMode
 		{
 			get
 			{

@@ -18,14 +18,11 @@ using BACnet.Access;
 using BACnet.ServiceModel;
 using BACnet.ServiceModel.Requests;
 using BACnet.UI;
-using BACnet.UI.BACnetObjectWizardForm;
 
-using CA;
 using ALROREN.Database;
 using ALROREN.Common.License;
-using CA.File;
 
-using LannonexScheduleUI;
+using Lannonex.ScheduleUI;
 
 
 using ValbeRix.Properties;
@@ -34,7 +31,7 @@ using ALROREN.Trend;
 using ALROREN.Common.License.Vendor;
 
 namespace ValbeRix {
-   public partial class MainForm : Form, ITextProvider, ITrendConfig {
+   public partial class MainForm : Form, ALROREN.Database.ITextProvider, ITrendConfig {
       #region ITrendConfig
       public Color GridColor {
          get { return appSettings.TrendConfig.GridColor; }
@@ -748,9 +745,9 @@ namespace ValbeRix {
       {
          ColumnTypeGridObjectsDefault columnType = (ColumnTypeGridObjectsDefault)extGridObjectsDefault.Cols[e.ColIndex].Tag;
 
-         if (columnType == ColumnTypeGridObjectsDefault.ObjName || columnType == ColumnTypeGridObjectsDefault.Comment ||
+         if (columnType == ColumnTypeGridObjectsDefault.ObjName || columnType == ColumnTypeGridObjectsDefault.Descr ||
                columnType == ColumnTypeGridObjectsDefault.Trend || columnType == ColumnTypeGridObjectsDefault.Schedule ||
-               columnType == ColumnTypeGridObjectsDefault.CmdPrio || columnType == ColumnTypeGridObjectsDefault.CmdPrio16) {
+               columnType == ColumnTypeGridObjectsDefault.CmdPrio || columnType == ColumnTypeGridObjectsDefault.CmdPrio) {
             // The hand cursor shows only over cells that carry an image. CellClick depends on that
             // cursor to decide whether a click acts.
             if (extGridObjectsDefault.Cells[e.RowIndex, e.ColIndex].ImageIndex != -1)
@@ -773,7 +770,7 @@ namespace ValbeRix {
 
          ColumnTypeGridObjectsDefault columnType = (ColumnTypeGridObjectsDefault)extGridObjectsDefault.Cols[e.ColIndex].Tag;
 
-         if (columnType == ColumnTypeGridObjectsDefault.ObjName || columnType == ColumnTypeGridObjectsDefault.Comment || columnType == ColumnTypeGridObjectsDefault.CmdPrio || columnType == ColumnTypeGridObjectsDefault.CmdPrio16) {
+         if (columnType == ColumnTypeGridObjectsDefault.ObjName || columnType == ColumnTypeGridObjectsDefault.Descr || columnType == ColumnTypeGridObjectsDefault.CmdPrio || columnType == ColumnTypeGridObjectsDefault.CmdPrio) {
             BACnetObject bacnetObject = (BACnetObject)extGridObjectsDefault.Rows[e.RowIndex].Tag;
             // The property read starts before the modal form opens. The form is shown while the
             // read runs, and mustReadObjAttrProperties is true only for the life of that dialog.

@@ -13,13 +13,9 @@ using System.Security.Principal;
 using System.Resources;
 using Lannonex.Data;
 using Trend = ALROREN.Trend;
-using Gss = CA.Gss;
 using Common = ALROREN.Common;
 using Collections = ALROREN.Collections;
 using Database = ALROREN.Database;
-using Mng = CA.Control178.Mng;
-using Utl = Core.Utils;
-using CoreTypes = CA.CoreTypes;
 using BACnet.Types;
 using BACnet.ServiceModel;
 using BACnet.Access;
@@ -220,17 +216,17 @@ namespace ValbeRix
         }
 
         /// <summary>
-        /// Maps a priority symbol to an image slot. For Vendor the priority is 1-based and the slot
-        /// is 0-based, so priority 1 gives slot 0 and priority 16 gives slot 15. Reserved shares
+        /// Maps a priority symbol to an image slot. For Default the priority is 1-based and the slot
+        /// is 0-based, so priority 1 gives slot 0 and priority 16 gives slot 15. LifeSafety shares
         /// the fixed slot 16. Any other symbol gives -1.
         /// </summary>
         public int GetCmdPrioImageIndex(Database.OdbCommandPrioSymbol symbol, int priority)
         {
             switch (symbol)
             {
-                case Database.OdbCommandPrioSymbol.Vendor: return priority - 1;
-                case Database.OdbCommandPrioSymbol.Reserved: return 16;
-                case Database.OdbCommandPrioSymbol.Protect: return ObjectsImageIndexCmdPrioUnitProtect;
+                case Database.OdbCommandPrioSymbol.Default: return priority - 1;
+                case Database.OdbCommandPrioSymbol.LifeSafety: return 16;
+                case Database.OdbCommandPrioSymbol.UnitProtect: return ObjectsImageIndexCmdPrioUnitProtect;
                 case Database.OdbCommandPrioSymbol.Manual: return ObjectsImageIndexCmdPrioManual;
                 case Database.OdbCommandPrioSymbol.Schedule: return ObjectsImageIndexCmdPrioSchedule;
             }
@@ -244,14 +240,14 @@ namespace ValbeRix
         {
             switch (symbol)
             {
-                case Database.OdbStatusSymbol.InAlarmActive: return ObjectsImageIndexInAlActive;
-                case Database.OdbStatusSymbol.InAlarmActiveAcked: return ObjectsImageIndexInAlActiveAcked;
-                case Database.OdbStatusSymbol.InAlarmInactiveNotAcked: return ObjectsImageIndexInAlInactiveNotAcked;
-                case Database.OdbStatusSymbol.FaultActive: return ObjectsImageIndexFltActive;
-                case Database.OdbStatusSymbol.FaultActiveAcked: return ObjectsImageIndexFltActiveAcked;
-                case Database.OdbStatusSymbol.FaultInactiveNotAcked: return ObjectsImageIndexFltInactiveNotAcked;
-                case Database.OdbStatusSymbol.Overridden: return ObjectsImageIndexOvr;
-                case Database.OdbStatusSymbol.OutOfService: return ObjectsImageIndexOoS;
+                case Database.OdbStatusSymbol.InAlActive: return ObjectsImageIndexInAlActive;
+                case Database.OdbStatusSymbol.InAlActiveAcked: return ObjectsImageIndexInAlActiveAcked;
+                case Database.OdbStatusSymbol.InAlInactiveNotAcked: return ObjectsImageIndexInAlInactiveNotAcked;
+                case Database.OdbStatusSymbol.FltActive: return ObjectsImageIndexFltActive;
+                case Database.OdbStatusSymbol.FltActiveAcked: return ObjectsImageIndexFltActiveAcked;
+                case Database.OdbStatusSymbol.FltInactiveNotAcked: return ObjectsImageIndexFltInactiveNotAcked;
+                case Database.OdbStatusSymbol.Ovr: return ObjectsImageIndexOvr;
+                case Database.OdbStatusSymbol.OoS: return ObjectsImageIndexOoS;
             }
             return -1;
         }
@@ -478,9 +474,9 @@ namespace ValbeRix
                 while (reader.ReadDataColumns(out dataColumns))
                 {
                     int priority = -1;
-                    // Vendor is only the starting value. Column 2 always overwrites it on a
+                    // Default is only the starting value. Column 2 always overwrites it on a
                     // successful parse.
-                    Database.OdbCommandPrioSymbol symbol = Database.OdbCommandPrioSymbol.Vendor;
+                    Database.OdbCommandPrioSymbol symbol = Database.OdbCommandPrioSymbol.Default;
                     string text = "";
                     int errColIndex = importCmdPrio(dataColumns, ref priority, ref symbol, ref text);
                     if (errColIndex != -1)

@@ -10,7 +10,6 @@ using BACnet.Types;
 using Lannonex.Data;
 using ALROREN.Database;
 using ALROREN.Trend;
-using Trend;
 
 
 namespace ValbeRix

@@ -6,7 +6,6 @@ using BACnet;
 using BACnet.Types;
 using System.IO.Compression;
 using TenTec.Windows.iGridLib;
-using CA.Schedule;
 using ALROREN.Trend;
 using ALROREN.Utils;
 using System.Management;
@@ -16,7 +15,6 @@ using BACnet.Access;
 using BACnet.ServiceModel;
 using ALROREN.Database;
 using System.Reflection.Emit;
-using Control178Mng;
 
 
 
@@ -567,7 +565,7 @@ namespace ValbeRix
                         // readFirstExtProperties has rows to update.
                         fillGridObjectsDefault(bacnetDevice.DeviceNumber, bacnetObjectList);
                         StartCommunication();
-                        readFirstExtProperties();
+                        readFirstExtProperties(null);
 
                         break;
                     }

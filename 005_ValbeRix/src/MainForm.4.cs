@@ -6,18 +6,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
-using Core.Utils;
 using BACnet.Access;
 using BACnet.Types;
 using BACnet.ServiceModel;
 using BACnet.UI;
 using Lannonex.Data;
 using System.Drawing.Printing;
-using CA;
 using ALROREN.Controls;
 using ALROREN.Database;
 using TenTec.Windows.iGridLib;
-using LannonexScheduleUI;
+using Lannonex.ScheduleUI;
 using ALROREN.Trend;
 using ALROREN.Collections.Generic;
 using System.IO.Compression;
@@ -25,7 +23,7 @@ using ValbeRix.Properties;
 
 namespace ValbeRix
 {
-  public partial class MainForm : Form, ITextProvider, ITrendConfig
+  public partial class MainForm : Form, ALROREN.Database.ITextProvider, ITrendConfig
   {
     /// <summary>
     /// Runs the scan wizard, then rebuilds the scan tree from the devices it returns. Nothing in
@@ -127,7 +125,7 @@ namespace ValbeRix
           // bar reflects only the devices that are shown.
           if (tag1.BACnetObjectList.Count > 0)
           {
-            BACnetDeviceTreeNode parent = new BACnetDeviceTreeNode(tag1, true, (string)null);
+            BACnetDeviceTreeNode parent = new BACnetDeviceTreeNode(tag1, true, null);
             this.scanTreeNode.Nodes.Add((TreeNode)parent);
             foreach (BACnetObject tag2 in tag1.BACnetObjectList)
             {
@@ -378,7 +376,7 @@ namespace ValbeRix
         // The column index is cast to the enum, so the enum's order must match the key array.
         switch ((MainForm.ColumnTypeGridOverviewDevicesObjTypes)index)
         {
-          case MainForm.ColumnTypeGridOverviewDevicesObjTypes.InstanceNumber:
+          case MainForm.ColumnTypeGridOverviewDevicesObjTypes.DevInstNum:
             cell.ColHdrStyle.TextAlign = iGContentAlignment.MiddleCenter;
             cell.CellStyle.TextAlign = iGContentAlignment.MiddleCenter;
             break;
@@ -387,7 +385,7 @@ namespace ValbeRix
           case MainForm.ColumnTypeGridOverviewDevicesObjTypes.AnalogInput:
           case MainForm.ColumnTypeGridOverviewDevicesObjTypes.AnalogOutput:
           case MainForm.ColumnTypeGridOverviewDevicesObjTypes.AnalogValue:
-          case MainForm.ColumnTypeGridOverviewDevicesObjTypes.Averaging:
+          case MainForm.ColumnTypeGridOverviewDevicesObjTypes.Average:
           case MainForm.ColumnTypeGridOverviewDevicesObjTypes.BinaryInput:
           case MainForm.ColumnTypeGridOverviewDevicesObjTypes.BinaryOutput:
           case MainForm.ColumnTypeGridOverviewDevicesObjTypes.BinaryValue:

@@ -10,10 +10,10 @@ namespace ValbeRix {
     using ALROREN.Controls;
     using ALROREN.Database;
 
-    using LannonexScheduleUI;
+    using Lannonex.ScheduleUI;
     using BACnet.UI;
 
-    public partial class MainForm : Form, ITextProvider, ALROREN.Trend.ITrendConfig {
+    public partial class MainForm : Form, ALROREN.Database.ITextProvider, ALROREN.Trend.ITrendConfig {
         /// <summary>
         /// This is the width for the narrow service columns whose headers are drawn vertically. It
         /// is wider than the MinWidth of 30 set on every column, so users can shrink these columns

@@ -68,15 +68,15 @@ namespace ValbeRix
                 switch (colType)
                 {
                     // numeric columns
-                    case ColumnTypeGridObjectsTrendlog.LOG_ENABLE:
-                    case ColumnTypeGridObjectsTrendlog.LOGGING_TYPE:
-                    case ColumnTypeGridObjectsTrendlog.LOG_INTERVAL:
-                    case ColumnTypeGridObjectsTrendlog.COV_INCREMENT:
-                    case ColumnTypeGridObjectsTrendlog.BUFFER_SIZE:
-                    case ColumnTypeGridObjectsTrendlog.EVENT_STATE:
-                    case ColumnTypeGridObjectsTrendlog.START_TIME:
-                    case ColumnTypeGridObjectsTrendlog.STOP_TIME:
-                    case ColumnTypeGridObjectsTrendlog.STOP_WHEN_FULL:
+                    case ColumnTypeGridObjectsTrendlog.LogEnable:
+                    case ColumnTypeGridObjectsTrendlog.LoggingType:
+                    case ColumnTypeGridObjectsTrendlog.LogInterval:
+                    case ColumnTypeGridObjectsTrendlog.COVIncrement:
+                    case ColumnTypeGridObjectsTrendlog.Buffersize:
+                    case ColumnTypeGridObjectsTrendlog.EventState:
+                    case ColumnTypeGridObjectsTrendlog.StartTime:
+                    case ColumnTypeGridObjectsTrendlog.StopTime:
+                    case ColumnTypeGridObjectsTrendlog.StopWhenFull:
                         col.ColHdrStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         col.CellStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         break;
@@ -105,7 +105,7 @@ namespace ValbeRix
 
             // The initial sort is by object id. The column is found by its key name, taken from
             // colNames at the OBJECT_ID index, so that index must match the "ObjId" position.
-            extGridObjectsTrendlog.SortObject.Add(colNames[(int)ColumnTypeGridObjectsTrendlog.OBJECT_ID]);
+            extGridObjectsTrendlog.SortObject.Add(colNames[(int)ColumnTypeGridObjectsTrendlog.ObjId]);
             extGridObjectsTrendlog.Sort();
         }
 
@@ -156,13 +156,13 @@ namespace ValbeRix
                 switch (colType)
                 {
                     // numeric columns
-                    case ColumnTypeGridObjectsNotificationClassAssigned.NOTIFICATION_CLASS:
-                    case ColumnTypeGridObjectsNotificationClassAssigned.ACK_REQ_TO_OFF_NORMAL:
-                    case ColumnTypeGridObjectsNotificationClassAssigned.ACK_REQ_TO_FAULT:
-                    case ColumnTypeGridObjectsNotificationClassAssigned.ACK_REQ_TO_NORMAL:
-                    case ColumnTypeGridObjectsNotificationClassAssigned.PRIO_TO_OFF_NORMAL:
-                    case ColumnTypeGridObjectsNotificationClassAssigned.PRIO_TO_FAULT:
-                    case ColumnTypeGridObjectsNotificationClassAssigned.PRIO_TO_NORMAL:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.NotificationClass:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.AckReqToOffNormal:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.AckReqToFault:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.AckReqToNormal:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.PrioReqToOffNormal:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.PrioReqToFault:
+                    case ColumnTypeGridObjectsNotificationClassAssigned.PrioReqToNormal:
                         col.ColHdrStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         col.CellStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         break;
@@ -199,7 +199,7 @@ namespace ValbeRix
             extGridObjectsNotificationClassAssigned.Tag = colWidths;
 
             // The initial sort is by object id, found through its key name.
-            extGridObjectsNotificationClassAssigned.SortObject.Add(colNames[(int)ColumnTypeGridObjectsNotificationClassAssigned.OBJECT_ID]);
+            extGridObjectsNotificationClassAssigned.SortObject.Add(colNames[(int)ColumnTypeGridObjectsNotificationClassAssigned.ObjId]);
             extGridObjectsNotificationClassAssigned.Sort();
         }
 
@@ -236,7 +236,7 @@ namespace ValbeRix
                 switch (colType)
                 {
                     // numeric columns
-                    case ColumnTypeGridObjectsNotificationClassUnassigned.NOTIFICATIONCLASS:
+                    case ColumnTypeGridObjectsNotificationClassUnassigned.NotificationClass:
                         col.ColHdrStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         col.CellStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         break;
@@ -263,7 +263,7 @@ namespace ValbeRix
             // assign column widths to grid for restoring column widths when switching from trend values
             extGridObjectsNotificationClassUnassigned.Tag = colWidths;
 
-            extGridObjectsNotificationClassUnassigned.SortObject.Add(colNames[(int)ColumnTypeGridObjectsNotificationClassUnassigned.OBJECT_ID]);
+            extGridObjectsNotificationClassUnassigned.SortObject.Add(colNames[(int)ColumnTypeGridObjectsNotificationClassUnassigned.ObjId]);
             extGridObjectsNotificationClassUnassigned.Sort();
         }
 
@@ -297,7 +297,7 @@ namespace ValbeRix
                 switch (colType)
                 {
                     // numeric columns
-                    case ColumnTypeGridObjectsCalendar.PRESENT_VALUE:
+                    case ColumnTypeGridObjectsCalendar.Value:
                         col.ColHdrStyle.TextAlign = iGContentAlignment.MiddleRight;
                         col.CellStyle.TextAlign = iGContentAlignment.MiddleRight;
                         break;
@@ -325,7 +325,7 @@ namespace ValbeRix
             extGridObjectsCalendar.Tag = colWidths;
 
             // The initial sort is by object id, found through its key name.
-            extGridObjectsCalendar.SortObject.Add(colNames[(int)ColumnTypeGridObjectsCalendar.OBJECT_ID]);
+            extGridObjectsCalendar.SortObject.Add(colNames[(int)ColumnTypeGridObjectsCalendar.ObjId]);
             extGridObjectsCalendar.Sort();
         }
 
@@ -376,7 +376,7 @@ namespace ValbeRix
             extGridObjectsDevice.Tag = colWidths;
 
             // The initial sort is by object id, found through its key name.
-            extGridObjectsDevice.SortObject.Add(colNames[(int)ColumnTypeGridObjectsDevice.OBJECT_ID]);
+            extGridObjectsDevice.SortObject.Add(colNames[(int)ColumnTypeGridObjectsDevice.ObjId]);
             extGridObjectsDevice.Sort();
         }
 
@@ -410,7 +410,7 @@ namespace ValbeRix
                 switch (colType)
                 {
                     // numeric columns
-                    case ColumnTypeGridObjectsSchedule.PRESENT_VALUE:
+                    case ColumnTypeGridObjectsSchedule.Value:
                         col.ColHdrStyle.TextAlign = iGContentAlignment.MiddleRight;
                         col.CellStyle.TextAlign = iGContentAlignment.MiddleRight;
                         break;
@@ -438,7 +438,7 @@ namespace ValbeRix
             extGridObjectsSchedule.Tag = colWidths;
 
             // The initial sort is by object id, found through its key name.
-            extGridObjectsSchedule.SortObject.Add(colNames[(int)ColumnTypeGridObjectsSchedule.OBJECT_ID]);
+            extGridObjectsSchedule.SortObject.Add(colNames[(int)ColumnTypeGridObjectsSchedule.ObjId]);
             extGridObjectsSchedule.Sort();
         }
 
@@ -472,7 +472,7 @@ namespace ValbeRix
                 switch (colType)
                 {
                     // numeric columns
-                    case ColumnTypeGridProperties.PROPERTY_ID:
+                    case ColumnTypeGridProperties.PropertyId:
                         col.ColHdrStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         col.CellStyle.TextAlign = iGContentAlignment.MiddleCenter;
                         break;
@@ -502,7 +502,7 @@ namespace ValbeRix
 
             // This table is sorted by property name, not by id. That index must point at the
             // "Name" entry.
-            extGridProperties.SortObject.Add(colNames[(int)ColumnTypeGridProperties.NAME]);
+            extGridProperties.SortObject.Add(colNames[(int)ColumnTypeGridProperties.Name]);
             extGridProperties.Sort();
         }
 
@@ -554,7 +554,7 @@ namespace ValbeRix
             extGridNotificationClassObjects.Tag = colWidths;
 
             // The initial sort is by object id, found through its key name.
-            extGridNotificationClassObjects.SortObject.Add(colNames[(int)ColumnTypeGridNotificationClassObjects.OBJECT_ID]);
+            extGridNotificationClassObjects.SortObject.Add(colNames[(int)ColumnTypeGridNotificationClassObjects.ObjId]);
             extGridNotificationClassObjects.Sort();
         }
         #endregion

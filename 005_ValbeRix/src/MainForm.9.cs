@@ -20,7 +20,7 @@ using BACnet.Access;
 using BACnet.UI;
 using ALROREN.Database;
 using Lannonex.Data;
-using LannonexScheduleUI;
+using Lannonex.ScheduleUI;
 using ALROREN.Utils;
 using TenTec.Windows.iGridLib;
 using ALROREN.Collections.Generic;
@@ -29,7 +29,7 @@ namespace ValbeRix
     /// <summary>
     /// Main form for BAC-Tools
     /// </summary>
-    public partial class MainForm : Form, ITextProvider, ALROREN.Trend.ITrendConfig
+    public partial class MainForm : Form, ALROREN.Database.ITextProvider, ALROREN.Trend.ITrendConfig
     {
         #region Generic ALROREN.Controls.ExtGrid Grids
         private void fillGridOverviewGeneral(List<BACnetDevice> bacnetDeviceList)
@@ -397,21 +397,21 @@ namespace ValbeRix
                 BACnetDevice bacnetDevice = bacnetDeviceList[r];
                 iGRow row = this.extGridOverviewDevicesObjTypes.Rows[r];
 
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.DeviceNumber].ValueType = typeof(int);
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.DeviceNumber].ReadOnly = iGBool.True;
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.DeviceNumber].Value = bacnetDevice.DeviceNumber;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.DevInstNum].ValueType = typeof(int);
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.DevInstNum].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.DevInstNum].Value = bacnetDevice.DeviceNumber;
 
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ManufacturerModel].ValueType = typeof(string);
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ManufacturerModel].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.VendorNameModelName].ValueType = typeof(string);
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.VendorNameModelName].ReadOnly = iGBool.True;
                 // Vendor and model share one cell on two lines. Top-left alignment and the
                 // AutoHeight call below keep both lines visible.
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ManufacturerModel].Value = bacnetDevice.BACnetDeviceObject.VendorName + "\n" + bacnetDevice.BACnetDeviceObject.ModelName;
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ManufacturerModel].TextAlign = iGContentAlignment.TopLeft;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.VendorNameModelName].Value = bacnetDevice.BACnetDeviceObject.VendorName + "\n" + bacnetDevice.BACnetDeviceObject.ModelName;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.VendorNameModelName].TextAlign = iGContentAlignment.TopLeft;
 
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjectNameDescription].ValueType = typeof(string);
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjectNameDescription].ReadOnly = iGBool.True;
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjectNameDescription].Value = bacnetDevice.BACnetDeviceObject.ObjName + "\n" + bacnetDevice.BACnetDeviceObject.Descr;
-                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjectNameDescription].TextAlign = iGContentAlignment.TopLeft;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjNameDescr].ValueType = typeof(string);
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjNameDescr].ReadOnly = iGBool.True;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjNameDescr].Value = bacnetDevice.BACnetDeviceObject.ObjName + "\n" + bacnetDevice.BACnetDeviceObject.Descr;
+                row.Cells[(int)ColumnTypeGridOverviewDevicesObjTypes.ObjNameDescr].TextAlign = iGContentAlignment.TopLeft;
 
                 // The Total column passes no type and is always treated as supported, so it always
                 // shows the device's full object count.

@@ -21,7 +21,6 @@ namespace ValbeRix
 	using ALROREN.Common.Reporting;
 	using ALROREN.Controls;
 	using ALROREN.Database;
-	using ExGrid = ValbeRix.CustomControls.ExGrid;
 	using Microsoft.Web.WebView2.Core;
 	/// <summary>Form for BACnet scanner application</summary>
 	public partial class MainForm : System.Windows.Forms.Form, ALROREN.Database.ITextProvider, ALROREN.Trend.ITrendConfig {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BACnet;
-using BACnet.Services;
 using BACnet.Types;
 using Lannonex.Data;
 

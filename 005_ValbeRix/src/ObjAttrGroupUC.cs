@@ -5,7 +5,6 @@ using BACnet;
 using Lannonex.Data;
 using BACnet.Types;
 using System.Drawing.Drawing2D;
-using BACnet.Services.Client;
 using BACnet.ServiceModel;
 using ValbeRix.ObjAttr;
 using ValbeRix.ObjAttr.PropertyUserControls;

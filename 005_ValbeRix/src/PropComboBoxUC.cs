@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using BACnet;
 using BACnet.Types;
-using BACnet.Services;
 using TenTec.Windows.iGridLib;
 using Lannonex.Data;
 
