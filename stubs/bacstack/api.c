@@ -19,6 +19,7 @@ typedef void (*ReadCb)(P trans, P src, P dest, int status, P info, P contents, P
 typedef void (*AnyCb)(P trans, P src, P dest, int status, P result, P err);
 typedef void (*TwoCb)(P trans, P src, P dest, int status, P a, P b);          /* WPM, change list */
 typedef void (*CreateCb)(P trans, P src, P dest, int status, P oid, P err, P first);
+typedef int (*NetHook)(u8 port, P src, P dest, P message);
 
 static Hook hooks[64];
 static void *net_hooks[8], *read_cb, *write_cb, *release_cb;
@@ -33,7 +34,7 @@ typedef struct Job {
     int dev, prop, index; u8 polled;
     struct Job *next;
 } Job;
-enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS, J_EVENT };
+enum { J_SIMPLE, J_READ, J_ANY, J_TWO, J_CREATE, J_HOOK, J_VALUE, J_PROGRESS, J_EVENT, J_NET };
 static Job *qhead, *qtail;
 static pthread_mutex_t qlock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t qcond = PTHREAD_COND_INITIALIZER;
@@ -60,6 +61,7 @@ static void *run_jobs(void *unused)
         case J_CREATE: ((CreateCb)j->fn)(j->trans, j->src, j->dest, j->status, j->a, j->b, j->c); break;
         case J_HOOK: { Hook h = hooks[j->status]; if (h) h(NULL, j->src, j->dest, j->a ? j->a : j->info); break; }
         case J_EVENT: ((EventCb)j->fn)(j->dev, j->prop, j->big, j->status, j->err, j->a); break;
+        case J_NET: { NetHook h = (NetHook)net_hooks[0]; if (h) h(1, j->src, j->dest, j->a); free(j->a); break; }
         case J_VALUE: ((ValueCb)j->fn)(j->dev, j->info, j->prop, j->index, j->contents, j->status, j->err, j->polled, j->a); break;
         case J_PROGRESS: ((ProgressCb)j->fn)(j->trans, j->status, NULL, NULL, (uint32_t)j->dev, (uint32_t)j->dev, 1); break;
         }
@@ -77,7 +79,7 @@ static Job *job(int kind, void *fn, P trans, int status, Dev *from)
 }
 static int post(Job *j)
 {
-    if (!j->fn && j->kind != J_HOOK) { free(j); return ST_OK; }
+    if (!j->fn && j->kind != J_HOOK && j->kind != J_NET) { free(j); return ST_OK; }
     pthread_mutex_lock(&qlock);
     if (!worker_up) { pthread_create(&worker, NULL, run_jobs, NULL); pthread_detach(worker); worker_up = 1; }
     if (qtail) qtail->next = j; else qhead = j;
@@ -175,6 +177,17 @@ API int BACnetWhoIs(P src, P dest, int lo, int hi)
         post(j);
     }
     return ST_OK;
+}
+/* a network layer message: the answer of the device arrives through the network events hook */
+API int BACnetSendNetworkManagementMessage(P src, P dest, P msg)
+{
+    (void)src;
+    Dev *d = target(dest);
+    if (!d || !msg) return ST_OK;                                  /* nobody answers */
+    u8 *answer = malloc(1042);
+    if (svc_network_message(d, msg, answer)) { free(answer); return ST_OK; }
+    Job *j = job(J_NET, NULL, NULL, ST_OK, d); j->a = answer;
+    return post(j);
 }
 API int BACnetIam(int inst, P addr) { (void)inst; (void)addr; return ST_OK; }
 API int BACnetIAmEx(P s, P d, P info, P apdu) { (void)s; (void)d; (void)info; (void)apdu; return ST_OK; }
@@ -331,6 +344,29 @@ API int BACnetWriteProperty(P src, P dest, P info, void *cb, P apdu, P trans, P 
     Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
     return post(j);
 }
+/* every read list of the request into the result list of the same position; a property that
+ * cannot be read gives its error in its result item */
+API int BACnetReadPropertyMultiple(P src, P dest, P info, void *cb, P apdu, P trans, P results, P err)
+{
+    (void)src; (void)apdu;
+    Dev *d = target(dest);
+    u8 *lists = rdp(info, 0);
+    for (int l = 0; d && lists && results && l < rd32(info, 4); l++) {
+        u8 *list = lists + 16 * l, *refs = rdp(list, 8), *res = (u8 *)results + 20 * l, *items = rdp(res, 8);
+        int n = rd32(list, 12) < rd16(res, 12) ? rd32(list, 12) : rd16(res, 12);
+        memcpy(res, list, 8);
+        for (int i = 0; refs && items && i < n; i++) {
+            u8 *it = items + 33 * i; int ec = 0, code = 0;
+            wr32(it, 0, rd32(refs + 8 * i, 0)); wr32(it, 4, rd32(refs + 8 * i, 4));
+            if (svc_read(d, rd32(list, 0), rd32(list, 4), rd32(it, 0), rd32(it, 4), AT(it, 9), &ec, &code)) {
+                *AT(it, 8) = 0; memset(AT(it, 9), 0, 24); wr32(it, 9, ec); wr32(it, 13, code);
+            } else *AT(it, 8) = 1;
+        }
+        wr16(res, 14, (int16_t)n); wr16(res, 16, (int16_t)n);
+    }
+    Job *j = job(J_ANY, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = results; j->b = err;
+    return post(j);
+}
 API int BACnetWritePropertyMultiple(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first)
 {
     (void)src; (void)apdu;
@@ -389,10 +425,15 @@ API int BACnetDeviceCommControl(P src, P dest, P info, void *cb, P apdu, P trans
 }
 API int BACnetReinitializeDevice(P src, P dest, P info, void *cb, P apdu, P trans, P err)
 {
-    (void)src; (void)apdu; (void)info;
-    Dev *d = target(dest);
-    if (d) d->dcc = 0;                                             /* a restart enables communication */
-    Job *j = job(J_SIMPLE, cb, trans, d ? ST_OK : ST_TIMEOUT, d); j->a = err;
+    (void)src; (void)apdu;
+    Dev *d = dest ? dev_by_mac(dest, *AT(dest, 18)) : NULL;       /* heard even while disabled */
+    int ec = 0, code = 0, st = ST_TIMEOUT, len;
+    if (d) {
+        const char *pw = string_get(AT(info, 4), &len);
+        st = result(svc_password(d, pw ? pw : "", pw ? len : 0, &ec, &code), err, ec, code);
+        if (st == ST_OK) d->dcc = 0;                               /* a restart enables communication */
+    }
+    Job *j = job(J_SIMPLE, cb, trans, st, d); j->a = err;
     return post(j);
 }
 
@@ -468,16 +509,18 @@ API int BACnetReadRange(P src, P dest, P info, void *cb, P apdu, P trans, P res,
     Job *j = job(J_ANY, cb, trans, st, d); j->a = res; j->b = err;
     return post(j);
 }
-/* list elements are not kept by these devices: the service is refused as a device would */
-static int change_list(P dest, void *cb, P trans, P err, P first)
+/* AddListElement / RemoveListElement (BACnetChangeListInfo: object id @0, property @8, elements @16) */
+static int change_list(int add, P dest, P info, void *cb, P trans, P err, P first)
 {
     Dev *d = target(dest);
-    int st = d ? result(-1, err, EC_SERVICES, 45 /* optional-functionality-not-supported */) : ST_TIMEOUT;
+    int ec = 0, code = 0, failed = 0, st = ST_TIMEOUT;
+    if (d) st = result(svc_change_list(d, add, rd32(info, 0), rd32(info, 4), rd32(info, 8), AT(info, 16), &failed, &ec, &code), err, ec, code);
+    if (first) wr32(first, 0, failed);
     Job *j = job(J_TWO, cb, trans, st, d); j->a = err; j->b = first;
     return post(j);
 }
-API int BACnetAddListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
-API int BACnetRemoveListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)info; (void)apdu; return change_list(dest, cb, trans, err, first); }
+API int BACnetAddListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)apdu; return change_list(1, dest, info, cb, trans, err, first); }
+API int BACnetRemoveListElement(P src, P dest, P info, void *cb, P apdu, P trans, P err, P first) { (void)src; (void)apdu; return change_list(0, dest, info, cb, trans, err, first); }
 
 /* ---------------- the local device (server side of the program's own device) ---------------- */
 static Obj *local_obj(int inst, P oid) { return (local && inst == local->inst && oid) ? dev_obj(local, rd32(oid, 0), rd32(oid, 4)) : NULL; }
