@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
-using BACnet.Utility;
 using ALROREN.Trend;
 
 
@@ -525,7 +524,7 @@ namespace ValbeRix
                     if( rd.Name == "Value" ) {
                         string v = rd.ReadElementContentAsString();
                         try {
-                            appSettings.TrendConfig.BackgroundMode = (TrendControl.BackgroundFillStyle)Convert.ToInt32( v );
+                            appSettings.TrendConfig.BackgroundMode = (ALROREN.Trend.TrendControl.BackgroundFillStyle)Convert.ToInt32( v );
                         } catch( Exception ex ) {
                             throw new Exception( "BackgroundMode: " + ex.Message );
                         }
