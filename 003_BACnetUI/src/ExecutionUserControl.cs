@@ -18,10 +18,10 @@ namespace BACnet.UI
         {
             get
             {
-                // Adds a backslash only when missing, and appends the file name untrimmed. For
-                // example, "C:\Out" and "x" give "C:\Out\x".
+                // Adds the directory separator only when missing, and appends the file name
+                // untrimmed. For example, "C:\Out" and "x" give "C:\Out\x".
                 string path = textBoxPath.Text.Trim();
-                if (!path.EndsWith("\\")) path += "\\";
+                if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) path += System.IO.Path.DirectorySeparatorChar;
                 path += textBoxFileName.Text;
                 return path;
             }

@@ -440,11 +440,12 @@ namespace Lannonex.Data {
         }
 
         /// <summary>
-        /// True when the value is the error a device answered instead of a value.
+        /// True when the value is the error a device answered instead of a value (a service error,
+        /// or the error class and code a read result holds in place of a property value).
         /// </summary>
         [XmlIgnore]
         public bool IsErrorValue {
-            get { return this is LannonexError; }
+            get { return this is LannonexError || this is LannonexErrorType; }
         }
 
         /// <summary>
