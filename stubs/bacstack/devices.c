@@ -431,6 +431,7 @@ static int command(Obj *o, Prop *pv, int prio, int t, const u8 *src, int *ec, in
     return 0;
 }
 
+static int file_resize(Dev *d, int inst, uint32_t size, int *ec, int *code);
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code)
 {
     (void)prio;
@@ -444,6 +445,8 @@ int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const
     Prop *pa = prop_find(o, PROP_PRIORITY_ARRAY);
     if (prop == PROP_PRESENT_VALUE && pa && pa->type == DT_PRIORITY_VALUE)
         return command(o, p, prio, t, src, ec, code);
+    if (prop == PROP_FILE_SIZE && otype == OT_FILE && t == DT_UNSIGNED && src)   /* truncates or extends */
+        return file_resize(d, oinst, (uint32_t)rd32(src, 0), ec, code);
     if (t == DT_NULL) {                                  /* relinquish: back to Relinquish-Default */
         Prop *r = prop_find(o, PROP_RELINQUISH_DEFAULT);
         if (prop != PROP_PRESENT_VALUE || !r) FAIL(EC_PROPERTY, ERR_INVALID_DATATYPE);
@@ -545,6 +548,21 @@ int svc_write_file(Dev *d, int inst, int start, const void *os, int *ec, int *co
     u8 *b = h_alloc(nl, &h); memcpy(b, rdp(p->data, 0) ? rdp(p->data, 0) : b, len); if (n && src) memcpy(b + start, src, n);
     wr32(p->data, 0, (int32_t)h); wr32(p->data, 4, nl); wr32(p->data, 8, nl);
     uint32_t size = (uint32_t)nl; prop_set(o, PROP_FILE_SIZE, DT_UNSIGNED, 1, &size, 4);
+    return 0;
+}
+
+static int file_resize(Dev *d, int inst, uint32_t size, int *ec, int *code)
+{
+    Prop *p = file_data(d, inst, ec, code);
+    if (!p) return -1;
+    Obj *o = obj_find(d, OT_FILE, inst);
+    Prop *ro = prop_find(o, 99);
+    if (ro && rd32(ro->data, 0)) FAIL(EC_PROPERTY, ERR_WRITE_ACCESS_DENIED);
+    int len = rd32(p->data, 8); uint32_t h;
+    u8 *b = h_alloc(size, &h);
+    if (len && rdp(p->data, 0)) memcpy(b, rdp(p->data, 0), (uint32_t)len < size ? (uint32_t)len : size);
+    wr32(p->data, 0, (int32_t)h); wr32(p->data, 4, (int32_t)size); wr32(p->data, 8, (int32_t)size);
+    prop_set(o, PROP_FILE_SIZE, DT_UNSIGNED, 1, &size, 4);
     return 0;
 }
 
