@@ -713,7 +713,7 @@ int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code)
     BACnetInitBitString(flags, 3);
     BACnetSetBitStringBit(flags, 0, k > 0 && first == 1);
     BACnetSetBitStringBit(flags, 1, k > 0 && last == n);
-    BACnetSetBitStringBit(flags, 2, k > 0 && (first > 1 || last < n) && (type != 0));
+    BACnetSetBitStringBit(flags, 2, 0);            /* more-items: every item asked for fits */
     contents_set(AT(res, 52), p->type, k, k ? (u8 *)p->data + el * (first - 1) : NULL, el * k);
     wr32(res, 76, k ? first : 0);
     return 0;
