@@ -24,6 +24,7 @@ void *h_get(uint32_t h);
 uint32_t h_size(uint32_t h);
 int h_owned(uint32_t h);
 void *h_alloc(uint32_t size, uint32_t *h);            /* zeroed block owned by the stack */
+void *low_alloc(uint32_t size);                       /* zeroed, below 2 GB: for 32-bit pointer fields */
 void h_forget(void *p);                               /* a block freed by its user */
 
 /* ---- field helpers (unaligned, by byte offset) ---- */
@@ -167,6 +168,8 @@ typedef struct Obj { int type, inst; Prop *props; void *user; struct Obj *next; 
 typedef struct Dev {
     int inst, vendor, maxapdu, seg, dcc;
     u8 mac[6];
+    int nbdt, nfdt;
+    u8 bdt[8][10], fdt[8][14];     /* BBMD tables, as the BVLL messages carry their entries */
     Obj *objs;
     struct Dev *next;
 } Dev;
@@ -184,6 +187,7 @@ Prop *prop_set(Obj *o, int id, int type, int n, const void *data, int size);
 /* service bodies: 0 on success, else fills class/code */
 int svc_read_file(Dev *d, int inst, int start, int count, void *result, int *ec, int *code);
 int svc_write_file(Dev *d, int inst, int start, const void *os, int *ec, int *code);
+int svc_password(Dev *d, const char *pw, int pwlen, int *ec, int *code);
 int svc_dcc(Dev *d, int value, const char *pw, int pwlen, int *ec, int *code);
 int svc_alarms(Dev *d, void *info, int max);
 int svc_enrollments(Dev *d, const void *filter, void *info, int max);
@@ -191,9 +195,11 @@ int svc_events(Dev *d, const void *after, void *info, int max);
 int svc_ack(Dev *d, const void *oid, int state, int *ec, int *code);
 int ack_notification(Dev *d, const void *oid, uint32_t proc, void *info);
 int svc_read_range(Dev *d, const void *info, void *res, int *ec, int *code);
+int svc_network_message(Dev *d, const void *msg, void *answer);
 int svc_read(Dev *d, int otype, int oinst, int prop, int index, void *contents, int *ec, int *code);
 int svc_write(Dev *d, int otype, int oinst, int prop, int index, int prio, const void *contents, int *ec, int *code);
 int svc_create(Dev *d, int otype, int oinst, const u8 *vals, int nvals, int *newinst, int *failed, int *ec, int *code);
 int svc_delete(Dev *d, int otype, int oinst, int *ec, int *code);
+int svc_change_list(Dev *d, int add, int otype, int oinst, int prop, const void *elems, int *failed, int *ec, int *code);
 
 #endif
