@@ -23,10 +23,10 @@ namespace TenTec.Windows.iGridLib
     }
 
     public string Key { get; set; }
-    internal object Text { get; set; }
-    internal int Width { get; set; }
+    public object Text { get; set; }
+    public int Width { get; set; }
     public int MinWidth { get; set; }
-    internal bool Visible { get; set; }
+    public bool Visible { get; set; }
     public bool AllowSizing { get; set; }
     public bool AllowMoving { get; set; }
     public bool AllowGrouping { get; set; }

@@ -18,7 +18,7 @@ namespace ALROREN.Common
     /// </summary>
     internal enum HeaderRowID { TypeOfFile, Encoding, LayoutVersion, FirstDataRow };
 
-    public enum Encoding { Unspecified, ANSI };
+    public enum Encoding { Unspecified, ANSI, UTF8 };
 
     private char[] separators;
 
