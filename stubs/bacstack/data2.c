@@ -8,31 +8,32 @@
 
 /* ---------------- BACnetPropContents (24) ----------------
  * type @0, element count @4 (16 bits), null flag @6, buffer @8, buffer size @12, used size @16 */
+/* the size of one element of each BACnetDataType: the StructSize of the wrapper of that type */
+static const struct { int type, size; } sizes[] = {
+    { DT_NULL, 4 }, { DT_BOOL, 4 }, { DT_UNSIGNED, 4 }, { DT_SIGNED, 4 }, { DT_REAL, 4 }, { DT_DOUBLE, 8 },
+    { DT_OCTETS, SZ_OCTETS }, { DT_STRING, SZ_STRING }, { DT_BITS, SZ_BITS }, { DT_ENUM, 4 }, { DT_DATE, SZ_DATE },
+    { DT_TIME, SZ_TIME }, { DT_OBJID, 8 }, { DT_DATETIME, 15 }, { DT_TIMESTAMP, 19 }, { DT_ADDRESS_BINDING, 32 },
+    { DT_LOG_RECORD, 96 }, { DT_EVENT_LOG_RECORD, 61 }, { DT_PRIORITY_VALUE, 40 }, { 30, 27 } /* accumulator record */,
+    { 31, 8 } /* action list */, { 32, SZ_ADDR }, { 34, 4 } /* boolean */, { 35, 32 } /* BDT entry */,
+    { DT_CALENDAR_ENTRY, 26 }, { 37, 8 } /* client COV */, { 38, 49 } /* COV multiple subscription */,
+    { 39, 58 } /* COV subscription */, { DT_DAILY_SCHEDULE, 8 }, { DT_DATE_RANGE, 22 }, { DT_DESTINATION, 113 },
+    { DT_DEVOBJPROP_REF, 25 }, { 44, 48 } /* device object property value */, { 45, 17 } /* device object reference */,
+    { 46, 12 } /* error */, { 47, 49 } /* event parameter */, { 48, 37 } /* fault parameter */, { 49, 29 } /* FDT entry */,
+    { 50, 27 } /* host-n-port */, { 51, 28 } /* lighting command */, { 52, 59 } /* log multiple record */,
+    { 53, 39 } /* name-value */, { 54, 16 } /* object property reference */, { 55, SZ_STRING } /* optional string */,
+    { 56, 42 } /* port health */, { 57, 8 } /* prescale */, { 58, 40 } /* priority array */,
+    { 59, 50 } /* property access result */, { 60, 8 } /* property reference */, { 61, 8 } /* property states */,
+    { 62, 20 } /* read access result */, { 63, 16 } /* read access specification */, { 64, 32 } /* recipient process */,
+    { 65, 28 } /* recipient */, { 67, 29 } /* router entry */, { 68, 8 } /* scale */, { 69, 123 }, { 70, 88 }, { 71, 57 },
+    { 72, 106 } /* secure connect connections */, { 73, 17 } /* setpoint reference */, { DT_SPECIAL_EVENT, 39 },
+    { 75, 28 } /* time-value */, { 76, 42 } /* VMAC entry */, { 77, 12 } /* week-n-day */, { DT_ANY, SZ_CONTENTS },
+};
 int tagged_size(int type)
 {
-    switch (type) {
-    case DT_NULL: case DT_BOOL: case DT_UNSIGNED: case DT_SIGNED: case DT_REAL: case DT_ENUM: return 4;
-    case DT_DOUBLE: case DT_OBJID: return 8;
-    case DT_OCTETS: return SZ_OCTETS;
-    case DT_STRING: return SZ_STRING;
-    case DT_BITS: return SZ_BITS;
-    case DT_DATE: return SZ_DATE;
-    case DT_TIME: return SZ_TIME;
-    case DT_DATETIME: return 15;
-    case DT_TIMESTAMP: return 19;
-    case DT_ADDRESS_BINDING: return 32;
-    case DT_LOG_RECORD: return 96;
-    case DT_EVENT_LOG_RECORD: return 61;
-    case DT_PRIORITY_VALUE: return 40;
-    case DT_DAILY_SCHEDULE: return 8;
-    case DT_SPECIAL_EVENT: return 39;
-    case DT_CALENDAR_ENTRY: return 26;
-    case DT_DATE_RANGE: return 22;
-    case DT_DESTINATION: return 113;
-    case DT_DEVOBJPROP_REF: return 25;
-    default: return 4;
-    }
+    for (unsigned i = 0; i < sizeof sizes / sizeof *sizes; i++) if (sizes[i].type == type) return sizes[i].size;
+    return 4;
 }
+API int BACnetGetTaggedValueSize(int type) { return tagged_size(type); }
 int contents_type(const void *c) { return rd32(c, 0); }
 int contents_count(const void *c) { return rd16(c, 4); }
 void *contents_buf(const void *c) { return rdp(c, 8); }
@@ -306,3 +307,62 @@ API u8 BACnetInitWFResultRecords(void *p, int start) { wr32(p, 0, 1); wr32(p, 4,
 GET32(BACnetGetWFResultStartPos, int, 4)
 GET32(BACnetGetWFResultStartRecord, int, 4)
 COPYALL(BACnetCopyWFResult, 12)
+
+/* ---------------- add / remove list element ---------------- */
+/* BACnetChangeListInfo (40): object id @0, property @8, index @12, elements contents @16 */
+API u8 BACnetInitARLEHookInfo(void *p, void *oid, int prop, void *elems)
+{
+    memset(p, 0, 40); if (oid) memcpy(p, oid, 8); wr32(p, 8, prop); wr32(p, 12, -1);
+    if (elems) BACnetCloneContents(AT(p, 16), elems); else BACnetInitContentsToBuf(AT(p, 16), NULL, 0);
+    return 1;
+}
+COPYIN(BACnetCopyARLEHookInfoObjectID, 0, 8)
+INPLACE(BACnetGetARLEHookInfoObjectIDPtr, 0)
+SET32(BACnetSetARLEHookInfoPropID, int, 8)
+GET32(BACnetGetARLEHookInfoPropID, int, 8)
+SET32(BACnetSetARLEHookInfoIndex, int, 12)
+GET32(BACnetGetARLEHookInfoIndex, int, 12)
+API u8 BACnetCloneARLEHookInfoElements(void *p, void *elems) { return BACnetCloneContents(AT(p, 16), elems); }
+INPLACE(BACnetGetARLEHookInfoElementsPtr, 16)
+API u8 BACnetCloneARLEHookInfo(void *d, void *s) { memmove(d, s, 16); return BACnetCloneContents(AT(d, 16), AT(s, 16)); }
+
+/* ---------------- read property multiple ---------------- */
+/* BACnetReadMulInfo (8): read lists @0 (BACnetReadList, 16 each), count @4 */
+API u8 BACnetInitReadMulInfo(void *p, void *lists, uint32_t n) { wrp(p, 0, lists); wr32(p, 4, (int32_t)n); return 1; }
+GET32(BACnetGetReadMulInfoCount, int, 4)
+API void *BACnetGetReadMulInfoList(void *p, uint32_t i) { u8 *l = rdp(p, 0); return (l && i < (uint32_t)rd32(p, 4)) ? l + 16 * i : NULL; }
+COPYALL(BACnetCloneReadMulInfo, 8)
+/* BACnetReadList (16): object id @0, property references @8 (8 each), count @12 */
+API u8 BACnetInitReadList(void *p, void *oid, void *items, int n) { memset(p, 0, 16); if (oid) memcpy(p, oid, 8); wrp(p, 8, items); wr32(p, 12, n); return 1; }
+INPLACE(BACnetGetReadListObjectIDPtr, 0)
+COPYIN(BACnetCopyReadListObjectID, 0, 8)
+API u8 BACnetSetReadListItems(void *p, void *items, int n) { wrp(p, 8, items); wr32(p, 12, n); return 1; }
+API void *BACnetGetReadListItemPtr(void *p, int i) { u8 *l = rdp(p, 8); return (l && i >= 0 && i < rd32(p, 12)) ? l + 8 * i : NULL; }
+API int BACnetGetReadListItemID(void *p, int i) { u8 *r = BACnetGetReadListItemPtr(p, i); return r ? rd32(r, 0) : -1; }
+API int BACnetGetReadListItemIndex(void *p, int i) { u8 *r = BACnetGetReadListItemPtr(p, i); return r ? rd32(r, 4) : -1; }
+COPYALL(BACnetCloneReadList, 16)
+GET32(BACnetGetReadListItemCount, int, 12)
+/* BACnetReadResultList (20): object id @0, result items @8 (33 each), buffer count @12, actual @14, returned @16 */
+API u8 BACnetInitReadResultList(void *p) { memset(p, 0, 20); return 1; }
+API u8 BACnetSetReadResultListItems(void *p, void *items, int n) { wrp(p, 8, items); wr16(p, 12, (int16_t)n); wr16(p, 14, 0); wr16(p, 16, 0); return 1; }
+COPYIN(BACnetCopyReadResultListObjectID, 0, 8)
+COPYALL(BACnetCopyReadResultList, 20)
+API void *BACnetGetReadResultListItemPtr(void *p, int i) { u8 *l = rdp(p, 8); return (l && i >= 0 && i < rd16(p, 12)) ? l + 33 * i : NULL; }
+API int BACnetGetReadResultListCount(void *p, int which) { return rd16(p, which == 1 ? 12 : which == 2 ? 16 : 14); }
+INPLACE(BACnetGetReadResultListObjectIDPtr, 0)
+/* BACnetReadResultItem (33): property @0, index @4, status @8 (1 = value), then the value contents
+ * @9 or, on failure, error class @9 and code @13 */
+API u8 BACnetInitReadResultItem(void *p, void *buf, int size) { memset(p, 0, 33); wr32(p, 4, -1); BACnetInitContentsToBuf(AT(p, 9), buf, size); return 1; }
+SET32(BACnetSetReadResultItemID, int, 0)
+GET32(BACnetGetReadResultItemID, int, 0)
+SET32(BACnetSetReadResultItemIndex, int, 4)
+GET32(BACnetGetReadResultItemIndex, int, 4)
+SET8(BACnetSetReadResultItemStatus, 8)
+GET8(BACnetGetReadResultItemStatus, 8)
+INPLACE(BACnetGetReadResultItemValuePtr, 9)
+INPLACE(BACnetGetReadResultItemErrPtr, 9)
+GET32(BACnetGetReadResultItemErrClass, int, 9)
+GET32(BACnetGetReadResultItemErrCode, int, 13)
+API u8 BACnetCloneReadResultItemValue(void *p, void *v) { *AT(p, 8) = 1; return BACnetCloneContents(AT(p, 9), v); }
+COPYALL(BACnetCopyReadResultItem, 33)
+API u8 BACnetSetReadResultItemError(void *p, int cls, int code) { *AT(p, 8) = 0; memset(AT(p, 9), 0, 24); wr32(p, 9, cls); wr32(p, 13, code); return 1; }
