@@ -62,9 +62,9 @@ namespace ValbeRix
 			checkBoxTrendPrintBackground.Checked = appSettings.TrendConfig.PrintBackground;
 			checkBoxTrendPrintTrackingData.Checked = appSettings.TrendConfig.PrintTrackingData;
 
-			var itemAuto = new TrendBackgroundMode(ALROREN.Trend.TrendControl.BackgroundFillStyle.AUTO);
-			var itemHorizontal = new TrendBackgroundMode(ALROREN.Trend.TrendControl.BackgroundFillStyle.HORIZONTAL);
-			var itemVertical = new TrendBackgroundMode(ALROREN.Trend.TrendControl.BackgroundFillStyle.VERTICAL);
+			var itemAuto = new TrendBackgroundMode(ALROREN.Trend.TrendControl.BackgroundFillStyle.Simple);
+			var itemHorizontal = new TrendBackgroundMode(ALROREN.Trend.TrendControl.BackgroundFillStyle.Pattern);
+			var itemVertical = new TrendBackgroundMode(ALROREN.Trend.TrendControl.BackgroundFillStyle.Gradient);
 
 			comboBoxTrendBackgroundMode.Items.Add(itemAuto);
 			comboBoxTrendBackgroundMode.Items.Add(itemHorizontal);
@@ -74,9 +74,9 @@ namespace ValbeRix
 			TrendBackgroundMode selectedItem = null;
 			switch (appSettings.TrendConfig.BackgroundMode)
 			{
-				case ALROREN.Trend.TrendControl.BackgroundFillStyle.AUTO: selectedItem = itemAuto; break;
-				case ALROREN.Trend.TrendControl.BackgroundFillStyle.HORIZONTAL: selectedItem = itemHorizontal; break;
-				case ALROREN.Trend.TrendControl.BackgroundFillStyle.VERTICAL: selectedItem = itemVertical; break;
+				case ALROREN.Trend.TrendControl.BackgroundFillStyle.Simple: selectedItem = itemAuto; break;
+				case ALROREN.Trend.TrendControl.BackgroundFillStyle.Pattern: selectedItem = itemHorizontal; break;
+				case ALROREN.Trend.TrendControl.BackgroundFillStyle.Gradient: selectedItem = itemVertical; break;
 				// Any new BackgroundFillStyle value needs both a combo item and a case here, or
 				// constructing the form throws.
 				default: throw new NotImplementedException("unknown TrendCtrl.BackgroundFillStyle");

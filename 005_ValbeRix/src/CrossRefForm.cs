@@ -6,6 +6,7 @@ using System.Data;
 using BACnet.Types;
 using Lannonex.Data;
 using ALROREN.Common;
+using ALROREN.Common.Reporting;
 using static ALROREN.Common.Reporting.ReportBuilder;
 using Orientation = ALROREN.Common.Reporting.ReportBuilder.Orientation;
 

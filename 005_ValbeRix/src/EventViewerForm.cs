@@ -820,28 +820,28 @@ namespace ValbeRix
 				case BACnetEventState.Fault:
 					transitionPriority = BACnetEventTransitionBits.ToFault;
 					transition = BACnetEventTransitions.ToFault;
-					if (eventNotifInfo.NotifyType == BACnetNotifyType.AlarmAcknowledgement)
+					if (eventNotifInfo.NotifyType == BACnetNotifyType.AckNotification)
 						bacnetEvEvent.AckedTransitions |= (BACnetEventTransitions.ToFault);
 					break;
 
 				case BACnetEventState.Normal:
 					transitionPriority = BACnetEventTransitionBits.ToNormal;
 					transition = BACnetEventTransitions.ToNormal;
-					if (eventNotifInfo.NotifyType == BACnetNotifyType.AlarmAcknowledgement)
+					if (eventNotifInfo.NotifyType == BACnetNotifyType.AckNotification)
 						bacnetEvEvent.AckedTransitions |= (BACnetEventTransitions.ToNormal);
 					break;
 
 				default:
 					transitionPriority = BACnetEventTransitionBits.ToOffNormal;
 					transition = BACnetEventTransitions.ToOffNormal;
-					if (eventNotifInfo.NotifyType == BACnetNotifyType.AlarmAcknowledgement)
+					if (eventNotifInfo.NotifyType == BACnetNotifyType.AckNotification)
 						bacnetEvEvent.AckedTransitions |= (BACnetEventTransitions.ToOffNormal);
 					break;
 			}
 
 			// An acknowledgement notification only sets the acked bit above. State, timestamps,
 			// priorities and texts stay as they were.
-			if (eventNotifInfo.NotifyType == BACnetNotifyType.AlarmAcknowledgement)
+			if (eventNotifInfo.NotifyType == BACnetNotifyType.AckNotification)
 			{
 				gridScope = GridScope.Update;
 			}

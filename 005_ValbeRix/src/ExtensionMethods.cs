@@ -66,16 +66,5 @@ namespace ValbeRix
                 return true;
             }
         }
-
-        /// <summary>
-        /// The text without one pair of round brackets enclosing all of it (display strings of
-        /// choices and sequences); any other text as it is.
-        /// </summary>
-        public static string TrimRoundBrackets(this string text)
-        {
-            if (text != null && text.Length >= 2 && text[0] == '(' && text[text.Length - 1] == ')')
-                return text.Substring(1, text.Length - 2);
-            return text;
-        }
     }
 }

@@ -502,8 +502,8 @@ namespace ValbeRix
             // writable properties for the type, except PROP_LOG_BUFFER.
             List<BACnetPropertyID> requiredProperties = new List<BACnetPropertyID>();
             BACnetPropertyAttributes[] propAttribsList = BACnetObjectInfo.GetPropertyAttributesList(objType);
-            BACnetPropertyRequirements requirements = BACnetPropertyRequirements.Required |
-                BACnetPropertyRequirements.Optional | BACnetPropertyRequirements.Writable;
+            BACnetPropertyRequirements requirements = BACnetPropertyRequirements.R |
+                BACnetPropertyRequirements.O | BACnetPropertyRequirements.W;
             foreach (BACnetPropertyAttributes propAttrib in propAttribsList.Where(
                 propAttrib => (propAttrib.Requirements & requirements) != 0 &&
                     propAttrib.PropertyId != BACnetPropertyID.PROP_LOG_BUFFER))

@@ -292,7 +292,7 @@ namespace ValbeRix
 			}
 			BACnetNetworkManagementMessage msg = e.Context.Info;
 			// Test: NPDU with NMM? NMM present?
-			if (msg.NmmType != BACnet.Types.BACnetNmmType.NmmWhois)
+			if (msg.NmmType != BACnet.Types.BACnetNmmType.Bvll)
 			{
 				// no answer expected
 				return;

@@ -177,7 +177,7 @@ namespace ValbeRix
 
             BACnetNetworkManagementMessage info = e.Context.Info;
             BACnetNmmType type = info.NmmType;
-            if (type != BACnetNmmType.NM)
+            if (type != BACnetNmmType.Bvll)
             {
                 return;
             }

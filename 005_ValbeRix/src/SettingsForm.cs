@@ -170,8 +170,8 @@ namespace ValbeRix
 			this.checkBoxTrendPrintBackground.Checked = this.appSettings.TrendConfig.PrintBackground;
 			this.checkBoxTrendPrintTrackingData.Checked = this.appSettings.TrendConfig.PrintTrackingData;
 			// background modes
-			TrendBackgroundMode tmImg = new TrendBackgroundMode(BackgroundFillStyle.CenterImage);
-			TrendBackgroundMode tmCol = new TrendBackgroundMode(BackgroundFillStyle.TwoColor);
+			TrendBackgroundMode tmImg = new TrendBackgroundMode(BackgroundFillStyle.Pattern);
+			TrendBackgroundMode tmCol = new TrendBackgroundMode(BackgroundFillStyle.Simple);
 			TrendBackgroundMode tmGr = new TrendBackgroundMode(BackgroundFillStyle.Gradient);
 			this.comboBoxTrendBackgroundMode.Items.Add(tmImg);
 			this.comboBoxTrendBackgroundMode.Items.Add(tmCol);
@@ -179,10 +179,10 @@ namespace ValbeRix
 			TrendBackgroundMode tmSelected = null;
 			switch (this.appSettings.TrendConfig.BackgroundMode)
 			{
-				case BackgroundFillStyle.CenterImage:
+				case BackgroundFillStyle.Pattern:
 					tmSelected = tmImg;
 					break;
-				case BackgroundFillStyle.TwoColor:
+				case BackgroundFillStyle.Simple:
 					tmSelected = tmCol;
 					break;
 				case BackgroundFillStyle.Gradient:

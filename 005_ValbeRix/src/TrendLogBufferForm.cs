@@ -152,25 +152,25 @@ namespace ValbeRix
                 // kinds, and all records without a resolved object and property, use the datum's
                 // own "T" text.
                 if (bacnetObject != null && bacnetPropertyID != null && (
-                    logRecord.LogDatum.Tag == BACnetLogRecordType.logDatum_signedValue ||
-                    logRecord.LogDatum.Tag == BACnetLogRecordType.logDatum_realValue ||
-                    logRecord.LogDatum.Tag == BACnetLogRecordType.logDatum_unsignedValue ||
-                    logRecord.LogDatum.Tag == BACnetLogRecordType.logDatum_enumValue
+                    logRecord.LogDatum.Tag == BACnetLogRecordType.SignedValue ||
+                    logRecord.LogDatum.Tag == BACnetLogRecordType.RealValue ||
+                    logRecord.LogDatum.Tag == BACnetLogRecordType.UnsignedValue ||
+                    logRecord.LogDatum.Tag == BACnetLogRecordType.EnumValue
                     ))
                 {
                     object val = null;
                     switch (logRecord.LogDatum.Tag)
                     {
-                        case BACnetLogRecordType.logDatum_enumValue:
+                        case BACnetLogRecordType.EnumValue:
                             val = logRecord.LogDatum.EnumValue;
                             break;
-                        case BACnetLogRecordType.logDatum_realValue:
+                        case BACnetLogRecordType.RealValue:
                             val = logRecord.LogDatum.RealValue;
                             break;
-                        case BACnetLogRecordType.logDatum_signedValue:
+                        case BACnetLogRecordType.SignedValue:
                             val = logRecord.LogDatum.SignedValue;
                             break;
-                        case BACnetLogRecordType.logDatum_unsignedValue:
+                        case BACnetLogRecordType.UnsignedValue:
                             val = logRecord.LogDatum.UnsignedValue;
                             break;
                         // The condition above admits only these four tags, so this branch is not
@@ -317,7 +317,7 @@ namespace ValbeRix
                 BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetLogRefObject;
                 if (bacnetProcessObject.UnitId != null)
                 {
-                    OdbUnit odbCUnit = new OdbUnit((Guid)bacnetProcessObject.UnitId);
+                    OdbUnit odbCUnit = new OdbUnit((BACnetEngineeringUnits)bacnetProcessObject.UnitId);
                     // BinarySearch needs OdbUnitList kept sorted in the order OdbUnit compares. A
                     // negative index means no match, and no unit is added.
                     int idx = MainForm.Current.OdbUnitList.BinarySearch(odbCUnit);

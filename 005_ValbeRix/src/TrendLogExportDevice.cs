@@ -236,7 +236,7 @@ namespace ValbeRix
                                         case BACnetPropertyID.units:
                                             if (val != null && val.AppDataType == LannonexType.BACnetAppDataType.BACnetEnumerated)
                                             {
-                                                pObj.UnitId = ((LannonexEnumerated)val).GetEnumValue<BACnetUnits>();
+                                                pObj.UnitId = (BACnetEngineeringUnits)((LannonexEnumerated)val).GetEnumValue<BACnetUnits>();
                                             }
                                             break;
                                         case BACnetPropertyID.stateText:

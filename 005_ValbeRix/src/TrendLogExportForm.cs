@@ -964,28 +964,28 @@ namespace ValbeRix
                     {
                         // Only numeric datum kinds are formatted for the referenced object and
                         // property. All other kinds are written as raw text.
-                        if ((logRecord.LogDatum.Tag == BACnetLogRecordType.Enum) ||
-                            (logRecord.LogDatum.Tag == BACnetLogRecordType.Real) ||
-                            (logRecord.LogDatum.Tag == BACnetLogRecordType.Signed) ||
-                            (logRecord.LogDatum.Tag == BACnetLogRecordType.Unsigned))
+                        if ((logRecord.LogDatum.Tag == BACnetLogRecordType.EnumValue) ||
+                            (logRecord.LogDatum.Tag == BACnetLogRecordType.RealValue) ||
+                            (logRecord.LogDatum.Tag == BACnetLogRecordType.SignedValue) ||
+                            (logRecord.LogDatum.Tag == BACnetLogRecordType.UnsignedValue))
                         {
                             object value = null;
 
                             switch (logRecord.LogDatum.Tag)
                             {
-                                case BACnetLogRecordType.Enum:
+                                case BACnetLogRecordType.EnumValue:
                                     value = logRecord.LogDatum.EnumValue;
                                     break;
 
-                                case BACnetLogRecordType.Real:
+                                case BACnetLogRecordType.RealValue:
                                     value = logRecord.LogDatum.RealValue;
                                     break;
 
-                                case BACnetLogRecordType.Signed:
+                                case BACnetLogRecordType.SignedValue:
                                     value = logRecord.LogDatum.SignedValue;
                                     break;
 
-                                case BACnetLogRecordType.Unsigned:
+                                case BACnetLogRecordType.UnsignedValue:
                                     value = logRecord.LogDatum.UnsignedValue;
                                     break;
 
@@ -1233,7 +1233,6 @@ namespace ValbeRix
                         // These records carry no value per point, so the same text is written into
                         // every value column of the row.
                         case BACnetLogRecordMultipleType.TimeChange:
-                        case BACnetLogRecordMultipleType.LogDataError:
                             for (int refIndex = 0; refIndex < exportDevice.TrendDevObjPropRefs.Length; refIndex++)
                             {
                                 row[2 + refIndex] = logRecord.LogDatum.ToString("T", null);

@@ -215,7 +215,7 @@ namespace ValbeRix
 
                 switch (logRecordMultiple.LogDatum.Tag)
                 {
-                    case BACnet.Types.BACnetLogRecordMultipleType.MultipleValueEntries:
+                    case BACnet.Types.BACnetLogRecordMultipleType.LogData:
 
                         LannonexArray<LannonexLogRecordMultipleEntry> dataEntries = logRecordMultiple.LogDatum.DataEntries;
                         for (int j = 0; j < dataEntries.Items.Count;j++)
@@ -231,18 +231,18 @@ namespace ValbeRix
                                 // Only these four tags carry a number that getDisplayValueText can
                                 // format with state texts, resolution and unit. All other tags use
                                 // the entry's own text.
-                                if (logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.DT_ENUM
-                                    || logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.DT_REAL
-                                    || logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.DT_SIGNED
-                                    || logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.DT_UNSIGNED)
+                                if (logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.EnumValue
+                                    || logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.RealValue
+                                    || logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.SignedValue
+                                    || logRecordMultipleEntry.Tag == BACnet.Types.BACnetLogRecordMultipleDataType.UnsignedValue)
                                 {
                                     object plainValue = null;
                                     switch (logRecordMultipleEntry.Tag)
                                     {
-                                        case BACnet.Types.BACnetLogRecordMultipleDataType.DT_ENUM: plainValue = logRecordMultipleEntry.EnumValue; break;
-                                        case BACnet.Types.BACnetLogRecordMultipleDataType.DT_REAL: plainValue = logRecordMultipleEntry.RealValue; break;
-                                        case BACnet.Types.BACnetLogRecordMultipleDataType.DT_SIGNED: plainValue = logRecordMultipleEntry.SignedValue; break;
-                                        case BACnet.Types.BACnetLogRecordMultipleDataType.DT_UNSIGNED: plainValue = logRecordMultipleEntry.UnsignedValue; break;
+                                        case BACnet.Types.BACnetLogRecordMultipleDataType.EnumValue: plainValue = logRecordMultipleEntry.EnumValue; break;
+                                        case BACnet.Types.BACnetLogRecordMultipleDataType.RealValue: plainValue = logRecordMultipleEntry.RealValue; break;
+                                        case BACnet.Types.BACnetLogRecordMultipleDataType.SignedValue: plainValue = logRecordMultipleEntry.SignedValue; break;
+                                        case BACnet.Types.BACnetLogRecordMultipleDataType.UnsignedValue: plainValue = logRecordMultipleEntry.UnsignedValue; break;
                                         // The outer condition admits only the four tags above.
                                         default: throw new InvalidOperationException();
                                     }
@@ -272,7 +272,6 @@ namespace ValbeRix
 
                     // These records carry no values per reference, so every reference column shows
                     // the record's own text.
-                    case BACnet.Types.BACnetLogRecordMultipleType.Unknown:
                     case BACnet.Types.BACnetLogRecordMultipleType.TimeChange:
                         for (int j = 0; j < lannonexDevObjPropReferenceList.Count; j++)
                         {
