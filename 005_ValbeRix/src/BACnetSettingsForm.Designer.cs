@@ -69,11 +69,11 @@ namespace ValbeRix
 
             for (int i = 1; i < 17; ++i)
             {
-                Image img = ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(i, ALROREN.Database.OdbCommandPrioSymbol.Default);
+                Image img = ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(i, ALROREN.Database.OdbCommandPrioSymbol.Default).ToBitmap();
                 imageList.Images.Add(img);
             }
             imageList.Images.Add(ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(-1, ALROREN.Database.OdbCommandPrioSymbol.LifeSafety));
-            imageList.Images.Add(ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(-1, ALROREN.Database.OdbCommandPrioSymbol.UnitProtection));
+            imageList.Images.Add(ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(-1, ALROREN.Database.OdbCommandPrioSymbol.UnitProtect));
             imageList.Images.Add(ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(-1, ALROREN.Database.OdbCommandPrioSymbol.Manual));
             imageList.Images.Add(ALROREN.Database.OdbStatusIcons.GetCommandPrioIcon(-1, ALROREN.Database.OdbCommandPrioSymbol.Schedule));
 

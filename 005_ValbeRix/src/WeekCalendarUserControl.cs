@@ -244,7 +244,7 @@ namespace ValbeRix
                             case BACnetPeriodType.CalendarEntry:
                                 matchEvent = specialEvent.Period.CalEntry.MatchDate(new LannonexDate(dateTime));
                                 break;
-                            case BACnetPeriodType.Reference:
+                            case BACnetPeriodType.CalendarReference:
 
                                 // specialEventCalRefList must not be null when a Reference-period
                                 // event exists. A calendar is matched by both instance number and
