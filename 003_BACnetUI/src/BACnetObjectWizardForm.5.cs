@@ -396,6 +396,46 @@ namespace BACnet.UI
                 }
                 throw new InvalidOperationException();
             }
+
+            public string GetLastRestoreTime()
+            {
+                if (mode == Mode.ImportAll)
+                {
+                    LannonexType lannonexLastRestoreTime = GetPropertyValue(BACnetPropertyID.LAST_RESTORE_TIME);
+                    return (lannonexLastRestoreTime == null) ? "" : lannonexLastRestoreTime.FormatDisplayString();
+                }
+                throw new InvalidOperationException();
+            }
+
+            public string GetLocalDate()
+            {
+                if (mode == Mode.ImportAll)
+                {
+                    LannonexType lannonexLocalDate = GetPropertyValue(BACnetPropertyID.LOCAL_DATE);
+                    return (lannonexLocalDate == null) ? "" : lannonexLocalDate.FormatDisplayString();
+                }
+                throw new InvalidOperationException();
+            }
+
+            public string GetLocalTime()
+            {
+                if (mode == Mode.ImportAll)
+                {
+                    LannonexType lannonexLocalTime = GetPropertyValue(BACnetPropertyID.LOCAL_TIME);
+                    return (lannonexLocalTime == null) ? "" : lannonexLocalTime.FormatDisplayString();
+                }
+                throw new InvalidOperationException();
+            }
+
+            public string GetDaylightSavingsStatus()
+            {
+                if (mode == Mode.ImportAll)
+                {
+                    LannonexType lannonexDaylightSavingsStatus = GetPropertyValue(BACnetPropertyID.DAYLIGHT_SAVINGS_STATUS);
+                    return (lannonexDaylightSavingsStatus == null) ? "" : lannonexDaylightSavingsStatus.FormatDisplayString();
+                }
+                throw new InvalidOperationException();
+            }
         }
 
         public partial class BACnetProcessObject : BACnetObject

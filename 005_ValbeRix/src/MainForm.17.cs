@@ -445,7 +445,7 @@ namespace ValbeRix
             var form = new BACnetObjectWizardForm(
                 prjInfo.Project,
                 appSettings.UserName,
-                BACnetObjectWizardForm.Mode.EDEs,
+                BACnetObjectWizardForm.Mode.Ede,
                 bacVendorList,
                 prjSettings.APDUProperties,
                 UseDocSettings, true, null,

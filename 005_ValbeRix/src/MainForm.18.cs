@@ -296,7 +296,7 @@ namespace ValbeRix
 			// cast throw.
 			BACnetDevice bACnetDevice = (BACnetDevice)((BACnetDeviceTreeNode)treeView.SelectedNode).Tag;
 			BACnetObjectWizardForm.BACnetEdeDevice edeDevice = new BACnetObjectWizardForm.BACnetEdeDevice(bACnetDevice.DeviceNumber, bACnetDevice.Address, bACnetDevice.ServicesBits);
-			BACnetObjectWizardForm objWizard = new BACnetObjectWizardForm( prjInfo.Project, appSettings.UserName, BACnetObjectWizardForm.Mode.CreateEde, bacVendorList, prjSettings.APDUProperties, UseDocSettings, createScanList: true, edeDevice, prjSettings.ScanTimeout, prjSettings.ScanAlways, null, null, prjSettings.MaxNrOfPendingRequests);
+			BACnetObjectWizardForm objWizard = new BACnetObjectWizardForm( prjInfo.Project, appSettings.UserName, BACnetObjectWizardForm.Mode.EdeDevice, bacVendorList, prjSettings.APDUProperties, UseDocSettings, isDemoMode: true, edeDevice, prjSettings.ScanTimeout, prjSettings.ScanAlways, null, null, prjSettings.MaxNrOfPendingRequests);
 			objWizard.ShowDialog (this);
 		}
 

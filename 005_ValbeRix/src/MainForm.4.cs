@@ -34,7 +34,7 @@ namespace ValbeRix
       this.treeView.SelectedNode = (TreeNode)this.scanTreeNode;
       // The wizard is modal, so the tree is only cleared and rebuilt after the user has finished
       // the scan.
-      BACnetObjectWizardForm bacnetObjectWizardForm = new BACnetObjectWizardForm(this.prjInfo.Project, this.appSettings.UserName, BACnetObjectWizardForm.Mode.Scan, this.bacVendorList, this.prjSettings.APDUProperties, MainForm.UseDocSettings, true, (BACnetObjectWizardForm.BACnetEdeDevice)null, this.prjSettings.ScanTimeout, this.prjSettings.ScanAlways, this.getBACnetUIDeviceFilterFilePath(), this.getBACnetUIDeviceListFilePath(), this.prjSettings.MaxNrOfPendingRequests);
+      BACnetObjectWizardForm bacnetObjectWizardForm = new BACnetObjectWizardForm(this.prjInfo.Project, this.appSettings.UserName, BACnetObjectWizardForm.Mode.ImportAll, this.bacVendorList, this.prjSettings.APDUProperties, MainForm.UseDocSettings, true, (BACnetObjectWizardForm.BACnetEdeDevice)null, this.prjSettings.ScanTimeout, this.prjSettings.ScanAlways, this.getBACnetUIDeviceFilterFilePath(), this.getBACnetUIDeviceListFilePath(), this.prjSettings.MaxNrOfPendingRequests);
       BACnetObjectWizardForm.LocalIpAddr = MainForm.LocalIpAddr;
       // A local port of zero keeps the wizard's own port setting. Any other value overrides it.
       if (MainForm.LocalPort != 0)
