@@ -123,7 +123,7 @@ namespace ValbeRix
             // The resource stores line breaks as the two characters backslash and n, so they are
             // turned into real line breaks here.
             msg = msg.Replace("\\n", Environment.NewLine);
-            DialogResult result = MessageBox.Show(this, msg, LannonexBackupMode.RESTORE.ToString(),
+            DialogResult result = MessageBox.Show(this, msg, LannonexBackupMode.Restore.ToString(),
                                                           MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
             // Both No and Cancel abort the restore.
             if (result != DialogResult.Yes)
@@ -134,16 +134,16 @@ namespace ValbeRix
             // Only reached with exactly one selected row, because updateControlStates enables the
             // button only for a single selection.
             string backupName = extGrid.SelectedRows[0].Cells[(int)ColumnTypeGrid.BackupName].Text;
-            LannonexBackupOptions backupOptions = LannonexBackupOptions.NONE;
+            LannonexBackupOptions backupOptions = LannonexBackupOptions.None;
             if (checkBoxColdstart.Checked)
             {
-                backupOptions |= LannonexBackupOptions.COLDSTART;
+                backupOptions |= LannonexBackupOptions.IssueColdStartAfterRestore;
             }
             LannonexBackupHandler backupHandler = new LannonexBackupHandler(
-                bacnetDeviceObject.BACnetDevice, LannonexBackupMode.RESTORE,
+                bacnetDeviceObject.BACnetDevice, LannonexBackupMode.Restore,
                 textBoxPassword.Text, getBackupDeviceDir(), backupName, backupOptions);
             
-            BackupExecuteForm fBackupExec = new BackupExecuteForm(backupHandler, LannonexBackupMode.RESTORE);
+            BackupExecuteForm fBackupExec = new BackupExecuteForm(backupHandler, LannonexBackupMode.Restore);
             if (fBackupExec.ShowDialog(this) == DialogResult.OK)
             {
                 msg = Properties.Resources.IDS_RESTORE_SUCCEEDEDFormat(backupHandler.BackupName, backupHandler.FilesProcessed);

@@ -115,7 +115,7 @@ namespace ValbeRix
                 else
                     objectSpecifier.InitType(BACnetObjectType.OBJECT_AVERAGING);
 
-                BACnetCreateObjectRequest request = new BACnetCreateObjectRequest(new BACnetAddress(device.Address), objectSpecifier);
+                BACnetCreateObjectRequest request = new BACnetCreateObjectRequest(new BACnetAddress(device.Address), objectSpecifier, 3);
 
                 request.AddPropValue(BACnetPropertyID.ObjectName,
 						 null,

@@ -64,12 +64,12 @@ namespace ValbeRix
                                     comboBoxScaleDataType.SelectedIndex = 1;
                                     // A text box that has focus is not refreshed, so a value the
                                     // user is typing is not overwritten.
-                                    if (ActiveControl != textBoxScale) textBoxScale.Text = bv.IntegerScale.FormatDisplayString();
+                                    if (ActiveControl != textBoxScale) textBoxScale.Text = bv.Value.FormatDisplayString();
                                     break;
 
                                 case BACnetDataType.BACNET_REAL_APPLICATION_TAG:
                                     comboBoxScaleDataType.SelectedIndex = 0;
-                                    if (ActiveControl != textBoxScale) textBoxScale.Text = bv.FloatScale.FormatDisplayString();
+                                    if (ActiveControl != textBoxScale) textBoxScale.Text = bv.Value.FormatDisplayString();
                                     break;
                             }
                         }

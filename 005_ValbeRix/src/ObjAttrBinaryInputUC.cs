@@ -82,7 +82,7 @@ namespace ValbeRix
                             {
                                 // Radio buttons in one group box exclude each other, so setting
                                 // Normal also clears Reverse.
-                                radioButtonPolarityNormal.Checked = enumPolarity.EnumValue == (uint)BACnetPolarity.NORMAL;
+                                radioButtonPolarityNormal.Checked = enumPolarity.EnumValue == (uint)BACnetPolarity.Normal;
                             }
                         }
                         break;

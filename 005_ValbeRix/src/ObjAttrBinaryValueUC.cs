@@ -44,7 +44,7 @@ namespace ValbeRix
         {
             // Properties with other IDs, null values or unexpected types are ignored, so the
             // controls keep their last state.
-            foreach (BACnet.Types.BACnetProperty prop in this.objAttrInfo.PropertyList)
+            foreach (BACnetProperty prop in this.objAttrInfo.PropertyList)
             {
                 Lannonex.Data.LannonexType lannonexType = prop.Value;
                 switch (prop.PropertyId)

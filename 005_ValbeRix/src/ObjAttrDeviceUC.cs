@@ -1663,7 +1663,7 @@ namespace ValbeRix
                 if (e.IsError == false)
                 {
                     // Name
-                    if (e.PropertyList[0] != null && e.PropertyList[0].Value != null && e.PropertyList[0].Value.AppDataType == LannonexCharString.AppDataType)
+                    if (e.PropertyList[0] != null && e.PropertyList[0].Value != null && e.PropertyList[0].Value.AppDataType == LannonexType.BACnetAppDataType.CharacterString)
                     {
                         // The indices 0, 1 and 2 follow the order passed to StartRead:
                         // OBJECT_NAME, DESCRIPTION, LOCATION. A slot that is null, has no value,
@@ -1671,12 +1671,12 @@ namespace ValbeRix
                         e.BACnetObject.BACnetDevice.DeviceName = ((LannonexCharString)e.PropertyList[0].Value).Value;
                     }
                     // Description
-                    if (e.PropertyList[1] != null && e.PropertyList[1].Value != null && e.PropertyList[1].Value.AppDataType == LannonexCharString.AppDataType)
+                    if (e.PropertyList[1] != null && e.PropertyList[1].Value != null && e.PropertyList[1].Value.AppDataType == LannonexType.BACnetAppDataType.CharacterString)
                     {
                         e.BACnetObject.BACnetDevice.Descr = ((LannonexCharString)e.PropertyList[1].Value).Value;
                     }
                     // Location
-                    if (e.PropertyList[2] != null && e.PropertyList[2].Value != null && e.PropertyList[2].Value.AppDataType == LannonexCharString.AppDataType)
+                    if (e.PropertyList[2] != null && e.PropertyList[2].Value != null && e.PropertyList[2].Value.AppDataType == LannonexType.BACnetAppDataType.CharacterString)
                     {
                         if (e.BACnetObject.BACnetDevice.BACnetDeviceObject == null)
                         {

@@ -41,7 +41,7 @@ namespace ValbeRix
         protected override void updateControls()
         {
             BACnetObject bacnetObject = objAttrInfo.BACnetObject;
-            BACnetPropertyList propertyList = objAttrInfo.PropertyList;
+            System.Collections.Generic.List<BACnetProperty> propertyList = objAttrInfo.PropertyList;
 
 
         }

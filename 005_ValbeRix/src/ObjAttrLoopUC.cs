@@ -116,7 +116,7 @@ namespace ValbeRix
                     case BACnetPropertyID.PropProportionalConstantUnits:
                         if (lannonexType != null && lannonexType.AppDataType == LannonexType.BACnetAppDataType.Enumerated)
                         {
-                            OdbUnit odbUnit = new OdbUnit(((LannonexEnumerated)lannonexType).GetEnumValue<BACnet.Types.BACnetUnits>());
+                            OdbUnit odbUnit = new OdbUnit((BACnetEngineeringUnits)((LannonexEnumerated)lannonexType).GetEnumValue<BACnet.Types.BACnetUnits>());
                             // BinarySearch needs OdbUnitList sorted by the OdbUnit comparison. A
                             // negative index means the unit is not listed, and the combo keeps its
                             // current selection.
@@ -146,7 +146,7 @@ namespace ValbeRix
                     case BACnetPropertyID.PropIntegralConstantUnits:
                         if (lannonexType != null && lannonexType.AppDataType == LannonexType.BACnetAppDataType.Enumerated)
                         {
-                            OdbUnit odbUnit = new OdbUnit(((LannonexEnumerated)lannonexType).GetEnumValue<BACnet.Types.BACnetUnits>());
+                            OdbUnit odbUnit = new OdbUnit((BACnetEngineeringUnits)((LannonexEnumerated)lannonexType).GetEnumValue<BACnet.Types.BACnetUnits>());
                             int iIndex = MainForm.Current.OdbUnitList.BinarySearch(odbUnit);
                             if (iIndex >= 0)
                             {
@@ -171,7 +171,7 @@ namespace ValbeRix
                     case BACnetPropertyID.PropDerivativeConstantUnits:
                         if (lannonexType != null && lannonexType.AppDataType == LannonexType.BACnetAppDataType.Enumerated)
                         {
-                            OdbUnit odbUnit = new OdbUnit(((LannonexEnumerated)lannonexType).GetEnumValue<BACnet.Types.BACnetUnits>());
+                            OdbUnit odbUnit = new OdbUnit((BACnetEngineeringUnits)((LannonexEnumerated)lannonexType).GetEnumValue<BACnet.Types.BACnetUnits>());
                             int iIndex = MainForm.Current.OdbUnitList.BinarySearch(odbUnit);
                             if (iIndex >= 0)
                             {
@@ -193,7 +193,7 @@ namespace ValbeRix
         private void buttonWritePresentValue_Click(object sender, EventArgs e)
         {
             // The raw text is passed on, and this panel does no parsing of its own.
-            iObjAttrForm.WritePresentValueReal(textBoxPresentValue2.Text);
+            iObjAttrForm.WritePresentValueReal(textBoxPresentValue2.Text, null);
         }
 
         private void buttonWritePropConst_Click(object sender, EventArgs e)

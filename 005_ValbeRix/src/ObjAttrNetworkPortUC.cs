@@ -11,7 +11,7 @@ namespace ValbeRix {
         /// Last network type whose tabs were applied. It starts at NON_BACNET, so a port of that
         /// type needs no tab change.
         /// </summary>
-        private BACnet.Types.BACnetNetworkType networkType = BACnet.Types.BACnetNetworkType.NON_BACNET;
+        private BACnet.Types.BACnetNetworkType networkType = BACnet.Types.BACnetNetworkType.NonBACnet;
 
         public ObjAttrNetworkPortUC() {
             InitializeComponent();
@@ -94,13 +94,13 @@ namespace ValbeRix {
             // All network pages are removed first, so at most one network type's pages are shown.
             switch (propNetworkType)
             {
-                case BACnet.Types.BACnetNetworkType.IPV4:
+                case BACnet.Types.BACnetNetworkType.BACnetIPV4:
                     //
                     // IPv4-Registerkarte aktivieren
                     //
                     tabControl.TabPages.Add(tabPageIPV4);
                     break;
-                case BACnet.Types.BACnetNetworkType.IPV6:
+                case BACnet.Types.BACnetNetworkType.BACnetIPV6:
                     //
                     // IPv6-Registerkarte aktivieren
                     //
@@ -112,7 +112,7 @@ namespace ValbeRix {
                     //
                     tabControl.TabPages.Add(tabPageMSTP);
                     break;
-                case BACnet.Types.BACnetNetworkType.SECURE_CONNECT:
+                case BACnet.Types.BACnetNetworkType.SecureConnect:
                     //
                     // Secure Connect-Registerkarte aktivieren
                     //
@@ -120,7 +120,7 @@ namespace ValbeRix {
                     // Secure Connect uses two pages, and their order here sets the tab order.
                     tabControl.TabPages.Add(tabPageSecureConnectHub);
                     break;
-                // Other types, including NON_BACNET, keep only the general tabs.
+                // Other types, including NonBACnet, keep only the general tabs.
                 default:
                     break;
             }

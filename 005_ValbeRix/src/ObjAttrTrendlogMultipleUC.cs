@@ -76,7 +76,7 @@ namespace ValbeRix {
 		#region [Editors content and object data]
 
 		protected override void updateControls() {
-			List<LannonexType> propertyList = this.objAttrInfo.PropertyList;
+			List<BACnetProperty> propertyList = this.objAttrInfo.PropertyList;
 			
             foreach (BACnetProperty item in propertyList) {
 				LannonexType propertyValue = item.Value;
@@ -463,7 +463,7 @@ namespace ValbeRix {
 							if (propertyValue != null && 
                                 propertyValue is LannonexEnumerated && 
                                 propertyValue.AppDataType == LannonexType.BACnetAppDataType.Enumerated) {
-								bo.UnitId = ((LannonexEnumerated)propertyValue).GetEnumValue<BACnetUnits>();
+								bo.UnitId = (BACnetEngineeringUnits)((LannonexEnumerated)propertyValue).GetEnumValue<BACnetUnits>();
 							}
 						}
 						break;
@@ -623,9 +623,9 @@ namespace ValbeRix {
                 }
 
 				foreach (LannonexLogRecordMultiple recordMultiple in this.logRecordsMultiple) {
-                    // Only LOG_RECORD entries become chart points. Other record tags add no
+                    // Only LogData entries become chart points. Other record tags add no
                     // points.
-                    if (recordMultiple.LogDatum.Tag == BACnetLogRecordMultipleType.LOG_RECORD) {
+                    if (recordMultiple.LogDatum.Tag == BACnetLogRecordMultipleType.LogData) {
 	                    LannonexDateTime timestamp = recordMultiple.TimeStamp;
 	                    LannonexArray<LannonexLogRecordMultipleEntry> da = recordMultiple.LogDatum.DataEntries;
 	                    
@@ -641,40 +641,40 @@ namespace ValbeRix {
 	                        // Each multiple-log data tag maps to the single-log record type of the
 	                        // same name. An unknown tag throws.
 	                        switch (value.Tag) {
-	                            case BACnetLogRecordMultipleDataType.ANY_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.ANY_VALUE);
+	                            case BACnetLogRecordMultipleDataType.AnyValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.AnyValue);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.BITSTRING_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.BITSTRING_VALUE);
+	                            case BACnetLogRecordMultipleDataType.BitStringValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.BitStringValue);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.BOOLEAN_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.BOOLEAN_VALUE);
+	                            case BACnetLogRecordMultipleDataType.BoolValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.BoolValue);
 	                                }  
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.ENUMERATED_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.ENUMERATED_VALUE);
+	                            case BACnetLogRecordMultipleDataType.EnumValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.EnumValue);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.FAILURE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.FAILURE);
+	                            case BACnetLogRecordMultipleDataType.Failure: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.Failure);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.NULL_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.NULL_VALUE);
+	                            case BACnetLogRecordMultipleDataType.NullValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.NullValue);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.REAL_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.REAL_VALUE);
+	                            case BACnetLogRecordMultipleDataType.RealValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.RealValue);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.INTEGER_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.INTEGER_VALUE);
+	                            case BACnetLogRecordMultipleDataType.SignedValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.SignedValue);
 	                                }
 	                                break;
-	                            case BACnetLogRecordMultipleDataType.UNSIGNED_VALUE: {
-                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.UNSIGNED_VALUE);
+	                            case BACnetLogRecordMultipleDataType.UnsignedValue: {
+                                        valueLD = new LannonexLogDatum(((LannonexChoice)value).Value, BACnetLogRecordType.UnsignedValue);
 	                                }   
 	                                break;
 	                            default:

@@ -594,7 +594,7 @@ namespace ValbeRix
                     case BACnetPropertyID.PROP_UNITS:
                         if (value != null && value.AppDataType == LannonexType.BACnetAppDataType.APP_DATA_TYPE_ENUMERATED)
                         {
-                            this.unknownBACnetObject.UnitId = ((LannonexEnumerated)value).GetEnumValue<BACnetUnits>();
+                            this.unknownBACnetObject.UnitId = (BACnetEngineeringUnits)((LannonexEnumerated)value).GetEnumValue<BACnetUnits>();
                         }
                         break;
                     case BACnetPropertyID.PROP_STATE_TEXT:

@@ -48,5 +48,13 @@ namespace ValbeRix
         protected virtual void updateControls()
         {
         }
+
+        /// <summary>
+        /// True while the control has the focus within this user control.
+        /// </summary>
+        protected bool IsActiveControl(Control control)
+        {
+            return ActiveControl == control;
+        }
     }
 }

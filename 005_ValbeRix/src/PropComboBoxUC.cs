@@ -628,7 +628,7 @@ namespace ValbeRix
                             // PropertyList. A unit that is missing from OdbUnitList leaves the
                             // selection unchanged.
                             BACnetUnits unitId = lannonexEnum.GetEnumValue<BACnetUnits>();
-                            OdbUnit unit = new OdbUnit(unitId);
+                            OdbUnit unit = new OdbUnit((BACnetEngineeringUnits)unitId);
                             bacPropIndex = MainForm.Current.OdbUnitList.BinarySearch(unit);
                             if (bacPropIndex >= 0)
                             {

@@ -283,7 +283,7 @@ namespace ValbeRix
                     if (presentValue != null && presentValue.BasicType == LannonexType.BasicTypes.TYPE_ARRAY &&
                         presentValue.AppDataType == BACnetAppDataType.BACNETAPPDATATYPE_xD1____CV_PROPERTYACCESSRESULT)
                     {
-                        displayStringPresentValue = ((LannonexArray<ServiceInfo.LannonexPropertyAccessResult>)findPresentValue.Value).FormatDisplayString();
+                        displayStringPresentValue = ((LannonexArray<Lannonex.Data.ServiceInfo.LannonexPropertyAccessResult>)findPresentValue.Value).FormatDisplayString();
                     }
                     break;
                 default:
@@ -309,7 +309,7 @@ namespace ValbeRix
                     LannonexType units = findPresentValue.Value;
                     if (units != null && units.AppDataType == BACnetAppDataType.BACNETAPPDATATYPE_ENUMERATED)
                     {
-                        OdbUnit odbUnit = new OdbUnit(((LannonexEnumerated)(units)).GetEnumValue<BACnetUnits>());
+                        OdbUnit odbUnit = new OdbUnit((BACnetEngineeringUnits)((LannonexEnumerated)(units)).GetEnumValue<BACnetUnits>());
                         index = MainForm.Current.OdbUnitList.BinarySearch(odbUnit);
                         if (index >= 0)
                         {
@@ -343,7 +343,7 @@ namespace ValbeRix
                     LannonexType units = findPresentValue.Value;
                     if (units != null && units.AppDataType == BACnetAppDataType.BACNETAPPDATATYPE_ENUMERATED)
                     {
-                        OdbUnit odbUnit = new OdbUnit(((LannonexEnumerated)(units)).GetEnumValue<BACnetUnits>());
+                        OdbUnit odbUnit = new OdbUnit((BACnetEngineeringUnits)((LannonexEnumerated)(units)).GetEnumValue<BACnetUnits>());
                         index = MainForm.Current.OdbUnitList.BinarySearch(odbUnit);
                         if (index >= 0)
                         {

@@ -35,13 +35,13 @@ namespace ValbeRix
             // land at 16 to 19, so this order must stay.
             for (int i = 1; i <= 16; i++) {               
                 this.imageListCmdPrio.Images.Add(
-                    OdbStatusIcons.GetCommandPrioIcon(i, OdbCommandPrioSymbol.Number));
+                    OdbStatusIcons.GetCommandPrioIcon(i, OdbCommandPrioSymbol.Default));
             }
                        
-            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.Cross));
-            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.Close));
-            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.Open));
-            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.Cog));            
+            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.LifeSafety));
+            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.UnitProtect));
+            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.Manual));
+            this.imageListCmdPrio.Images.Add(OdbStatusIcons.GetCommandPrioIcon(-1, OdbCommandPrioSymbol.Schedule));            
             initGrid();
         }
 

@@ -112,14 +112,14 @@ namespace ValbeRix
             // structured-view object type.
             this.Text = string.Format(this.Text, LannonexEnumerated.GetDisplayStringForType(typeof(BACnetObjectType), (int)BACnetObjectType.OBJECT_STRUCTURED_VIEW));
 
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlarmActive));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlarmActiveAcked));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlarmInactiveNotAcked));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.FaultActive));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.FaultActiveAcked));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.FaultInactiveNotAcked));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.Overridden));
-            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.OutOfService));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlActive));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlActiveAcked));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.InAlInactiveNotAcked));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.FltActive));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.FltActiveAcked));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.FltInactiveNotAcked));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.Ovr));
+            imageListGrid.Images.Add(OdbStatusIcons.GetStatusIcon(OdbStatusSymbol.OoS));
 
             initGrid();
             registerDataPoints();
@@ -398,21 +398,21 @@ namespace ValbeRix
         {
             switch (symbol)
             {
-                case OdbStatusSymbol.InAlarmActive:
+                case OdbStatusSymbol.InAlActive:
                     return ImageIndexInAlActive;
-                case OdbStatusSymbol.InAlarmActiveAcked:
+                case OdbStatusSymbol.InAlActiveAcked:
                     return ImageIndexInAlActiveAcked;
-                case OdbStatusSymbol.InAlarmInactiveNotAcked:
+                case OdbStatusSymbol.InAlInactiveNotAcked:
                     return ImageIndexInAlInactiveNotAcked;
-                case OdbStatusSymbol.FaultActive:
+                case OdbStatusSymbol.FltActive:
                     return ImageIndexFltActive;
-                case OdbStatusSymbol.FaultActiveAcked:
+                case OdbStatusSymbol.FltActiveAcked:
                     return ImageIndexFltActiveAcked;
-                case OdbStatusSymbol.FaultInactiveNotAcked:
+                case OdbStatusSymbol.FltInactiveNotAcked:
                     return ImageIndexFltInactiveNotAcked;
-                case OdbStatusSymbol.Overridden:
+                case OdbStatusSymbol.Ovr:
                     return ImageIndexOvr;
-                case OdbStatusSymbol.OutOfService:
+                case OdbStatusSymbol.OoS:
                     return ImageIndexOoS;
                 default:
                     return ImageIndexEmpty;
@@ -757,11 +757,11 @@ namespace ValbeRix
 
                 if (statusFlags.Overridden)
                 {
-                    newOverriddenImageindex = getStatusImageIndex(OdbStatusSymbol.Overridden);
+                    newOverriddenImageindex = getStatusImageIndex(OdbStatusSymbol.Ovr);
                 }
                 if (statusFlags.OutOfService)
                 {
-                    newOutOfServiceImageIndex = getStatusImageIndex(OdbStatusSymbol.OutOfService);
+                    newOutOfServiceImageIndex = getStatusImageIndex(OdbStatusSymbol.OoS);
                 }
             }
 

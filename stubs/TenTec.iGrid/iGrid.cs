@@ -372,6 +372,13 @@ namespace TenTec.Windows.iGridLib
         view.BeginEdit(true);
     }
 
+    /// <summary>Starts editing the current cell; selectAll selects its whole text.</summary>
+    public void RequestEditCurCell(bool selectAll)
+    {
+      if (view.CurrentCell != null)
+        view.BeginEdit(selectAll);
+    }
+
     #endregion
 
     #region Updates
