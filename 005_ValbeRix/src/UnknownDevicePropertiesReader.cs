@@ -248,7 +248,7 @@ namespace ValbeRix
 			else if (sender.Succeeded)
 			{
 				// A reply of any other type ends the read with an unexpected-datatype error.
-				if ((int)req.Value.Type != 0xC0)
+				if (req.Value.Type != BACnetDataType.BACDT_OBJECT_ID)
 				{
 					readPropertiesEventArgs = new ReadPropertiesEventArgs(bacnetObject, Resources.IDS_E_UNEXPECTED_DATATYPE, tag);
 					if (ReaderCompleted != null)
@@ -309,7 +309,7 @@ namespace ValbeRix
 			else if (sender.Succeeded)
 			{
 				// Only this type is accepted for the maximum APDU length.
-				if ((int)req.Value.Type != 0x20)
+				if (req.Value.Type != BACnetDataType.BACDT_UNSIGNED_INTEGER)
 				{
 					readPropertiesEventArgs = new ReadPropertiesEventArgs(bacnetObject, Resources.IDS_E_UNEXPECTED_DATATYPE, tag);
 					if (ReaderCompleted != null)
@@ -366,7 +366,7 @@ namespace ValbeRix
 			else if (sender.Succeeded)
 			{
 				// Only this type is accepted for the services bit string.
-				if ((int)req.Value.Type != 0x80)
+				if (req.Value.Type != BACnetDataType.BACDT_BIT_STRING)
 				{
 					readPropertiesEventArgs = new ReadPropertiesEventArgs(bacnetObject, Resources.IDS_E_UNEXPECTED_DATATYPE, tag);
 					if (ReaderCompleted != null)
