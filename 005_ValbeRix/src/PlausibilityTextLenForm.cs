@@ -27,7 +27,7 @@ namespace ValbeRix
         {
             this.mainForm = mainForm;
 
-            this.Text = Properties.Resources.IDS_PLAUSIBILITY + " " + Properties.Resources.IDS_LENGTH;
+            this.Text = Properties.Resources.IDS_PLAUSIBILITY_TEXTLENFormat("").TrimEnd(' ', ':');
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
