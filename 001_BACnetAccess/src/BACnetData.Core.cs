@@ -116,10 +116,10 @@ namespace BACnet.Access
         protected bool OwnsBuffer { get; set; }
 
         /// <summary>
-        /// Set by a derived class whose extra buffer the native stack allocated; it is freed with
+        /// Set for a value whose extra buffer the native stack allocated; it is freed with
         /// BACnetFreeStackAllocatedMemory.
         /// </summary>
-        protected bool BufferAllocatedWithinStack { get; set; }
+        public bool BufferAllocatedWithinStack { get; set; }
 
         [DllImport(BACnetAccessAPI.AssemblyName, CallingConvention = BACnetAccessAPI.AssemblyCallingConvention)]
         protected static extern void BACnetFreeStackAllocatedMemory(IntPtr memoryPtr);
