@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using ALROREN.Common.Control;
 
 namespace ValbeRix
 {

@@ -307,7 +307,7 @@ namespace ValbeRix
             }
             else if (sender.Succeeded)
             {
-                if (req.Value.Type != BACNetTypes.BAC_ASN1_TYPE_OBJECT_ID)
+                if (req.Value.Type != BACnetDataType.BACNET_APPLICATION_TAG_OBJECT_ID)
                 {
                     updateGrid(checkReadPropertyRowIndex, "invalid Value-Type");
                 }
@@ -323,7 +323,7 @@ namespace ValbeRix
             }
             else
             {
-                BACnetError err = req.GetErrorDetails();
+                Lannonex.Data.LannonexType err = req.GetErrorDetails();
                 updateGrid(checkReadPropertyRowIndex, err.FormatDisplayString());
             }
 
