@@ -307,7 +307,7 @@ namespace ValbeRix
             }
             else if (sender.Succeeded)
             {
-                if (req.Value.Type != BACnetDataType.BACNET_APPLICATION_TAG_OBJECT_ID)
+                if (req.Value.Type != BACnetDataType.BACDT_OBJECT_ID)
                 {
                     updateGrid(checkReadPropertyRowIndex, "invalid Value-Type");
                 }
