@@ -151,8 +151,7 @@ namespace ValbeRix
         }
 
         /// <summary>
-        /// Picks the batched request or the first single read. Note that the batched path requests
-        /// this.properties, not propertyIdList.
+        /// Picks the batched request or the first single read. Both read propertyIdList.
         /// </summary>
         private void readProperties()
         {
@@ -164,11 +163,11 @@ namespace ValbeRix
                     BACnetReadPropertyMultipleRequest readPropertyMultipleRequest = new
                         BACnetReadPropertyMultipleRequest(
                         new BACnetAddress(this.bacnetObject.BACnetDevice.Address),
-                        1, this.properties.Length, 0, 0);
+                        1, this.propertyIdList.Count, 0, 0);
                     readPropertyMultipleRequest.APDUProperties = MainForm.Current.BuildBACnetAPDUProperties(
                         this.bacnetObject.BACnetDevice.MaxAPDULengthAccepted);
                     readPropertyMultipleRequest.Tag = this.bacnetObject;
-                    foreach (BACnetPropertyID propId in this.properties)
+                    foreach (BACnetPropertyID propId in this.propertyIdList)
                     {
                         // The value -1 is passed as the array index for every item; the same value
                         // is used in every single read in this class.
