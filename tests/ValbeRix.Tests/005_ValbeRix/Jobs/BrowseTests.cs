@@ -1,0 +1,49 @@
+using System.Windows.Forms;
+using TenTec.Windows.iGridLib;
+using Xunit;
+
+namespace ValbeRix.Tests.Jobs
+{
+    /// <summary>Job 4: after a scan, the tree's overview, device and object-type nodes show their grids filled.</summary>
+    public class BrowseTests
+    {
+        private static int rowsShown(MainForm form, TreeNode node, string grid)
+        {
+            ValbeRixSession.Field<TreeView>(form, "treeView").SelectedNode = node;
+            var g = ValbeRixSession.Field<iGrid>(form, grid);
+            Assert.True(g.Visible, grid + " shown for " + node.Text);
+            return g.Rows.Count;
+        }
+
+        [Fact]
+        public void ScannedDeviceIsBrowsedThroughTreeAndGrids()
+        {
+            ValbeRixSession.Run(form =>
+            {
+                var bacnet = ValbeRixSession.Field<TreeNode>(form, "bacnetTreeNode");
+                TreeNode overview = bacnet.Nodes[0], devices = bacnet.Nodes[1];
+                Assert.Equal(3, rowsShown(form, overview.Nodes[0], "extGridOverviewGeneral"));
+                Assert.Equal(1, rowsShown(form, overview.Nodes[3], "extGridOverviewDevices"));
+                Assert.Equal(1, rowsShown(form, overview.Nodes[4], "extGridOverviewVendors"));
+                Assert.Equal(1, rowsShown(form, overview.Nodes[5], "extGridOverviewAddr"));
+                Assert.Equal(1, rowsShown(form, devices.Nodes[0], "extGridDevicesVersion"));
+                Assert.Equal(1, rowsShown(form, devices.Nodes[2], "extGridDevicesServices"));
+                Assert.Equal(1, rowsShown(form, devices.Nodes[4], "extGridDevicesDateTime"));
+
+                TreeNode device = ValbeRixSession.Field<TreeNode>(form, "scanTreeNode").Nodes[0];
+                Assert.StartsWith("[1001]", device.Text);
+                TreeNode analogInputs = device.Nodes[0];
+                Assert.Equal("Analog input", analogInputs.Text);
+                Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
+                Assert.Equal("Supply water temperature", ValbeRixSession.Field<iGrid>(form, "extGridObjectsDefault").Cells[1, 1].Value);
+                foreach (TreeNode type in device.Nodes)
+                {
+                    if (type.Text == "Schedule") Assert.Equal(1, rowsShown(form, type, "extGridObjectsSchedule"));
+                    if (type.Text == "Calendar") Assert.Equal(1, rowsShown(form, type, "extGridObjectsCalendar"));
+                    if (type.Text == "Trendlog") Assert.Equal(1, rowsShown(form, type, "extGridObjectsTrendlog"));
+                }
+                Assert.Empty(ValbeRixSession.Errors);
+            });
+        }
+    }
+}
