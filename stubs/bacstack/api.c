@@ -314,11 +314,13 @@ static void notify(Dev *d, int cls, const u8 *info)
     BACnetCloneEventInfo(j->big, (void *)info); j->a = j->big;
     post(j);
 }
-/* the devices of the network, reported as found and processed in one step */
+/* the devices of the network, reported as found and processed in one step; each answers the
+ * Who-Is with its I-Am (the hook the scan listens on) */
 API int BACnetRetrieveListOfNetworkDevices(P req, void *cb, P apdu, P trans)
 {
     (void)req; (void)apdu;
     int n = 0; for (Dev *d = devices; d; d = d->next) n++;
+    BACnetWhoIs(NULL, NULL, -1, -1);
     Job *j = job(J_PROGRESS, cb, trans, ST_OK, NULL); j->dev = n;
     return post(j);
 }

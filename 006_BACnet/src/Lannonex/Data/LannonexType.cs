@@ -444,7 +444,7 @@ namespace Lannonex.Data {
         /// </summary>
         [XmlIgnore]
         public bool IsErrorValue {
-            get { return this is LannonexError; }
+            get { return this is LannonexError || this is LannonexErrorType; }
         }
 
         /// <summary>

@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ValbeRix.Tests.ValbeRix
+{
+    public class StartAndScanTests
+    {
+        /// <summary>
+        /// Runs the program's start and scan in a domain of the build folder, where ValbeRix.exe
+        /// finds its tables and the stand-in libraries as it does when started (no shadow copy).
+        /// </summary>
+        public class Runner : MarshalByRefObject
+        {
+            private static object field(object owner, string name)
+            {
+                for (Type type = owner.GetType(); type != null; type = type.BaseType)
+                {
+                    FieldInfo info = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                    if (info != null) return info.GetValue(owner);
+                }
+                return null;
+            }
+
+            /// <summary>The local address shown in the status bar, then one line per scanned device.</summary>
+            public string[] StartAndScan()
+            {
+                var mainForm = new MainForm();
+                if (!mainForm.Init()) return new string[0];
+                string localAddress = null;
+                string[] devices = null;
+
+                // As Program.Main: the window runs its message loop and MainForm_Loaded does the
+                // start on the first idle pass. Then File > Scan: Next to the device list, Finish
+                // once the search has found devices.
+                var timer = new Timer { Interval = 250 };
+                int wizardTicks = 0;
+                timer.Tick += (s, e) =>
+                {
+                    Form wizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is BACnet.UI.BACnetObjectWizardForm);
+                    if (wizard != null)
+                    {
+                        var next = (Button)field(wizard, "buttonNext");
+                        var finish = (Button)field(wizard, "buttonFinish");
+                        if (next.Visible && next.Enabled) next.PerformClick();
+                        else if (finish.Visible && finish.Enabled) finish.PerformClick();
+                        else if (++wizardTicks > 120) ((Button)field(wizard, "buttonCancel")).PerformClick();   // nothing found in 30 s
+                        return;
+                    }
+                    if (mainForm.CommunicationHandler == null || localAddress != null) return;
+                    localAddress = ((ToolStripStatusLabel)field(mainForm, "toolStripStatusLabelLocalAddress")).Text;
+                    // the scan's dialog runs outside this tick, so the timer keeps working it
+                    mainForm.BeginInvoke(new Action(() =>
+                    {
+                        ((ToolStripMenuItem)field(mainForm, "toolStripMenuItemFileScan")).PerformClick();
+                        devices = mainForm.ScanTreeNode.Nodes.Cast<TreeNode>()
+                            .Select(node => string.Format("{0} {1}", ((BACnetDevice)node.Tag).DeviceNumber, node.Nodes.Count)).ToArray();
+                        timer.Stop();
+                        mainForm.Close();
+                    }));
+                };
+                timer.Start();
+                Application.Run(mainForm);
+                timer.Dispose();
+                return new[] { localAddress }.Concat(devices ?? new string[0]).ToArray();
+            }
+        }
+
+        [Fact]
+        public void StartedAsProgramDoesTheScanFindsTheStandInDevices()
+        {
+            string built = Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath);
+            AppDomain domain = AppDomain.CreateDomain("ValbeRix", null, new AppDomainSetup { ApplicationBase = built });
+            var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+            string[] result = runner.StartAndScan();
+
+            Assert.StartsWith("IP: ", result[0]);
+            // device 1001 of stubs/bacstack/devices.txt, with its object type nodes
+            Assert.Contains(result.Skip(1), line => line.StartsWith("1001 ") && line != "1001 0");
+        }
+    }
+}
