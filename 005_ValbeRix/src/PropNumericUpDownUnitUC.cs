@@ -193,6 +193,11 @@ namespace ValbeRix {
                 case BACnetPropertyID.localTempTimerValue:
                 case BACnetPropertyID.localOutsideTimerValue:
                 case BACnetPropertyID.localAlarmTimerValue:
+                case BACnetPropertyID.PROP_SC_CONNECT_WAIT_TIMEOUT:
+                case BACnetPropertyID.PROP_SC_DISCONNECT_WAIT_TIMEOUT:
+                case BACnetPropertyID.PROP_SC_HEARTBEAT_TIMEOUT:
+                case BACnetPropertyID.PROP_SC_MAXIMUM_RECONNECT_TIME:
+                case BACnetPropertyID.PROP_SC_MINIMUM_RECONNECT_TIME:
                     unitId = BACnetEngineeringUnits.SECONDS;
                     break;
                 case BACnetPropertyID.defaultRampRate:
