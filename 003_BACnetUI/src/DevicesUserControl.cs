@@ -1008,6 +1008,10 @@ namespace BACnet.UI
 				return;
 
 			Filter filter = (Filter)this.form.DeviceRangeUC.comboBoxFilter.SelectedItem;
+			// Mono raises this event while the range page reorders the combo (the selected item
+			// removed, nothing selected); there is no filter to apply then.
+			if (filter == null)
+				return;
 			foreach (iGRow iGRow in this.iGrid.Rows)
 			{
 				BACnetObjectWizardForm.BACnetDevice bacnetDevice = (BACnetObjectWizardForm.BACnetDevice)iGRow.Tag;
