@@ -1,92 +1,96 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
+using BACnet.Types;
+using BACnet.UI;
+using Lannonex.Data;
 using Xunit;
 
 namespace ValbeRix.Tests.BACnetUI
 {
     public class EdeExportTests
     {
-        private static readonly Assembly ui = typeof(BACnet.UI.ScanFilter).Assembly;
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        private static object create(string typeName, string path)
+        /// <summary>
+        /// Stores a property value on a wizard object as its read completion does.
+        /// </summary>
+        private static void set(BACnetObjectWizardForm.BACnetObject obj, BACnetPropertyID id, LannonexType value)
         {
-            return Activator.CreateInstance(ui.GetType("BACnet.UI." + typeName), path);
-        }
-
-        private static void call(object writer, string method, params object[] args)
-        {
-            writer.GetType().GetMethod(method).Invoke(writer, args);
+            Type propType = typeof(BACnetObjectWizardForm).GetNestedType("BACnetProperty", BindingFlags.NonPublic);
+            object list = typeof(BACnetObjectWizardForm.BACnetObject).GetProperty("PropertyList", Any).GetValue(obj);
+            list.GetType().GetMethod("Add", new[] { propType, typeof(bool) })
+                .Invoke(list, new[] { Activator.CreateInstance(propType, id, value), (object)false });
         }
 
         /// <summary>
-        /// The calls the Create EDE job makes (BACnetObjectWizardForm.createEdeFiles): the headers,
-        /// for one device its device object and two process objects, a state text set on first
-        /// sight, then the object types and units collected over all devices.
+        /// The Create EDE job (BACnetObjectWizardForm.createEdeFiles, reached from the wizard's
+        /// Finish): one device with its device object, an analog value and a binary input in, the
+        /// EDE, state texts, units and object types files out.
         /// </summary>
         [Fact]
-        public void EdeFilesHoldTheHeaderAndOneRowPerObject()
+        public void EdeFilesHoldOneRowPerObjectOfTheDevices()
         {
-            string basePath = Path.Combine(Path.GetTempPath(), "ede_" + Guid.NewGuid().ToString("N"));
-            object edeCsv = create("EdeExportEDECSVFileWriter", basePath + "_EDE.csv");
-            object stCsv = create("EdeExportStateTextsCSVFileWriter", basePath + "_StateTexts.csv");
-            object unitCsv = create("EdeExportUnitsCSVFileWriter", basePath + "_Units.csv");
-            object objTypeCsv = create("EdeExportObjectTypesCSVFileWriter", basePath + "_ObjTypes.csv");
-            try
-            {
-                call(edeCsv, "WriteHeader", "Plant", "3", "13.12.2026 10:00:00", "Tester");
-                call(stCsv, "WriteHeader");
-                call(unitCsv, "WriteHeader");
-                call(objTypeCsv, "WriteHeader");
+            string dir = Path.Combine(Path.GetTempPath(), "ede_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var wizard = new BACnetObjectWizardForm("Plant", "Tester", BACnetObjectWizardForm.Mode.Ede,
+                new List<BACnetObjectWizardForm.BACnetVendor>(), null, false, false, null, 5, false,
+                Path.Combine(dir, "filter.xml"), null, 20);
+            wizard.Controls.Find("textBoxPath", true)[0].Text = dir;
+            wizard.Controls.Find("textBoxFileName", true)[0].Text = "plant";
+            wizard.Controls.Find("textBoxProjectName", true)[0].Text = "Plant";
+            wizard.Controls.Find("textBoxVersionOfReferenceFile", true)[0].Text = "3";
+            wizard.Controls.Find("textBoxAuthorOfLastChange", true)[0].Text = "Tester";
+            foreach (string box in new[] { "checkBoxStateTextsCsv", "checkBoxUnitsCsv", "checkBoxObjectTypesCsv" })
+                ((CheckBox)wizard.Controls.Find(box, true)[0]).Checked = true;
 
-                call(edeCsv, "WriteDataColumn", "Dev1001", "1001", "Dev1001", "8", "1001", "Boiler house", "",
-                     "", "", "", "", "", "", "", "", "", "");
-                call(edeCsv, "WriteDataColumn", "Setpoint", "1001", "Setpoint", "2", "1", "Flow setpoint", "",
-                     "21.5", "0", "100", "Y", "", "30", "10", "", "62", "5");
-                call(stCsv, "WriteDataColumn", 1, new List<string> { "Off", "On" });
-                call(edeCsv, "WriteDataColumn", "Pump", "1001", "Pump", "3", "7", "Pump running", "",
-                     "", "", "", "N", "", "", "", "1", "", "");
-                call(objTypeCsv, "WriteDataColumn", 2, "Analog Value");
-                call(objTypeCsv, "WriteDataColumn", 3, "Binary Input");
-                call(objTypeCsv, "WriteDataColumn", 8, "Device");
-                call(unitCsv, "WriteDataColumn", 62, "degrees-Celsius");
-            }
-            finally
-            {
-                call(unitCsv, "Close");
-                call(objTypeCsv, "Close");
-                call(stCsv, "Close");
-                call(edeCsv, "Close");
-            }
+            var device = new BACnetObjectWizardForm.BACnetDevice(1001, new LannonexAddress(0, new byte[] { 127, 0, 0, 1, 0xBA, 0xC1 }),
+                                                                 260, 1476, false, wizard);
+            var deviceObject = new BACnetObjectWizardForm.BACnetDeviceObject(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, 1001), BACnetObjectWizardForm.Mode.Ede);
+            set(deviceObject, BACnetPropertyID.OBJECT_NAME, new LannonexCharString("Boiler"));
+            set(deviceObject, BACnetPropertyID.DESCRIPTION, new LannonexCharString("Boiler house"));
+            var setpoint = new BACnetObjectWizardForm.BACnetProcessObject(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_ANALOG_VALUE, 1), BACnetObjectWizardForm.Mode.Ede);
+            set(setpoint, BACnetPropertyID.OBJECT_NAME, new LannonexCharString("Setpoint"));
+            set(setpoint, BACnetPropertyID.RELINQUISH_DEFAULT, new LannonexReal(21.5f));
+            set(setpoint, BACnetPropertyID.UNITS, new LannonexEnumerated(62, typeof(BACnetUnits)));
+            set(setpoint, BACnetPropertyID.NOTIFICATION_CLASS, new LannonexUnsigned(5));
+            var pump = new BACnetObjectWizardForm.BACnetProcessObject(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_BINARY_INPUT, 7), BACnetObjectWizardForm.Mode.Ede);
+            set(pump, BACnetPropertyID.OBJECT_NAME, new LannonexCharString("Pump"));
+            set(pump, BACnetPropertyID.INACTIVE_TEXT, new LannonexCharString("Off"));
+            set(pump, BACnetPropertyID.ACTIVE_TEXT, new LannonexCharString("On"));
+            device.BACnetObjectList.AddRange(new BACnetObjectWizardForm.BACnetObject[] { deviceObject, setpoint, pump });
 
-            string[] ede = File.ReadAllLines(basePath + "_EDE.csv", Encoding.Default);
+            // The job ends with a message box; it is closed as soon as it shows.
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += (sender, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close(); };
+            closer.Start();
+            typeof(BACnetObjectWizardForm).GetMethod("createEdeFiles", Any)
+                .Invoke(wizard, new object[] { new List<BACnetObjectWizardForm.BACnetDevice> { device } });
+            closer.Stop();
+            wizard.Dispose();
+
+            string[] ede = File.ReadAllLines(Path.Combine(dir, "plant_EDE.csv"), Encoding.Default);
             Assert.Equal(new[]
             {
-                "# Engineering-Data-Exchange - B.I.G.-EU;;;;;;;;;;;;;;;;",
                 "PROJECT_NAME;Plant;;;;;;;;;;;;;;;",
                 "VERSION_OF_REFERENCEFILE;3;;;;;;;;;;;;;;;",
-                "TIMESTAMP_OF_LAST_CHANGE;13.12.2026 10:00:00;;;;;;;;;;;;;;;",
-                "AUTHOR_OF_LAST_CHANGE;Tester;;;;;;;;;;;;;;;",
-                "VERSION_OF_LAYOUT;2.3;;;;;;;;;;;;;;;",
-                "#mandatory;mandatory;mandatory;mandatory;mandatory;optional;optional;optional;optional;optional;optional;optional;optional;optional;optional;optional;optional",
-                "# keyname;device obj.-instance;object-name;object-type;object-instance;description;present-value-default;min-present-value;max-present-value;settable;supports COV;hi-limit;low-limit;state-text-reference;unit-code;vendor-specific-address;notification-class",
-                "Dev1001;1001;Dev1001;8;1001;Boiler house;;;;;;;;;;;",
-                "Setpoint;1001;Setpoint;2;1;Flow setpoint;21.5;0;100;Y;;30;10;;62;;5",
-                "Pump;1001;Pump;3;7;Pump running;;;;N;;;;1;;;",
-            }, ede);
-
-            string[] stateTexts = File.ReadAllLines(basePath + "_StateTexts.csv", Encoding.Default);
-            Assert.Equal("1;Off;On;;;;;", stateTexts[stateTexts.Length - 1]);
-            string[] objTypes = File.ReadAllLines(basePath + "_ObjTypes.csv", Encoding.Default);
-            Assert.Equal(new[] { "2;Analog Value;;;;;;", "3;Binary Input;;;;;;", "8;Device;;;;;;" },
-                         new[] { objTypes[objTypes.Length - 3], objTypes[objTypes.Length - 2], objTypes[objTypes.Length - 1] });
-            string[] units = File.ReadAllLines(basePath + "_Units.csv", Encoding.Default);
-            Assert.Equal("62;degrees-Celsius", units[units.Length - 1]);
-
-            foreach (string suffix in new[] { "_EDE.csv", "_StateTexts.csv", "_Units.csv", "_ObjTypes.csv" })
-                File.Delete(basePath + suffix);
+            }, ede.Skip(1).Take(2));
+            Assert.Equal("AUTHOR_OF_LAST_CHANGE;Tester;;;;;;;;;;;;;;;", ede[4]);
+            Assert.Equal(new[]
+            {
+                "Boiler;1001;Boiler;8;1001;Boiler house;;;;;;;;;;;",
+                "Setpoint;1001;Setpoint;2;1;;21.5;;;Y;;;;;62;;5",
+                "Pump;1001;Pump;3;7;;;;;N;;;;1;;;",
+            }, ede.Skip(8));
+            Assert.Equal("1;Off;On;;;;;", File.ReadAllLines(Path.Combine(dir, "plant_StateTexts.csv"), Encoding.Default).Last());
+            Assert.Equal(new[] { "2;Analog value;;;;;;", "3;Binary input;;;;;;", "8;Device;;;;;;" },
+                         File.ReadAllLines(Path.Combine(dir, "plant_ObjTypes.csv"), Encoding.Default).Skip(2));
+            Assert.StartsWith("62;", File.ReadAllLines(Path.Combine(dir, "plant_Units.csv"), Encoding.Default).Last());
+            Directory.Delete(dir, true);
         }
     }
 }
