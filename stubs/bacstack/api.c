@@ -315,9 +315,11 @@ static void notify(Dev *d, int cls, const u8 *info)
     post(j);
 }
 /* the devices of the network, reported as found and processed in one step */
+/* the devices of the request's instance range (offsets 2 and 6) answer with I-Am, as to a Who-Is */
 API int BACnetRetrieveListOfNetworkDevices(P req, void *cb, P apdu, P trans)
 {
-    (void)req; (void)apdu;
+    (void)apdu;
+    if (req) BACnetWhoIs(NULL, NULL, rd32(req, 2), rd32(req, 6));
     int n = 0; for (Dev *d = devices; d; d = d->next) n++;
     Job *j = job(J_PROGRESS, cb, trans, ST_OK, NULL); j->dev = n;
     return post(j);
