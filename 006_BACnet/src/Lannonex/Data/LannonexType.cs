@@ -440,7 +440,8 @@ namespace Lannonex.Data {
         }
 
         /// <summary>
-        /// True when the value is the error a device answered instead of a value.
+        /// True when the value is the error a device answered instead of a value (a service error,
+        /// or the error class and code a read result holds in place of a property value).
         /// </summary>
         [XmlIgnore]
         public bool IsErrorValue {
