@@ -9,11 +9,7 @@ namespace ValbeRix.Tests.ValbeRix
 {
     public class StartAndScanTests
     {
-        /// <summary>
-        /// Runs the program's start and scan in a domain of the build folder, where ValbeRix.exe
-        /// finds its tables and the stand-in libraries as it does when started (no shadow copy).
-        /// </summary>
-        public class Runner : MarshalByRefObject
+        private class Runner
         {
             private static object field(object owner, string name)
             {
@@ -72,10 +68,17 @@ namespace ValbeRix.Tests.ValbeRix
         [Fact]
         public void StartedAsProgramDoesTheScanFindsTheStandInDevices()
         {
+            // The runner may run shadow copies of the assemblies; ValbeRix.exe and BACnet.dll look
+            // for their tables and the stand-in libraries next to themselves, as in the build folder.
             string built = Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath);
-            AppDomain domain = AppDomain.CreateDomain("ValbeRix", null, new AppDomainSetup { ApplicationBase = built });
-            var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-            string[] result = runner.StartAndScan();
+            foreach (Assembly assembly in new[] { typeof(MainForm).Assembly, typeof(global::Lannonex.Data.LannonexType).Assembly })
+            {
+                string running = Path.GetDirectoryName(assembly.Location);
+                if (running == built) continue;
+                foreach (string file in Directory.GetFiles(built, "*.txt").Concat(Directory.GetFiles(built, "*.so")))
+                    File.Copy(file, Path.Combine(running, Path.GetFileName(file)), true);
+            }
+            string[] result = new Runner().StartAndScan();
 
             Assert.StartsWith("IP: ", result[0]);
             // device 1001 of stubs/bacstack/devices.txt, with its object type nodes
