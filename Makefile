@@ -11,4 +11,4 @@ build: native
 	dotnet build ValbeRix.sln -nologo
 
 test: build
-	xvfb-run -a dotnet test ValbeRix.sln --no-build -nologo
+	MONO_IOMAP=all xvfb-run -a dotnet test ValbeRix.sln --no-build -nologo
