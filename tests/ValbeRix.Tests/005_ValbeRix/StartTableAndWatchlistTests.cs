@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ALROREN.Common;
 using BACnet.Types;
@@ -73,17 +74,32 @@ namespace ValbeRix.Tests.Part005 {
         }
 
         [Fact]
-        public void StoredBoundsPutTheWindowBack() {
-            using (var form = new Form()) {
-                form.StartPosition = FormStartPosition.Manual;
-                form.Bounds = new Rectangle(40, 50, 320, 240);
-                string bounds = FormBounds.GetBounds(form);
+        public void MissingRequiredTableIsReportedAndTheReadFails() {
+            // MainForm reads its tables next to the assembly that runs (the runner's copy).
+            string built = Path.GetDirectoryName(new System.Uri(typeof(PrjInfo).Assembly.CodeBase).LocalPath);
+            string running = Path.GetDirectoryName(typeof(PrjInfo).Assembly.Location);
+            if (running != built) {
+                foreach (string table in Directory.GetFiles(built, "*.txt"))
+                    File.Copy(table, Path.Combine(running, Path.GetFileName(table)), true);
+            }
+            MethodInfo readProperties = typeof(MainForm).GetMethod("readBACProperties", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var mainForm = new MainForm()) {
+                Assert.True((bool)readProperties.Invoke(mainForm, new object[] { "bacPropertiesStandard.txt", true }));
 
-                using (var other = new Form()) {
-                    FormBounds.ApplyBounds(other, bounds);
-                    Assert.Equal(new Rectangle(40, 50, 320, 240), other.Bounds);
-                    Assert.Equal(FormWindowState.Normal, other.WindowState);
-                }
+                // The code's own report: a warning box titled with the program's name.
+                var shown = new List<string>();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) => {
+                    foreach (Form open in Application.OpenForms) {
+                        if (open != mainForm) { shown.Add(open.Text); open.Close(); break; }
+                    }
+                };
+                timer.Start();
+                bool read = (bool)readProperties.Invoke(mainForm, new object[] { "noSuchTable.txt", true });
+                timer.Dispose();
+
+                Assert.False(read);
+                Assert.Equal(new[] { global::ValbeRix.Properties.Resources.IDS_APP_TITLE }, shown);
             }
         }
     }
