@@ -81,23 +81,29 @@ namespace ValbeRix.Tests.Jobs
                         Application.ThreadException += (s, e) => Errors.Add(e.Exception.ToString());
                         var form = new MainForm();
                         form.Init();
+                        bool scanning = false;
                         var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                        timer.Tick += (s, e) => workDialogs(form);
+                        timer.Tick += (s, e) =>
+                        {
+                            workDialogs(form);
+                            // MainForm_Loaded has run on the loop's first idle pass: scan once
+                            if (scanning || Field<object>(form, "communicationHandler") == null) return;
+                            scanning = true;
+                            form.BeginInvoke((MethodInvoker)delegate
+                            {
+                                try { scan(form); mainForm = form; } catch (Exception ex) { startError = ex; }
+                                ready.Set();
+                            });
+                        };
                         timer.Start();
-                        form.Show();
-                        // MainForm_Loaded runs on the first idle pass after the Load
-                        WaitFor(() => Field<object>(form, "communicationHandler") != null);
-                        mainForm = form;
-                        scan(form);
+                        Application.Run(form);
                     }
-                    catch (Exception ex) { startError = ex; }
-                    ready.Set();
-                    if (startError == null) Application.Run(mainForm);
+                    catch (Exception ex) { startError = ex; ready.Set(); }
                 });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;
                 thread.Start();
-                ready.WaitOne();
+                if (!ready.WaitOne(120000)) throw new TimeoutException("start/scan");
                 if (startError != null) throw new Exception("start/scan failed", startError);
             }
         }
@@ -109,11 +115,15 @@ namespace ValbeRix.Tests.Jobs
                 if (f.GetType().Name != "BACnetObjectWizardForm") return false;
                 var next = Field<Button>(f, "buttonNext");
                 var finish = Field<Button>(f, "buttonFinish");
+                var selectAll = Field<Button>(Field<Control>(f, "devicesUC"), "buttonSelectAll");
                 if (next.Visible && next.Enabled) next.PerformClick();
                 else if (finish.Visible && finish.Enabled) finish.PerformClick();
+                else if (selectAll.Visible && selectAll.Enabled) selectAll.PerformClick();
                 return false;
             };
-            Call(form, "toolStripMenuItemFileScan_Click", form, EventArgs.Empty);
+            // a scan that took over no device (the search still running at Finish) is done again
+            for (int i = 0; i < 3 && Field<TreeNode>(form, "scanTreeNode").Nodes.Count == 0; i++)
+                Call(form, "toolStripMenuItemFileScan_Click", form, EventArgs.Empty);
             dialogHandler = null;
         }
 
@@ -127,7 +137,6 @@ namespace ValbeRix.Tests.Jobs
             {
                 foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
                 {
-                    if (Environment.GetEnvironmentVariable("QA1_TRACE") != null) System.IO.File.AppendAllText("/tmp/qa1_trace.txt", DateTime.Now.ToString("HH:mm:ss ") + f.GetType().FullName + " '" + f.Text + "' modal=" + f.Modal + " " + messageText(f) + "\n");
                     if (f == form || !f.Visible || !f.Modal) continue;
                     if (dialogHandler != null && dialogHandler(f)) continue;
                     if (f.GetType().Name == "MessageBoxForm" || f.GetType().FullName.StartsWith("System.Windows.Forms."))
