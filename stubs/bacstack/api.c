@@ -319,6 +319,7 @@ API int BACnetRetrieveListOfNetworkDevices(P req, void *cb, P apdu, P trans)
 {
     (void)req; (void)apdu;
     int n = 0; for (Dev *d = devices; d; d = d->next) n++;
+    BACnetWhoIs(NULL, NULL, -1, -1);                               /* the list is gathered from the I-Am answers */
     Job *j = job(J_PROGRESS, cb, trans, ST_OK, NULL); j->dev = n;
     return post(j);
 }

@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BACnet.Types;
+using Xunit;
+
+namespace ValbeRix.Tests.Part005.Jobs {
+    /// <summary>
+    /// Runs ValbeRix the way Program.Main does (MainForm, Init, shown) on one UI thread, scans the
+    /// stand-in devices through File > Scan (the scan wizard driven by its own buttons), hands the
+    /// window to a job and closes it again. Modal dialogs are answered by handlers given to OnDialog.
+    /// </summary>
+    public sealed class RunningValbeRix {
+        public MainForm Form { get; private set; }
+        private readonly List<Func<Form, bool>> dialogHandlers = new List<Func<Form, bool>>();
+        private readonly System.Windows.Forms.Timer dialogTimer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public static void Run(Action<RunningValbeRix> job) {
+            Exception failure = null;
+            var thread = new Thread(() => {
+                var run = new RunningValbeRix();
+                try {
+                    run.Start();
+                    job(run);
+                    Assert.True(run.Unexpected.Count == 0, "unexpected windows: " + string.Join("; ", run.Unexpected));
+                } catch (Exception ex) {
+                    failure = ex;
+                } finally {
+                    run.Stop();
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000), "the job ends");
+            if (failure != null)
+                throw new Exception(failure.ToString(), failure);
+        }
+
+        /// <summary>Windows that no handler took, with their texts; they are closed.</summary>
+        public readonly List<string> Unexpected = new List<string>();
+
+        private void Start() {
+            // The test runner copies the assemblies aside; the exe's tables and the native stand-ins
+            // stay next to the originals.
+            string buildDir = System.IO.Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath);
+            foreach (var assembly in new[] { typeof(MainForm).Assembly, typeof(global::Lannonex.Data.LannonexTextManager).Assembly }) {
+                string shadowDir = System.IO.Path.GetDirectoryName(assembly.Location);
+                foreach (string file in System.IO.Directory.GetFiles(buildDir, "*.txt").Concat(System.IO.Directory.GetFiles(buildDir, "*.so"))) {
+                    string copy = System.IO.Path.Combine(shadowDir, System.IO.Path.GetFileName(file));
+                    if (!System.IO.File.Exists(copy))
+                        System.IO.File.Copy(file, copy);
+                }
+            }
+            dialogTimer.Tick += (s, e) => answerDialogs();
+            dialogTimer.Start();
+            Form = new MainForm();
+            Assert.True(Form.Init());
+            Form.Show();
+            Pump(() => Get<object>("communicationHandler") != null, 20000, "the start opens the BACnet stack");
+
+            bool refreshed = false;
+            // File > Scan: the wizard finds both devices (Next), then reads them (Finish).
+            OnDialog(f => {
+                if (f.GetType().Name != "BACnetObjectWizardForm")
+                    return false;
+                var next = (Button)Field(f, "buttonNext");
+                var finish = (Button)Field(f, "buttonFinish");
+                var deviceRangeUC = (Control)Field(f, "deviceRangeUC");
+                if (deviceRangeUC.Visible)
+                    ((CheckBox)Field(deviceRangeUC, "checkBoxScan")).Checked = true;  // scan the network (Who-Is), not only known devices
+                var devicesUC = (Control)Field(f, "devicesUC");
+                var refresh = (Button)Field(devicesUC, "buttonRefreshStop");
+                if (devicesUC.Visible && !refreshed && refresh.Enabled) {
+                    // the device list starts from the known devices (none yet): Refresh asks the network
+                    refreshed = true;
+                    refresh.PerformClick();
+                } else if (next.Visible && next.Enabled)
+                    next.PerformClick();
+                else if (finish.Visible && finish.Enabled)
+                    finish.PerformClick();
+                return true;
+            });
+            Click("toolStripMenuItemFileScan");
+            dialogHandlers.Clear();
+            Assert.True(Unexpected.Count == 0, "unexpected windows: " + string.Join("; ", Unexpected));
+            // demo mode (no licence): the first device, up to four objects of each type
+            Assert.Single(Devices);
+        }
+
+        private void Stop() {
+            if (Form != null) {
+                dialogHandlers.Clear();
+                Form.Close();
+                Form.Dispose();
+                Application.DoEvents();
+            }
+            dialogTimer.Stop();
+        }
+
+        private readonly HashSet<Form> busy = new HashSet<Form>();
+
+        private void answerDialogs() {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) {
+                if (f == Form || !f.Visible || busy.Contains(f))
+                    continue;
+                busy.Add(f);
+                try {
+                if (!dialogHandlers.ToList().Any(handler => handler(f)) && f.Modal) {
+                    Unexpected.Add(OpenWindows());
+                    f.Close();
+                }
+                } finally {
+                    busy.Remove(f);
+                }
+            }
+        }
+
+        /// <summary>The handler gets each open window other than the main one; true when it took it.</summary>
+        public void OnDialog(Func<Form, bool> handler) {
+            dialogHandlers.Add(handler);
+        }
+
+        /// <summary>
+        /// Runs open (which shows a window of type T modally, or modeless), runs inside on that window
+        /// once it is shown, then closes it if still open; the window must have come.
+        /// </summary>
+        public void Modal<T>(Action open, Action<T> inside) where T : Form {
+            bool done = false;
+            Exception failure = null;
+            Func<Form, bool> handler = null;
+            handler = f => {
+                if (!(f is T) || done)
+                    return false;
+                done = true;
+                try {
+                    inside((T)f);
+                } catch (Exception ex) {
+                    failure = ex;
+                }
+                if (!f.IsDisposed)
+                    f.Close();
+                return true;
+            };
+            dialogHandlers.Insert(0, handler);
+            // a timer of its own: a window opened from inside another's handler is answered while
+            // the outer timer's tick has not returned
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => answerDialogs();
+            timer.Start();
+            try {
+                open();
+                Pump(() => done, 20000, "window " + typeof(T).Name + "; closed unasked: " + string.Join("; ", Unexpected));
+            } finally {
+                timer.Dispose();
+                dialogHandlers.Remove(handler);
+            }
+            if (failure != null)
+                throw new Exception(failure.ToString(), failure);
+        }
+
+        /// <summary>The first control of type T inside a window.</summary>
+        public static T Find<T>(Control parent) where T : Control {
+            foreach (Control c in parent.Controls) {
+                var found = c as T ?? Find<T>(c);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        public static void Pump(Func<bool> until, int timeoutMs, string what) {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!until()) {
+                Assert.True(DateTime.Now < end, "timed out: " + what + "; open: " + OpenWindows());
+                Application.DoEvents();
+                // as the message loop does when its queue is empty (the start runs there)
+                Application.RaiseIdle(EventArgs.Empty);
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>The open windows with their texts, for a failure message.</summary>
+        public static string OpenWindows() {
+            return string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "' " + MessageText(f) +
+                string.Join(" ", f.Controls.Cast<Control>().Where(c => c is Label || c is TextBox).Select(c => c.Text))));
+        }
+
+        /// <summary>The text of a message box (Mono's MessageBoxForm keeps it in a field), else "".</summary>
+        public static string MessageText(Form f) {
+            var field = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return field == null ? "" : (string)field.GetValue(f);
+        }
+
+        /// <summary>Clicks a menu item or toolstrip button of the main window by its field name.</summary>
+        public void Click(string itemName) {
+            var item = (ToolStripItem)Field(Form, itemName);
+            Invoke(Form, itemName + "_Click", item, EventArgs.Empty);
+        }
+
+        public T Get<T>(string fieldName) {
+            return (T)Field(Form, fieldName);
+        }
+
+        public static object Field(object owner, string name) {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType) {
+                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null)
+                    return f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        public static object Invoke(object owner, string method, params object[] args) {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType) {
+                var m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (m != null) {
+                    try {
+                        return m.Invoke(owner, args);
+                    } catch (TargetInvocationException ex) {
+                        throw new Exception(method + ": " + ex.InnerException, ex.InnerException);
+                    }
+                }
+            }
+            throw new MissingMethodException(owner.GetType().Name, method);
+        }
+
+        /// <summary>The device nodes of the scan tree.</summary>
+        public List<TreeNode> Devices {
+            get { return ((TreeNode)Field(Form, "scanTreeNode")).Nodes.Cast<TreeNode>().ToList(); }
+        }
+
+        /// <summary>The tree node of one object of one scanned device.</summary>
+        public TreeNode ObjectNode(int device, BACnetObjectType type, int instance) {
+            foreach (TreeNode deviceNode in Devices) {
+                if (((BACnetDevice)deviceNode.Tag).DeviceNumber != device)
+                    continue;
+                foreach (TreeNode typeNode in deviceNode.Nodes) {
+                    foreach (TreeNode objNode in typeNode.Nodes) {
+                        var o = objNode.Tag as BACnetObject;
+                        if (o != null && o.ObjId.Type == type && o.ObjId.InstNum == instance)
+                            return objNode;
+                    }
+                }
+            }
+            throw new Exception(string.Format("no tree node for {0} {1}:{2}", device, type, instance));
+        }
+
+        /// <summary>Selects a tree node as a click does and waits for the main window's reads.</summary>
+        public void Select(TreeNode node) {
+            var treeView = Get<TreeView>("treeView");
+            treeView.SelectedNode = node;
+            DateTime settle = DateTime.Now.AddMilliseconds(500);
+            Pump(() => DateTime.Now > settle, 5000, "select");
+        }
+
+        /// <summary>The first open window of the given type, waited for.</summary>
+        public static T WaitForm<T>(int timeoutMs = 10000) where T : Form {
+            T found = null;
+            Pump(() => (found = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null, timeoutMs, "window " + typeof(T).Name);
+            return found;
+        }
+    }
+}
