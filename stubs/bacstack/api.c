@@ -321,7 +321,6 @@ API int BACnetRetrieveListOfNetworkDevices(P req, void *cb, P apdu, P trans)
     (void)apdu;
     if (req) BACnetWhoIs(NULL, NULL, rd32(req, 2), rd32(req, 6));
     int n = 0; for (Dev *d = devices; d; d = d->next) n++;
-    BACnetWhoIs(NULL, NULL, -1, -1);                               /* the list is gathered from the I-Am answers */
     Job *j = job(J_PROGRESS, cb, trans, ST_OK, NULL); j->dev = n;
     return post(j);
 }

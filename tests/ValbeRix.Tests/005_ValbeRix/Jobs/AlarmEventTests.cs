@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ALROREN.Controls;
+using BACnet.Types;
+using TenTec.Windows.iGridLib;
+using Xunit;
+
+namespace ValbeRix.Tests.Part005.Jobs {
+    /// <summary>
+    /// Alarms and events: an object in alarm whose transitions are not all acknowledged is listed
+    /// with its event state; without a licence the acknowledge items of its context menu stay off.
+    /// </summary>
+    public class AlarmEventTests {
+        [Fact]
+        public void AcknowledgeIsRefusedWithoutLicence() {
+            RunningValbeRix.Run(run => {
+                var aiNode = run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 2).Parent;
+                run.Select(aiNode);
+                var grid = run.Get<ExtGrid>("extGridObjectsDefault");
+                RunningValbeRix.Pump(() => grid.Rows.Cast<iGRow>().Any(r => ((BACnetObject)r.Tag).ObjId.InstNum == 2), 10000, "the analog inputs are listed");
+                iGRow alarmRow = grid.Rows.Cast<iGRow>().First(r => ((BACnetObject)r.Tag).ObjId.InstNum == 2);
+                alarmRow.Selected = true;
+
+                var menu = run.Get<ContextMenuStrip>("contextMenuStripGridObjDefault");
+                // a right click on the grid: the menu learns its source control, then opens there
+                var setSource = typeof(ContextMenuStrip).GetProperty("SourceControl").GetSetMethod(true);
+                if (setSource != null)
+                    setSource.Invoke(menu, new object[] { grid });
+                else
+                    typeof(ContextMenuStrip).GetField("source_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(menu, grid);
+                menu.Show(grid, 5, 5);
+                try {
+                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrForm2").Enabled);
+                    foreach (string item in new[] { "toolStripMenuItemAckAlarmToOffNormal", "toolStripMenuItemAckAlarmToFault",
+                                                    "toolStripMenuItemAckAlarmToNormal", "toolStripMenuItemAckAlarmAll" })
+                        Assert.False(run.Get<ToolStripMenuItem>(item).Enabled, item);
+                } finally {
+                    menu.Close();
+                }
+            });
+        }
+    }
+}
