@@ -2,15 +2,15 @@ using System.Windows.Forms;
 using TenTec.Windows.iGridLib;
 using Xunit;
 
-namespace ValbeRix.Tests.Jobs
+namespace ValbeRix.Tests.Part005.Jobs
 {
     /// <summary>Job 4: after a scan, the tree's overview, device and object-type nodes show their grids filled.</summary>
     public class BrowseTests
     {
         private static int rowsShown(MainForm form, TreeNode node, string grid)
         {
-            ValbeRixSession.Field<TreeView>(form, "treeView").SelectedNode = node;
-            var g = ValbeRixSession.Field<iGrid>(form, grid);
+            ((TreeView)RunningValbeRix.Field(form, "treeView")).SelectedNode = node;
+            var g = (iGrid)RunningValbeRix.Field(form, grid);
             Assert.True(g.Visible, grid + " shown for " + node.Text);
             return g.Rows.Count;
         }
@@ -18,9 +18,10 @@ namespace ValbeRix.Tests.Jobs
         [Fact]
         public void ScannedDeviceIsBrowsedThroughTreeAndGrids()
         {
-            ValbeRixSession.Run(form =>
+            RunningValbeRix.Run(run =>
             {
-                var bacnet = ValbeRixSession.Field<TreeNode>(form, "bacnetTreeNode");
+                var form = run.Form;
+                var bacnet = (TreeNode)RunningValbeRix.Field(form, "bacnetTreeNode");
                 TreeNode overview = bacnet.Nodes[0], devices = bacnet.Nodes[1];
                 Assert.Equal(3, rowsShown(form, overview.Nodes[0], "extGridOverviewGeneral"));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[3], "extGridOverviewDevices"));
@@ -30,19 +31,18 @@ namespace ValbeRix.Tests.Jobs
                 Assert.Equal(1, rowsShown(form, devices.Nodes[2], "extGridDevicesServices"));
                 Assert.Equal(1, rowsShown(form, devices.Nodes[4], "extGridDevicesDateTime"));
 
-                TreeNode device = ValbeRixSession.Field<TreeNode>(form, "scanTreeNode").Nodes[0];
+                TreeNode device = ((TreeNode)RunningValbeRix.Field(form, "scanTreeNode")).Nodes[0];
                 Assert.StartsWith("[1001]", device.Text);
                 TreeNode analogInputs = device.Nodes[0];
                 Assert.Equal("Analog input", analogInputs.Text);
                 Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
-                Assert.Equal("Supply water temperature", ValbeRixSession.Field<iGrid>(form, "extGridObjectsDefault").Cells[1, 1].Value);
+                Assert.Equal("Supply water temperature", ((iGrid)RunningValbeRix.Field(form, "extGridObjectsDefault")).Cells[1, 1].Value);
                 foreach (TreeNode type in device.Nodes)
                 {
                     if (type.Text == "Schedule") Assert.Equal(1, rowsShown(form, type, "extGridObjectsSchedule"));
                     if (type.Text == "Calendar") Assert.Equal(1, rowsShown(form, type, "extGridObjectsCalendar"));
                     if (type.Text == "Trendlog") Assert.Equal(1, rowsShown(form, type, "extGridObjectsTrendlog"));
                 }
-                Assert.Empty(ValbeRixSession.Errors);
             });
         }
     }

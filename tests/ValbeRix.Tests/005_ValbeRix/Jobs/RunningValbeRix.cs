@@ -56,6 +56,16 @@ namespace ValbeRix.Tests.Part005.Jobs {
             }
             dialogTimer.Tick += (s, e) => answerDialogs();
             dialogTimer.Start();
+            // as in a fresh process: an earlier test's main window has set the static closing flag
+            // and may still hold the log file and tick its timers
+            MainForm.IsClosing = false;
+            if (MainForm.Current != null) {
+                var log = (global::ALROREN.Common.LogFile)Field(MainForm.Current, "logFile");
+                if (log != null)
+                    log.Close();
+                ((System.Windows.Forms.Timer)Field(MainForm.Current, "refreshTimer")).Dispose();
+                ((System.Windows.Forms.Timer)Field(MainForm.Current, "clockTimer")).Dispose();
+            }
             Form = new MainForm();
             Assert.True(Form.Init());
             Form.Show();
@@ -94,6 +104,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
             if (Form != null) {
                 dialogHandlers.Clear();
                 Form.Close();
+                // what the end of the process would do: the log file let go, the timers stopped
+                ((global::ALROREN.Common.LogFile)Field(Form, "logFile")).Close();
+                ((System.Windows.Forms.Timer)Field(Form, "refreshTimer")).Dispose();
+                ((System.Windows.Forms.Timer)Field(Form, "clockTimer")).Dispose();
                 Form.Dispose();
                 Application.DoEvents();
             }
