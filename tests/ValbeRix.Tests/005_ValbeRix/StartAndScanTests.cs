@@ -61,6 +61,8 @@ namespace ValbeRix.Tests.ValbeRix
                 timer.Start();
                 Application.Run(mainForm);
                 timer.Dispose();
+                // what the end of the process would do: the log file is let go for the next test's window
+                ((global::ALROREN.Common.LogFile)field(mainForm, "logFile")).Close();
                 return new[] { localAddress }.Concat(devices ?? new string[0]).ToArray();
             }
         }
