@@ -140,7 +140,7 @@ namespace ValbeRix
 		private System.Collections.Generic.List<OdbUnit> odbUnitList = new System.Collections.Generic.List<OdbUnit>();
 
 		private System.Drawing.Printing.PageSettings printPageSettings = new System.Drawing.Printing.PageSettings();   // the default printer's page, handed to the trend charts
-		private ALROREN.Common.Reporting.ReportBuilder.Layout reportLayout;
+		private ALROREN.Common.Reporting.ReportBuilder.Layout reportLayout = new ALROREN.Common.Reporting.ReportBuilder.Layout();
 
 		// Only true when commands from MenuStrips File -> Open or File -> New (or IOMngState set) are to be used:
 		private bool mustReadObjAttrProperties = false;

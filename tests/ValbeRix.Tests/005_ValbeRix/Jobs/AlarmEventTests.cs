@@ -40,5 +40,26 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 }
             });
         }
+
+        [Fact]
+        public void EventViewerListsTheEventsOfDevicesThatServeEventInformation() {
+            RunningValbeRix.Run(run => {
+                run.Click("toolStripMenuItemViewEventViewer");
+                var viewer = RunningValbeRix.WaitForm<EventViewerForm>();
+                try {
+                    var tree = (TreeView)RunningValbeRix.Field(viewer, "treeViewDevices");
+                    var grid = (ExtGrid)RunningValbeRix.Field(viewer, "extGridEvents");
+                    RunningValbeRix.Pump(() => tree.Nodes.Count == 1 && tree.Nodes[0].Nodes.Count == 1 && tree.IsHandleCreated, 10000, "the scanned device is listed");
+                    DateTime shown = DateTime.Now.AddMilliseconds(500);
+                    RunningValbeRix.Pump(() => DateTime.Now > shown, 5000, "the viewer is drawn");
+                    // all devices: the one event of device 1001 (the analog input above its limit)
+                    tree.SelectedNode = tree.Nodes[0];
+                    RunningValbeRix.Pump(() => grid.Rows.Count > 0, 10000, "its events are listed");
+                    Assert.Equal(1, grid.Rows.Count);
+                } finally {
+                    viewer.Close();
+                }
+            });
+        }
     }
 }

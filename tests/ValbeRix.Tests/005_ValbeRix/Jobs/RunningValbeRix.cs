@@ -66,6 +66,14 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 ((System.Windows.Forms.Timer)Field(MainForm.Current, "refreshTimer")).Dispose();
                 ((System.Windows.Forms.Timer)Field(MainForm.Current, "clockTimer")).Dispose();
             }
+            // Mono's WinForms synchronization context posts through one control made on the
+            // process's first UI thread (an earlier test's, now ended); a program has one UI thread
+            var invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (invokeControl != null) {
+                var control = new Control();
+                control.CreateControl();
+                invokeControl.SetValue(null, control);
+            }
             Form = new MainForm();
             Assert.True(Form.Init());
             Form.Show();
@@ -83,7 +91,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     ((CheckBox)Field(deviceRangeUC, "checkBoxScan")).Checked = true;  // scan the network (Who-Is), not only known devices
                 var devicesUC = (Control)Field(f, "devicesUC");
                 var refresh = (Button)Field(devicesUC, "buttonRefreshStop");
-                if (devicesUC.Visible && !refreshed && refresh.Enabled) {
+                if (devicesUC.Visible && ((System.Windows.Forms.Timer)Field(devicesUC, "timerIAm")).Enabled)
+                    return true;  // a search runs (the same button would stop it): wait for its end
+                bool found = ((System.Collections.ICollection)Field(devicesUC, "bacnetDeviceDictionary")).Count > 0;
+                if (devicesUC.Visible && !refreshed && !found && refresh.Enabled) {
                     // the device list starts from the known devices (none yet): Refresh asks the network
                     refreshed = true;
                     refresh.PerformClick();

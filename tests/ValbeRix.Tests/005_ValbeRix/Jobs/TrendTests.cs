@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ALROREN.Controls;
 using ALROREN.Trend;
@@ -36,6 +38,45 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     run.Modal<BACnetTrendForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrend")).PerformClick(), chart => { });
                 });
             });
+        }
+
+        [Fact]
+        public void TrendlogExportWritesEachCheckedLogAsCsv() {
+            string folder = Path.Combine(Path.GetTempPath(), "ValbeRixTrendExport" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try {
+                RunningValbeRix.Run(run => {
+                    string summary = null;
+                    run.OnDialog(f => {
+                        if (f.Text == "Browse For Folder") {
+                            // the folder the project settings name is taken as it stands
+                            f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                            return true;
+                        }
+                        if (RunningValbeRix.MessageText(f) == "")
+                            return false;
+                        summary = RunningValbeRix.MessageText(f);
+                        f.Close();
+                        return true;
+                    });
+                    run.Modal<TrendLogExportForm>(() => run.Click("toolStripMenuItemViewTrendlogExport"), export => {
+                        ((Button)RunningValbeRix.Field(export, "buttonAll")).PerformClick();
+                        run.Form.PrjSettings.TrendLogExportPath = folder;
+                        ((Button)RunningValbeRix.Field(export, "buttonExport")).PerformClick();
+                        RunningValbeRix.Pump(() => summary != null, 10000, "the export ends");
+                    });
+                    Assert.StartsWith("1 ", summary);
+                });
+                string file = Directory.GetFiles(folder).Single();
+                Assert.EndsWith("TLExp1001_TL1_202401150800-202401150845.csv", file);
+                string[] lines = File.ReadAllLines(file);
+                Assert.Equal("TypeOfFile;ValbeRix Trend Log-Export", lines[0]);
+                // the buffer's four records follow the column header, oldest first
+                int header = Array.IndexOf(lines, "Date;Time;Value;Status Flags");
+                Assert.Equal(new[] { "68.5", "69.8", "71.3", "70.5" }, lines.Skip(header + 1).Select(l => l.Split(';')[2]));
+            } finally {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }
