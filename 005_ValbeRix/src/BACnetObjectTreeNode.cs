@@ -38,9 +38,9 @@ namespace ValbeRix
 				}
 				else
 				{
-					// Insert throws when index is negative or greater than the current child count
-					// of the type node.
-					objTypeTreeNode.Nodes.Insert(index.Value, this);
+					// The index is the object's place in the device's whole object list; as .NET's
+					// Insert does (Mono's throws), it is held to the type node's child range.
+					objTypeTreeNode.Nodes.Insert(Math.Max(0, Math.Min(index.Value, objTypeTreeNode.Nodes.Count)), this);
 				}
 			}
 		}

@@ -120,12 +120,11 @@ namespace BACnet.ServiceModel.Requests
 
         #region Properties
         /// <summary>
-        /// Address of the next free 36-byte slot, e.g. the third value goes at base + 72. The
-        /// pointer is narrowed to 32 bits here.
+        /// Address of the next free 36-byte slot, e.g. the third value goes at base + 72.
         /// </summary>
         private IntPtr CurrentPropValuePtr
         {
-            get { return new IntPtr(propValuesPtr.ToInt32() + (36 * propValues.Count)); }
+            get { return new IntPtr(propValuesPtr.ToInt64() + (36 * propValues.Count)); }
         }
         #endregion
 
