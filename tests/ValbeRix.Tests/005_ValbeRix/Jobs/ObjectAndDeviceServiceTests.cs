@@ -55,7 +55,9 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 foreach (var t in new[] { Tuple.Create(BACnetObjectType.OBJECT_TRENDLOG, "NewTrendlogForm"),
                                           Tuple.Create(BACnetObjectType.OBJECT_NOTIFICATION_CLASS, "NewNotificationClassForm"),
                                           Tuple.Create(BACnetObjectType.OBJECT_EVENT_ENROLLMENT, "NewEventEnrollmentForm"),
-                                          Tuple.Create(BACnetObjectType.OBJECT_SCHEDULE, "NewScheduleForm") }) {
+                                          Tuple.Create(BACnetObjectType.OBJECT_SCHEDULE, "NewScheduleForm"),
+                                          Tuple.Create(BACnetObjectType.OBJECT_COMMAND, "NewCommandForm"),
+                                          Tuple.Create(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, "NewTrendlogMultipleForm") }) {
                     run.Select(typeNode(run, t.Item1));
                     Assert.Same(run.Get<ContextMenuStrip>("contextMenuStripObjectNew"), treeView.ContextMenuStrip);
                     run.Modal<Form>(() => run.Click("toolStripMenuItemObjectNew"),
