@@ -23,7 +23,8 @@ namespace ValbeRix
 
         /// <summary>
         /// Called by Program.Main after construction and before Application.Run: hooks the status
-        /// bar clock and the refresh timer, makes the CSV export's priority text slots. The tables, settings, log file, grids, tree and
+        /// bar clock and the refresh timer, makes the CSV export's priority text slots, hands each
+        /// toolbar button its menu item. The tables, settings, log file, grids, tree and
         /// communication follow in MainForm_Loaded, once the window is shown.
         /// </summary>
         public bool Init()
@@ -37,6 +38,15 @@ namespace ValbeRix
             {
                 exportImageTextList.Add("");
             }
+            // each toolbar button that shares its menu item's handler (toolStrip_ItemClicked)
+            // carries that item
+            toolStripButtonFileNew.Tag = toolStripMenuItemFileNew;
+            toolStripButtonFileOpen.Tag = toolStripMenuItemFileOpen;
+            toolStripButtonPrint.Tag = toolStripMenuItemFilePrint;
+            toolStripButtonCSVExport.Tag = toolStripMenuItemFileCSVExport;
+            toolStripButtonScan.Tag = toolStripMenuItemFileScan;
+            toolStripButtonEventViewer.Tag = toolStripMenuItemViewEventViewer;
+            toolStripButtonHelpInfo.Tag = toolStripMenuItemHelpInfo;
             updateTitle();
             return true;
         }

@@ -79,9 +79,19 @@ namespace ValbeRix.Tests.Part005.Jobs {
             Form.Show();
             Pump(() => Get<object>("communicationHandler") != null, 20000, "the start opens the BACnet stack");
 
+            Scan(() => Click("toolStripMenuItemFileScan"));
+            Assert.True(Unexpected.Count == 0, "unexpected windows: " + string.Join("; ", Unexpected));
+            // demo mode (no licence): the first device, up to four objects of each type
+            Assert.Single(Devices);
+        }
+
+        /// <summary>
+        /// Runs a scan that click starts (File > Scan, the toolbar, Extras > Scan2): the wizard
+        /// finds the devices (Next), then reads them (Finish).
+        /// </summary>
+        public void Scan(Action click) {
             bool refreshed = false;
-            // File > Scan: the wizard finds both devices (Next), then reads them (Finish).
-            OnDialog(f => {
+            Func<Form, bool> wizard = f => {
                 if (f.GetType().Name != "BACnetObjectWizardForm")
                     return false;
                 var next = (Button)Field(f, "buttonNext");
@@ -103,12 +113,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 else if (finish.Visible && finish.Enabled)
                     finish.PerformClick();
                 return true;
-            });
-            Click("toolStripMenuItemFileScan");
-            dialogHandlers.Clear();
-            Assert.True(Unexpected.Count == 0, "unexpected windows: " + string.Join("; ", Unexpected));
-            // demo mode (no licence): the first device, up to four objects of each type
-            Assert.Single(Devices);
+            };
+            OnDialog(wizard);
+            click();
+            dialogHandlers.Remove(wizard);
         }
 
         private void Stop() {
