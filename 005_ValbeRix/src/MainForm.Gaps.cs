@@ -37,6 +37,10 @@ namespace ValbeRix
             {
                 exportImageTextList.Add("");
             }
+            // the property grid's filter, which fillGridProperties reads
+            comboBoxPropertyFilter.Items.AddRange(new object[] { new PropertyFilter(Lannonex.Data.LannonexPropertyFilter.All),
+                new PropertyFilter(Lannonex.Data.LannonexPropertyFilter.Standard), new PropertyFilter(Lannonex.Data.LannonexPropertyFilter.Proprietary) });
+            comboBoxPropertyFilter.SelectedIndex = 0;
             updateTitle();
             return true;
         }

@@ -114,8 +114,7 @@ namespace Lannonex.ScheduleUI
             // sample the latest entry at or before the sample time is taken.
             SortedArrayList<LannonexTimeValueDerived> timeValueSortedList = new SortedArrayList<LannonexTimeValueDerived>(true, new TimeValueComparer(), false);
             LannonexTime minTime = new LannonexTime(0, 0, 0, 0);
-            // The time 0 here works as "nothing added yet" in the check below, and the error value
-            // lets the first found entry differ from it in AreValuesEqual.
+            // The error value lets the first found entry differ from it in AreValuesEqual.
             LannonexTimeValue previousValue = new LannonexTimeValue(new LannonexTime(0, 0, 0, 0), new LannonexError());
 
             do
@@ -130,10 +129,9 @@ namespace Lannonex.ScheduleUI
                         LannonexTime checkTime = getPreviousTime(tv.Time, minTime);
                         if (checkTime != null)
                         {   // correct time value Hour > 23 (255)
-                            // Only entries later than the last added change are candidates. If
-                            // that change is at 00:00:00:00, the time 0 also counts as "nothing
-                            // added yet", so every entry stays a candidate.
-                            if (previousValue.Time.ToMilliseconds() == 0 || checkTime.ToMilliseconds() > previousValue.Time.ToMilliseconds())
+                            // Only entries later than the last added change are candidates;
+                            // before the first change every entry is.
+                            if (timeValueSortedList.Count == 0 || checkTime.ToMilliseconds() > previousValue.Time.ToMilliseconds())
                             {   // time(tv) does not exceed previous time(tv).time
                                 if (indexFound == null || checkTime.ToMilliseconds() > indexFound.Time.ToMilliseconds())
                                 {   // get the last time

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using ALROREN.Controls;
+using BACnet.Types;
+using Lannonex.ScheduleUI;
+using TenTec.Windows.iGridLib;
+using Xunit;
+
+namespace ValbeRix.Tests.Part005.Jobs {
+    /// <summary>
+    /// Context menus of the object grid (copy object name, open attributes, the attributes of the
+    /// trend log and the schedule that refer to an object), schedule and calendar shown and edited,
+    /// the object attributes of every object type of the stand-in device, and the plausibility
+    /// menu behind its licence flag.
+    /// </summary>
+    public class ContextMenuScheduleAttrTests {
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts to one control made on the first UI
+        /// thread of the process; each job test runs on a new thread, so the reads' completions
+        /// (posted through that context) are sent to this one, as in a process of its own.
+        /// </summary>
+        private static void postToThisThread() {
+            var field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            if (field == null)
+                return;
+            var control = new Control();
+            control.CreateControl();
+            field.SetValue(null, control);
+        }
+
+        private static iGRow row(RunningValbeRix run, BACnetObjectType type, int instance) {
+            run.Select(run.ObjectNode(1001, type, instance).Parent);
+            var grid = run.Get<ExtGrid>("extGridObjectsDefault");
+            RunningValbeRix.Pump(() => grid.Rows.Cast<iGRow>().Any(r => ((BACnetObject)r.Tag).ObjId.InstNum == instance), 10000, "the objects are listed");
+            foreach (iGRow r in grid.Rows)
+                r.Selected = ((BACnetObject)r.Tag).ObjId.InstNum == instance;
+            return grid.SelectedRows[0];
+        }
+
+        /// <summary>Opens the object grid's context menu as a right click does, runs inside, closes it.</summary>
+        private static void withMenu(RunningValbeRix run, string menuName, Action<ContextMenuStrip> inside) {
+            var grid = run.Get<ExtGrid>("extGridObjectsDefault");
+            var menu = run.Get<ContextMenuStrip>(menuName);
+            var setSource = typeof(ContextMenuStrip).GetProperty("SourceControl").GetSetMethod(true);
+            if (setSource != null)
+                setSource.Invoke(menu, new object[] { grid });
+            else
+                typeof(ContextMenuStrip).GetField("source_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(menu, grid);
+            menu.Show(grid, 5, 5);
+            try {
+                inside(menu);
+            } finally {
+                menu.Close();
+            }
+        }
+
+        private static T uc<T>(Form attr) where T : Control {
+            var found = RunningValbeRix.Find<T>(attr);
+            Assert.True(found != null, typeof(T).Name + " in " + attr.Text);
+            return found;
+        }
+
+        [Fact]
+        public void GridContextMenuCopiesNameAndOpensTrendAndScheduleAttributes() {
+            RunningValbeRix.Run(run => {
+                postToThisThread();
+                row(run, BACnetObjectType.OBJECT_ANALOG_INPUT, 2);
+                withMenu(run, "contextMenuStripGridObjDefault", menu => {
+                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemCopyObjName2").Enabled);
+                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrForm2").Enabled);
+                    // the trend log of device 1001 logs this input; no schedule writes it
+                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").Enabled);
+                    Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormSchedule").Enabled);
+                    Clipboard.Clear();
+                    run.Get<ToolStripMenuItem>("toolStripMenuItemCopyObjName2").PerformClick();
+                    Assert.Equal("Supply water temperature", Clipboard.GetText());
+                });
+                run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").PerformClick(), attr => {
+                    var refBox = (TextBox)RunningValbeRix.Field(uc<ObjAttrTrendlogUC>(attr), "textBoxDevObjPropRef");
+                    RunningValbeRix.Pump(() => refBox.Text != "", 10000, "the monitored reference is shown");
+                    Assert.Equal("Device 1001, Analog input, 2, Present Value", refBox.Text);
+                });
+
+                row(run, BACnetObjectType.OBJECT_BINARY_OUTPUT, 1);
+                withMenu(run, "contextMenuStripGridObjDefault", menu => {
+                    Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").Enabled);
+                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormSchedule").Enabled);
+                });
+                run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormSchedule").PerformClick(), attr => {
+                    uc<ObjAttrScheduleUC>(attr);
+                    Assert.Equal("Plant schedule", ((TextBox)RunningValbeRix.Field(attr, "textBoxObjName")).Text);
+                });
+            });
+        }
+            [Fact]
+        public void ScheduleAndCalendarAreShownAndOpenInTheirEditors() {
+            RunningValbeRix.Run(run => {
+                postToThisThread();
+                // the main window's schedule tab: the week of the device's weekly schedule
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_SCHEDULE, 1));
+                var week = run.Get<WeekCalendarUserControl>("weekCalendarUserControl");
+                RunningValbeRix.Pump(() => RunningValbeRix.Field(week, "dayList") != null, 10000, "the weekly schedule is shown");
+                Assert.Contains(run.Get<TabPage>("tabPageSchedule"), run.Get<TabControl>("tabControlProperties").TabPages.Cast<TabPage>());
+                Assert.Equal(7, ((global::Lannonex.Data.LannonexArray<global::Lannonex.Data.Schedule.LannonexDailySchedule>)RunningValbeRix.Field(week, "dayList")).Count);
+                Assert.Equal(2, ((global::Lannonex.Data.LannonexArray<global::Lannonex.Data.Schedule.LannonexSpecialEvent>)RunningValbeRix.Field(week, "specialEventList")).Count);
+
+                // the schedule's attributes: its write buttons are off without a licence; its
+                // editor opens with the device's weekly and exception schedule
+                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                    var schedule = uc<ObjAttrScheduleUC>(attr);
+                    foreach (string button in new[] { "buttonWriteEffectivePeriod", "buttonWritePrioForWriting", "buttonWriteScheduleDefault", "buttonWriteListOfObjPropRefs", "buttonWritePresentValue" })
+                        Assert.False(((Button)RunningValbeRix.Field(schedule, button)).Enabled, button);
+                    var edit = (Button)RunningValbeRix.Field(attr, "buttonEdit");
+                    RunningValbeRix.Pump(() => ((ObjAttrInfo)RunningValbeRix.Field(attr, "objAttrInfo")).PropertyList.Any(p => p.PropertyId == BACnetPropertyID.WeeklySchedule), 10000, "the schedule is read");
+                    Assert.True(edit.Visible && edit.Enabled);
+                    run.Modal<LannonexScheduleEditForm>(() => edit.PerformClick(), editor => {
+                        var weekly = editor.GetWeeklySchedule();
+                        Assert.Equal(7, weekly.Count);
+                        var monday = weekly.Items[0].DaySchedule.Items;
+                        Assert.Equal(new byte[] { 6, 22 }, monday.Select(tv => tv.Time.Hour).ToArray());
+                        Assert.Equal(2, editor.GetExceptionSchedule().Count);
+                        ((Button)RunningValbeRix.Field(editor, "buttonCancel")).PerformClick();
+                    });
+                });
+
+                // the calendar tab: the date list's days are marked in the year view
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_CALENDAR, 1));
+                var year = run.Get<YearCalendarUserControl>("yearCalendarUserControl");
+                RunningValbeRix.Pump(() => year.Tag != null, 10000, "the date list is shown");
+                var december = YearCalendarUserControl.GetMonthCells(new DateTime(2024, 12, 1), (global::Lannonex.Data.LannonexArray<global::Lannonex.Data.Schedule.LannonexCalendarEntry>)year.Tag);
+                Assert.Equal(new[] { 24, 25, 26 }, december.Where(c => c.ActiveDay).Select(c => c.Day).ToArray());
+
+                // the calendar's editor reads the date list from the device
+                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                    var edit = (Button)RunningValbeRix.Field(attr, "buttonEdit");
+                    run.Modal<LannonexCalendarForm>(() => edit.PerformClick(), editor => {
+                        Assert.Equal(2, ((iGrid)RunningValbeRix.Field(editor, "gridEntries")).Rows.Count);
+                        ((Button)RunningValbeRix.Field(editor, "buttonCancel")).PerformClick();
+                    });
+                });
+            });
+        }
+
+        [Fact]
+        public void AttributesOfEveryObjectTypeShowTheDeviceValuesAndRefuseWrites() {
+            RunningValbeRix.Run(run => {
+                postToThisThread();
+                TreeNode device = run.Devices[0];
+                var nodes = new List<TreeNode> { device };
+                foreach (TreeNode type in device.Nodes)
+                    nodes.AddRange(type.Nodes.Cast<TreeNode>());
+                var seen = new List<string>();
+                foreach (TreeNode node in nodes) {
+                    var o = node.Tag as BACnetObject ?? ((BACnetDevice)node.Tag).BACnetDeviceObject;
+                    run.Get<TreeView>("treeView").SelectedNode = node;
+                    // the tree's context menu item "attributes"
+                    run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>(node == device ? "toolStripMenuItemObjAttrForm4" : "toolStripMenuItemObjAttrForm").PerformClick(), attr => {
+                        RunningValbeRix.Pump(() => ((ObjAttrInfo)RunningValbeRix.Field(attr, "objAttrInfo")).PropertyList.Count > 0, 10000, "the properties of " + o.ObjId + " are read");
+                        var panel = (Control)RunningValbeRix.Field(attr, "userControl");
+                        Assert.True(panel is IObjAttrUC, o.ObjId + " has its panel");
+                        var name = (TextBox)RunningValbeRix.Field(attr, "textBoxObjName");
+                        RunningValbeRix.Pump(() => name.Text == o.ObjName, 5000, "the name of " + o.ObjId);
+                        seen.Add(panel.GetType().Name);
+                        switch (o.ObjId.Type) {
+                            case BACnetObjectType.OBJECT_ANALOG_OUTPUT:
+                                // priority array, status flags; writing the present value is refused
+                                Assert.Equal(16, ((iGrid)RunningValbeRix.Field(RunningValbeRix.Field(panel, "priorityArrayUC"), "extGrid")).Rows.Count);
+                                Assert.True(((GroupBox)RunningValbeRix.Field(RunningValbeRix.Field(panel, "propStatusFlagsUC"), "groupBox")).Enabled);
+                                Assert.False(((Button)RunningValbeRix.Field(RunningValbeRix.Field(panel, "presentValuePriorityUC"), "buttonWrite")).Enabled);
+                                break;
+                            case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
+                                // the recipient list: one destination, device 99998
+                                var recipients = (iGrid)RunningValbeRix.Field(panel, "extGridRecipientList");
+                                Assert.Equal(1, recipients.Rows.Count);
+                                Assert.Contains("99998", recipients.Cells[0, 9].Value.ToString());
+                                break;
+                            case BACnetObjectType.OBJECT_EVENT_ENROLLMENT:
+                                // the monitored object property reference
+                                Assert.Contains("Analog input, 2", ((TextBox)RunningValbeRix.Field(panel, "textBoxObjPropRef")).Text);
+                                break;
+                            case BACnetObjectType.OBJECT_DEVICE:
+                                // character strings, the local date
+                                Assert.Equal("Example Controls", ((PropTextBoxUC)RunningValbeRix.Field(panel, "textBoxUCVendorName")).GetText());
+                                Assert.Contains("2024", ((PropTextBoxUC)RunningValbeRix.Field(panel, "textBoxUCLocalDate")).GetText());
+                                break;
+                        }
+                    });
+                }
+                Assert.Contains("ObjAttrScheduleUC", seen);
+                Assert.Contains("ObjAttrCalendarUC", seen);
+                Assert.Contains("ObjAttrTrendlogUC", seen);
+            });
+        }
+
+        [Fact]
+        public void PlausibilityMenuStaysOffWithoutItsLicenceFlag() {
+            RunningValbeRix.Run(run => {
+                // the scan found a device: the menu's own check is then the licence flag alone
+                Assert.NotEmpty(run.Devices);
+                Assert.Equal(MainForm.LicenseActivationFlags.None, run.Form.LicenseActivation & MainForm.LicenseActivationFlags.Plausibility);
+                Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemPlausibility").Enabled);
+                Assert.True(run.Get<ToolStripButton>("toolStripButtonEventViewer").Enabled);
+            });
+        }
+    }
+}
