@@ -83,6 +83,20 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     Assert.Equal("Device 1001, Analog input, 2, Present Value", refBox.Text);
                 });
 
+                // View > Read BDT: the all-devices list's context menu selects a row's device in the tree
+                run.Modal<ReadBdtForm>(() => run.Click("toolStripMenuItemViewReadBdt"), bdt => {
+                    var tree = (TreeView)RunningValbeRix.Field(bdt, "treeViewDevices");
+                    var grid = (iGrid)RunningValbeRix.Field(bdt, "extGrid");
+                    tree.SelectedNode = (TreeNode)RunningValbeRix.Field(bdt, "rootTreeNode");
+                    RunningValbeRix.Pump(() => grid.Rows.Count > 0, 10000, "the BDT entries are read");
+                    grid.Rows[0].Selected = true;
+                    var item = (ToolStripMenuItem)RunningValbeRix.Field(bdt, "toolStripMenuItemSelectInTree");
+                    RunningValbeRix.Invoke(bdt, "contextMenuStripGrid_Opening", RunningValbeRix.Field(bdt, "contextMenuStripGrid"), new System.ComponentModel.CancelEventArgs());
+                    Assert.True(item.Enabled);
+                    item.PerformClick();
+                    Assert.Equal(1001, ((BACnetDevice)tree.SelectedNode.Tag).DeviceNumber);
+                });
+
                 row(run, BACnetObjectType.OBJECT_BINARY_OUTPUT, 1);
                 withMenu(run, "contextMenuStripGridObjDefault", menu => {
                     Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").Enabled);
