@@ -81,6 +81,13 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     var refBox = (TextBox)RunningValbeRix.Field(uc<ObjAttrTrendlogUC>(attr), "textBoxDevObjPropRef");
                     RunningValbeRix.Pump(() => refBox.Text != "", 10000, "the monitored reference is shown");
                     Assert.Equal("Device 1001, Analog input, 2, Present Value", refBox.Text);
+                    // the reference resolves to the scanned input: the chart opens without asking for its kind
+                    var trend = uc<ObjAttrTrendlogUC>(attr);
+                    var count = (TextBox)RunningValbeRix.Field(trend, "textBoxLogBufferRecordCount");
+                    ((CheckBox)RunningValbeRix.Field(trend, "checkBoxLogBufferReadAll")).Checked = true;
+                    ((Button)RunningValbeRix.Field(trend, "buttonReadLogBuffer")).PerformClick();
+                    RunningValbeRix.Pump(() => count.Text == "4", 10000, "the buffer is read");
+                    run.Modal<global::ALROREN.Trend.BACnetTrendForm>(() => ((Button)RunningValbeRix.Field(trend, "buttonShowTrend")).PerformClick(), chart => { });
                 });
 
                 // View > Read BDT: the all-devices list's context menu selects a row's device in the tree
