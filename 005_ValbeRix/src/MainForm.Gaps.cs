@@ -47,6 +47,10 @@ namespace ValbeRix
             toolStripButtonScan.Tag = toolStripMenuItemFileScan;
             toolStripButtonEventViewer.Tag = toolStripMenuItemViewEventViewer;
             toolStripButtonHelpInfo.Tag = toolStripMenuItemHelpInfo;
+            // the property grid's filter, which fillGridProperties reads
+            comboBoxPropertyFilter.Items.AddRange(new object[] { new PropertyFilter(Lannonex.Data.LannonexPropertyFilter.All),
+                new PropertyFilter(Lannonex.Data.LannonexPropertyFilter.Standard), new PropertyFilter(Lannonex.Data.LannonexPropertyFilter.Proprietary) });
+            comboBoxPropertyFilter.SelectedIndex = 0;
             updateTitle();
             return true;
         }

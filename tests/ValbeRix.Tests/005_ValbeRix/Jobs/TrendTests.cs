@@ -28,13 +28,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     run.Modal<TrendLogBufferForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrendBufferList")).PerformClick(),
                         list => Assert.Equal(4, ((ExtGrid)RunningValbeRix.Field(list, "extGrid")).Rows.Count));
 
-                    // where the logged object is not at hand the user names its kind (analog)
-                    run.OnDialog(f => {
-                        if (!(f is SelectTrendObjTypeForm))
-                            return false;
-                        ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
-                        return true;
-                    });
                     run.Modal<BACnetTrendForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrend")).PerformClick(), chart => { });
                 });
             });
