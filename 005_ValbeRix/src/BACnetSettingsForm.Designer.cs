@@ -298,7 +298,9 @@ namespace ValbeRix
 
         private void textBoxDescr_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (string.IsNullOrEmpty(textBoxDescr.Text))
+            // Only the description being edited is checked: Mono validates every child when the
+            // form closes, also this box while it is disabled and empty (no priority selected).
+            if (textBoxDescr.Enabled && string.IsNullOrEmpty(textBoxDescr.Text))
             {
                 this.tabControl.SelectedTab = this.tabPageCmdPrio;
                 errorProvider.SetError(textBoxDescr, Properties.Resources.IDS_E_INVALID);
