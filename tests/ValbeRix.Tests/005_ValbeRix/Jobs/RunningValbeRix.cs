@@ -66,14 +66,32 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 ((System.Windows.Forms.Timer)Field(MainForm.Current, "refreshTimer")).Dispose();
                 ((System.Windows.Forms.Timer)Field(MainForm.Current, "clockTimer")).Dispose();
             }
+            // Mono's WinForms synchronization context posts through one control made on the
+            // process's first UI thread (an earlier test's, now ended); a program has one UI thread
+            var invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+            if (invokeControl != null) {
+                var control = new Control();
+                control.CreateControl();
+                invokeControl.SetValue(null, control);
+            }
             Form = new MainForm();
             Assert.True(Form.Init());
             Form.Show();
             Pump(() => Get<object>("communicationHandler") != null, 20000, "the start opens the BACnet stack");
 
+            Scan(() => Click("toolStripMenuItemFileScan"));
+            Assert.True(Unexpected.Count == 0, "unexpected windows: " + string.Join("; ", Unexpected));
+            // demo mode (no licence): the first device, up to four objects of each type
+            Assert.Single(Devices);
+        }
+
+        /// <summary>
+        /// Runs a scan that click starts (File > Scan, the toolbar, Extras > Scan2): the wizard
+        /// finds the devices (Next), then reads them (Finish).
+        /// </summary>
+        public void Scan(Action click) {
             bool refreshed = false;
-            // File > Scan: the wizard finds both devices (Next), then reads them (Finish).
-            OnDialog(f => {
+            Func<Form, bool> wizard = f => {
                 if (f.GetType().Name != "BACnetObjectWizardForm")
                     return false;
                 var next = (Button)Field(f, "buttonNext");
@@ -83,7 +101,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     ((CheckBox)Field(deviceRangeUC, "checkBoxScan")).Checked = true;  // scan the network (Who-Is), not only known devices
                 var devicesUC = (Control)Field(f, "devicesUC");
                 var refresh = (Button)Field(devicesUC, "buttonRefreshStop");
-                if (devicesUC.Visible && !refreshed && refresh.Enabled) {
+                if (devicesUC.Visible && ((System.Windows.Forms.Timer)Field(devicesUC, "timerIAm")).Enabled)
+                    return true;  // a search runs (the same button would stop it): wait for its end
+                bool found = ((System.Collections.ICollection)Field(devicesUC, "bacnetDeviceDictionary")).Count > 0;
+                if (devicesUC.Visible && !refreshed && !found && refresh.Enabled) {
                     // the device list starts from the known devices (none yet): Refresh asks the network
                     refreshed = true;
                     refresh.PerformClick();
@@ -92,12 +113,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 else if (finish.Visible && finish.Enabled)
                     finish.PerformClick();
                 return true;
-            });
-            Click("toolStripMenuItemFileScan");
-            dialogHandlers.Clear();
-            Assert.True(Unexpected.Count == 0, "unexpected windows: " + string.Join("; ", Unexpected));
-            // demo mode (no licence): the first device, up to four objects of each type
-            Assert.Single(Devices);
+            };
+            OnDialog(wizard);
+            click();
+            dialogHandlers.Remove(wizard);
         }
 
         private void Stop() {
