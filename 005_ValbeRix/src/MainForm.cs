@@ -215,6 +215,11 @@ namespace ValbeRix
 
 			this.appSettings = new AppSettings();
 			this.prjSettings = new PrjSettings();
+			// The one layout that every print and CSV export of the main window fills in.
+			this.reportLayout = new ALROREN.Common.Reporting.ReportBuilder.Layout();
+			this.reportLayout.Head_1 = Properties.Resources.IDS_APP_TITLE;
+			this.reportLayout.CSV.TypeOfFile = Properties.Resources.IDS_APP_TITLE + " Export";
+			this.reportLayout.CSV.LayoutVersion = 1;
 
 			// This runs after InitializeComponent, so it overrides whatever visibility the
 			// designer assigned to the label. Moving it above that call would let the designer
