@@ -778,7 +778,7 @@ namespace BACnet.Types
         localTemp = 514,
         localLightSetPoint = 515,
         localTempTimerValue = 516,
-        PID_PRESENT_VALUE = 517,
+        PID_PRESENT_VALUE = 85,
         PROP_OUT_OF_RANGE_INCREMENT = 518,
         PROP_WRITE_EVERY_SCHEDULED_ACTION = 519,
         PROP_SC_CONNECT_WAIT_TIMEOUT = 4194308,

@@ -182,15 +182,27 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 var history = (TreeNode)RunningValbeRix.Field(run.Form, "historyTreeNode");
                 Assert.Equal("before the retrofit", history.ToolTipText);
 
-                // History > Overview > Devices: the saved device above the live one, alike
-                run.Select(history.Nodes[0].Nodes[2]);
-                var devices = run.Get<ExtGrid>("extGridOverviewDevices");
+                // History > Overview > Devices, and the objects view: each saved row above its live
+                // one; nothing changed since the snapshot, so no cell is marked as differing
+                TreeNode overview = history.Nodes[0];
+                var devices = compared(run, overview.Nodes[2], "extGridOverviewDevices");
                 Assert.Equal(2, devices.Rows.Count);
                 Assert.Equal("1001", devices.Cells[0, 0].Value);
-                Assert.Equal("1001", devices.Cells[1, 0].Value);
                 Assert.Equal("Boiler plant controller", devices.Cells[0, 1].Value);
-                Assert.Equal(devices.Cells[1, 1].Value, devices.Cells[0, 1].Value);
+                var objects = compared(run, overview.Nodes.Cast<TreeNode>().Last(), "extGridOverviewSwGwNc");
+                Assert.Contains(objects.Rows.Cast<iGRow>(), r => (string)r.Cells[3].Value == "Supply water temperature");
             });
+        }
+
+        /// <summary>The grid a history node shows, its saved and live rows alike cell by cell.</summary>
+        private static ExtGrid compared(RunningValbeRix run, TreeNode node, string gridName) {
+            run.Select(node);
+            var grid = run.Get<ExtGrid>(gridName);
+            for (int row = 1; row < grid.Rows.Count; row += 2)
+                for (int col = 0; col < grid.Cols.Count; col++)
+                    Assert.True(grid.Cells[row, col].Font == null || !grid.Cells[row, col].Font.Bold,
+                        gridName + " " + grid.Cols[col].Key + ": " + grid.Cells[row - 1, col].Value + " / " + grid.Cells[row, col].Value);
+            return grid;
         }
     }
 }
