@@ -23,7 +23,7 @@ namespace ValbeRix
 
         /// <summary>
         /// Called by Program.Main after construction and before Application.Run: hooks the status
-        /// bar clock and the refresh timer, makes the CSV export's priority text slots. The tables, settings, log file, grids, tree and
+        /// bar clock and the refresh timer, makes the CSV export's priority text slots and the property filter choices. The tables, settings, log file, grids, tree and
         /// communication follow in MainForm_Loaded, once the window is shown.
         /// </summary>
         public bool Init()
@@ -37,6 +37,10 @@ namespace ValbeRix
             {
                 exportImageTextList.Add("");
             }
+            // the property grid's filter (read by fillGridProperties and the print/CSV export), all first
+            foreach (Lannonex.Data.LannonexPropertyFilter filter in Enum.GetValues(typeof(Lannonex.Data.LannonexPropertyFilter)))
+                comboBoxPropertyFilter.Items.Add(new PropertyFilter(filter));
+            comboBoxPropertyFilter.SelectedIndex = 0;
             updateTitle();
             return true;
         }
