@@ -23,8 +23,9 @@ namespace ValbeRix
 
         /// <summary>
         /// Called by Program.Main after construction and before Application.Run: hooks the status
-        /// bar clock and the refresh timer, makes the CSV export's priority text slots, hands each
-        /// toolbar button its menu item. The tables, settings, log file, grids, tree and
+        /// bar clock and the refresh timer, makes the CSV export's priority text slots and the
+        /// property filter choices, hands each toolbar button its menu item. The tables, settings,
+        /// log file, grids, tree and
         /// communication follow in MainForm_Loaded, once the window is shown.
         /// </summary>
         public bool Init()

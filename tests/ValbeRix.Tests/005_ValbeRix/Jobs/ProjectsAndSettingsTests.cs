@@ -153,17 +153,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
             }
         }
 
-        /// <summary>
-        /// Posts to the thread of a window. Mono's WinForms context posts to the first UI thread of
-        /// the process, which is an earlier test's.
-        /// </summary>
-        private sealed class ThisThread : SynchronizationContext {
-            private readonly Control window;
-            public ThisThread(Control window) { this.window = window; }
-            public override void Post(SendOrPostCallback d, object state) { window.BeginInvoke(d, state); }
-            public override void Send(SendOrPostCallback d, object state) { window.Invoke(d, state); }
-        }
-
         [Fact]
         public void ConnectionTestFindsTheStandInDevice() {
             RunningValbeRix.Run(run => {
@@ -171,8 +160,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     // the address of stand-in device 1001 (stubs/bacstack/devices.txt)
                     ((TextBox)RunningValbeRix.Field(f, "textBoxIpAddr")).Text = "127.0.0.1";
                     ((NumericUpDown)RunningValbeRix.Field(f, "numericUpDownPort")).Value = 47809;
-                    // as in a process of one UI thread: the replies come back to this thread
-                    SynchronizationContext.SetSynchronizationContext(new ThisThread(f));
                     ((Button)RunningValbeRix.Field(f, "buttonStart")).PerformClick();
                     var vendorName = (TextBox)RunningValbeRix.Field(f, "textBoxVendorName");
                     RunningValbeRix.Pump(() => vendorName.Text != "", 15000, "the device answers Who-Is");
