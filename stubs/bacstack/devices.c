@@ -19,7 +19,8 @@
  * line adds a special event; '<id> dates <date>[..<date>] ...' is a calendar's date list;
  * '<id> range <date> <date>' a date range; '<id> refs [device:]type:instance.property ...' lists
  * device-object-property references; '<id> recipients <device> <process> <confirmed 0/1> ...'
- * lists destinations (every day, all day, all transitions).
+ * lists destinations (every day, all day, all transitions); '<id> bindings <device>@<ip>:<port> ...'
+ * lists device address bindings.
  * Object-Identifier, Object-Type, the device's Object-List and every Property-List are made here.
  */
 #define _GNU_SOURCE
@@ -224,6 +225,19 @@ static int schedule_value(Obj *o, int id, const char *kind, char *txt)
             BACnetInitDestination(all + 113 * k++, NULL, NULL, r, (uint32_t)proc, (u8)conf);
         }
         prop_set(o, id, DT_DESTINATION, k, all, 113 * k);
+        free(all);
+        return 1;
+    }
+    if (!strcmp(kind, "bindings")) {
+        u8 *all = NULL; int k = 0, dev, port, used = 0; char ip[64];
+        while (sscanf(txt, "%d@%63[^:]:%d %n", &dev, ip, &port, &used) == 3) {
+            u8 oid[8], mac[6], addr[SZ_ADDR]; txt += used;
+            inet_pton(AF_INET, ip, mac); mac[4] = (u8)(port >> 8); mac[5] = (u8)port;
+            BACnetInitObjectID(oid, OT_DEVICE, dev); BACnetInitAddrLocal(addr, mac, 6);
+            all = realloc(all, 32 * (k + 1));
+            BACnetInitAddressBinding(all + 32 * k++, oid, addr);
+        }
+        prop_set(o, id, DT_ADDRESS_BINDING, k, all, 32 * k);
         free(all);
         return 1;
     }

@@ -286,7 +286,7 @@ namespace Lannonex.Data {
             BACNET_APP_RECIPIENT = Recipient,
 
             Address = 37,
-            LANNONEX_ADDRESS = Address,
+            LANNONEX_ADDRESS = AddressBinding,
 
             ActionList = 38,
             BACnetActionList = ActionList,
