@@ -206,9 +206,17 @@ namespace TenTec.Windows.iGridLib
       return Add(colIndex, iGSortOrder.Ascending);
     }
 
+    /// <summary>
+    /// Adds a criterion; a column that is a criterion already keeps its place and order (a second
+    /// criterion on it would change nothing), so a restored layout plus the form's own default
+    /// sort does not grow the saved layout on every opening.
+    /// </summary>
     public iGSortItem Add(int colIndex, iGSortOrder sortOrder)
     {
-      iGSortItem item = new iGSortItem(colIndex, sortOrder);
+      iGSortItem item = items.Find(i => i.ColIndex == colIndex);
+      if (item != null)
+        return item;
+      item = new iGSortItem(colIndex, sortOrder);
       items.Add(item);
       return item;
     }

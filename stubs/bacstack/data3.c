@@ -1,8 +1,9 @@
 /*
  * Stand-in for the vendor's native BACnet stack (bacaccess.dll), written for this project:
  * priority-array items, trend-log and event-log records, the alarm, enrollment and event
- * summaries with their result lists, acknowledge-alarm, object-property references, address
- * bindings and the ReadRange request and result of this stand-in.
+ * summaries with their result lists, acknowledge-alarm, object-property and device-object
+ * references, address bindings, network port router and VMAC entries and the ReadRange request
+ * and result of this stand-in.
  */
 #include "bacstack.h"
 
@@ -278,6 +279,47 @@ INPLACE(BACnetGetAdrBindingObjectIDPtr, 0)
 COPYIN(BACnetSetAdrBindingAddress, 8, SZ_ADDR)
 INPLACE(BACnetGetAdrBindingAddressPtr, 8)
 COPYALL(BACnetCopyAddressBinding, 32)
+
+/* BACnetDevObjReference (17): object id @0, device present @8, device id @9 */
+API u8 BACnetInitDevObjReference(void *p, void *oid) { memset(p, 0, 17); if (oid) memcpy(p, oid, 8); return 1; }
+COPYIN(BACnetCopyDevObjReferenceObjID, 0, 8)
+INPLACE(BACnetGetDevObjReferenceObjIDPtr, 0)
+GET8(BACnetIsDevObjReferenceDevPresent, 8)
+INPLACE(BACnetGetDevObjReferenceDevPtr, 9)
+API u8 BACnetCopyDevObjReferenceDevice(void *p, void *dev) { if (dev) { memcpy(AT(p, 9), dev, 8); *AT(p, 8) = 1; } else *AT(p, 8) = 0; return 1; }
+COPYALL(BACnetCopyDevObjReference, 17)
+
+/* ---------------- network port tables ---------------- */
+/* BACnetRouterEntry (29): network @0 (16 bits), MAC length @2, MAC @3 (up to 18), status @21,
+ * performance index @25, performance index present @26 */
+API u8 BACnetInitRouterEntry(void *p, u8 len, void *mac, u8 perf, u8 perfPresent, int status, uint16_t net)
+{
+    memset(p, 0, 29); if (len > 18) len = 18;
+    wr16(p, 0, (int16_t)net); *AT(p, 2) = len; if (mac) memcpy(AT(p, 3), mac, len);
+    wr32(p, 21, status); *AT(p, 25) = perf; *AT(p, 26) = perfPresent != 0;
+    return 1;
+}
+GET16(BACnetGetRouterEntryNetwork, uint16_t, 0)
+GET8(BACnetGetRouterEntryLen, 2)
+INPLACE(BACnetGetRouterEntryMacPtr, 3)
+GET32(BACnetGetRouterEntryStatus, int, 21)
+GET8(BACnetGetRouterEntryPerformanceIndex, 25)
+GET8(BACnetGetRouterEntryPerformanceIndexPresent, 26)
+COPYALL(BACnetCloneRouterEntry, 29)
+/* BACnetVMACEntry (42): virtual MAC length @0, virtual MAC @1 (up to 20), native MAC length @21,
+ * native MAC @22 (up to 20) */
+API u8 BACnetInitVMACEntry(void *p, u8 vlen, void *vmac, u8 nlen, void *nmac)
+{
+    memset(p, 0, 42); if (vlen > 20) vlen = 20; if (nlen > 20) nlen = 20;
+    *AT(p, 0) = vlen; if (vmac) memcpy(AT(p, 1), vmac, vlen);
+    *AT(p, 21) = nlen; if (nmac) memcpy(AT(p, 22), nmac, nlen);
+    return 1;
+}
+GET8(BACnetGetVMACEntryLenVirtualMacAddress, 0)
+INPLACE(BACnetGetVMACEntryVirtualMacAddressPtr, 1)
+GET8(BACnetGetVMACEntryLenNativeMacAddress, 21)
+INPLACE(BACnetGetVMACEntryNativeMacAddressPtr, 22)
+COPYALL(BACnetCloneVMACEntry, 42)
 
 /* ---------------- ReadRange (no wrapper of BACnet.Access declares these yet) ----------------
  * BACnetReadRangeInfo (48): object id @0, property @8, index @12, range @16 (0 none, 1 by position,

@@ -20,7 +20,9 @@
  * '<id> range <date> <date>' a date range; '<id> refs [device:]type:instance.property ...' lists
  * device-object-property references; '<id> recipients <device> <process> <confirmed 0/1> ...'
  * lists destinations (every day, all day, all transitions); '<id> bindings <device>@<ip>:<port> ...'
- * lists device address bindings.
+ * lists device address bindings; '<id> objrefs [device:]type:instance ...' device-object
+ * references; '<id> routes <network>/<router MAC hex> ...' a routing table (routers available);
+ * '<id> vmacs <virtual MAC hex>/<native MAC hex> ...' a VMAC table.
  * Object-Identifier, Object-Type, the device's Object-List and every Property-List are made here.
  */
 #define _GNU_SOURCE
@@ -238,6 +240,39 @@ static int schedule_value(Obj *o, int id, const char *kind, char *txt)
             BACnetInitAddressBinding(all + 32 * k++, oid, addr);
         }
         prop_set(o, id, DT_ADDRESS_BINDING, k, all, 32 * k);
+        free(all);
+        return 1;
+    }
+    if (!strcmp(kind, "objrefs")) {   /* device-object references */
+        u8 *all = NULL; int k = 0; char *save = NULL;
+        for (char *t = strtok_r(txt, " \t", &save); t; t = strtok_r(NULL, " \t", &save)) {
+            int a, b, c; u8 oid[8], dev[8];
+            all = realloc(all, 17 * (k + 1));
+            if (sscanf(t, "%d:%d:%d", &a, &b, &c) == 3) {
+                BACnetInitObjectID(oid, b, c); BACnetInitObjectID(dev, OT_DEVICE, a);
+                BACnetInitDevObjReference(all + 17 * k, oid); BACnetCopyDevObjReferenceDevice(all + 17 * k, dev);
+            } else if (sscanf(t, "%d:%d", &a, &b) == 2) {
+                BACnetInitObjectID(oid, a, b); BACnetInitDevObjReference(all + 17 * k, oid);
+            } else continue;
+            k++;
+        }
+        prop_set(o, id, 45, k, all, 17 * k);
+        free(all);
+        return 1;
+    }
+    if (!strcmp(kind, "routes") || !strcmp(kind, "vmacs")) {
+        int routes = kind[0] == 'r', el = routes ? 29 : 42, k = 0, used = 0; u8 *all = NULL;
+        char a[48], b[48];
+        while (sscanf(txt, "%47[^/ ]/%47s %n", a, b, &used) == 2) {
+            u8 x[20] = {0}, y[20] = {0}; int la = (int)strlen(a) / 2, lb = (int)strlen(b) / 2; unsigned v;
+            txt += used;
+            for (int i = 0; i < la && i < 20; i++) { sscanf(a + 2 * i, "%2x", &v); x[i] = (u8)v; }
+            for (int i = 0; i < lb && i < 20; i++) { sscanf(b + 2 * i, "%2x", &v); y[i] = (u8)v; }
+            all = realloc(all, el * (k + 1));
+            if (routes) BACnetInitRouterEntry(all + el * k++, (u8)lb, y, 0, 0, 0, (uint16_t)atoi(a));
+            else BACnetInitVMACEntry(all + el * k++, (u8)la, x, (u8)lb, y);
+        }
+        prop_set(o, id, routes ? 67 : 76, k, all, el * k);
         free(all);
         return 1;
     }

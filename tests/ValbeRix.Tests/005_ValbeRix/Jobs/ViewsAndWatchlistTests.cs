@@ -9,10 +9,33 @@ using Xunit;
 
 namespace ValbeRix.Tests.Part005.Jobs {
     /// <summary>
-    /// Views (cross references, device address bindings, BDT, FDT, vendor list, known devices) and
-    /// watchlists (new, add an object, show, delete), after a scan of the stand-in devices.
+    /// Views (cross references, device address bindings, BDT, FDT, vendor list, known devices,
+    /// router and VMAC entries) and watchlists (new, add an object, show, delete; the structured
+    /// view's member values), after a scan of the stand-in devices.
     /// </summary>
     public class ViewsAndWatchlistTests {
+        /// <summary>
+        /// RunningValbeRix.Run, with the completions that the program posts to its UI thread's
+        /// synchronization context delivered to this job's thread: Mono's
+        /// WindowsFormsSynchronizationContext posts through one control made on the first UI
+        /// thread of the process, and each job runs on a thread of its own.
+        /// </summary>
+        private static void running(Action<RunningValbeRix> job) {
+            RunningValbeRix.Run(run => {
+                var control = new Control();
+                control.CreateControl();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new ThisThread(control));
+                job(run);
+            });
+        }
+
+        private sealed class ThisThread : System.Threading.SynchronizationContext {
+            private readonly Control control;
+            public ThisThread(Control control) { this.control = control; }
+            public override void Post(System.Threading.SendOrPostCallback d, object state) { control.BeginInvoke(d, state); }
+            public override void Send(System.Threading.SendOrPostCallback d, object state) { control.Invoke(d, state); }
+        }
+
         private static void view<T>(RunningValbeRix run, string handler, Action<T> inside) where T : Form {
             run.Modal<T>(() => RunningValbeRix.Invoke(run.Form, handler, null, EventArgs.Empty), inside);
         }
@@ -25,7 +48,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
 
         [Fact]
         public void CrossReferencesAndAddressBindingsShowTheScannedDevice() {
-            RunningValbeRix.Run(run => {
+            running(run => {
                 view<CrossRefForm>(run, "toolStripMenuItemViewCrossRef_Click", f => {
                     TreeNode device = ((TreeView)RunningValbeRix.Field(f, "treeView")).Nodes.Cast<TreeNode>().Single();
                     Assert.StartsWith("[1001]", device.Text);
@@ -43,7 +66,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
 
         [Fact]
         public void BdtAndFdtAreReadFromTheDevice() {
-            RunningValbeRix.Run(run => {
+            running(run => {
                 view<ReadBdtForm>(run, "toolStripMenuItemViewReadBdt_Click", f => {
                     var g = grid(f, 2);
                     Assert.Equal(new[] { "47809", "47812" }, g.Rows.Cast<iGRow>().Select(r => r.Cells[5].Value.ToString()).OrderBy(p => p));
@@ -60,7 +83,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
 
         [Fact]
         public void VendorListShowsTheVendorsSortedAndKnownDevicesTheScannedOnes() {
-            RunningValbeRix.Run(run => {
+            running(run => {
                 view<VendorListForm>(run, "toolStripMenuItemViewVendorList_Click", f => {
                     var g = (ExtGrid)RunningValbeRix.Field(f, "extGrid");
                     Assert.Equal(run.Form.BACVendorList.Count, g.Rows.Count);
@@ -68,9 +91,89 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     Assert.Equal(ids.OrderBy(i => i), ids);
                     Assert.Contains(g.Rows.Cast<iGRow>(), r => (int)r.Cells[0].Value == 260);
                 });
+                // the layout saved on closing is the one the next opening restores
+                string layout = run.Form.PrjSettings.VendorListGridColumns;
+                view<VendorListForm>(run, "toolStripMenuItemViewVendorList_Click", f => { });
+                Assert.Equal(layout, run.Form.PrjSettings.VendorListGridColumns);
                 view<BACnet.UI.KnownDevicesForm>(run, "toolStripMenuItemViewShowKnownDevices_Click", f => {
                     Assert.Equal(2, ((iGrid)RunningValbeRix.Field(f, "iGrid")).Rows.Count);
                     Assert.Equal("2", ((Label)RunningValbeRix.Field(f, "labelDeviceCount")).Text);
+                });
+            });
+        }
+
+        private static T control<T>(Control parent, Func<T, bool> match) where T : Control {
+            foreach (Control c in parent.Controls) {
+                var found = c as T;
+                if (found != null && match(found))
+                    return found;
+                found = control(c, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static string cells(ExtGrid g) {
+            return string.Join(" | ", g.Rows.Cast<iGRow>().Select(r => string.Join(";", r.Cells.Cast<iGCell>().Select(c => Convert.ToString(c.Value)))));
+        }
+
+        [Fact]
+        public void RouterAndVmacEntriesOfTheNetworkPortAreShown() {
+            running(run => {
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_NETWORK_PORT, 1));
+                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                    // the IPv6 port's tab: routing table and VMAC table buttons
+                    Func<int, Button> table = id => {
+                        Button b = null;
+                        RunningValbeRix.Pump(() => {
+                            var uc = control<PropButtonUC>(attr, p => (int)p.PropertyId == id && (id == 429 || p.Name.Contains("Ipv6")));
+                            return uc != null && (b = (Button)RunningValbeRix.Field(uc, "button")).Enabled;
+                        }, 10000, "table " + id + " read");
+                        // the user opens the port's tab first
+                        Control page = b;
+                        while (!(page is TabPage))
+                            page = page.Parent;
+                        ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+                        return b;
+                    };
+                    run.Modal<RouterEntriesForm>(() => table(428).PerformClick(), f => {
+                        var g = (ExtGrid)RunningValbeRix.Field(f, "extGrid");
+                        Assert.Equal(1, g.Rows.Count);
+                        Assert.Contains(";5", ";" + cells(g));
+                        Assert.Contains("00-07-D2", cells(g).ToUpper().Replace(" ", "-").Replace(":", "-"));
+                    });
+                    run.Modal<VmacEntriesForm>(() => table(429).PerformClick(), f => {
+                        var g = (ExtGrid)RunningValbeRix.Field(f, "extGrid");
+                        Assert.Equal(1, g.Rows.Count);
+                        Assert.Contains("BA-C2", cells(g).ToUpper().Replace(" ", "-").Replace(":", "-"));
+                    });
+                });
+            });
+        }
+
+        [Fact]
+        public void StructuredViewListsItsMembersWithTheirValues() {
+            running(run => {
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_STRUCTURED_VIEW, 1));
+                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                    var uc = RunningValbeRix.Find<ObjAttrStructuredViewUC>(attr);
+                    var tree = (TreeView)RunningValbeRix.Field(RunningValbeRix.Field(uc, "structuredViewTreeViewUC"), "treeView");
+                    TreeNode root = tree.Nodes.Cast<TreeNode>().Single();
+                    Assert.Contains("Boiler plant view", root.Text);
+                    Assert.Equal(4, root.Nodes.Count);
+                    Assert.Contains("Outside air temperature", root.Nodes[0].Text);
+                    Assert.Contains("(Pump)", root.Nodes[2].Text);
+                    tree.SelectedNode = root;
+                    ((Button)RunningValbeRix.Field(uc, "buttonObjectsValues")).PerformClick();
+                    var list = RunningValbeRix.WaitForm<StructuredViewWatchlistForm>();
+                    try {
+                        var g = (ExtGrid)RunningValbeRix.Field(list, "extGrid");
+                        RunningValbeRix.Pump(() => cells(g).Contains("7.5"), 10000, "the members' values: " + cells(g));
+                        Assert.Contains("Outside air temperature", cells(g));
+                    } finally {
+                        list.Close();
+                    }
                 });
             });
         }
@@ -86,7 +189,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
 
         [Fact]
         public void WatchlistIsCreatedFilledShownAndDeleted() {
-            RunningValbeRix.Run(run => {
+            running(run => {
                 string file = Path.Combine(run.Form.PrjInfo.GetWatchlistPath(), "Plant.xml");
                 if (File.Exists(file))
                     File.Delete(file);
