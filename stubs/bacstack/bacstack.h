@@ -72,6 +72,7 @@ enum {
     DT_DATE_RANGE = 41, DT_DESTINATION = 42, DT_DEVOBJPROP_REF = 43, DT_SPECIAL_EVENT = 74,
     DT_PRIORITY_VALUE = 24, DT_ANY = 99
 };
+enum { DT_LOG_MULTIPLE_RECORD = 52 };
 /* BACnetStringType (character sets of clause 20.2.9, Nothing for an unset string) */
 enum { STR_UTF8 = 0, STR_DBCS = 1, STR_UCS4 = 3, STR_UCS2 = 4, STR_ISO8859 = 5, STR_NOTHING = 255 };
 /* standard error classes/codes (ASHRAE 135) */
@@ -137,6 +138,13 @@ u8 BACnetInitEventLogRecordLogStatus(void *p, void *dt, void *b);
 u8 BACnetInitEventLogRecordTimeChange(void *p, void *dt, float v);
 u8 BACnetInitEventSumm(void *p, void *oid, int state, void *acked, void *stamps, int notify, void *enable, const int *prio);
 u8 BACnetInitIAmInfo(void *p, int dev, int apdu, int seg, int16_t vendor);
+u8 BACnetInitLogMultiRecordLogData(void *p, void *dt, void *data);
+u8 BACnetSetLogDataItems(void *p, void *items, uint32_t n);
+u8 BACnetInitLogDataItemBool(void *p, u8 v);
+u8 BACnetInitLogDataItemReal(void *p, float v);
+u8 BACnetInitLogDataItemEnum(void *p, int32_t v);
+u8 BACnetInitLogDataItemUnsigned(void *p, uint32_t v);
+u8 BACnetInitLogDataItemInteger(void *p, int32_t v);
 u8 BACnetInitLogRecordBoolValue(void *p, void *dt, u8 v);
 u8 BACnetInitLogRecordEnumValue(void *p, void *dt, int v);
 u8 BACnetInitLogRecordLogStatus(void *p, void *dt, void *bits);

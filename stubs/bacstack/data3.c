@@ -1,6 +1,6 @@
 /*
  * Stand-in for the vendor's native BACnet stack (bacaccess.dll), written for this project:
- * priority-array items, trend-log and event-log records, the alarm, enrollment and event
+ * priority-array items, trend-log, trend-log-multiple and event-log records, the alarm, enrollment and event
  * summaries with their result lists, acknowledge-alarm, object-property references, address
  * bindings and the ReadRange request and result of this stand-in.
  */
@@ -105,6 +105,36 @@ API double BACnetGetEventLogRecordTimeChange(void *p) { return rdf(p, 19); }
 API u8 BACnetSetEventLogRecordNotification(void *p, void *n) { wr32(p, 15, 1); wrp(p, 19, n); return 1; }
 GETP(BACnetGetEventLogRecordNotificationPtr, 19)
 COPYALL(BACnetCloneEventLogRecord, 61)
+
+/* ---------------- BACnetLogRecordMultiple (59): date-time @0, datum type @15 (0 log status,
+ * 1 log data, 2 time change), datum @19: status (bit string), time change (float) or the log data
+ * (8): items @0 (handle), item count @4 (16 bits); BACnetLogDataItem (28): type @0 (0 bool, 1 real,
+ * 2 enum, 3 unsigned, 4 signed, 5 bit string, 6 null, 7 failure, 8 any), value @4 ---------------- */
+static u8 lmr_init(void *p, void *dt, int type) { memset(p, 0, 59); if (dt) memcpy(p, dt, 15); else BACnetInitDateTime(p); wr32(p, 15, type); return 1; }
+API u8 BACnetInitLogMultiRecordLogStatus(void *p, void *dt, void *b) { lmr_init(p, dt, 0); if (b) memcpy(AT(p, 19), b, SZ_BITS); return 1; }
+API u8 BACnetInitLogMultiRecordTimeChange(void *p, void *dt, float v) { lmr_init(p, dt, 2); wrf(p, 19, v); return 1; }
+API u8 BACnetInitLogMultiRecordLogData(void *p, void *dt, void *data) { lmr_init(p, dt, 1); if (data) memcpy(AT(p, 19), data, 8); return 1; }
+INPLACE(BACnetGetLogMultiRecordTimeStampPtr, 0)
+GET32(BACnetGetLogMultiRecordDataType, int, 15)
+INPLACE(BACnetGetLogMultiRecordLogStatusPtr, 19)
+API double BACnetGetLogMultiRecordTimeChange(void *p) { return rdf(p, 19); }
+INPLACE(BACnetGetLogMultiRecordLogDataPtr, 19)
+API u8 BACnetInitLogData(void *p) { memset(p, 0, 8); return 1; }
+API u8 BACnetSetLogDataItems(void *p, void *items, uint32_t n) { wrp(p, 0, items); wr16(p, 4, (int16_t)n); return 1; }
+API void *BACnetGetLogDataItemPtr(void *p, uint32_t i) { u8 *items = rdp(p, 0); return items && i < (uint16_t)rd16(p, 4) ? items + 28 * i : NULL; }
+API uint16_t BACnetGetLogDataCount(void *p) { return (uint16_t)rd16(p, 4); }
+#define LDI(initfn, T, tag, wr) API u8 initfn(void *p, T v) { memset(p, 0, 28); wr32(p, 0, tag); wr(p, 4, v); return 1; }
+LDI(BACnetInitLogDataItemReal, float, 1, wrf)
+LDI(BACnetInitLogDataItemEnum, int32_t, 2, wr32)
+LDI(BACnetInitLogDataItemUnsigned, uint32_t, 3, wr32)
+LDI(BACnetInitLogDataItemInteger, int32_t, 4, wr32)
+API u8 BACnetInitLogDataItemBool(void *p, u8 v) { memset(p, 0, 28); *AT(p, 4) = v != 0; return 1; }
+GET8(BACnetGetLogDataItemBool, 4)
+API double BACnetGetLogDataItemReal(void *p) { return rdf(p, 4); }
+GET32(BACnetGetLogDataItemEnum, int32_t, 4)
+GET32(BACnetGetLogDataItemUnsigned, uint32_t, 4)
+GET32(BACnetGetLogDataItemInteger, int32_t, 4)
+GET32(BACnetGetLogDataItemType, int, 0)
 
 /* ---------------- alarm summaries ---------------- */
 /* BACnetAlarmSummary (48): object id @0, state @8, acked transitions @12 */

@@ -13,6 +13,8 @@
  *        strings); 'prio' makes an empty Priority-Array; each
  *        'log <date> <time> <real|bool|enum|uint|int|status> <value>' line adds a record to a trend
  *        log's buffer, each 'evlog <date> <time> <status|timechange> <value>' one to an event log's.
+ *        Each 'logm <date> <time> <kind> <value> [<kind> <value>...]' line adds a record to a trend
+ *        log multiple's buffer, one value per logged property.
  *   file <hex>                                  the contents of the last (file) object
  * schedules: '<id> week <day>|<day>|... (Monday first)' with a day as 'hh:mm=value,...' (a value
  * with '.' is real, 'null' is null, else enumerated); each '<id> except <date> <priority> <day>'
@@ -132,6 +134,38 @@ static void log_add(Obj *o, int id, int ev, char *txt)
     if (n) memcpy(all, p->data, el * n);
     memcpy(all + el * n, rec, el);
     prop_set(o, id, ev ? DT_EVENT_LOG_RECORD : DT_LOG_RECORD, n + 1, all, el * (n + 1));
+    free(all);
+    uint32_t cnt = (uint32_t)(n + 1);
+    prop_set(o, PROP_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
+    prop_set(o, PROP_TOTAL_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
+}
+
+/* one record of a trend log multiple's buffer: the values of its logged properties, in the order
+ * of its Log-Device-Object-Property */
+static void logm_add(Obj *o, int id, char *txt)
+{
+    char date[16] = "", time[16] = "", kind[16], val[64];
+    int used = 0, y = 0, mo = 0, d = 0, h = 0, mi = 0, se = 0, k = 0;
+    sscanf(txt, "%15s %15s %n", date, time, &used);
+    sscanf(date, "%d-%d-%d", &y, &mo, &d); sscanf(time, "%d:%d:%d", &h, &mi, &se);
+    uint32_t hi; u8 *items = h_alloc(28 * 16, &hi), dt[15], data[8], rec[59];
+    for (txt += used; k < 16 && sscanf(txt, "%15s %63s %n", kind, val, &used) == 2; txt += used, k++) {
+        u8 *it = items + 28 * k;
+        if (!strcmp(kind, "real")) BACnetInitLogDataItemReal(it, strtof(val, 0));
+        else if (!strcmp(kind, "bool")) BACnetInitLogDataItemBool(it, !strcmp(val, "true"));
+        else if (!strcmp(kind, "enum")) BACnetInitLogDataItemEnum(it, atoi(val));
+        else if (!strcmp(kind, "uint")) BACnetInitLogDataItemUnsigned(it, (uint32_t)strtoul(val, 0, 0));
+        else BACnetInitLogDataItemInteger(it, atoi(val));
+    }
+    BACnetInitDate(dt, (uint16_t)y, mo, (u8)d); BACnetInitTime(dt + 11, (u8)h, (u8)mi, (u8)se, 0);
+    BACnetSetLogDataItems(data, items, (uint32_t)k);
+    BACnetInitLogMultiRecordLogData(rec, dt, data);
+    Prop *p = prop_find(o, id);
+    int n = p ? p->n : 0;
+    u8 *all = malloc(59 * (n + 1));
+    if (n) memcpy(all, p->data, 59 * n);
+    memcpy(all + 59 * n, rec, 59);
+    prop_set(o, id, DT_LOG_MULTIPLE_RECORD, n + 1, all, 59 * (n + 1));
     free(all);
     uint32_t cnt = (uint32_t)(n + 1);
     prop_set(o, PROP_RECORD_COUNT, DT_UNSIGNED, 1, &cnt, 4);
@@ -325,6 +359,7 @@ void devices_load(void)
             prop_set(o, id, DT_PRIORITY_VALUE, 16, items, sizeof items);
             continue;
         }
+        if (!strcmp(kind, "logm")) { logm_add(o, id, s + used); continue; }
         if (!strcmp(kind, "log") || !strcmp(kind, "evlog")) { log_add(o, id, !strcmp(kind, "evlog"), s + used); continue; }
         if (schedule_value(o, id, kind, s + used)) { prop_find(o, id)->writable = writable; continue; }
         if (parse_values(kind, s + used, &type, &vals, &n) < 0) continue;

@@ -468,8 +468,18 @@ namespace Lannonex.Data {
         /// </summary>
         private static readonly Lazy<Type[]> knownTypes = new Lazy<Type[]>(() =>
             typeof(LannonexType).Assembly.GetTypes()
-                .Where(t => typeof(LannonexType).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && t.IsPublic)
+                .Where(t => typeof(LannonexType).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && t.IsPublic && serializable(t))
                 .ToArray());
+
+        /// <summary>A type the XmlSerializer can write (not one with an interface or IPAddress member).</summary>
+        private static bool serializable(Type t) {
+            try {
+                new XmlReflectionImporter().ImportTypeMapping(t);
+                return true;
+            } catch (InvalidOperationException) {
+                return false;
+            }
+        }
 
         #endregion
 

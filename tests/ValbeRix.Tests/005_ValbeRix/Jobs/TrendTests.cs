@@ -65,9 +65,9 @@ namespace ValbeRix.Tests.Part005.Jobs {
                         ((Button)RunningValbeRix.Field(export, "buttonExport")).PerformClick();
                         RunningValbeRix.Pump(() => summary != null, 10000, "the export ends");
                     });
-                    Assert.StartsWith("1 ", summary);
+                    Assert.StartsWith("2 ", summary);   // the trend log and the trend log multiple
                 });
-                string file = Directory.GetFiles(folder).Single();
+                string file = Directory.GetFiles(folder, "*_TL1_*").Single();
                 Assert.EndsWith("TLExp1001_TL1_202401150800-202401150845.csv", file);
                 string[] lines = File.ReadAllLines(file);
                 Assert.Equal("TypeOfFile;ValbeRix Trend Log-Export", lines[0]);
