@@ -33,6 +33,8 @@ namespace ValbeRix.Tests.Part005.Jobs {
                             var grid = (ExtGrid)RunningValbeRix.Field(list, "extGrid");
                             Assert.Equal(3, grid.Rows.Count);
                             Assert.Equal(5, grid.Cols.Count);   // date, time and the three logged properties
+                            Assert.Equal("68.5 degC", grid.Cells[0, 3].Value);
+                            Assert.Equal("Off", grid.Cells[2, 4].Value);
                         });
                     });
 
