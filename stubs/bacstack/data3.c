@@ -111,15 +111,10 @@ COPYALL(BACnetCloneEventLogRecord, 61)
  * (8): items @0 (handle), item count @4 (16 bits); BACnetLogDataItem (28): type @0 (0 bool, 1 real,
  * 2 enum, 3 unsigned, 4 signed, 5 bit string, 6 null, 7 failure, 8 any), value @4 ---------------- */
 static u8 lmr_init(void *p, void *dt, int type) { memset(p, 0, 59); if (dt) memcpy(p, dt, 15); else BACnetInitDateTime(p); wr32(p, 15, type); return 1; }
-API u8 BACnetInitLogMultiRecordLogStatus(void *p, void *dt, void *b) { lmr_init(p, dt, 0); if (b) memcpy(AT(p, 19), b, SZ_BITS); return 1; }
-API u8 BACnetInitLogMultiRecordTimeChange(void *p, void *dt, float v) { lmr_init(p, dt, 2); wrf(p, 19, v); return 1; }
 API u8 BACnetInitLogMultiRecordLogData(void *p, void *dt, void *data) { lmr_init(p, dt, 1); if (data) memcpy(AT(p, 19), data, 8); return 1; }
 INPLACE(BACnetGetLogMultiRecordTimeStampPtr, 0)
 GET32(BACnetGetLogMultiRecordDataType, int, 15)
-INPLACE(BACnetGetLogMultiRecordLogStatusPtr, 19)
-API double BACnetGetLogMultiRecordTimeChange(void *p) { return rdf(p, 19); }
 INPLACE(BACnetGetLogMultiRecordLogDataPtr, 19)
-API u8 BACnetInitLogData(void *p) { memset(p, 0, 8); return 1; }
 API u8 BACnetSetLogDataItems(void *p, void *items, uint32_t n) { wrp(p, 0, items); wr16(p, 4, (int16_t)n); return 1; }
 API void *BACnetGetLogDataItemPtr(void *p, uint32_t i) { u8 *items = rdp(p, 0); return items && i < (uint16_t)rd16(p, 4) ? items + 28 * i : NULL; }
 API uint16_t BACnetGetLogDataCount(void *p) { return (uint16_t)rd16(p, 4); }
