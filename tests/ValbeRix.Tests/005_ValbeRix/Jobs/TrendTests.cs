@@ -67,6 +67,16 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 // the buffer's four records follow the column header, oldest first
                 int header = Array.IndexOf(lines, "Date;Time;Value;Status Flags");
                 Assert.Equal(new[] { "68.5", "69.8", "71.3", "70.5" }, lines.Skip(header + 1).Select(l => l.Split(';')[2]));
+
+                // the trend log multiple: one row per record, one value column per logged property
+                file = Directory.GetFiles(folder, "*_TLM1_*").Single();
+                Assert.EndsWith("TLExp1001_TLM1_202401150800-202401150830.csv", file);
+                lines = File.ReadAllLines(file);
+                header = Array.FindIndex(lines, l => l.StartsWith("Date;Time;"));
+                Assert.True(header > 0, string.Join("\n", lines));
+                Assert.Equal(3, lines.Length - header - 1);
+                Assert.Equal(5, lines[header + 1].Split(';').Length);
+                Assert.Equal("68.5", lines[header + 1].Split(';')[3]);
             } finally {
                 Directory.Delete(folder, true);
             }
