@@ -1,3 +1,5 @@
+using System.Linq;
+using BACnet.Types;
 using System.Windows.Forms;
 using TenTec.Windows.iGridLib;
 using Xunit;
@@ -37,6 +39,13 @@ namespace ValbeRix.Tests.Part005.Jobs
                 Assert.Equal("Analog input", analogInputs.Text);
                 Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
                 Assert.Equal("Supply water temperature", ((iGrid)RunningValbeRix.Field(form, "extGridObjectsDefault")).Cells[1, 1].Value);
+                // the property grid of one object names each property (the standard texts)
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 1));
+                var properties = (iGrid)RunningValbeRix.Field(form, "extGridProperties");
+                RunningValbeRix.Pump(() => properties.Rows.Count > 0, 10000, "the properties are read");
+                var names = properties.Rows.Cast<iGRow>().Select(r => (string)r.Cells[1].Value).ToList();
+                Assert.Contains("Present Value", names);
+                Assert.Contains("COV Increment", names);
                 foreach (TreeNode type in device.Nodes)
                 {
                     if (type.Text == "Schedule") Assert.Equal(1, rowsShown(form, type, "extGridObjectsSchedule"));
