@@ -34,7 +34,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(60000), "the job ends; open: " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "" : " (hidden)"))));
+            Assert.True(thread.Join(60000), "the job ends");
             if (failure != null)
                 throw new Exception(failure.ToString(), failure);
         }
@@ -175,11 +175,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 }
                 if (!f.IsDisposed)
                     f.Close();
-                if (!f.IsDisposed && f.Visible) {
-                    // Mono validates every child on close: a box that refuses keeps the window open
-                    Console.WriteLine(typeof(T).Name + " stayed open: " + failure);
-                    f.DialogResult = DialogResult.Cancel;
-                }
                 return true;
             };
             dialogHandlers.Insert(0, handler);
