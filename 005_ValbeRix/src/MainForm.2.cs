@@ -102,6 +102,19 @@ namespace ValbeRix
                 // form as initialized.
                 isInitialized = true;
 
+                // The licence's extensions (ids 1, 2, 3) are the activation flags' bits; without a
+                // licence both stay unset: no activation, no object cap, demo mode.
+                if (ALROREN.Common.License.Vendor.VendorLicenseManager.Instance.GetLicense(out byte[] rawLicense, out int licenseError, out string licenseMessage))
+                {
+                    var license = new ALROREN.Common.License.Vendor.LicenseConverter(rawLicense);
+                    foreach (ALROREN.Common.License.Vendor.VendorLicense.ActivationId id in Enum.GetValues(typeof(ALROREN.Common.License.Vendor.VendorLicense.ActivationId)))
+                    {
+                        if (license.IsExtLicensed(id))
+                            licenseActivation |= (LicenseActivationFlags)(1 << ((int)id - 1));
+                    }
+                    maxLicensedObjects = license.MaxObjects;
+                }
+
                 startDemoMode();
             }
             catch (Exception ex)

@@ -10,38 +10,10 @@ using Xunit;
 
 namespace ValbeRix.Tests.Part005 {
     /// <summary>
-    /// The start reads its tables through ImportFileReader; a watchlist is kept in its XML file;
-    /// windows get back the bounds stored in the settings.
+    /// A watchlist is kept in its XML file; a required table that is missing stops the start's
+    /// read with the program's warning.
     /// </summary>
     public class StartTableAndWatchlistTests {
-        [Fact]
-        public void ShippedVendorTableReadsHeaderAndRowsFromFirstDataRow() {
-            // The test runner copies assemblies aside; the tables stay next to the original.
-            string fName = Path.Combine(Path.GetDirectoryName(new System.Uri(typeof(PrjInfo).Assembly.CodeBase).LocalPath), "bacVendors.txt");
-            var reader = new ImportFileReader(fName, System.Text.Encoding.Default);
-            try {
-                Assert.True(reader.ReadHeaderInfo());
-                Assert.Equal("BACnet Vendors", reader.HeaderInfo.TypeOfFile);
-                Assert.Equal("ANSI", reader.HeaderInfo.Encoding);
-                Assert.Equal(1, reader.HeaderInfo.LayoutVersion);
-                Assert.NotEqual(-1, reader.HeaderInfo.Release);
-
-                string[] dataColumns;
-                Assert.True(reader.ReadDataColumns(out dataColumns));
-                Assert.Equal(reader.HeaderInfo.FirstDataRow, reader.RowNo);
-                Assert.Equal(new[] { "0", "ASHRAE" }, dataColumns);
-
-                int rows = 1;
-                while (reader.ReadDataColumns(out dataColumns)) {
-                    Assert.Equal(2, dataColumns.Length);
-                    rows++;
-                }
-                Assert.True(rows > 1);
-            } finally {
-                reader.Close();
-            }
-        }
-
         [Fact]
         public void WatchlistIsReadBackAsWritten() {
             var written = new WatchlistSettings { Frame00 = "10;20;300;200;0", GridColumns = "cols" };

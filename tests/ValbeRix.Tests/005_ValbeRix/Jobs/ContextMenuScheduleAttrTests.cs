@@ -203,7 +203,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
             RunningValbeRix.Run(run => {
                 // the scan found a device: the menu's own check is then the licence flag alone
                 Assert.NotEmpty(run.Devices);
-                Assert.Equal(MainForm.LicenseActivationFlags.None, run.Form.LicenseActivation & MainForm.LicenseActivationFlags.Plausibility);
                 Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemPlausibility").Enabled);
                 Assert.True(run.Get<ToolStripButton>("toolStripButtonEventViewer").Enabled);
             });

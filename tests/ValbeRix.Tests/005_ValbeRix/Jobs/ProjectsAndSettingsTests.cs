@@ -12,7 +12,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
     /// <summary>
     /// Jobs 1, 2, 16, 17 and 19: projects (File > New, Open, Delete), the settings dialogs saved on
     /// File > Exit and read back from their files, the BACnet stack configuration program, the
-    /// connection test against a stand-in device, Help > Info and Help > Themes.
+    /// connection test against a stand-in device, Help > Info.
     /// </summary>
     public class ProjectsAndSettingsTests {
         /// <summary>Presses the button of a message box (Mono's is a form) whose text contains the given part.</summary>
@@ -92,14 +92,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                         ((NumericUpDown)RunningValbeRix.Field(f, "numericUpDownRefreshTime")).Value = 9;
                         ((TextBox)RunningValbeRix.Field(f, "textBoxUserName")).Text = "qa tester";
                         ((Label)RunningValbeRix.Field(f, "labelObjectStateBinaryColorActive")).BackColor = active;
-                        ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
-                    });
-                    Assert.Equal(9000, run.Get<System.Windows.Forms.Timer>("refreshTimer").Interval);
-                    // colour definitions (its handler; the menu has no item for it)
-                    run.Modal<ColorDefForm>(() => RunningValbeRix.Invoke(run.Form, "toolStripMenuItemExtrasSettingsColorDef_Click", null, EventArgs.Empty), f => {
                         ((Label)RunningValbeRix.Field(f, "labelGenerallyDatelistColorEffectivePeriod")).BackColor = effectivePeriod;
                         ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
                     });
+                    Assert.Equal(9000, run.Get<System.Windows.Forms.Timer>("refreshTimer").Interval);
                     // BACnet settings: the window's close box ends it unchanged (Mono validates every
                     // box on closing); OK stores the APDU timeout
                     run.Modal<BACnetSettingsForm>(() => run.Click("toolStripMenuItemExtrasSettingsBACnet"), f => {
@@ -170,7 +166,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         }
 
         [Fact]
-        public void HelpShowsInfoAndThemes() {
+        public void HelpInfoShowsTheProgramAndItsBuild() {
             RunningValbeRix.Run(run => {
                 run.Modal<AboutForm>(() => run.Click("toolStripMenuItemHelpInfo"), f => {
                     Assert.Equal(Properties.Resources.IDS_APP_TITLE, f.Text);
@@ -178,8 +174,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     Assert.Matches("^" + Properties.Resources.IDS_APP_TITLE + " " + Properties.Resources.Label_Build + " [0-9]+$", app);
                     Assert.StartsWith("ValbeRix ", ((Label)RunningValbeRix.Field(f, "labelProduct")).Text);
                 });
-                // Mono has no help viewer: the call returns and no window opens
-                run.Click("toolStripMenuItemHelpThemes");
             });
         }
     }

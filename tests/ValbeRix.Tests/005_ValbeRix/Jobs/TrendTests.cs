@@ -28,7 +28,11 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     run.Modal<TrendLogBufferForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrendBufferList")).PerformClick(),
                         list => Assert.Equal(4, ((ExtGrid)RunningValbeRix.Field(list, "extGrid")).Rows.Count));
 
-                    run.Modal<BACnetTrendForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrend")).PerformClick(), chart => { });
+                    run.Modal<BACnetTrendForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrend")).PerformClick(), chart => {
+                        // the chart plots the log's four records (stubs/bacstack/devices.txt, trend log 1)
+                        var curve = ((global::ALROREN.Trend.TrendControl.TrendCtrl)RunningValbeRix.Field(chart, "trendControl")).GetSubsetByAreaAndSubsetIndex(0, 0);
+                        Assert.Equal(new[] { 68.5, 69.75, 71.25, 70.5 }, curve.PointArray.ConvertAll(p => p.YValue));
+                    });
                 });
             });
         }
