@@ -113,7 +113,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
 
                 // the schedule's attributes: its write buttons are off without a licence; its
                 // editor opens with the device's weekly and exception schedule
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.Get<TreeView>("treeView").SelectedNode), attr => {
                     var schedule = uc<ObjAttrScheduleUC>(attr);
                     foreach (string button in new[] { "buttonWriteEffectivePeriod", "buttonWritePrioForWriting", "buttonWriteScheduleDefault", "buttonWriteListOfObjPropRefs", "buttonWritePresentValue" })
                         Assert.False(((Button)RunningValbeRix.Field(schedule, button)).Enabled, button);
@@ -138,7 +138,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 Assert.Equal(new[] { 24, 25, 26 }, december.Where(c => c.ActiveDay).Select(c => c.Day).ToArray());
 
                 // the calendar's editor reads the date list from the device
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.Get<TreeView>("treeView").SelectedNode), attr => {
                     var edit = (Button)RunningValbeRix.Field(attr, "buttonEdit");
                     run.Modal<LannonexCalendarForm>(() => edit.PerformClick(), editor => {
                         Assert.Equal(2, ((iGrid)RunningValbeRix.Field(editor, "gridEntries")).Rows.Count);

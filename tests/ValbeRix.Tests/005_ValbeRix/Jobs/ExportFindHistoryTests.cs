@@ -168,13 +168,13 @@ namespace ValbeRix.Tests.Part005.Jobs {
             RunningValbeRix.Run(run => {
                 string histFolder = run.Form.PrjInfo.GetHistoryPath();
                 var before = Directory.Exists(histFolder) ? Directory.GetFiles(histFolder, "ValbeRix_*.bth") : new string[0];
-                run.Modal<HistSaveForm>(() => run.Click("toolStripMenuItemHistSave"), save => {
+                run.Modal<HistSaveForm>(() => run.TreeMenu((TreeNode)RunningValbeRix.Field(run.Form, "bacnetTreeNode"), "toolStripMenuItemHistSave"), save => {
                     ((TextBox)RunningValbeRix.Field(save, "textBoxComment")).Text = "before the retrofit";
                     ((Button)RunningValbeRix.Field(save, "buttonSave")).PerformClick();
                 });
                 string saved = Path.GetFileName(Directory.GetFiles(histFolder, "ValbeRix_*.bth").Except(before).Single());
 
-                run.Modal<HistLoadForm>(() => run.Click("toolStripMenuItemHistLoad"), load => {
+                run.Modal<HistLoadForm>(() => run.TreeMenu((TreeNode)RunningValbeRix.Field(run.Form, "historyTreeNode"), "toolStripMenuItemHistLoad"), load => {
                     var grid = (ExtGrid)RunningValbeRix.Field(load, "extGrid");
                     grid.Rows.Cast<iGRow>().Single(r => (string)r.Cells[0].Value == saved).Selected = true;
                     ((Button)RunningValbeRix.Field(load, "buttonLoad")).PerformClick();

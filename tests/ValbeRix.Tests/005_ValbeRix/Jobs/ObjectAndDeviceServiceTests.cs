@@ -32,7 +32,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void NewObjectDialogsCreateAndDeleteRemoves() {
             RunningValbeRix.Run(run => {
-                var treeView = run.Get<TreeView>("treeView");
                 // no object cap is set (maxLicensedObjects null): each New dialog opens
                 foreach (var t in new[] { Tuple.Create(BACnetObjectType.OBJECT_TRENDLOG, "NewTrendlogForm"),
                                           Tuple.Create(BACnetObjectType.OBJECT_NOTIFICATION_CLASS, "NewNotificationClassForm"),
@@ -40,16 +39,13 @@ namespace ValbeRix.Tests.Part005.Jobs {
                                           Tuple.Create(BACnetObjectType.OBJECT_SCHEDULE, "NewScheduleForm"),
                                           Tuple.Create(BACnetObjectType.OBJECT_COMMAND, "NewCommandForm"),
                                           Tuple.Create(BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, "NewTrendlogMultipleForm") }) {
-                    run.Select(typeNode(run, t.Item1));
-                    Assert.Same(run.Get<ContextMenuStrip>("contextMenuStripObjectNew"), treeView.ContextMenuStrip);
-                    run.Modal<Form>(() => run.Click("toolStripMenuItemObjectNew"),
+                    run.Modal<Form>(() => run.TreeMenu(typeNode(run, t.Item1), "toolStripMenuItemObjectNew"),
                         f => Assert.True(t.Item2 == f.GetType().Name, f.GetType().Name + " " + RunningValbeRix.MessageText(f)));
                 }
 
                 TreeNode calendars = typeNode(run, BACnetObjectType.OBJECT_CALENDAR);
-                run.Select(calendars);
                 int before = calendars.Nodes.Count;
-                run.Modal<NewCalendarForm>(() => run.Click("toolStripMenuItemObjectNew"), f => {
+                run.Modal<NewCalendarForm>(() => run.TreeMenu(calendars, "toolStripMenuItemObjectNew"), f => {
                     ((TextBox)RunningValbeRix.Field(f, "textBoxObjName")).Text = "Works holidays";
                     ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
                     RunningValbeRix.Pump(() => f.DialogResult == DialogResult.OK, 10000, "the calendar is created");
@@ -57,10 +53,8 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 TreeNode created = calendars.Nodes.Cast<TreeNode>().Single(n => ((BACnetObject)n.Tag).ObjName == "Works holidays");
                 Assert.Equal(before + 1, calendars.Nodes.Count);
 
-                run.Select(created);
-                Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemDelete").Available);
                 answerYes(run, text => text.Contains("Works holidays"));
-                run.Click("toolStripMenuItemDelete");
+                run.TreeMenu(created, "toolStripMenuItemDelete");
                 RunningValbeRix.Pump(() => created.Parent == null, 10000, "the calendar is deleted");
                 Assert.Equal(before, calendars.Nodes.Count);
             });
@@ -69,8 +63,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void DeviceServicesShowAndRefuseSendingWithoutLicence() {
             RunningValbeRix.Run(run => {
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_DEVICE, 1001));
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_DEVICE, 1001)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrDeviceUC>(attr);
                     ((TabControl)RunningValbeRix.Field(uc, "tabControl")).SelectedTab = (TabPage)RunningValbeRix.Field(uc, "tabPage2");
                     var services = (TreeView)RunningValbeRix.Field(uc, "treeViewCmdService");

@@ -227,10 +227,50 @@ namespace ValbeRix.Tests.Part005.Jobs {
             return field == null ? "" : (string)field.GetValue(f);
         }
 
-        /// <summary>Clicks a menu item or toolstrip button of the main window by its field name.</summary>
+        /// <summary>
+        /// Clicks a menu item of the main window by its field name as the user reaches it: the menus
+        /// above it open (their Opening handlers run), the item must be enabled, the menus close and
+        /// the item is clicked.
+        /// </summary>
         public void Click(string itemName) {
             var item = (ToolStripItem)Field(Form, itemName);
-            Invoke(Form, itemName + "_Click", item, EventArgs.Empty);
+            var menus = new List<ToolStripDropDownItem>();
+            for (var owner = item.OwnerItem as ToolStripDropDownItem; owner != null; owner = owner.OwnerItem as ToolStripDropDownItem)
+                menus.Insert(0, owner);
+            foreach (var menu in menus)
+                menu.ShowDropDown();
+            Assert.True(item.Enabled, itemName + " is enabled");
+            for (int i = menus.Count - 1; i >= 0; i--)
+                menus[i].HideDropDown();
+            item.PerformClick();
+        }
+
+        /// <summary>
+        /// Right-clicks a tree node (the click selects it), opens the tree's context menu there as
+        /// the click does (its Opening handlers run, the tree its source) and clicks one of its items.
+        /// </summary>
+        public void TreeMenu(TreeNode node, string itemName) {
+            var treeView = Get<TreeView>("treeView");
+            node.EnsureVisible();
+            var center = new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
+            Invoke(treeView, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, center.X, center.Y, 0));
+            Select(node);
+            var item = (ToolStripItem)Field(Form, itemName);
+            ContextMenuStrip menu = treeView.ContextMenuStrip;
+            Assert.Same(menu, item.Owner);
+            menu.Show(treeView, center);
+            Assert.True(item.Available && item.Enabled, itemName + " is offered");
+            menu.Close();
+            item.PerformClick();
+        }
+
+        /// <summary>Double-clicks a tree node as the mouse does (the object attributes of an object node).</summary>
+        public void DoubleClick(TreeNode node) {
+            Select(node);
+            node.EnsureVisible();
+            var treeView = Get<TreeView>("treeView");
+            var center = new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
+            Invoke(treeView, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, center.X, center.Y, 0));
         }
 
         public T Get<T>(string fieldName) {

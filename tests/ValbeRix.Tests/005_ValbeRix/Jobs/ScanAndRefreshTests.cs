@@ -10,8 +10,8 @@ using Xunit;
 
 namespace ValbeRix.Tests.Part005.Jobs {
     /// <summary>
-    /// Job 3 from the toolbar: Scan runs the scan of its menu item again; Refresh reads the
-    /// selected object type's objects anew.
+    /// Job 3 from the toolbar and the Scan node's context menu: Scan runs the scan of its menu item
+    /// again; Refresh reads the selected object type's objects anew.
     /// </summary>
     public class ScanAndRefreshTests {
         [Fact]
@@ -19,6 +19,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
             RunningValbeRix.Run(run => {
                 TreeNode scanned = run.Devices.Single();
                 run.Scan(() => run.Get<ToolStripButton>("toolStripButtonScan").PerformClick());
+                Assert.NotSame(scanned, run.Devices.Single());
+                // Extras Scan, the Scan node's context menu
+                scanned = run.Devices.Single();
+                run.Scan(() => run.TreeMenu((TreeNode)RunningValbeRix.Field(run.Form, "scanTreeNode"), "toolStripMenuItemExtrasScan2"));
                 Assert.NotSame(scanned, run.Devices.Single());
 
                 TreeNode av1 = run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_VALUE, 1);

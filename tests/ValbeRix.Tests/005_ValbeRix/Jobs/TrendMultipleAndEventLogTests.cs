@@ -17,8 +17,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void TrendLogMultipleBufferIsReadAndListed() {
             RunningValbeRix.Run(run => {
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, 1));
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrTrendlogMultipleUC>(attr);
                     var count = (TextBox)RunningValbeRix.Field(uc, "textBoxLogBufferRecordCount");
                     ((CheckBox)RunningValbeRix.Field(uc, "checkBoxLogBufferReadAll")).Checked = true;
@@ -40,8 +39,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void EventLogBufferIsReadAndListed() {
             RunningValbeRix.Run(run => {
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_EVENT_LOG, 1));
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_EVENT_LOG, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrEventlogUC>(attr);
                     var count = (TextBox)RunningValbeRix.Field(uc, "textBoxLogBufferRecordCount");
                     ((CheckBox)RunningValbeRix.Field(uc, "checkBoxLogBufferReadAll")).Checked = true;

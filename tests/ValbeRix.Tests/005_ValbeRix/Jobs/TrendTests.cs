@@ -16,8 +16,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void TrendLogBufferIsReadListedAndCharted() {
             RunningValbeRix.Run(run => {
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_TRENDLOG, 1));
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_TRENDLOG, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrTrendlogUC>(attr);
                     var count = (TextBox)RunningValbeRix.Field(uc, "textBoxLogBufferRecordCount");
                     ((CheckBox)RunningValbeRix.Field(uc, "checkBoxLogBufferReadAll")).Checked = true;

@@ -14,8 +14,8 @@ namespace ValbeRix.Tests.Part005.Jobs {
     /// view's member values), after a scan of the stand-in devices.
     /// </summary>
     public class ViewsAndWatchlistTests {
-        private static void view<T>(RunningValbeRix run, string handler, Action<T> inside) where T : Form {
-            run.Modal<T>(() => RunningValbeRix.Invoke(run.Form, handler, null, EventArgs.Empty), inside);
+        private static void view<T>(RunningValbeRix run, string item, Action<T> inside) where T : Form {
+            run.Modal<T>(() => run.Click(item), inside);
         }
 
         private static ExtGrid grid(Form f, int rows) {
@@ -27,14 +27,14 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void CrossReferencesAndAddressBindingsShowTheScannedDevice() {
             RunningValbeRix.Run(run => {
-                view<CrossRefForm>(run, "toolStripMenuItemViewCrossRef_Click", f => {
+                view<CrossRefForm>(run, "toolStripMenuItemViewCrossRef", f => {
                     TreeNode device = ((TreeView)RunningValbeRix.Field(f, "treeView")).Nodes.Cast<TreeNode>().Single();
                     Assert.StartsWith("[1001]", device.Text);
                     // the schedule refers to the pump and the plant enable, the event enrollment to the supply temperature
                     Assert.Contains("Schedule", device.Nodes.Cast<TreeNode>().Select(n => n.Text));
                     Assert.Contains("Event enrollment", device.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 });
-                view<DeviceAddressBindingsForm>(run, "toolStripMenuItemViewDeviceAddressBindings_Click", f => {
+                view<DeviceAddressBindingsForm>(run, "toolStripMenuItemViewDeviceAddressBindings", f => {
                     TreeNode device = ((TreeView)RunningValbeRix.Field(f, "treeView")).Nodes.Cast<TreeNode>().Single();
                     Assert.StartsWith("[1001]", device.Text);
                     Assert.Equal("[2002]  127.0.0.1:47810", device.Nodes.Cast<TreeNode>().Single().Text);
@@ -45,12 +45,12 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void BdtAndFdtAreReadFromTheDevice() {
             RunningValbeRix.Run(run => {
-                view<ReadBdtForm>(run, "toolStripMenuItemViewReadBdt_Click", f => {
+                view<ReadBdtForm>(run, "toolStripMenuItemViewReadBdt", f => {
                     var g = grid(f, 2);
                     Assert.Equal(new[] { "47809", "47812" }, g.Rows.Cast<iGRow>().Select(r => r.Cells[5].Value.ToString()).OrderBy(p => p));
                     Assert.Equal(new[] { "255.255.255.000", "255.255.255.255" }, g.Rows.Cast<iGRow>().Select(r => (string)r.Cells[6].Value).OrderBy(m => m));
                 });
-                view<ReadFdtForm>(run, "toolStripMenuItemViewReadFdt_Click", f => {
+                view<ReadFdtForm>(run, "toolStripMenuItemViewReadFdt", f => {
                     iGRow row = grid(f, 1).Rows.Cast<iGRow>().Single();
                     Assert.Equal(1001, Convert.ToInt32(row.Cells[0].Value));
                     Assert.Equal("47811", row.Cells[5].Value.ToString());
@@ -62,7 +62,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void VendorListShowsTheVendorsSortedAndKnownDevicesTheScannedOnes() {
             RunningValbeRix.Run(run => {
-                view<VendorListForm>(run, "toolStripMenuItemViewVendorList_Click", f => {
+                view<VendorListForm>(run, "toolStripMenuItemViewVendorList", f => {
                     var g = (ExtGrid)RunningValbeRix.Field(f, "extGrid");
                     Assert.Equal(run.Form.BACVendorList.Count, g.Rows.Count);
                     var ids = g.Rows.Cast<iGRow>().Select(r => (int)r.Cells[0].Value).ToList();
@@ -71,9 +71,9 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 });
                 // the layout saved on closing is the one the next opening restores
                 string layout = run.Form.PrjSettings.VendorListGridColumns;
-                view<VendorListForm>(run, "toolStripMenuItemViewVendorList_Click", f => { });
+                view<VendorListForm>(run, "toolStripMenuItemViewVendorList", f => { });
                 Assert.Equal(layout, run.Form.PrjSettings.VendorListGridColumns);
-                view<BACnet.UI.KnownDevicesForm>(run, "toolStripMenuItemViewShowKnownDevices_Click", f => {
+                view<BACnet.UI.KnownDevicesForm>(run, "toolStripMenuItemViewKnownDevices", f => {
                     Assert.Equal(2, ((iGrid)RunningValbeRix.Field(f, "iGrid")).Rows.Count);
                     Assert.Equal("2", ((Label)RunningValbeRix.Field(f, "labelDeviceCount")).Text);
                 });
@@ -99,8 +99,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void RouterAndVmacEntriesOfTheNetworkPortAreShown() {
             RunningValbeRix.Run(run => {
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_NETWORK_PORT, 1));
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_NETWORK_PORT, 1)), attr => {
                     // the IPv6 port's tab: routing table and VMAC table buttons
                     Func<int, Button> table = id => {
                         Button b = null;
@@ -133,8 +132,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void StructuredViewListsItsMembersWithTheirValues() {
             RunningValbeRix.Run(run => {
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_STRUCTURED_VIEW, 1));
-                run.Modal<ObjAttrForm>(() => RunningValbeRix.Invoke(run.Form, "objAttrFormFromTree_Click"), attr => {
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_STRUCTURED_VIEW, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrStructuredViewUC>(attr);
                     var tree = (TreeView)RunningValbeRix.Field(RunningValbeRix.Field(uc, "structuredViewTreeViewUC"), "treeView");
                     TreeNode root = tree.Nodes.Cast<TreeNode>().Single();
