@@ -139,6 +139,8 @@ namespace TenTec.Windows.iGridLib
       view.DoubleClick += (s, e) => OnDoubleClick(e);
       view.KeyDown += (s, e) => OnKeyDown(e);
       view.KeyPress += (s, e) => OnKeyPress(e);
+      // The view holds no context menu: a right click on it is passed up to the grid, which
+      // opens its ContextMenuStrip with itself as the menu's SourceControl.
       Controls.Add(view);
     }
 
@@ -265,17 +267,6 @@ namespace TenTec.Windows.iGridLib
       {
         backColorOddRows = value;
         view.AlternatingRowsDefaultCellStyle.BackColor = value;
-      }
-    }
-
-    /// <see cref="Control.ContextMenuStrip"/>
-    public new ContextMenuStrip ContextMenuStrip
-    {
-      get { return base.ContextMenuStrip; }
-      set
-      {
-        base.ContextMenuStrip = value;
-        view.ContextMenuStrip = value;
       }
     }
 

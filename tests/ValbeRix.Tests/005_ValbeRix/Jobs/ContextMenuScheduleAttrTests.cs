@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ALROREN.Controls;
@@ -20,26 +22,23 @@ namespace ValbeRix.Tests.Part005.Jobs {
             run.Select(run.ObjectNode(1001, type, instance).Parent);
             var grid = run.Get<ExtGrid>("extGridObjectsDefault");
             RunningValbeRix.Pump(() => grid.Rows.Cast<iGRow>().Any(r => ((BACnetObject)r.Tag).ObjId.InstNum == instance), 10000, "the objects are listed");
-            foreach (iGRow r in grid.Rows)
-                r.Selected = ((BACnetObject)r.Tag).ObjId.InstNum == instance;
-            return grid.SelectedRows[0];
+            return grid.Rows.Cast<iGRow>().First(r => ((BACnetObject)r.Tag).ObjId.InstNum == instance);
         }
 
-        /// <summary>Opens the object grid's context menu as a right click does, runs inside, closes it.</summary>
-        private static void withMenu(RunningValbeRix run, string menuName, Action<ContextMenuStrip> inside) {
-            var grid = run.Get<ExtGrid>("extGridObjectsDefault");
-            var menu = run.Get<ContextMenuStrip>(menuName);
-            var setSource = typeof(ContextMenuStrip).GetProperty("SourceControl").GetSetMethod(true);
-            if (setSource != null)
-                setSource.Invoke(menu, new object[] { grid });
-            else
-                typeof(ContextMenuStrip).GetField("source_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(menu, grid);
-            menu.Show(grid, 5, 5);
-            try {
-                inside(menu);
-            } finally {
-                menu.Close();
-            }
+        /// <summary>
+        /// Right-clicks a row as the mouse does: button down and up go to the window under the
+        /// pointer, whose release asks for the context menu; it must open with the grid as source.
+        /// </summary>
+        private static void rightClick(iGrid grid, iGRow row) {
+            var at = new Point(10, row.Y + 3);
+            Control under = grid.GetChildAtPoint(at) ?? grid;
+            at = under.PointToClient(grid.PointToScreen(at));
+            var lParam = (IntPtr)((at.Y << 16) | at.X);
+            RunningValbeRix.Invoke(under, "WndProc", Message.Create(under.Handle, 0x204, (IntPtr)2, lParam));  // WM_RBUTTONDOWN
+            RunningValbeRix.Invoke(under, "WndProc", Message.Create(under.Handle, 0x205, IntPtr.Zero, lParam));  // WM_RBUTTONUP
+            Assert.True(grid.ContextMenuStrip.Visible, "the context menu opens");
+            Assert.Same(grid, grid.ContextMenuStrip.SourceControl);
+            Assert.Same(row, grid.SelectedRows.Cast<iGRow>().Single());
         }
 
         private static T uc<T>(Form attr) where T : Control {
@@ -51,18 +50,48 @@ namespace ValbeRix.Tests.Part005.Jobs {
         [Fact]
         public void GridContextMenuCopiesNameAndOpensTrendAndScheduleAttributes() {
             RunningValbeRix.Run(run => {
-                row(run, BACnetObjectType.OBJECT_ANALOG_INPUT, 2);
-                withMenu(run, "contextMenuStripGridObjDefault", menu => {
-                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemCopyObjName2").Enabled);
-                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrForm2").Enabled);
-                    // the trend log of device 1001 logs this input; no schedule writes it
-                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").Enabled);
-                    Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormSchedule").Enabled);
-                    Clipboard.Clear();
-                    run.Get<ToolStripMenuItem>("toolStripMenuItemCopyObjName2").PerformClick();
-                    Assert.Equal("Supply water temperature", Clipboard.GetText());
+                var grid = run.Get<ExtGrid>("extGridObjectsDefault");
+                Func<string, ToolStripMenuItem> item = run.Get<ToolStripMenuItem>;
+                // analog input 2: the trend log of device 1001 logs it, no schedule writes it; its
+                // off-normal transition is not acknowledged, yet without the licence no acknowledge item is on
+                iGRow input = row(run, BACnetObjectType.OBJECT_ANALOG_INPUT, 2);
+                rightClick(grid, input);
+                foreach (string on in new[] { "toolStripMenuItemCopyObjName2", "toolStripMenuItemObjAttrForm2", "toolStripMenuItemAddToWatchlist2", "toolStripMenuItemObjAttrFormTrend" })
+                    Assert.True(item(on).Enabled, on);
+                Assert.False(item("toolStripMenuItemObjAttrFormSchedule").Enabled);
+                Assert.Equal(BACnetEventTransitions.AckFault | BACnetEventTransitions.AckNormal, ((BACnetProcessObject)input.Tag).AckedTransitions);
+                Assert.Equal(MainForm.LicenseActivationFlags.None, run.Form.LicenseActivation & MainForm.LicenseActivationFlags.WriteProperties);
+                foreach (string ack in new[] { "toolStripMenuItemAckAlarmToOffNormal", "toolStripMenuItemAckAlarmToFault", "toolStripMenuItemAckAlarmToNormal", "toolStripMenuItemAckAlarmAll" })
+                    Assert.False(item(ack).Enabled, ack);
+                Clipboard.Clear();
+                item("toolStripMenuItemCopyObjName2").PerformClick();
+                Assert.Equal("Supply water temperature", Clipboard.GetText());
+
+                rightClick(grid, input);
+                run.Modal<ObjAttrForm>(() => item("toolStripMenuItemObjAttrForm2").PerformClick(), attr => {
+                    var name = (TextBox)RunningValbeRix.Field(attr, "textBoxObjName");
+                    RunningValbeRix.Pump(() => name.Text == "Supply water temperature", 10000, "the attributes are read");
                 });
-                run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").PerformClick(), attr => {
+
+                // a new watchlist made in the pick dialog gets the object
+                string file = Path.Combine(run.Form.PrjInfo.GetWatchlistPath(), "Grid.xml");
+                if (File.Exists(file))
+                    File.Delete(file);
+                rightClick(grid, input);
+                run.Modal<WatchlistSelectForm>(() => item("toolStripMenuItemAddToWatchlist2").PerformClick(), select => {
+                    run.Modal<WatchlistNewForm>(() => select.Controls.OfType<Button>().Single(b => b.Text == "New...").PerformClick(), named => {
+                        RunningValbeRix.Find<TextBox>(named).Text = "Grid";
+                        named.AcceptButton.PerformClick();
+                    });
+                    Assert.Equal("Grid", select.WatchlistName);
+                    select.AcceptButton.PerformClick();
+                });
+                WatchlistForm watchlist = RunningValbeRix.WaitForm<WatchlistForm>();
+                Assert.Equal("Supply water temperature", ((ExtGrid)RunningValbeRix.Field(watchlist, "extGrid")).Rows.Cast<iGRow>().Single().Cells[1].Value);
+                watchlist.Close();
+
+                rightClick(grid, input);
+                run.Modal<ObjAttrForm>(() => item("toolStripMenuItemObjAttrFormTrend").PerformClick(), attr => {
                     var refBox = (TextBox)RunningValbeRix.Field(uc<ObjAttrTrendlogUC>(attr), "textBoxDevObjPropRef");
                     RunningValbeRix.Pump(() => refBox.Text != "", 10000, "the monitored reference is shown");
                     Assert.Equal("Device 1001, Analog input, 2, Present Value", refBox.Text);
@@ -78,23 +107,20 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 // View > Read BDT: the all-devices list's context menu selects a row's device in the tree
                 run.Modal<ReadBdtForm>(() => run.Click("toolStripMenuItemViewReadBdt"), bdt => {
                     var tree = (TreeView)RunningValbeRix.Field(bdt, "treeViewDevices");
-                    var grid = (iGrid)RunningValbeRix.Field(bdt, "extGrid");
+                    var entries = (iGrid)RunningValbeRix.Field(bdt, "extGrid");
                     tree.SelectedNode = (TreeNode)RunningValbeRix.Field(bdt, "rootTreeNode");
-                    RunningValbeRix.Pump(() => grid.Rows.Count > 0, 10000, "the BDT entries are read");
-                    grid.Rows[0].Selected = true;
-                    var item = (ToolStripMenuItem)RunningValbeRix.Field(bdt, "toolStripMenuItemSelectInTree");
-                    RunningValbeRix.Invoke(bdt, "contextMenuStripGrid_Opening", RunningValbeRix.Field(bdt, "contextMenuStripGrid"), new System.ComponentModel.CancelEventArgs());
-                    Assert.True(item.Enabled);
-                    item.PerformClick();
+                    RunningValbeRix.Pump(() => entries.Rows.Count > 0, 10000, "the BDT entries are read");
+                    rightClick(entries, entries.Rows[0]);
+                    var select = (ToolStripMenuItem)RunningValbeRix.Field(bdt, "toolStripMenuItemSelectInTree");
+                    Assert.True(select.Enabled);
+                    select.PerformClick();
                     Assert.Equal(1001, ((BACnetDevice)tree.SelectedNode.Tag).DeviceNumber);
                 });
 
-                row(run, BACnetObjectType.OBJECT_BINARY_OUTPUT, 1);
-                withMenu(run, "contextMenuStripGridObjDefault", menu => {
-                    Assert.False(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormTrend").Enabled);
-                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormSchedule").Enabled);
-                });
-                run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrFormSchedule").PerformClick(), attr => {
+                rightClick(grid, row(run, BACnetObjectType.OBJECT_BINARY_OUTPUT, 1));
+                Assert.False(item("toolStripMenuItemObjAttrFormTrend").Enabled);
+                Assert.True(item("toolStripMenuItemObjAttrFormSchedule").Enabled);
+                run.Modal<ObjAttrForm>(() => item("toolStripMenuItemObjAttrFormSchedule").PerformClick(), attr => {
                     uc<ObjAttrScheduleUC>(attr);
                     Assert.Equal("Plant schedule", ((TextBox)RunningValbeRix.Field(attr, "textBoxObjName")).Text);
                 });
