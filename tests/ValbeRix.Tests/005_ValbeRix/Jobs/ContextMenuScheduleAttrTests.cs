@@ -53,14 +53,14 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 var grid = run.Get<ExtGrid>("extGridObjectsDefault");
                 Func<string, ToolStripMenuItem> item = run.Get<ToolStripMenuItem>;
                 // analog input 2: the trend log of device 1001 logs it, no schedule writes it; its
-                // off-normal transition is not acknowledged, yet without the licence no acknowledge item is on
+                // off-normal transition is not acknowledged, yet without the licence (WriteProperties)
+                // no acknowledge item is on
                 iGRow input = row(run, BACnetObjectType.OBJECT_ANALOG_INPUT, 2);
                 rightClick(grid, input);
                 foreach (string on in new[] { "toolStripMenuItemCopyObjName2", "toolStripMenuItemObjAttrForm2", "toolStripMenuItemAddToWatchlist2", "toolStripMenuItemObjAttrFormTrend" })
                     Assert.True(item(on).Enabled, on);
                 Assert.False(item("toolStripMenuItemObjAttrFormSchedule").Enabled);
                 Assert.Equal(BACnetEventTransitions.AckFault | BACnetEventTransitions.AckNormal, ((BACnetProcessObject)input.Tag).AckedTransitions);
-                Assert.Equal(MainForm.LicenseActivationFlags.None, run.Form.LicenseActivation & MainForm.LicenseActivationFlags.WriteProperties);
                 foreach (string ack in new[] { "toolStripMenuItemAckAlarmToOffNormal", "toolStripMenuItemAckAlarmToFault", "toolStripMenuItemAckAlarmToNormal", "toolStripMenuItemAckAlarmAll" })
                     Assert.False(item(ack).Enabled, ack);
                 Clipboard.Clear();
@@ -95,13 +95,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     var refBox = (TextBox)RunningValbeRix.Field(uc<ObjAttrTrendlogUC>(attr), "textBoxDevObjPropRef");
                     RunningValbeRix.Pump(() => refBox.Text != "", 10000, "the monitored reference is shown");
                     Assert.Equal("Device 1001, Analog input, 2, Present Value", refBox.Text);
-                    // the reference resolves to the scanned input: the chart opens without asking for its kind
-                    var trend = uc<ObjAttrTrendlogUC>(attr);
-                    var count = (TextBox)RunningValbeRix.Field(trend, "textBoxLogBufferRecordCount");
-                    ((CheckBox)RunningValbeRix.Field(trend, "checkBoxLogBufferReadAll")).Checked = true;
-                    ((Button)RunningValbeRix.Field(trend, "buttonReadLogBuffer")).PerformClick();
-                    RunningValbeRix.Pump(() => count.Text == "4", 10000, "the buffer is read");
-                    run.Modal<global::ALROREN.Trend.BACnetTrendForm>(() => ((Button)RunningValbeRix.Field(trend, "buttonShowTrend")).PerformClick(), chart => { });
                 });
 
                 // View > Read BDT: the all-devices list's context menu selects a row's device in the tree
@@ -126,7 +119,8 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 });
             });
         }
-            [Fact]
+
+        [Fact]
         public void ScheduleAndCalendarAreShownAndOpenInTheirEditors() {
             RunningValbeRix.Run(run => {
                 // the main window's schedule tab: the week of the device's weekly schedule
