@@ -45,11 +45,12 @@ static void poll_points(void);
 static void *run_jobs(void *unused)
 {
     (void)unused;
-    for (;;) {
-        pthread_mutex_lock(&qlock);
-        while (!qhead) {
+    pthread_mutex_lock(&qlock);
+    while (worker_up && pthread_equal(worker, pthread_self())) {   /* till the session closes */
+        if (!qhead) {
             struct timespec t; clock_gettime(CLOCK_REALTIME, &t); t.tv_sec += 1;
             if (pthread_cond_timedwait(&qcond, &qlock, &t)) { pthread_mutex_unlock(&qlock); poll_points(); pthread_mutex_lock(&qlock); }
+            continue;
         }
         Job *j = qhead; qhead = j->next; if (!qhead) qtail = NULL;
         pthread_mutex_unlock(&qlock);
@@ -66,8 +67,21 @@ static void *run_jobs(void *unused)
         case J_PROGRESS: ((ProgressCb)j->fn)(j->trans, j->status, NULL, NULL, (uint32_t)j->dev, (uint32_t)j->dev, 1); break;
         }
         free(j);
+        pthread_mutex_lock(&qlock);
     }
+    pthread_mutex_unlock(&qlock);
     return NULL;
+}
+/* BACnetClose ends the thread (the runtime waits for it at the process's end) and drops what it
+ * had still to deliver; till the next init no request is taken */
+static int closed;
+static void jobs_session(int open)
+{
+    pthread_mutex_lock(&qlock);
+    closed = !open;
+    while (closed && qhead) { Job *j = qhead; qhead = j->next; if (j->kind == J_NET) free(j->a); free(j); }
+    if (closed) { qtail = NULL; worker_up = 0; pthread_cond_broadcast(&qcond); }
+    pthread_mutex_unlock(&qlock);
 }
 static Job *job(int kind, void *fn, P trans, int status, Dev *from)
 {
@@ -81,6 +95,7 @@ static int post(Job *j)
 {
     if (!j->fn && j->kind != J_HOOK && j->kind != J_NET) { free(j); return ST_OK; }
     pthread_mutex_lock(&qlock);
+    if (closed) { pthread_mutex_unlock(&qlock); if (j->kind == J_NET) free(j->a); free(j); return ST_FAIL; }
     if (!worker_up) { pthread_create(&worker, NULL, run_jobs, NULL); pthread_detach(worker); worker_up = 1; }
     if (qtail) qtail->next = j; else qhead = j;
     qtail = j;
@@ -115,11 +130,12 @@ static int start(P init)
     P dev = init ? rdp(init, 0) : NULL;
     if (dev) { BACnetInitAddrLocal(AT(dev, 16), local_mac, 6); local_build(dev); }   /* the template's address */
     if (!devices) devices_load();          /* the devices keep their state while the process runs */
+    jobs_session(1);
     return ST_OK;
 }
 API int BACnetClientInit(P init, P reserved) { (void)reserved; return start(init); }
 API int BACnetServerInit(P init, P reserved) { (void)reserved; return start(init); }
-API int BACnetClose(void) { memset(hooks, 0, sizeof hooks); read_cb = write_cb = release_cb = NULL; return ST_OK; }
+API int BACnetClose(void) { memset(hooks, 0, sizeof hooks); read_cb = write_cb = release_cb = NULL; jobs_session(0); return ST_OK; }
 API int BACnetSetHook(int type, void *fn)
 {
     if (type >= 512 && type < 520) { net_hooks[type - 512] = fn; return ST_OK; }

@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using BACnet.Access.ServiceInfo;
+using BACnet.ServiceModel;
 using Xunit;
 
 namespace ValbeRix.Tests.Part005.Jobs {
@@ -111,8 +113,20 @@ namespace ValbeRix.Tests.Part005.Jobs {
                         ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
                     });
 
+                    // after a scan, whose answers come on the BACnet stack's own thread, File > Exit
+                    // ends that thread with the session: the process waits for it at its end
+                    Thread stackThread = null;
+                    EventHandler<BACnetHookEventArgs<BACnetIAmInfo>> heard = (s, e) => stackThread = Thread.CurrentThread;
+                    BACnetSession.IAm += heard;
+                    try {
+                        run.Scan(() => run.Click("toolStripMenuItemFileScan"));
+                    } finally {
+                        BACnetSession.IAm -= heard;
+                    }
+                    Assert.NotNull(stackThread);
                     run.Click("toolStripMenuItemFileExit");
                     Assert.False(run.Form.Visible);
+                    RunningValbeRix.Pump(() => !stackThread.IsAlive, 5000, "the BACnet stack's thread ends");
 
                     var appSettings = new AppSettings();
                     appSettings.Read(new PrjInfo());
