@@ -9,8 +9,9 @@
  *   object <type>:<instance>                    an object of the last device
  *   [*]<property-id> <kind> <value...>          a property of the last object; '*' = writable
  * kinds: null bool uint int real double enum str oct(hex) bits(0/1...) date(yyyy-mm-dd)
- *        time(hh:mm:ss) oid(type:instance), and arrays uint[] enum[] real[] oid[] str[] ('|' between
- *        strings); 'prio' makes an empty Priority-Array; each
+ *        time(hh:mm:ss) oid(type:instance) stamp(a time stamp: hh:mm:ss a time, yyyy-mm-ddThh:mm:ss
+ *        a date-time, else a sequence number), and arrays uint[] enum[] real[] oid[] str[] stamp[]
+ *        ('|' between strings); 'prio' makes an empty Priority-Array; each
  *        'log <date> <time> <real|bool|enum|uint|int|status> <value>' line adds a record to a trend
  *        log's buffer, each 'evlog <date> <time> <status|timechange> <value>' one to an event log's.
  *        Each 'logm <date> <time> <kind> <value> [<kind> <value>...]' line adds a record to a trend
@@ -31,6 +32,7 @@
 #include "bacstack.h"
 #include <stdio.h>
 #include <ctype.h>
+#include <time.h>
 #include <dlfcn.h>
 #include <arpa/inet.h>
 
@@ -44,7 +46,7 @@ static int parse_values(const char *kind, char *txt, int *type, u8 **out, int *n
     char k[16]; snprintf(k, sizeof k, "%.*s", (int)strcspn(kind, "["), kind);
     struct { const char *k; int t; } map[] = { {"null", DT_NULL}, {"bool", DT_BOOL}, {"uint", DT_UNSIGNED}, {"int", DT_SIGNED},
         {"real", DT_REAL}, {"double", DT_DOUBLE}, {"enum", DT_ENUM}, {"str", DT_STRING}, {"oct", DT_OCTETS}, {"bits", DT_BITS},
-        {"date", DT_DATE}, {"time", DT_TIME}, {"oid", DT_OBJID}, {"file", DT_OCTETS} };
+        {"date", DT_DATE}, {"time", DT_TIME}, {"oid", DT_OBJID}, {"stamp", DT_TIMESTAMP}, {"file", DT_OCTETS} };
     *type = -1;
     for (unsigned i = 0; i < sizeof map / sizeof *map; i++) if (!strcmp(k, map[i].k)) *type = map[i].t;
     if (*type < 0) return -1;
@@ -72,6 +74,18 @@ static int parse_values(const char *kind, char *txt, int *type, u8 **out, int *n
         case DT_DATE: { int y, m, d; sscanf(tok, "%d-%d-%d", &y, &m, &d); BACnetInitDate(v, (uint16_t)y, m, (u8)d); break; }
         case DT_TIME: { int h = 0, m = 0, s = 0; sscanf(tok, "%d:%d:%d", &h, &m, &s); BACnetInitTime(v, (u8)h, (u8)m, (u8)s, 0); break; }
         case DT_OBJID: { int t, i; sscanf(tok, "%d:%d", &t, &i); BACnetInitObjectID(v, t, i); break; }
+        case DT_TIMESTAMP: {
+            int y = 0, mo = 0, d = 0, h = 0, mi = 0, se = 0; u8 dt[15];
+            if (sscanf(tok, "%d-%d-%dT%d:%d:%d", &y, &mo, &d, &h, &mi, &se) >= 3) {
+                struct tm day = { .tm_year = y - 1900, .tm_mon = mo - 1, .tm_mday = d, .tm_hour = 12 };
+                timegm(&day);                            /* a device stamps with the weekday (1 = Monday) */
+                BACnetInitDate(dt, (uint16_t)y, mo, (u8)d); wr32(dt, 7, day.tm_wday ? day.tm_wday : 7);
+                BACnetInitTime(dt + SZ_DATE, (u8)h, (u8)mi, (u8)se, 0);
+                BACnetInitTimeStampDateTime(v, dt);
+            } else if (sscanf(tok, "%d:%d:%d", &h, &mi, &se) >= 2) {
+                BACnetInitTime(dt, (u8)h, (u8)mi, (u8)se, 0); BACnetInitTimeStampTime(v, dt);
+            } else BACnetInitTimeStampSeqNumber(v, (uint32_t)strtoul(tok, 0, 0));
+            break; }
         }
         (*n)++; size += el;
         if (*type == DT_NULL) break;
@@ -742,7 +756,9 @@ int svc_events(Dev *d, const void *after, void *info, int max)
         if (i >= cap) { more = 1; break; }
         Prop *pe = prop_find(o, PROP_EVENT_ENABLE);
         if (pe && pe->type == DT_BITS) memcpy(en, pe->data, SZ_BITS); else memcpy(en, bits, SZ_BITS);
-        for (int k = 0; k < 3; k++) BACnetInitTimeStampSeqNumber(stamps + 19 * k, 0);
+        Prop *ps = prop_find(o, PROP_EVENT_TIME_STAMPS);
+        if (ps && ps->type == DT_TIMESTAMP && ps->n == 3) memcpy(stamps, ps->data, 57);
+        else for (int k = 0; k < 3; k++) BACnetInitTimeStampSeqNumber(stamps + 19 * k, 0);
         int prio[3]; for (int k = 0; k < 3; k++) prio[k] = nc_priority(d, o, k == 0 ? 2 : k == 1 ? 1 : 0);
         BACnetInitObjectID(oid, o->type, o->inst);
         BACnetInitEventSumm(buf + 157 * i++, oid, st, bits, stamps, prop_int(o, PROP_NOTIFY_TYPE, 0), en, prio);

@@ -9,7 +9,8 @@ using Xunit;
 namespace ValbeRix.Tests.Part005.Jobs {
     /// <summary>
     /// Alarms and events: an object in alarm whose transitions are not all acknowledged is listed
-    /// with its event state; without a licence the acknowledge items of its context menu stay off.
+    /// with its event state and the time stamps of its transitions; without a licence the
+    /// acknowledge items of its context menu stay off.
     /// </summary>
     public class AlarmEventTests {
         [Fact]
@@ -38,6 +39,18 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 } finally {
                     menu.Close();
                 }
+
+                // its attributes: the event time stamps of its transitions in their dialog (to-offnormal
+                // a date-time, to-fault a sequence number, to-normal a time: stubs/bacstack/devices.txt)
+                run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrForm2").PerformClick(), attr => {
+                    var button = (Button)RunningValbeRix.Field(RunningValbeRix.Field(RunningValbeRix.Field(attr, "userControl"), "buttonUCEventTimeStamps"), "button");
+                    RunningValbeRix.Pump(() => button.Enabled, 10000, "the event time stamps are read");
+                    run.Modal<EventTimeStampsForm>(() => button.PerformClick(), stamps => {
+                        var rows = ((iGrid)RunningValbeRix.Field(stamps, "extGrid")).Rows.Cast<iGRow>()
+                            .Select(r => string.Join("|", r.Cells.Cast<iGCell>().Skip(1).Select(c => Convert.ToString(c.Value)))).ToArray();
+                        Assert.Equal(new[] { "||{Monday, 15.01.2024, 08:30:00.00}", "|17|", "06:15:00.00||" }, rows);
+                    });
+                });
             });
         }
 
@@ -56,6 +69,8 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     tree.SelectedNode = tree.Nodes[0];
                     RunningValbeRix.Pump(() => grid.Rows.Count > 0, 10000, "its events are listed");
                     Assert.Equal(1, grid.Rows.Count);
+                    // with the time stamps of its transitions
+                    Assert.Equal(new[] { "{Monday, 15.01.2024, 08:30:00.00}", "17", "06:15:00.00" }, grid.Rows[0].Cells.Cast<iGCell>().Skip(4).Take(3).Select(c => Convert.ToString(c.Value)));
                 } finally {
                     viewer.Close();
                 }
