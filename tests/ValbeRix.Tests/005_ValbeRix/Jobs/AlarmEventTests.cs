@@ -8,41 +8,17 @@ using Xunit;
 
 namespace ValbeRix.Tests.Part005.Jobs {
     /// <summary>
-    /// Alarms and events: an object in alarm whose transitions are not all acknowledged is listed
-    /// with its event state and the time stamps of its transitions; without a licence the
-    /// acknowledge items of its context menu stay off.
+    /// Alarms and events: the time stamps of an object's transitions in its attributes and in the
+    /// event viewer (the acknowledge items' licence gate is checked with the grid's context menu).
     /// </summary>
     public class AlarmEventTests {
         [Fact]
-        public void AcknowledgeIsRefusedWithoutLicence() {
+        public void EventTimeStampsOfAnObjectInAlarmAreShown() {
             RunningValbeRix.Run(run => {
-                var aiNode = run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 2).Parent;
-                run.Select(aiNode);
-                var grid = run.Get<ExtGrid>("extGridObjectsDefault");
-                RunningValbeRix.Pump(() => grid.Rows.Cast<iGRow>().Any(r => ((BACnetObject)r.Tag).ObjId.InstNum == 2), 10000, "the analog inputs are listed");
-                iGRow alarmRow = grid.Rows.Cast<iGRow>().First(r => ((BACnetObject)r.Tag).ObjId.InstNum == 2);
-                alarmRow.Selected = true;
-
-                var menu = run.Get<ContextMenuStrip>("contextMenuStripGridObjDefault");
-                // a right click on the grid: the menu learns its source control, then opens there
-                var setSource = typeof(ContextMenuStrip).GetProperty("SourceControl").GetSetMethod(true);
-                if (setSource != null)
-                    setSource.Invoke(menu, new object[] { grid });
-                else
-                    typeof(ContextMenuStrip).GetField("source_control", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(menu, grid);
-                menu.Show(grid, 5, 5);
-                try {
-                    Assert.True(run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrForm2").Enabled);
-                    foreach (string item in new[] { "toolStripMenuItemAckAlarmToOffNormal", "toolStripMenuItemAckAlarmToFault",
-                                                    "toolStripMenuItemAckAlarmToNormal", "toolStripMenuItemAckAlarmAll" })
-                        Assert.False(run.Get<ToolStripMenuItem>(item).Enabled, item);
-                } finally {
-                    menu.Close();
-                }
-
-                // its attributes: the event time stamps of its transitions in their dialog (to-offnormal
-                // a date-time, to-fault a sequence number, to-normal a time: stubs/bacstack/devices.txt)
-                run.Modal<ObjAttrForm>(() => run.Get<ToolStripMenuItem>("toolStripMenuItemObjAttrForm2").PerformClick(), attr => {
+                // the attributes of the input in alarm: the event time stamps of its transitions in their
+                // dialog (to-offnormal a date-time, to-fault a sequence number, to-normal a time:
+                // stubs/bacstack/devices.txt)
+                run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 2)), attr => {
                     var button = (Button)RunningValbeRix.Field(RunningValbeRix.Field(RunningValbeRix.Field(attr, "userControl"), "buttonUCEventTimeStamps"), "button");
                     RunningValbeRix.Pump(() => button.Enabled, 10000, "the event time stamps are read");
                     run.Modal<EventTimeStampsForm>(() => button.PerformClick(), stamps => {
