@@ -13,7 +13,8 @@ namespace BACstack.Config
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new BACstackConfigForm());
+            // As a dialog: its OK and Cancel buttons close it through their DialogResult.
+            new BACstackConfigForm().ShowDialog();
         }
     }
 }
