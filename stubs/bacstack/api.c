@@ -99,10 +99,13 @@ static Dev *target(P dest)
 static int result(int r, P err, int ec, int code) { if (r) { BACnetInitErrorError(err, ec, code); return ST_ERROR; } return ST_OK; }
 
 /* ---------------- session ---------------- */
+/* bacstackd.ini where BACstack.Config writes it: the 32-bit system folder and the name, joined by a
+ * backslash (stubs/kernel32 takes it for '/'); Mono gives no system folder, so the root */
 static void local_port(void)
 {
-    FILE *f = fopen("bacstackd.ini", "r");
-    char line[256]; int port;
+    FILE *f = fopen("/bacstackd.ini", "r");
+    char line[256]; int port = 47808;
+    local_mac[4] = (u8)(port >> 8); local_mac[5] = (u8)port;
     while (f && fgets(line, sizeof line, f))
         if (sscanf(line, " udp_port = %d", &port) == 1 && port > 0 && port < 65536) {
             local_mac[4] = (u8)(port >> 8); local_mac[5] = (u8)port; break;
