@@ -135,14 +135,35 @@ namespace ValbeRix.Tests.Part005.Jobs {
 
         [Fact]
         public void BACnetStackConfigProgramIsStarted() {
-            RunningValbeRix.Run(run => {
-                var before = new HashSet<int>(Process.GetProcesses().Select(p => p.Id));
-                run.Click("toolStripMenuItemExtrasSettingsBACnetStackConfig");
-                Process started = null;
-                RunningValbeRix.Pump(() => (started = Process.GetProcesses().FirstOrDefault(p => !before.Contains(p.Id) && commandLine(p).Contains("BACstack.Config.exe"))) != null,
-                    10000, "BACstack.Config.exe runs");
-                started.Kill();
-            });
+            // where the configuration program keeps the stack's file (the 32-bit system folder)
+            string iniFile = Environment.GetFolderPath(Environment.SpecialFolder.SystemX86) + "\\bacstackd.ini";
+            string before = File.Exists(iniFile) ? File.ReadAllText(iniFile) : null;
+            var config = typeof(BACstack.Config.ComboBoxItem).Assembly;
+            try {
+                File.Delete(iniFile);
+                RunningValbeRix.Run(run => {
+                    var running = new HashSet<int>(Process.GetProcesses().Select(p => p.Id));
+                    run.Click("toolStripMenuItemExtrasSettingsBACnetStackConfig");
+                    Process started = null;
+                    RunningValbeRix.Pump(() => (started = Process.GetProcesses().FirstOrDefault(p => !running.Contains(p.Id) && commandLine(p).Contains("BACstack.Config.exe"))) != null,
+                        10000, "BACstack.Config.exe runs");
+                    started.Kill();
+                    // the started program's dialog, here on the test's thread: a data link on UDP
+                    // port 47850 added, saved with OK
+                    run.Modal<Form>(() => config.EntryPoint.Invoke(null, null), f => {
+                        run.Modal<Form>(() => ((Button)RunningValbeRix.Field(f, "buttonAdd")).PerformClick(), d => {
+                            ((NumericUpDown)RunningValbeRix.Field(d, "nudPortUdpPort")).Value = 47850;
+                            ((Button)RunningValbeRix.Field(d, "buttonOk")).PerformClick();
+                        });
+                        ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
+                        Assert.Contains("udp_port=47850", File.ReadAllText(iniFile));
+                    });
+                });
+                // a restarted ValbeRix: the stack uses it
+                RunningValbeRix.Run(run => Assert.Equal("IP: 127.0.0.1:47850", run.Get<ToolStripStatusLabel>("toolStripStatusLabelLocalAddress").Text));
+            } finally {
+                if (before != null) File.WriteAllText(iniFile, before); else File.Delete(iniFile);
+            }
         }
 
         private static string commandLine(Process p) {
