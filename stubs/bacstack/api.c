@@ -4,8 +4,8 @@
  * stand-in devices of devices.c; each confirmed request is answered at once into the caller's
  * result and error blocks, and its completion is called afterwards from the stack's own thread,
  * as a network answer would arrive. The local device is on loopback, 127.0.0.1, at the udp_port
- * of the first data link of bacstackd.ini when the program's folder for it (the working
- * directory here) holds one, else 47808.
+ * of the first data link of bacstackd.ini where BACstack.Config writes it (/bacstackd.ini under
+ * Mono) when that file holds one, else 47808.
  */
 #include "bacstack.h"
 #include <pthread.h>
