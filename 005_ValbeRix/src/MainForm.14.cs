@@ -606,8 +606,8 @@ namespace ValbeRix {
                                 }
                                 break;
                             }
-                        // Acked Transitions
-                        case BACnetPropertyID.AckedTransitions:
+                        // Ack Required
+                        case BACnetPropertyID.AckRequired:
                             {
                                 string currentValue0 = (string)row.Cells[4].Value;
                                 string value0 = "";

@@ -703,7 +703,7 @@ namespace ValbeRix
       // 
       this.bitStringUCAckRequired.Location = new System.Drawing.Point(6, 62);
       this.bitStringUCAckRequired.Name = "bitStringUCAckRequired";
-      this.bitStringUCAckRequired.PropertyId = BACnet.Types.BACnetPropertyID.ACKED_TRANSITIONS;
+      this.bitStringUCAckRequired.PropertyId = BACnet.Types.BACnetPropertyID.ACK_REQUIRED;
       this.bitStringUCAckRequired.Size = new System.Drawing.Size(200, 106);
       this.bitStringUCAckRequired.TabIndex = 36;
       // 

@@ -30,6 +30,7 @@ namespace ValbeRix
                 this.DialogResult = DialogResult.OK;
             };
             this.Controls.Add(this.propPresentValuePriorityUC);
+            this.FormClosing += (s, e) => this.propPresentValuePriorityUC.Closing();
             this.ClientSize = new Size(this.propPresentValuePriorityUC.Width + 8, this.propPresentValuePriorityUC.Height + 8);
 
             this.KeyDown += (s, e) =>

@@ -39,6 +39,11 @@ namespace ValbeRix.Tests.Part005.Jobs
                 Assert.Equal("Analog input", analogInputs.Text);
                 Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
                 Assert.Equal("Supply water temperature", ((iGrid)RunningValbeRix.Field(form, "extGridObjectsDefault")).Cells[1, 1].Value);
+                // the notification class grid: Ack Required of class 1 is to-offnormal and to-fault
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_NOTIFICATION_CLASS, 1).Parent);
+                var classes = (iGrid)RunningValbeRix.Field(form, "extGridObjectsNotificationClassAssigned");
+                RunningValbeRix.Pump(() => (string)classes.Cells[0, 4].Value != "", 10000, "Ack Required is read");
+                Assert.Equal(new[] { "True", "True", "False" }, new[] { 4, 5, 6 }.Select(c => (string)classes.Cells[0, c].Value));
                 // the property grid of one object names each property (the standard texts)
                 run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 1));
                 var properties = (iGrid)RunningValbeRix.Field(form, "extGridProperties");

@@ -173,6 +173,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                                 Assert.Equal(16, ((iGrid)RunningValbeRix.Field(RunningValbeRix.Field(panel, "priorityArrayUC"), "extGrid")).Rows.Count);
                                 Assert.True(((GroupBox)RunningValbeRix.Field(RunningValbeRix.Field(panel, "propStatusFlagsUC"), "groupBox")).Enabled);
                                 Assert.False(((Button)RunningValbeRix.Field(RunningValbeRix.Field(panel, "presentValuePriorityUC"), "buttonWrite")).Enabled);
+                                // the "..." of priority 1 opens its dialog; the objects after this one open as well
+                                var view = (DataGridView)RunningValbeRix.Field(RunningValbeRix.Field(RunningValbeRix.Field(panel, "priorityArrayUC"), "extGrid"), "view");
+                                var cell = view.GetCellDisplayRectangle(1, 0, false);
+                                run.Modal<SetSinglePriorityValueForm>(() => RunningValbeRix.Invoke(view, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, 0, cell.Width - 2, 5, new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 2, cell.Top + 5, 0))), single => { });
                                 break;
                             case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                                 // the recipient list: one destination, device 99998
