@@ -26,6 +26,11 @@ namespace ValbeRix.Tests.Part005.Jobs
                 var bacnet = (TreeNode)RunningValbeRix.Field(form, "bacnetTreeNode");
                 TreeNode overview = bacnet.Nodes[0], devices = bacnet.Nodes[1];
                 Assert.Equal(3, rowsShown(form, overview.Nodes[0], "extGridOverviewGeneral"));
+                // the object types overview names every standard type (Access door is 30)
+                rowsShown(form, overview.Nodes[1], "extGridOverviewObjTypes");
+                var typeNames = ((iGrid)RunningValbeRix.Field(form, "extGridOverviewObjTypes")).Rows.Cast<iGRow>().Select(r => (string)r.Cells[0].Value).ToList();
+                Assert.Contains("Access door", typeNames);
+                Assert.DoesNotContain(typeNames, n => n.All(char.IsDigit));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[3], "extGridOverviewDevices"));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[4], "extGridOverviewVendors"));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[5], "extGridOverviewAddr"));
