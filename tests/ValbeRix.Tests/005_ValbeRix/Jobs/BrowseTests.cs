@@ -26,6 +26,11 @@ namespace ValbeRix.Tests.Part005.Jobs
                 var bacnet = (TreeNode)RunningValbeRix.Field(form, "bacnetTreeNode");
                 TreeNode overview = bacnet.Nodes[0], devices = bacnet.Nodes[1];
                 Assert.Equal(3, rowsShown(form, overview.Nodes[0], "extGridOverviewGeneral"));
+                // the object types overview names every standard type (Access door is 30)
+                rowsShown(form, overview.Nodes[1], "extGridOverviewObjTypes");
+                var typeNames = ((iGrid)RunningValbeRix.Field(form, "extGridOverviewObjTypes")).Rows.Cast<iGRow>().Select(r => (string)r.Cells[0].Value).ToList();
+                Assert.Contains("Access door", typeNames);
+                Assert.DoesNotContain(typeNames, n => n.All(char.IsDigit));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[3], "extGridOverviewDevices"));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[4], "extGridOverviewVendors"));
                 Assert.Equal(1, rowsShown(form, overview.Nodes[5], "extGridOverviewAddr"));
@@ -39,6 +44,11 @@ namespace ValbeRix.Tests.Part005.Jobs
                 Assert.Equal("Analog input", analogInputs.Text);
                 Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
                 Assert.Equal("Supply water temperature", ((iGrid)RunningValbeRix.Field(form, "extGridObjectsDefault")).Cells[1, 1].Value);
+                // the notification class grid: Ack Required of class 1 is to-offnormal and to-fault
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_NOTIFICATION_CLASS, 1).Parent);
+                var classes = (iGrid)RunningValbeRix.Field(form, "extGridObjectsNotificationClassAssigned");
+                RunningValbeRix.Pump(() => (string)classes.Cells[0, 4].Value != "", 10000, "Ack Required is read");
+                Assert.Equal(new[] { "True", "True", "False" }, new[] { 4, 5, 6 }.Select(c => (string)classes.Cells[0, c].Value));
                 // the property grid of one object names each property (the standard texts)
                 run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 1));
                 var properties = (iGrid)RunningValbeRix.Field(form, "extGridProperties");
