@@ -237,6 +237,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
             var menus = new List<ToolStripDropDownItem>();
             for (var owner = item.OwnerItem as ToolStripDropDownItem; owner != null; owner = owner.OwnerItem as ToolStripDropDownItem)
                 menus.Insert(0, owner);
+            Assert.False((menus.Count > 0 ? menus[0].Owner : item.Owner) is ContextMenuStrip, itemName + " is in a context menu");
             foreach (var menu in menus)
                 menu.ShowDropDown();
             Assert.True(item.Enabled, itemName + " is enabled");

@@ -189,8 +189,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
                     ((ListBox)RunningValbeRix.Field(f, "listBox")).SelectedItem = "Plant";
                     return press(f, "OK");
                 });
-                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 1));
-                run.Click("toolStripMenuItemAddToWatchlist");
+                run.TreeMenu(run.ObjectNode(1001, BACnetObjectType.OBJECT_ANALOG_INPUT, 1), "toolStripMenuItemAddToWatchlist");
                 shown = RunningValbeRix.WaitForm<WatchlistForm>();
                 var g = (ExtGrid)RunningValbeRix.Field(shown, "extGrid");
                 iGRow row = g.Rows.Cast<iGRow>().Single();

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ALROREN.Common;
+using BACnet.Types;
+using Lannonex.Data;
+using Xunit;
+
+namespace ValbeRix.Tests.Part005 {
+    /// <summary>
+    /// A required table that is missing stops the start's read with the program's warning.
+    /// </summary>
+    public class StartTableTests {
+        [Fact]
+        public void MissingRequiredTableIsReportedAndTheReadFails() {
+            // MainForm reads its tables next to the assembly that runs (the runner's copy).
+            string built = Path.GetDirectoryName(new System.Uri(typeof(PrjInfo).Assembly.CodeBase).LocalPath);
+            string running = Path.GetDirectoryName(typeof(PrjInfo).Assembly.Location);
+            if (running != built) {
+                foreach (string table in Directory.GetFiles(built, "*.txt"))
+                    File.Copy(table, Path.Combine(running, Path.GetFileName(table)), true);
+            }
+            MethodInfo readProperties = typeof(MainForm).GetMethod("readBACProperties", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var mainForm = new MainForm()) {
+                Assert.True((bool)readProperties.Invoke(mainForm, new object[] { "bacPropertiesStandard.txt", true }));
+
+                // The code's own report: a warning box titled with the program's name.
+                var shown = new List<string>();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) => {
+                    foreach (Form open in Application.OpenForms) {
+                        if (open != mainForm) { shown.Add(open.Text); open.Close(); break; }
+                    }
+                };
+                timer.Start();
+                bool read = (bool)readProperties.Invoke(mainForm, new object[] { "noSuchTable.txt", true });
+                timer.Dispose();
+
+                Assert.False(read);
+                Assert.Equal(new[] { global::ValbeRix.Properties.Resources.IDS_APP_TITLE }, shown);
+            }
+        }
+    }
+}
