@@ -119,13 +119,11 @@ static int result(int r, P err, int ec, int code) { if (r) { BACnetInitErrorErro
 static void local_port(void)
 {
     FILE *f = fopen("/bacstackd.ini", "r");
-    char line[256]; int port = 47808;
-    local_mac[4] = (u8)(port >> 8); local_mac[5] = (u8)port;
+    char line[256]; int port, local = 47808;
     while (f && fgets(line, sizeof line, f))
-        if (sscanf(line, " udp_port = %d", &port) == 1 && port > 0 && port < 65536) {
-            local_mac[4] = (u8)(port >> 8); local_mac[5] = (u8)port; break;
-        }
+        if (sscanf(line, " udp_port = %d", &port) == 1 && port > 0 && port < 65536) { local = port; break; }
     if (f) fclose(f);
+    local_mac[4] = (u8)(local >> 8); local_mac[5] = (u8)local;
 }
 static int start(P init)
 {

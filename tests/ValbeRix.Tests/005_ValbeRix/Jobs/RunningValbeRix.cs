@@ -252,10 +252,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
         /// </summary>
         public void TreeMenu(TreeNode node, string itemName) {
             var treeView = Get<TreeView>("treeView");
-            node.EnsureVisible();
-            var center = new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
+            var center = centerOf(node);
             Invoke(treeView, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, center.X, center.Y, 0));
-            Select(node);
+            settle();
+            Assert.Same(node, treeView.SelectedNode);
             var item = (ToolStripItem)Field(Form, itemName);
             ContextMenuStrip menu = treeView.ContextMenuStrip;
             Assert.Same(menu, item.Owner);
@@ -268,10 +268,8 @@ namespace ValbeRix.Tests.Part005.Jobs {
         /// <summary>Double-clicks a tree node as the mouse does (the object attributes of an object node).</summary>
         public void DoubleClick(TreeNode node) {
             Select(node);
-            node.EnsureVisible();
-            var treeView = Get<TreeView>("treeView");
-            var center = new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
-            Invoke(treeView, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, center.X, center.Y, 0));
+            var center = centerOf(node);
+            Invoke(Get<TreeView>("treeView"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, center.X, center.Y, 0));
         }
 
         public T Get<T>(string fieldName) {
@@ -326,8 +324,19 @@ namespace ValbeRix.Tests.Part005.Jobs {
         public void Select(TreeNode node) {
             var treeView = Get<TreeView>("treeView");
             treeView.SelectedNode = node;
-            DateTime settle = DateTime.Now.AddMilliseconds(500);
-            Pump(() => DateTime.Now > settle, 5000, "select");
+            settle();
+        }
+
+        /// <summary>Waits while the main window reads what a selection shows.</summary>
+        private static void settle() {
+            DateTime end = DateTime.Now.AddMilliseconds(500);
+            Pump(() => DateTime.Now > end, 5000, "select");
+        }
+
+        /// <summary>The middle of a tree node, scrolled into view.</summary>
+        private static System.Drawing.Point centerOf(TreeNode node) {
+            node.EnsureVisible();
+            return new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2);
         }
 
         /// <summary>The first open window of the given type, waited for.</summary>
