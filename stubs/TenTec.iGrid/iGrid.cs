@@ -266,7 +266,10 @@ namespace TenTec.Windows.iGridLib
       set
       {
         backColorOddRows = value;
-        view.AlternatingRowsDefaultCellStyle.BackColor = value;
+        // The odd rows are the first, third, ... (index 0, 2, 4): the history compare puts its saved rows there
+        // and its legend shows them in this colour.
+        view.RowsDefaultCellStyle.BackColor = value;
+        view.AlternatingRowsDefaultCellStyle.BackColor = view.DefaultCellStyle.BackColor;
       }
     }
 

@@ -702,14 +702,16 @@ static int event_type(Obj *o)
     if (p) return rd32(p->data, 0);
     return (o->type <= 2) ? 5 /* out-of-range */ : (o->type <= 5) ? 1 /* change-of-state */ : 0;
 }
+/* GetAlarmSummary: the objects not in NORMAL whose Notify-Type is ALARM (0, also when it is absent) */
+static int in_alarm(Obj *o) { return prop_int(o, PROP_EVENT_STATE, 0) != 0 && prop_int(o, PROP_NOTIFY_TYPE, 0) == 0; }
 int svc_alarms(Dev *d, void *info, int max)
 {
     int n = 0;
-    for (Obj *o = d->objs; o; o = o->next) { int st = prop_int(o, PROP_EVENT_STATE, 0); if (st != 0 && st != 1) n++; }
+    for (Obj *o = d->objs; o; o = o->next) if (in_alarm(o)) n++;
     u8 *buf = list_room(info, n > max && max > 0 ? max : n, 48); int i = 0;
     for (Obj *o = d->objs; o && (max <= 0 || i < max); o = o->next) {
+        if (!in_alarm(o)) continue;
         int st = prop_int(o, PROP_EVENT_STATE, 0);
-        if (st == 0 || st == 1) continue;
         u8 oid[8], bits[SZ_BITS]; BACnetInitObjectID(oid, o->type, o->inst); acked_bits(o, bits);
         BACnetInitAlarmSummary(buf + 48 * i++, oid, st, bits);
     }
