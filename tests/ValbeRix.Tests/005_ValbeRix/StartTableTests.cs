@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using ALROREN.Common;
 using BACnet.Types;
 using Lannonex.Data;
 using Xunit;
@@ -15,13 +13,6 @@ namespace ValbeRix.Tests.Part005 {
     public class StartTableTests {
         [Fact]
         public void MissingRequiredTableIsReportedAndTheReadFails() {
-            // MainForm reads its tables next to the assembly that runs (the runner's copy).
-            string built = Path.GetDirectoryName(new System.Uri(typeof(PrjInfo).Assembly.CodeBase).LocalPath);
-            string running = Path.GetDirectoryName(typeof(PrjInfo).Assembly.Location);
-            if (running != built) {
-                foreach (string table in Directory.GetFiles(built, "*.txt"))
-                    File.Copy(table, Path.Combine(running, Path.GetFileName(table)), true);
-            }
             MethodInfo readProperties = typeof(MainForm).GetMethod("readBACProperties", BindingFlags.Instance | BindingFlags.NonPublic);
             using (var mainForm = new MainForm()) {
                 Assert.True((bool)readProperties.Invoke(mainForm, new object[] { "bacPropertiesStandard.txt", true }));

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ALROREN.Controls;
+using BACnet.Access;
+using BACnet.ServiceModel.Requests;
 using BACnet.Types;
 using BACnet.UI;
 using Lannonex.Data;
@@ -174,6 +176,15 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 });
                 string saved = Path.GetFileName(Directory.GetFiles(histFolder, "ValbeRix_*.bth").Except(before).Single());
 
+                // then another client moves the device, and a new scan reads it
+                var device = (BACnetDevice)run.Devices[0].Tag;
+                var write = new BACnetWritePropertyRequest(new BACnetAddress(device.Address), new BACnetObjectID(BACnetObjectType.OBJECT_DEVICE, device.DeviceNumber),
+                    BACnetPropertyID.Location, new BACnetPropContents(new BACnetString("Boiler house", BACnetStringType.UTF8)));
+                var written = write.ExecuteAsync();
+                RunningValbeRix.Pump(() => written.IsCompleted, 10000, "the write");
+                Assert.True(written.Result.Succeeded);
+                run.Scan(() => run.Get<ToolStripButton>("toolStripButtonScan").PerformClick());
+
                 run.Modal<HistLoadForm>(() => run.TreeMenu((TreeNode)RunningValbeRix.Field(run.Form, "historyTreeNode"), "toolStripMenuItemHistLoad"), load => {
                     var grid = (ExtGrid)RunningValbeRix.Field(load, "extGrid");
                     grid.Rows.Cast<iGRow>().Single(r => (string)r.Cells[0].Value == saved).Selected = true;
@@ -183,25 +194,29 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 Assert.Equal("before the retrofit", history.ToolTipText);
 
                 // History > Overview > Devices, and the objects view: each saved row above its live
-                // one; nothing changed since the snapshot, so no cell is marked as differing
+                // one; the new location is marked as differing, and nothing else
                 TreeNode overview = history.Nodes[0];
                 var devices = compared(run, overview.Nodes[2], "extGridOverviewDevices");
                 Assert.Equal(2, devices.Rows.Count);
                 Assert.Equal("1001", devices.Cells[0, 0].Value);
                 Assert.Equal("Boiler plant controller", devices.Cells[0, 1].Value);
+                int location = Enumerable.Range(0, devices.Cols.Count).Single(c => Equals(devices.Cells[0, c].Value, "Basement plant room"));
+                Assert.Equal("Boiler house", devices.Cells[1, location].Value);
                 var objects = compared(run, overview.Nodes.Cast<TreeNode>().Last(), "extGridOverviewSwGwNc");
                 Assert.Contains(objects.Rows.Cast<iGRow>(), r => (string)r.Cells[3].Value == "Supply water temperature");
             });
         }
 
-        /// <summary>The grid a history node shows, its saved and live rows alike cell by cell.</summary>
+        /// <summary>The grid a history node shows; each live cell is marked (bold) exactly where it differs from the saved one above it.</summary>
         private static ExtGrid compared(RunningValbeRix run, TreeNode node, string gridName) {
             run.Select(node);
             var grid = run.Get<ExtGrid>(gridName);
             for (int row = 1; row < grid.Rows.Count; row += 2)
-                for (int col = 0; col < grid.Cols.Count; col++)
-                    Assert.True(grid.Cells[row, col].Font == null || !grid.Cells[row, col].Font.Bold,
-                        gridName + " " + grid.Cols[col].Key + ": " + grid.Cells[row - 1, col].Value + " / " + grid.Cells[row, col].Value);
+                for (int col = 0; col < grid.Cols.Count; col++) {
+                    bool differs = Convert.ToString(grid.Cells[row - 1, col].Value) != Convert.ToString(grid.Cells[row, col].Value);
+                    bool marked = grid.Cells[row, col].Font != null && grid.Cells[row, col].Font.Bold;
+                    Assert.True(differs == marked, gridName + " " + grid.Cols[col].Key + ": " + grid.Cells[row - 1, col].Value + " / " + grid.Cells[row, col].Value);
+                }
             return grid;
         }
     }

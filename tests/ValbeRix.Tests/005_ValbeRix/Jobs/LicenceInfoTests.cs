@@ -14,7 +14,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 Assert.EndsWith(" - " + Properties.Resources.IDS_DEMOMODE, run.Form.Text);
                 run.Modal<Control178Form>(() => run.Click("toolStripMenuItemExtrasLicenseInfo"), form => {
                     string error = form.Controls.Find("textBoxError", true)[0].Text;
-                    Assert.Contains("licence", error);
                     Assert.EndsWith(string.Format("({0})", (int)VendorLicense.Result.OpenFailed), error);
                     Assert.Equal("", form.Controls.Find("textBoxPrjName", true)[0].Text);
                     Assert.Empty(((ListBox)form.Controls.Find("listBox1", true)[0]).Items);

@@ -43,17 +43,6 @@ namespace ValbeRix.Tests.Part005.Jobs {
         public readonly List<string> Unexpected = new List<string>();
 
         private void Start() {
-            // The test runner copies the assemblies aside; the exe's tables and the native stand-ins
-            // stay next to the originals.
-            string buildDir = System.IO.Path.GetDirectoryName(new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath);
-            foreach (var assembly in new[] { typeof(MainForm).Assembly, typeof(global::Lannonex.Data.LannonexTextManager).Assembly }) {
-                string shadowDir = System.IO.Path.GetDirectoryName(assembly.Location);
-                foreach (string file in System.IO.Directory.GetFiles(buildDir, "*.txt").Concat(System.IO.Directory.GetFiles(buildDir, "*.so"))) {
-                    string copy = System.IO.Path.Combine(shadowDir, System.IO.Path.GetFileName(file));
-                    if (!System.IO.File.Exists(copy))
-                        System.IO.File.Copy(file, copy);
-                }
-            }
             dialogTimer.Tick += (s, e) => answerDialogs();
             dialogTimer.Start();
             // as in a fresh process: an earlier test's main window has set the static closing flag
