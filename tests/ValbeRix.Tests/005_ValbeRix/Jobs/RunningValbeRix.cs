@@ -261,6 +261,15 @@ namespace ValbeRix.Tests.Part005.Jobs {
             Invoke(Get<TreeView>("treeView"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, center.X, center.Y, 0));
         }
 
+        /// <summary>Reads the whole buffer of a log object's attribute panel (Read all, then Read); the record count it shows.</summary>
+        public static string ReadLogBuffer(Control panel) {
+            var count = (TextBox)Field(panel, "textBoxLogBufferRecordCount");
+            ((CheckBox)Field(panel, "checkBoxLogBufferReadAll")).Checked = true;
+            ((Button)Field(panel, "buttonReadLogBuffer")).PerformClick();
+            Pump(() => count.Text != "" && count.Text != "0", 10000, "the buffer is read");
+            return count.Text;
+        }
+
         public T Get<T>(string fieldName) {
             return (T)Field(Form, fieldName);
         }

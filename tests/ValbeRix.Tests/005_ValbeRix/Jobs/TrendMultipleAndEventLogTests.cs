@@ -19,11 +19,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
             RunningValbeRix.Run(run => {
                 run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_TREND_LOG_MULTIPLE, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrTrendlogMultipleUC>(attr);
-                    var count = (TextBox)RunningValbeRix.Field(uc, "textBoxLogBufferRecordCount");
-                    ((CheckBox)RunningValbeRix.Field(uc, "checkBoxLogBufferReadAll")).Checked = true;
-                    ((Button)RunningValbeRix.Field(uc, "buttonReadLogBuffer")).PerformClick();
-                    RunningValbeRix.Pump(() => count.Text != "" && count.Text != "0", 10000, "the buffer is read");
-                    Assert.Equal("3", count.Text);
+                    Assert.Equal("3", RunningValbeRix.ReadLogBuffer(uc));
 
                     run.Modal<TrendLogMultipleBufferForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrendBufferList")).PerformClick(), list => {
                         var grid = (ExtGrid)RunningValbeRix.Field(list, "extGrid");
@@ -41,11 +37,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
             RunningValbeRix.Run(run => {
                 run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_EVENT_LOG, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrEventlogUC>(attr);
-                    var count = (TextBox)RunningValbeRix.Field(uc, "textBoxLogBufferRecordCount");
-                    ((CheckBox)RunningValbeRix.Field(uc, "checkBoxLogBufferReadAll")).Checked = true;
-                    ((Button)RunningValbeRix.Field(uc, "buttonReadLogBuffer")).PerformClick();
-                    RunningValbeRix.Pump(() => count.Text != "" && count.Text != "0", 10000, "the buffer is read");
-                    Assert.Equal("2", count.Text);
+                    Assert.Equal("2", RunningValbeRix.ReadLogBuffer(uc));
 
                     run.Modal<EventLogBufferForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowEventlogBufferList")).PerformClick(),
                         list => Assert.Equal(2, ((ExtGrid)RunningValbeRix.Field(list, "extGrid")).Rows.Count));

@@ -18,11 +18,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
             RunningValbeRix.Run(run => {
                 run.Modal<ObjAttrForm>(() => run.DoubleClick(run.ObjectNode(1001, BACnetObjectType.OBJECT_TRENDLOG, 1)), attr => {
                     var uc = RunningValbeRix.Find<ObjAttrTrendlogUC>(attr);
-                    var count = (TextBox)RunningValbeRix.Field(uc, "textBoxLogBufferRecordCount");
-                    ((CheckBox)RunningValbeRix.Field(uc, "checkBoxLogBufferReadAll")).Checked = true;
-                    ((Button)RunningValbeRix.Field(uc, "buttonReadLogBuffer")).PerformClick();
-                    RunningValbeRix.Pump(() => count.Text != "" && count.Text != "0", 10000, "the buffer is read");
-                    Assert.Equal("4", count.Text);
+                    Assert.Equal("4", RunningValbeRix.ReadLogBuffer(uc));
 
                     run.Modal<TrendLogBufferForm>(() => ((Button)RunningValbeRix.Field(uc, "buttonShowTrendBufferList")).PerformClick(),
                         list => Assert.Equal(4, ((ExtGrid)RunningValbeRix.Field(list, "extGrid")).Rows.Count));
