@@ -31,7 +31,6 @@ namespace BACnet.Access
         [DllImport(AssemblyName,
                    EntryPoint = "BACnetSetAccessExceptionHandler",
                    CallingConvention = AssemblyCallingConvention)]
-        [return: MarshalAs(UnmanagedType.U1)]
         public static extern void BACnetSetAccessExceptionHandler(BACnetAccessExceptionCallback exceptionCallback);
        
         /// <summary>
