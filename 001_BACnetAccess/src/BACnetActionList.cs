@@ -95,9 +95,9 @@ namespace BACnet.Access
 			{
 				if (disposing)
 				{
-					// This throws if actionCommands is null, which is the case for a list made
-					// with the parameterless constructor.
-					foreach (var actionCom in actionCommands)
+					// actionCommands is null for a list made with the parameterless constructor,
+					// so there may be no wrappers to dispose.
+					foreach (var actionCom in actionCommands ?? new BACnetActionCommand[0])
 					{
 						actionCom.Dispose();
 					}
@@ -165,6 +165,7 @@ namespace BACnet.Access
 			{
 				throw new BACnetAccessException();
 			}
+			allocActionCommands();
 		}
 
 		#endregion // Clone 
