@@ -87,7 +87,9 @@ public class BACnetClientInit : BACnetData {
     /// data pointer.
     /// </summary>
     /// <param name="localDevicePtr">pointer to existing data</param>
-    public BACnetClientInit(IntPtr localDevicePtr): base(StructSize, Flags.Nothing) { }
+    public BACnetClientInit(IntPtr localDevicePtr): base(StructSize, Flags.Nothing) {
+        LocalDevicePtr = localDevicePtr;
+    }
     #endregion
 
     #region Methods
