@@ -509,8 +509,8 @@ namespace BACnet.Access
         #region IEquatable
 
         /// <summary>
-        /// Only the confirmation flag, the from and to times, the valid days and the recipient take
-        /// part in this comparison. A null argument raises ArgumentNullException rather than
+        /// The confirmation flag, the from and to times, the valid days, the recipient, the process ID
+        /// and the event transitions take part in this comparison. A null argument raises ArgumentNullException rather than
         /// returning false.
         /// </summary>
         public bool Equals(BACnetDestination other)
@@ -524,7 +524,9 @@ namespace BACnet.Access
                 this.FromTime.Equals(other.FromTime) &&
                 this.ToTime.Equals(other.ToTime) &&
                 this.ValidDays.Equals(other.ValidDays) &&
-                this.Recipient.Equals(other.Recipient);
+                this.Recipient.Equals(other.Recipient) &&
+                this.ProcessID == other.ProcessID &&
+                this.Transitions.Equals(other.Transitions);
         }
         #endregion
     }
