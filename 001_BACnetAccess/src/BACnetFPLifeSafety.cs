@@ -56,17 +56,20 @@ namespace BACnet.Access
 		#region init
 
 		/// <summary>
-		/// The native init gets the struct's own fault-list slot and the managed value count; the
-		/// state values themselves are not copied here.
+		/// The state values are copied into a new native block that the native init gets with the
+		/// value count; the struct keeps pointing at that block.
 		/// </summary>
 		private void init(LannonexFPLifeSafety lannonexFPLifeSafety)
 		{
 			// init modePropertyReference
 			BACnetDevObjPropReference modePropertyReference = new BACnetDevObjPropReference(lannonexFPLifeSafety.ModePropertyReference);
 
+			int[] values = lannonexFPLifeSafety.FaultValues.Select(v => (int)v).ToArray();
+			IntPtr faultPtr = Marshal.AllocHGlobal(values.Length * sizeof(int));
+			Marshal.Copy(values, 0, faultPtr, values.Length);
 
 			// Init
-			if (BACnetInitFPLifeSafety(DataPtr, this.FaultPtr, lannonexFPLifeSafety.FaultValues.Length, modePropertyReference.DataPtr) == (byte)0)
+			if (BACnetInitFPLifeSafety(DataPtr, faultPtr, lannonexFPLifeSafety.FaultValues.Length, modePropertyReference.DataPtr) == (byte)0)
 				throw new BACnetAccessException();
 		}
 
