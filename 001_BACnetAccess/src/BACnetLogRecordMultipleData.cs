@@ -81,7 +81,7 @@ namespace BACnet.Access
                     // The entry wrappers are non-owning views, so disposing them releases no
                     // native memory.
                     foreach (BACnetLogRecordMultipleEntry dataEntry in 
-                        this.dataEntries)
+                        this.dataEntries ?? new BACnetLogRecordMultipleEntry[0])
                     {
                         dataEntry.Dispose();
                     }
@@ -180,6 +180,8 @@ namespace BACnet.Access
             {
                 throw new BACnetAccessException();
             }
+
+            this.allocDataArray();
         }
 
         #endregion
@@ -200,7 +202,7 @@ namespace BACnet.Access
             {
                 // The native count is an unsigned 16-bit value, so it ranges from 0 to 65535 and
                 // is widened to int here.
-                return BACnetGetLogDataCount(this.DataPtr);
+                return (ushort)BACnetGetLogDataCount(this.DataPtr);
             }
         }
 
