@@ -101,16 +101,28 @@ namespace BACnet.Access
 		}
 
 		/// <summary>
-		/// Wraps existing native memory but passes the structure's own address as the buffer; only
-		/// the lengths come from the data-model string.
+		/// Wraps existing native memory and gives it an owned buffer holding a copy of the
+		/// data-model string's octets.
 		/// </summary>
 		public BACnetOctetString(IntPtr octetStringPtr, LannonexOctetString lannonexOctetString)
 			: base(octetStringPtr, BACnetData.Flags.Nothing)
 		{
 			if(lannonexOctetString.OctetString != null)
-				this.Init(octetStringPtr, lannonexOctetString.OctetString.Length, lannonexOctetString.OctetString.Length);
+			{
+				byte[] octetString = lannonexOctetString.OctetString;
+				IntPtr pBuffer = IntPtr.Zero;
+
+				if(octetString.Length > 0)
+				{
+					pBuffer = Marshal.AllocHGlobal(octetString.Length);
+					Marshal.Copy(octetString, 0, pBuffer, octetString.Length);
+				}
+
+				this.Init(pBuffer, octetString.Length, octetString.Length);
+				this.OwnsBuffer = true;
+			}
 			else
-				this.Init(octetStringPtr, 0, 0);
+				this.Init(IntPtr.Zero, 0, 0);
 		}
 
 		/// <summary>
