@@ -98,13 +98,17 @@ namespace BACnet.Access
         /// </summary>
         public void Init(LannonexPortHealth lannonexPortHealth)
         {
-            BACnetDateTime timeStamp = new BACnetDateTime(lannonexPortHealth.TimeStamp);
-            BACnetErrorType result = new BACnetErrorType();
-            result.Init(lannonexPortHealth.Result.ErrorClass, lannonexPortHealth.Result.ErrorCode);
-            BACnetString details = new BACnetString(lannonexPortHealth.Details.Value, BACnetStringType.CharacterString);
-            if (BACnetInitPortHealth(DataPtr, timeStamp.DataPtr, result.DataPtr, details.DataPtr) == false)
+            using (BACnetDateTime timeStamp = new BACnetDateTime(lannonexPortHealth.TimeStamp))
+            using (BACnetErrorType result = new BACnetErrorType())
             {
-                throw new BACnetAccessException();
+                result.Init(lannonexPortHealth.Result.ErrorClass, lannonexPortHealth.Result.ErrorCode);
+                // The port health keeps pointing at the details' character buffer, so details is
+                // kept and disposed with this object.
+                details = new BACnetString(lannonexPortHealth.Details.Value, BACnetStringType.CharacterString);
+                if (BACnetInitPortHealth(DataPtr, timeStamp.DataPtr, result.DataPtr, details.DataPtr) == false)
+                {
+                    throw new BACnetAccessException();
+                }
             }
 
             // Without a property id on the model the native present flag is left as the init set
