@@ -134,8 +134,9 @@ namespace BACnet.Access
 			{
 				if (lannonexSCHubConnection.Error != null)
 				{
-					Error = new BACnetErrorType();
-					Error.Init(lannonexSCHubConnection.Error.ErrorClass, lannonexSCHubConnection.Error.ErrorCode);
+					BACnetErrorType errorType = new BACnetErrorType();
+					errorType.Init(lannonexSCHubConnection.Error.ErrorClass, lannonexSCHubConnection.Error.ErrorCode);
+					Error = errorType;
 				}
 
 				if (lannonexSCHubConnection.ErrorDetails != null)
