@@ -94,9 +94,17 @@ namespace BACnet.Access.Event
                 new BACnetDevObjPropReference(cols.ModePropertyReference);
 
             //--- Init event parameter record.
+            int[] lifeSafetyAlarms = cols.LifeSafetyAlarmValues.Select(v => (int)v).ToArray();
+            int[] alarms = cols.AlarmValues.Select(v => (int)v).ToArray();
+            // The record keeps pointing at the value blocks, so they are native copies, not the
+            // managed arrays.
+            IntPtr lifeSafetyAlarmsPtr = Marshal.AllocHGlobal(lifeSafetyAlarms.Length * sizeof(int));
+            IntPtr alarmsPtr = Marshal.AllocHGlobal(alarms.Length * sizeof(int));
+            Marshal.Copy(lifeSafetyAlarms, 0, lifeSafetyAlarmsPtr, lifeSafetyAlarms.Length);
+            Marshal.Copy(alarms, 0, alarmsPtr, alarms.Length);
             if (BACnetInitEP2COLifeSafety(DataPtr, cols.TimeDelay,
-                LifeSafetyAlarmPtr, cols.LifeSafetyAlarmValues.Length,
-                AlarmPtr, cols.AlarmValues.Length, mr.DataPtr) == 0)
+                lifeSafetyAlarmsPtr, lifeSafetyAlarms.Length,
+                alarmsPtr, alarms.Length, mr.DataPtr) == 0)
                 throw new BACnetAccessException();
         }
 
