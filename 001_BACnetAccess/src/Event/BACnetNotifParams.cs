@@ -405,12 +405,11 @@ namespace BACnet.Access.Event
         }
 
         /// <summary>
-        /// Only the device pointer of the reference is passed, rather than the full reference data
-        /// pointer that CopyBufferProp uses.
+        /// The full reference data pointer is passed, the same pointer that CopyBufferProp uses.
         /// </summary>
         public Boolean InitBufferReady2(BACnetDevObjPropReference bufferProperty, uint prevNotification, uint currNotification)
         {
-            return BACnetInitNPBufferReady2(DataPtr, bufferProperty.DevicePtr, prevNotification, currNotification) != 0;
+            return BACnetInitNPBufferReady2(DataPtr, bufferProperty.DataPtr, prevNotification, currNotification) != 0;
         }
 
         public Boolean InitUnsignedRange(uint exceedingValue, BACnetBitString statusFlags, uint exceededLimit)
