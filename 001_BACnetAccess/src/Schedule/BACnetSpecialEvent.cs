@@ -205,8 +205,7 @@ namespace BACnet.Access.Schedule
 			: base(specEventPtr, Flags.Nothing)
 		{
             // Wrapping an existing native struct, so the per-entry wrappers are built from the
-            // entry pointers the library reports; without this, Events stays null and Dispose
-            // would fail when it walks the entries.
+            // entry pointers the library reports; without this, Events stays null.
             allocEntries();
 		}
 
@@ -311,7 +310,7 @@ namespace BACnet.Access.Schedule
 				if (disposing)
 				{
 					// Free the children
-					foreach (BACnetTimeValue entry in this.entries)
+					foreach (BACnetTimeValue entry in this.entries ?? new BACnetTimeValue[0])
 					{
 						entry.Dispose();
 					}
@@ -459,6 +458,7 @@ namespace BACnet.Access.Schedule
 			{
 				throw new BACnetAccessException();
 			}
+			allocEntries();
 		}
 
         /// <summary>
@@ -484,10 +484,15 @@ namespace BACnet.Access.Schedule
 			ushort valueCount)
 		{
 			// Unlike the other setters, a failure here is returned as false rather than thrown.
-			return (BACnetSetSpecEventEntries(
+			bool result = (BACnetSetSpecEventEntries(
 						this.DataPtr,
 						pValues,
 						valueCount) != 0);
+			if (result)
+			{
+				allocEntries();
+			}
+			return result;
 		}
 
 		#endregion Public Class Methods
@@ -621,7 +626,8 @@ namespace BACnet.Access.Schedule
 		{
 			get
 			{
-				// This is the cached array from construction or the last DataPtr change, and it is
+				// This is the cached array from construction, the last DataPtr change or the last
+				// entry update, and it is
 				// not re-read from the native count.
 				return entries;
 			}
