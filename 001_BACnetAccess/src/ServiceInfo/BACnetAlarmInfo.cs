@@ -16,6 +16,8 @@ namespace BACnet.Access.ServiceInfo
         /// </summary>
         public const int StructSize = 13;
 
+        private readonly bool ownsSummaryBuffer;
+
         [DllImport("bacaccess.dll", CallingConvention = CallingConvention.StdCall)]
         [return: MarshalAs(UnmanagedType.U1)]
         private static extern bool BACnetInitAlarmInfo(IntPtr alarmInfoPtr, IntPtr summariesPtr, int bufferCount);
@@ -66,6 +68,7 @@ namespace BACnet.Access.ServiceInfo
         public BACnetAlarmInfo(int bufferCount = 0)
             : base(StructSize)
         {
+            ownsSummaryBuffer = true;
             var initBufferPtr = IntPtr.Zero;
 
             if (bufferCount > 0)
@@ -92,9 +95,9 @@ namespace BACnet.Access.ServiceInfo
         {
             if (!Disposed)
             {
-                // The summary buffer is released only when the native block reports a nonzero
-                // buffer count; a summary pointer of zero is never freed here.
-                if (BufferCount > 0)
+                // The summary buffer is released only when this instance set it up and the native
+                // block reports a nonzero buffer count; a summary pointer of zero is never freed here.
+                if (ownsSummaryBuffer && BufferCount > 0)
                 {
                     if (BufferAllocatedWithinStack)
                     {
