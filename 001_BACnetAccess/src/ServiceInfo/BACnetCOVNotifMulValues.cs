@@ -111,6 +111,9 @@ namespace BACnet.Access.ServiceInfo
         {
             if (BACnetCopyCOVNotifMulValues(DataPtr, covNotifMulValues.DataPtr) == 0)
                 throw new BACnetAccessException();
+
+            // preserve type info in a copied SBACnetPropContents
+            Value.CloneFrom(covNotifMulValues.Value);
         }
         
         #endregion
