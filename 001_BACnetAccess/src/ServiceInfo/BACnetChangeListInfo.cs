@@ -137,8 +137,8 @@ namespace BACnet.Access.ServiceInfo {
     public BACnetChangeListInfo(BACnetChangeListInfo srcInfo) : base(BACnetChangeListInfo.StructSize) => this.Clone(srcInfo);
 
     /// <summary>
-    /// Init here stores the caller's elements wrapper, so that wrapper is disposed along with this
-    /// object; the Init result is discarded.
+    /// Init here copies the caller's elements into the structure; the caller keeps ownership of its
+    /// wrapper. The Init result is discarded.
     /// </summary>
     public BACnetChangeListInfo(BACnetObjectID objectID, BACnetPropertyID propertyID, BACnetPropContents elements) : base(BACnetChangeListInfo.StructSize) => this.Init(objectID, propertyID, elements);
 
@@ -149,8 +149,7 @@ namespace BACnet.Access.ServiceInfo {
     protected override void Dispose(bool disposing) {
       if (!this.Disposed) {
         if (disposing) {
-          // elements may be the caller's wrapper from Init, the source's from Clone, or one from
-          // the Elements setter; it is disposed here regardless of who else holds it.
+          // elements, if present, wraps this structure's embedded elements and is owned by this object.
           if (this.elements != null) {
             this.elements.Dispose();
           }
@@ -174,10 +173,10 @@ namespace BACnet.Access.ServiceInfo {
     /// <returns>True if the structure was initialized successfully, false otherwise.</returns>
     public bool Init(BACnetObjectID objectID, BACnetPropertyID propertyID, BACnetPropContents elements) {
 
-      // On success the passed wrapper is kept as elements; on failure the field stays as it was
+      // On success elements wraps the structure's embedded copy; on failure the field stays as it was
       // and nothing is stored.
       if (BACnetInitARLEHookInfo(this.DataPtr, objectID.DataPtr, propertyID, elements.DataPtr)) {
-        this.elements = elements;
+        this.elements = this.elements ?? new BACnetPropContents(BACnetGetARLEHookInfoElementsPtr(this.DataPtr));
         return true;
       }
 
@@ -190,12 +189,11 @@ namespace BACnet.Access.ServiceInfo {
     /// <param name="changeListInfo">Reference to the source BACnetChangeListInfo object.</param>
     /// <returns>True if copy was successful, false otherwise.</returns>
     public bool Clone(BACnetChangeListInfo changeListInfo) {
-      // The native clone copies the whole structure, but the managed elements reference is shared
-      // with the source, not copied.
+      // The native clone copies the whole structure; the managed elements reference wraps this
+      // structure's own copy.
       if (BACnetCloneARLEHookInfo(this.DataPtr, changeListInfo.DataPtr)) {
-        // Reading Elements on the source may create an empty BACnetPropContents there if none
-        // existed yet.
-        this.elements = changeListInfo.Elements;
+        // The elements wrapper refers to the embedded elements of this structure.
+        this.elements = this.elements ?? new BACnetPropContents(BACnetGetARLEHookInfoElementsPtr(this.DataPtr));
         return true;
       }
 
@@ -292,22 +290,20 @@ namespace BACnet.Access.ServiceInfo {
     /// </exception>
     public BACnetPropContents Elements {
       get {
-        // When no elements wrapper is held, a new empty BACnetPropContents is returned instead of
-        // one wrapping the structure's embedded elements.
+        // When no elements wrapper is held, one wrapping the structure's embedded elements is created.
         if (this.elements == null) {
-          this.elements = new BACnetPropContents();
+          this.elements = new BACnetPropContents(BACnetGetARLEHookInfoElementsPtr(DataPtr));
         }
 
         return this.elements;
       }
 
       set {
-        // The field is replaced before the native clone, so if the clone fails and throws,
-        // elements already refers to the new value.
-        this.elements = value;
+        // The value is cloned into the structure; elements wraps the embedded copy, not the value.
         if (!BACnetCloneARLEHookInfoElements(DataPtr, value.DataPtr)) {
           throw new BACnetAccessException();
         }
+        this.elements = this.elements ?? new BACnetPropContents(BACnetGetARLEHookInfoElementsPtr(DataPtr));
       }
     }
   }
