@@ -21,6 +21,8 @@ namespace BACnet.Access.ServiceInfo
 
         public const int StructSize = 13;
 
+        private IntPtr ownedSummaryBuffer;
+
         [DllImport("bacaccess.dll", CallingConvention = CallingConvention.StdCall)]
         [return: MarshalAs(UnmanagedType.U1)]
         private static extern bool BACnetInitEventInfoAck(IntPtr pEventInfo, IntPtr pSummBuf, UInt16 summBufCount);
@@ -69,10 +71,10 @@ namespace BACnet.Access.ServiceInfo
             // Each summary slot is 157 bytes, for example 10 slots take 1570 bytes. OwnsBuffer is
             // set before Init, so Dispose frees the buffer even if Init fails and this constructor
             // throws.
-            var summaryBuffer = Marshal.AllocHGlobal(maxSummaries * 157);
+            ownedSummaryBuffer = Marshal.AllocHGlobal(maxSummaries * 157);
             OwnsBuffer = true;
 
-            if (!Init(summaryBuffer, maxSummaries))
+            if (!Init(ownedSummaryBuffer, maxSummaries))
                 throw new ArgumentException();
         }
 
@@ -94,10 +96,10 @@ namespace BACnet.Access.ServiceInfo
         {
             if (!Disposed)
             {
-                // Only a buffer allocated by this instance is freed, found through summary 0 at
-                // its start.
+                // Only a buffer allocated by this instance is freed, using the pointer kept at
+                // allocation.
                 if (OwnsBuffer)
-                    Marshal.FreeHGlobal(GetSummaryPtr(0));
+                    Marshal.FreeHGlobal(ownedSummaryBuffer);
 
                 base.Dispose(disposing);
             }
