@@ -126,6 +126,7 @@ namespace BACnet.Access.ServiceInfo
             {
                 throw new BACnetAccessException();
             }
+            this.recordsPtr = recordsPtr;
         }
 
         /// <summary>
@@ -138,6 +139,11 @@ namespace BACnet.Access.ServiceInfo
             {
                 throw new BACnetAccessException();
             }
+            if (OwnsBuffer) {
+                Marshal.FreeHGlobal(recordsPtr);
+                OwnsBuffer = false;
+            }
+            recordsPtr = records.DataPtr;
         }
 
         public void SetStreamData(int startPosition, BACnetOctetString streamData)
