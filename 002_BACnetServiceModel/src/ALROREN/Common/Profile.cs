@@ -281,9 +281,9 @@ namespace ALROREN.Common
 					// Splitting into at most two parts keeps any further '=' inside the value.
 					// Example: "a=b=c" gives key "a" and value "b=c".
 					string[] buffer = KeyValueStringArray[i].Split( KeyValueSeparator, 2 );
-					// An entry with no '=' gives a one-element array, so buffer[1] would throw
-					// here.
-					KeyValuePairArray[i] = new KeyValuePair( buffer[0], buffer[1] );
+					// An entry with no '=' gives a one-element array and is read with an empty
+					// value.
+					KeyValuePairArray[i] = new KeyValuePair( buffer[0], buffer.Length > 1 ? buffer[1] : "" );
 				}
 			}
 			Marshal.FreeHGlobal( pStrBuffer );
@@ -379,10 +379,9 @@ namespace ALROREN.Common
 		internal uint GetUInt32( string keyName, uint valueDefault, int fromBase )
 		{
 			uint tmp = valueDefault;
-			// The default is passed to the native call in decimal, so with any base other than 10
-			// a missing key makes the default get reparsed in that base. Example: default 16 with
-			// base 16 reads as "16" and yields 22.
-			string sDefault = System.Convert.ToString( valueDefault );
+			// The default is passed to the native call in the requested base, so a missing key
+			// parses back to the same default value.
+			string sDefault = System.Convert.ToString( (long) valueDefault, fromBase );
 			string sValue = GetString( keyName, sDefault );
 
 			try
