@@ -171,10 +171,12 @@ namespace BACnet.ServiceModel {
 			switch (rangeType) {
 				case BACnetRangeType.PositionRange: {
 					int count;
-					// A negative remainingCount keeps the original reference index on every
-					// request instead of moving it forward by the records already read.
-					if (IsFirstRequest || remainingCount < 0)
+					// Follow-up requests move the reference index by the records already read:
+					// backward for a negative remainingCount, forward otherwise.
+					if (IsFirstRequest)
 						count = refIndex;
+					else if (remainingCount < 0)
+						count = refIndex - logRecords.Count;
 					else
 						count = refIndex + logRecords.Count;
 					request.Info.SetPosRange(count, remainingCount);
