@@ -469,7 +469,7 @@ namespace BACnet.ServiceModel
 				new BACnetPropertyAttributes(BACnetPropertyID.ACKED_TRANSITIONS, BACnetDataType.BACNET_APPLICATION_TAG_BIT_STRING, BACnetPropertyRequirements.R, 36),
 				new BACnetPropertyAttributes(BACnetPropertyID.NOTIFICATION_CLASS, BACnetDataType.BACNET_APPLICATION_TAG_UNSIGNED_INT, BACnetPropertyRequirements.R, 4),
 				new BACnetPropertyAttributes(BACnetPropertyID.EVENT_TIME_STAMPS, BACnetDataType.BACNET_TIMESTAMP, BACnetPropertyRequirements.R, 57),
-				new BACnetPropertyAttributes(BACnetPropertyID.EVENT_MESSAGE_TEXTS, BACnetDataType.BACNET_TIMESTAMP, BACnetPropertyRequirements.R, 1539),
+				new BACnetPropertyAttributes(BACnetPropertyID.EVENT_MESSAGE_TEXTS, BACnetDataType.BACNET_APPLICATION_TAG_CHARACTER_STRING, BACnetPropertyRequirements.R, 1539),
 				new BACnetPropertyAttributes(BACnetPropertyID.PROFILE_NAME, BACnetDataType.BACNET_APPLICATION_TAG_CHARACTER_STRING, BACnetPropertyRequirements.O, 513)
 			};
 		}
