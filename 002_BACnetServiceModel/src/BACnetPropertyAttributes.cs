@@ -62,5 +62,11 @@ namespace BACnet.ServiceModel
             BACnetPropertyAttributes other = (BACnetPropertyAttributes)obj;
             return this.PropertyId == other.PropertyId;
         }
+
+        /// <inheritdoc/>
+        public override int GetHashCode()
+        {
+            return PropertyId.GetHashCode();
+        }
     }
 }
