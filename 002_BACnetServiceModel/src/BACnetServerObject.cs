@@ -160,14 +160,18 @@ namespace BACnet.ServiceModel
         {
             // Two bytes: offset 0 receives the write flag and offset 1 the read flag.
             IntPtr result = Marshal.AllocHGlobal(2);
-            // The returned status is not checked here, so the flags come from whatever the two
-            // bytes hold afterwards.
-            BACnetServerAPI.BACnetGetPropertyCallbackAttachmentByHandle(
+            // The returned status is checked before the flags are read from the two bytes.
+            BACnetStatus status = BACnetServerAPI.BACnetGetPropertyCallbackAttachmentByHandle(
                    this.Handle,
                    propertyID,
                    result,
                    result + 1
                 );
+            if(status != BACnetStatus.BACNET_STATUS_OK)
+            {
+                Marshal.FreeHGlobal(result);
+                throw new BACnetOperationException(status);
+            }
             enableWriteCallback = BACnetBoolean.FromBoolean(Marshal.ReadByte(result, 0));
             enableReadCallback = BACnetBoolean.FromBoolean(Marshal.ReadByte(result, 1));
             // Freed only if the reads above complete; there is no finally here.
