@@ -589,6 +589,10 @@ namespace BACnet.ServiceModel
                         try
                         {
                             result = BACnetSession.CreateObject(null, eventArgs);
+                            if (result == null && !eventArgs.Failed)
+                            {
+                                eventArgs.Error = new LannonexError(BACnetErrorClass.Services, BACnetErrorCode.Other);
+                            }
                         }
                         catch (Exception ex)
                         {
