@@ -115,6 +115,7 @@ namespace BACnet.ServiceModel.Requests
          {
             throw new InvalidOperationException();
          }
+         closeEvent.Reset();
          task = Task.Factory.StartNew( HandleRequests );
       }
 
@@ -194,9 +195,9 @@ namespace BACnet.ServiceModel.Requests
 
          // A BACnetOperationException ends this drain pass. The request that threw has already
          // left the queue.
+         BACnetRequest request = null;
          try
          {
-            BACnetRequest request;
             do
             {
                request = null;
@@ -223,6 +224,10 @@ namespace BACnet.ServiceModel.Requests
          catch( BACnetOperationException ex )
          {
             BACnetSession.Trace.TraceEvent( TraceEventType.Error, (int)BACnetSession.EventID.RequestExecutionError, ex.Message );
+            if( request != null )
+            {
+               request.OnCompleted( BACnetStatus.STATUS_SERVICE_REQUEST_DENIED );
+            }
          }
       }
 
@@ -300,8 +305,16 @@ namespace BACnet.ServiceModel.Requests
             }
          } while( !done );
 
-         // TaskCompleted is raised through the captured context, not on the worker thread.
-         syncContext.Post( fireTaskCompleted, null );
+         // TaskCompleted is raised through the captured context when there is one, else on the
+         // worker thread.
+         if( syncContext != null )
+         {
+            syncContext.Post( fireTaskCompleted, null );
+         }
+         else
+         {
+            fireTaskCompleted( null );
+         }
       }
 
       #endregion
