@@ -59,8 +59,8 @@ namespace BACnet.ServiceModel.Requests
         /// </summary>
         ~BACnetWritePropertyMultipleRequest()
         {
-            writeLists.Clear();
-            writeItems.Clear();
+            writeLists?.Clear();
+            writeItems?.Clear();
             Dispose(false);
         }
 
