@@ -560,6 +560,7 @@ namespace BACnet.UI
                                                 setStringType(request2.Value);
                                             }
                                             else deviceName = type.FormatDisplayString();
+                                            if (UseDocSettings) deviceName = ReplaceDocSettingsText(deviceName);
                                             break;
 
                                         case BACnetPropertyID.PROP_DESCRIPTION:
@@ -569,6 +570,7 @@ namespace BACnet.UI
                                                 setStringType(request2.Value);
                                             }
                                             else descr = type.FormatDisplayString();
+                                            if (UseDocSettings) descr = ReplaceDocSettingsText(descr);
                                             break;
 
                                         case BACnetPropertyID.PROP_LOCATION:
@@ -576,6 +578,7 @@ namespace BACnet.UI
                                                 location = ((LannonexCharString)type).Value;
                                             else
                                                 location = type.FormatDisplayString();
+                                            if (UseDocSettings) location = ReplaceDocSettingsText(location);
                                             break;
 
                                         case BACnetPropertyID.PROP_SEGMENTATION_SUPPORTED:
