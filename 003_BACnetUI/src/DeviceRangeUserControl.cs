@@ -214,6 +214,9 @@ namespace BACnet.UI
             {
                 iGridVendor.Enabled = true;
                 buttonNoVendor.Enabled = true;
+                Dictionary<int, BACnetObjectWizardForm.BACnetVendor> selected = SelectedVendorDictionary;
+                if (form.NewFilter.VendorIdHashSet == null && selected != null)
+                    form.NewFilter.VendorIdHashSet = new HashSet<int>(selected.Keys);
             }
             else
             {
@@ -323,7 +326,8 @@ namespace BACnet.UI
                 // Setting the index runs comboBoxFilter_SelectedIndexChanged, which applies the
                 // filter to the controls. NewFilter is then rebuilt from the first filter.
                 comboBoxFilter.SelectedIndex = index;
-                form.NewFilter = new Filter((Filter)comboBoxFilter.Items[index]);
+                if (checkBoxFilterActive.Checked)
+                    form.NewFilter = new Filter((Filter)comboBoxFilter.Items[index]);
                 if (BACnetObjectWizardForm.IsDemoMode || form.mode == BACnetObjectWizardForm.Mode.EdeDevice)
                 {
                     checkBoxFilterActive.Enabled = false;
@@ -437,6 +441,8 @@ namespace BACnet.UI
 
         private void buttonNoVendor_Click(object sender, EventArgs e)
         {
+            modified = true;
+            form.NewFilter.VendorIdHashSet = null;
             foreach (iGRow row in iGridVendor.Rows)
             {
                 row.Cells[(int)ColumnTypeGridVendor.Checked].Value = false;
