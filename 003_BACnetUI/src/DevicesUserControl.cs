@@ -495,6 +495,8 @@ namespace BACnet.UI
 
 			catch (Exception)
 			{
+				bacnetDevice.ReadDeviceCompleted -= new BACnetObjectWizardForm.BACnetDevice.ReadDeviceCompletedDelegate(bacnetDevice_ReadDeviceCompleted);
+				this.processOutstandingDeviceResponses(true);
 			}
 			finally
 			{
@@ -508,6 +510,11 @@ namespace BACnet.UI
 		private void bacnetDevice_ReadDeviceCompleted(BACnetObjectWizardForm.ReadDeviceCompletedEventArgs e)
 		{
 			BACnetObjectWizardForm.BACnetDevice bacnetDevice = e.BACnetDevice;
+
+			// A read started by an earlier load whose device is no longer listed is ignored.
+			BACnetObjectWizardForm.BACnetDevice listedDevice;
+			if (!bacnetDeviceDictionary.TryGetValue(bacnetDevice.DeviceNumber, out listedDevice) || !object.ReferenceEquals(listedDevice, bacnetDevice))
+				return;
 
 			string objectName = "";
 			string description = bacnetDevice.Descr;
@@ -1015,11 +1022,20 @@ namespace BACnet.UI
 			foreach (iGRow iGRow in this.iGrid.Rows)
 			{
 				BACnetObjectWizardForm.BACnetDevice bacnetDevice = (BACnetObjectWizardForm.BACnetDevice)iGRow.Tag;
-				if (filter.DeviceIdHashSet.Contains(bacnetDevice.DeviceNumber))
+				if (iGRow.Cells[0].Enabled == iGBool.True && filter.DeviceIdHashSet.Contains(bacnetDevice.DeviceNumber))
+				{
 					iGRow.Cells[0].Value = true;
+					if (!form.NewFilter.DeviceIdHashSet.Contains(bacnetDevice.DeviceNumber))
+						form.NewFilter.DeviceIdHashSet.Add(bacnetDevice.DeviceNumber);
+				}
 				else
+				{
 					iGRow.Cells[0].Value = false;
+					if (form.NewFilter.DeviceIdHashSet.Contains(bacnetDevice.DeviceNumber))
+						form.NewFilter.DeviceIdHashSet.Remove(bacnetDevice.DeviceNumber);
+				}
 			}
+			processCheckedCount();
 		}
 
 		private void buttonCsvExport_Click(object sender, System.EventArgs e)
@@ -1139,6 +1155,12 @@ namespace BACnet.UI
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				timerIAm.Stop();
+				BACnetSession.IAm -= new EventHandler<BACnetHookEventArgs<BACnetIAmInfo>>(BACnetSession_IAm);
+				cancelRetrieveListOfNetworkDevices();
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
