@@ -217,7 +217,13 @@ namespace BACnet.UI
             for (int i = 0; i < columnCount; i++)
             {
                 if (textList.Count > i)
-                    tmpStr += textList[i];
+                {
+                    // A value holding the separator or a line break is enclosed in double quotes.
+                    string value = textList[i];
+                    if (value != null && (value.Contains(separator[0].ToString()) || value.Contains("\n") || value.Contains("\r")))
+                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
+                    tmpStr += value;
+                }
                 // No separator follows the 17th field. A padded line still ends in separators, one
                 // for each empty field before the last.
                 if (i < columnCount-1)

@@ -89,6 +89,13 @@ namespace ValbeRix.Tests.Part005.Jobs {
                         }
                         return true;
                     });
+                    // a description holding the file's separator
+                    var device = (BACnetDevice)run.Devices[0].Tag;
+                    var write = new BACnetWritePropertyRequest(new BACnetAddress(device.Address), new BACnetObjectID(BACnetObjectType.OBJECT_ANALOG_INPUT, 1),
+                        BACnetPropertyID.Description, new BACnetPropContents(new BACnetString("Outside air; north wall", BACnetStringType.UTF8)));
+                    var written = write.ExecuteAsync();
+                    RunningValbeRix.Pump(() => written.IsCompleted, 10000, "the write");
+                    Assert.True(written.Result.Succeeded);
                     run.Click("toolStripMenuItemFileCreateEde");
                     Assert.Single(messages);
                 });
@@ -96,6 +103,7 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 Assert.Contains(ede, l => l.StartsWith("Boiler plant controller;1001;Boiler plant controller;8;1001;"));
                 Assert.Contains(ede, l => l.StartsWith("Supply water temperature;1001;Supply water temperature;0;2;"));
                 Assert.Contains(ede, l => l.StartsWith("Burner flame;1001;Burner flame;3;1;"));
+                Assert.Contains(ede, l => l.StartsWith("Outside air temperature;1001;Outside air temperature;0;1;\"Outside air; north wall\";"));
                 Assert.Contains(File.ReadAllLines(Path.Combine(dir, "plant_StateTexts.csv")), l => l.StartsWith("1;Off;On"));
                 Assert.Contains(File.ReadAllLines(Path.Combine(dir, "plant_ObjTypes.csv")), l => l.StartsWith("3;Binary input;"));
                 Assert.Contains(File.ReadAllLines(Path.Combine(dir, "plant_Units.csv")), l => l.StartsWith("62;"));
