@@ -90,13 +90,16 @@ namespace BACnet.UI {
             // Defaults to inactive when Generally has no FilterActive child.
             filterActive = false;
 
-            while (rd.Read()) { // lese xml daten 
+            bool skipRead = false;
+            while (skipRead || rd.Read()) { // lese xml daten 
+                skipRead = false;
                 switch (rd.NodeType) {
                     case XmlNodeType.Element: {
                         string testName = rd.Name;
-                        // ReadElementContentAsString moves past the end tag, so the Generally end
-                        // tag is seen by the next Read.
+                        // ReadElementContentAsString moves past the end tag, so the reader
+                        // already sits on the following node, such as the Generally end tag.
                         string content = rd.ReadElementContentAsString();
+                        skipRead = true;
                         switch (testName) {
                             case "FilterActive":
                                 // Only the integer 1 means active; any other number is off, and
@@ -135,11 +138,15 @@ namespace BACnet.UI {
             // This set is new for every call, so it only catches duplicate names inside a single
             // Filter, not across filters.
             var names = new HashSet<String>();
-            while (rd.Read()) { // lese xml daten 
+            bool skipRead = false;
+            while (skipRead || rd.Read()) { // lese xml daten 
+                skipRead = false;
                 switch (rd.NodeType) {
                     case XmlNodeType.Element: {
                         string name = rd.Name;
                         String content = rd.ReadElementContentAsString();
+                        // The reader already sits on the following node.
+                        skipRead = true;
 
                         switch (name) {
                             case "Name": {
