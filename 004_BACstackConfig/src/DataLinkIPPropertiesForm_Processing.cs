@@ -221,7 +221,11 @@ namespace BACstack.Config
 
             // Foreign device.
             dataLinkConfigItem.ForeignDevActive = checkBoxFDActive.Checked;
-            dataLinkConfigItem.ForeignDevIpAddress = IPAddress.Parse( textBoxFDIPAddr.Text );
+            IPAddress fdIpAddr;
+            if ( IPAddress.TryParse( textBoxFDIPAddr.Text, out fdIpAddr ) )
+            {
+                dataLinkConfigItem.ForeignDevIpAddress = fdIpAddr;
+            }
             dataLinkConfigItem.ForeignDevUdpPort = (int)nudFDUdpPort.Value;
             dataLinkConfigItem.ForeignDevReRegTimeout = (int)nudFDReRegTimeout.Value;
         }
