@@ -816,10 +816,9 @@ namespace ValbeRix
                     {
                         item = ((LannonexUnsigned)value).Value;
                     }
-                    else
+                    else if (value != null)
                     {
-                        // This branch also runs when value is null, and calling
-                        // FormatDisplayString on null throws NullReferenceException.
+                        // A null value skips this branch and leaves the empty string.
                         item = value.FormatDisplayString().TrimRoundBrackets();
                     }
                     break;
