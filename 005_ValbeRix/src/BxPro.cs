@@ -139,6 +139,9 @@ namespace ValbeRix
 				// Captured here because this runs from the OK click on the UI thread. The dialog
 				// stays open until the request completes.
 				bacnetCreateObjectRequest.SyncContext = SynchronizationContext.Current;
+				this.pendingObjName = this.textBoxObjName.Text.Trim();
+				this.pendingDescr = this.checkBoxDescr.Checked ? this.textBoxDescr.Text.Trim() : "";
+				this.buttonOk.Enabled = false;
 				BACnetSession.RequestHandler.EnqueueRequest(bacnetCreateObjectRequest);
 			}
 		}
@@ -152,6 +155,11 @@ namespace ValbeRix
 			BACnetCreateObjectRequest createObjectRequest = (BACnetCreateObjectRequest)sender;
 			if (!createObjectRequest.Succeeded)
 			{
+				if (base.IsDisposed)
+				{
+					return;
+				}
+				this.buttonOk.Enabled = true;
 				MessageBox.Show(this, createObjectRequest.GetErrorDetails().FormatDisplayString(), Resources.IDS_APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
@@ -159,11 +167,15 @@ namespace ValbeRix
 			// the device chose the instance.
 			LannonexObjectIdentifier id = createObjectRequest.ObjectID.ToLannonexObjectIdentifier();
 			BACnetDevice bacnetDevice = (BACnetDevice)this.bacnetDeviceTreeNode.Tag;
-			// The name and description are read from the text boxes again at completion. An
+			// The name and description are the ones sent with the request. An
 			// unchecked description is stored as an empty string.
-			BACnetProcessObject bacnetObject = new BACnetProcessObject(id, this.textBoxObjName.Text.Trim(), this.checkBoxDescr.Checked ? this.textBoxDescr.Text.Trim() : "", bacnetDevice);
+			BACnetProcessObject bacnetObject = new BACnetProcessObject(id, this.pendingObjName, this.pendingDescr, bacnetDevice);
 			int num = bacnetDevice.BACnetObjectList.Add(bacnetObject, false);
 			new BACnetObjectTreeNode(bacnetObject, this.bacnetDeviceTreeNode, new int?(num));
+			if (base.IsDisposed)
+			{
+				return;
+			}
 			base.DialogResult = DialogResult.OK;
 			base.Close();
 		}
@@ -271,6 +283,8 @@ namespace ValbeRix
         }
 
 		private BACnetDeviceTreeNode bacnetDeviceTreeNode;
+		private string pendingObjName;
+		private string pendingDescr;
 		private IContainer components;
 		private Button buttonOk;
         private Button buttonCancel;
