@@ -30,6 +30,7 @@ namespace ValbeRix
 
         public CharStringAssignmentForm()
         {
+            InitializeComponent();
         }
 
         protected override void Dispose(bool disposing)
