@@ -80,7 +80,7 @@ namespace ValbeRix
                 {
                     iGCol.ColHdrStyle.TextAlign = TenTec.Windows.iGridLib.iGContentAlignment.MiddleCenter;
                     iGCol.CellStyle.TextAlign = TenTec.Windows.iGridLib.iGContentAlignment.MiddleCenter;
-                    iGCol.SortType = TenTec.Windows.iGridLib.iGSortType.ByValue;
+                    iGCol.SortType = TenTec.Windows.iGridLib.iGSortType.Custom;
                 }
                 else
                 {
@@ -189,6 +189,12 @@ namespace ValbeRix
         private void extGrid_SelectionChanged(object sender, EventArgs e)
         {
             updateControlStates();
+        }
+
+        // Only the Timestamp column sorts custom, by the file time kept in AuxValue.
+        private void extGrid_CustomSort(object sender, iGCustomSortEventArgs e)
+        {
+            e.Result = ((long)extGrid.Cells[e.RowIndex1, e.ColIndex].AuxValue).CompareTo((long)extGrid.Cells[e.RowIndex2, e.ColIndex].AuxValue);
         }
 
         /// <summary>
@@ -304,6 +310,7 @@ namespace ValbeRix
             this.extGrid.Size = new System.Drawing.Size(472, 116);
             this.extGrid.TabIndex = 23;
             this.extGrid.SelectionChanged += new System.EventHandler(this.extGrid_SelectionChanged);
+            this.extGrid.CustomSort += new TenTec.Windows.iGridLib.iGCustomSortEventHandler(this.extGrid_CustomSort);
             // 
             // CmdServiceRestoreUC
             // 
