@@ -336,6 +336,7 @@ namespace ValbeRix
             {
                 updateGrid(checkWhoIsRowIndex, GridImageId.HourClass);
                 // Subscribed before the request is queued so an early I-Am is not missed.
+                BACnetSession.IAm -= IAm;
                 BACnetSession.IAm += new EventHandler<BACnetHookEventArgs<BACnetIAmInfo>>(IAm);
                 BACnetWhoIsRequest request = null;
                 if (instNum.HasValue)
@@ -420,6 +421,12 @@ namespace ValbeRix
         private void buttonClose_Click(object sender, EventArgs e)
         {
             BACnetSession.IAm -= IAm;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            BACnetSession.IAm -= IAm;
+            base.OnFormClosed(e);
         }
     }
 }
