@@ -128,9 +128,12 @@ namespace ValbeRix.CustomControls
 			// when drop down closed, push info and put back default text
 			if (!string.IsNullOrWhiteSpace(this.DefaultText))
 			{
-				this.selectedIndex = base.SelectedIndex;
-				this.selectedItem = base.SelectedItem;
-				this.selectedText = base.SelectedText;
+				if (base.SelectedIndex >= 0)
+				{
+					this.selectedIndex = base.SelectedIndex;
+					this.selectedItem = base.SelectedItem;
+					this.selectedText = base.SelectedText;
+				}
 				// Caching happens before this insert, which would shift every index by one.
 				base.Items.Insert(0, this.DefaultText);
 				// prevent call of SelectedIndexChanged event
