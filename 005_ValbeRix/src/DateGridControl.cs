@@ -267,6 +267,9 @@ namespace ValbeRix
                 // The BACnetMonth value is used directly as the calendar month. DateTime throws
                 // for impossible dates such as day 31 in a 30-day month or month 255, and that
                 // case falls through to BACNET_UNINITIALIZED_DATA.
+                // Year 255 is the unspecified "*" year, which has no single weekday.
+                if (year == 255)
+                    return BACnetDayOfWeek.BACNET_UNINITIALIZED_DATA;
                 DateTime dateTime = new DateTime((int)year, (int)month, (int)dayOfMonth);
                 switch (dateTime.DayOfWeek)
                 {
