@@ -304,7 +304,7 @@ namespace ValbeRix
 			BACnetDevice saveDevice = MainForm.Current.CurBACnetDevice;
 			if( bacnetRefObject != null && bacnetRefObject.BACnetDevice != null )
 			{
-				saveDevice = bacnetRefObject.BACnetDevice;
+				MainForm.Current.CurBACnetDevice = bacnetRefObject.BACnetDevice;
 			}
 			string text = null;
 
