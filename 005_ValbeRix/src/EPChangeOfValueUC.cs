@@ -106,7 +106,7 @@ namespace ValbeRix
 							index = objAttrInfo.PropertyList.BinarySearch (objAttr);
 							if (index >= 0) {
 								objAttr = objAttrInfo.PropertyList [index];
-								if (objAttr.Value != null && objAttr.Value.AppDataType == LannonexType.BACnetAppDataType.SequenceOfEnmPropertyID) {
+								if (objAttr.Value != null && objAttr.Value is LannonexDevObjPropReference) {
 									LannonexDevObjPropReference devObjPropRef = (LannonexDevObjPropReference)objAttr.Value;
 									// If the referenced property is a bit string of known length,
 									// the default switches to subscribed properties with a mask of
