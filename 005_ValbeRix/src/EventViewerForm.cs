@@ -405,6 +405,8 @@ namespace ValbeRix
 
 			// clear treeView
 			this.treeViewDevices.Nodes.Clear();
+			this.toolStripButtonPrint.Enabled = false;
+			this.toolStripButtonCSVExport.Enabled = false;
 
 			// clear grid
 			this.extGridEvents.Rows.Clear();
@@ -793,7 +795,7 @@ namespace ValbeRix
 				!bacnetEvDevice.EventDictionary.ContainsKey(summary.ObjectID.Identifier))
 				return;
 
-			bacnetEvDevice.EventDictionary.Add(summary.ObjectID.Identifier, bacnetEvEvent);
+			bacnetEvDevice.EventDictionary[summary.ObjectID.Identifier] = bacnetEvEvent;
 		}
 
 		private void processEventNotification(LannonexEventNotifInfo eventNotifInfo, int notifClass, BACnetEvDevice bacnetEvDevice)
@@ -980,10 +982,13 @@ namespace ValbeRix
 				e.Result = -1;
 			else
 			{
-				e.Result = String.Compare(
-					value1.ToString(),
-					value2.ToString(),
-					false);
+				if ((value1 is IComparable) && (value1.GetType() == value2.GetType()))
+					e.Result = ((IComparable)value1).CompareTo(value2);
+				else
+					e.Result = String.Compare(
+						value1.ToString(),
+						value2.ToString(),
+						false);
 				if (e.Result == 0)
 					e.Result = String.Compare(
 						value1.ToString() + bacnetEvEvent1.BACnetEvDevice.DeviceNumber.ToString() + bacnetEvEvent1.BACnetObject.ObjId.Identifier.ToString(),
