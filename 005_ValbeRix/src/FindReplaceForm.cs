@@ -483,7 +483,9 @@ namespace ValbeRix
         {
             foreach (iGRow row in extGrid.SelectedRows)
             {
-                row.Cells[(int)ColumnTypeGrid.Replace].Value = true;
+                // Rows with a read error have a read-only tick box and are left unticked.
+                if (row.Cells[(int)ColumnTypeGrid.Replace].ReadOnly == iGBool.False)
+                    row.Cells[(int)ColumnTypeGrid.Replace].Value = true;
             }
             updateButtons();
         }
