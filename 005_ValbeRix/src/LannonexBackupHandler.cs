@@ -716,7 +716,7 @@ namespace ValbeRix {
                                     request = new BACnetAtomicReadFileRequest(new BACnetAddress(device.Address), fileObjectID, fileOffset, readBufferSize);
                                 }
                                 else {
-                                    var requestRecordStart = fileOffset / currentFileItem.RecordCount;
+                                    var requestRecordStart = fileOffset / currentFileItem.GetRecordSize();
                                     var readRecordCount = currentFileItem.RecordCount - requestRecordStart;
                                     if (readRecordCount * currentFileItem.GetRecordSize() > MaxReadBufferSize) {
                                         readRecordCount = MaxReadBufferSize / currentFileItem.GetRecordSize();
