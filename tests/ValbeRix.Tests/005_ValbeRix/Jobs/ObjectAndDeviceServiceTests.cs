@@ -47,7 +47,10 @@ namespace ValbeRix.Tests.Part005.Jobs {
                 int before = calendars.Nodes.Count;
                 run.Modal<NewCalendarForm>(() => run.TreeMenu(calendars, "toolStripMenuItemObjectNew"), f => {
                     ((TextBox)RunningValbeRix.Field(f, "textBoxObjName")).Text = "Works holidays";
-                    ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
+                    // a double click on OK sends one create request
+                    var ok = (Button)RunningValbeRix.Field(f, "buttonOk");
+                    ok.PerformClick();
+                    ok.PerformClick();
                     RunningValbeRix.Pump(() => f.DialogResult == DialogResult.OK, 10000, "the calendar is created");
                 });
                 TreeNode created = calendars.Nodes.Cast<TreeNode>().Single(n => ((BACnetObject)n.Tag).ObjName == "Works holidays");
