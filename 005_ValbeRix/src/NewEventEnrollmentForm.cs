@@ -15,6 +15,7 @@ namespace ValbeRix
     {
         BACnetDeviceTreeNode bacnetDeviceTreeNode = null;
         MainForm mainForm = null;
+        bool createPending = false;
 
         /// <summary>
         /// Dialog that asks the device held in the tree node's Tag to create an Event Enrollment
@@ -61,7 +62,9 @@ namespace ValbeRix
         {
             // Nothing is sent unless validation passes. The error icon stays on the field and the
             // dialog stays open.
+            if (createPending) { return; }
             if(!validateAttributes()) { return; }
+            createPending = true;
             createObject();
         }
 
@@ -176,6 +179,7 @@ namespace ValbeRix
             BACnetCreateObjectRequest request = (BACnetCreateObjectRequest)sender;
             if (!request.Succeeded)
             {
+                createPending = false;
                 MessageBox.Show(this, request.GetErrorDetails().FormatDisplayString(), ValbeRix.Properties.Resources.IDS_APP_TITLE,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
