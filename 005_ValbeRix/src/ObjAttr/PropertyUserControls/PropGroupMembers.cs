@@ -411,6 +411,7 @@ namespace ValbeRix.ObjAttr.PropertyUserControls {
 			}
 			if (devList.Count == 0) {
 				MessageBox.Show(this, Properties.Resources.IDS_E_DEVICE_NOT_FOUND, Properties.Resources.IDS_APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MainForm.Current.StartCommunication();
 				return;
 			}
 			// Opens the selector on the same device, with the selected row's object preset.
