@@ -1240,7 +1240,7 @@ namespace ValbeRix
                     // The device object for the instance-number read is built from the device's
                     // instance number, and the fictive device travels as the read's Tag. The
                     // handler needs that Tag to match rows when the read fails.
-                    BACnetDeviceObject bacnetDeviceObject = new BACnetDeviceObject(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, device.DeviceNumber), this.bacnetDevice);
+                    BACnetDeviceObject bacnetDeviceObject = new BACnetDeviceObject(new LannonexObjectIdentifier(BACnetObjectType.OBJECT_DEVICE, device.DeviceNumber), device);
                     UnknownDevicePropertiesReader unknownDevicePropertiesReader = new UnknownDevicePropertiesReader();
                     unknownDevicePropertiesReader.ReaderCompleted += new EventHandler<ReadPropertiesEventArgs>(this.UnknownDeviceReader_ReaderCompleted);
                     if (!this.knownDeviceInstNumDictionary.ContainsKey(device.DeviceNumber))
