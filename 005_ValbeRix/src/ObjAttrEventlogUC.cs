@@ -223,6 +223,11 @@ namespace ValbeRix
         private delegate void EventLogBufferReaderCompletedDelegate(object sender, BACnetEventLogBufferReaderCompletedEventArgs e);
         private void eventLogBufferReader_ReaderCompleted(object sender, BACnetEventLogBufferReaderCompletedEventArgs e)
         {
+            // A completion arriving after the panel's handle is gone has nothing left to update.
+            if (this.IsDisposed || !this.IsHandleCreated)
+            {
+                return;
+            }
             // Completion can arrive off the UI thread. Invoke runs this handler again on the UI
             // thread before any control is touched.
             if (this.InvokeRequired)
@@ -287,8 +292,8 @@ namespace ValbeRix
             labelLogBufferReadCount.Enabled = !check;
             numericUpDownLogBufferReadCount.Enabled = !check;
 
-            // Rechecking "all" resets the count to the last known buffer size.
-            if (check) numericUpDownLogBufferReadCount.Value = bufferSize;
+            // Rechecking "all" resets the count to the last known buffer size, when that is not 0.
+            if (check && bufferSize >= 1) numericUpDownLogBufferReadCount.Value = bufferSize;
         }
 
         private void checkBoxStartTimeActive_CheckedChanged(object sender, EventArgs e)
