@@ -160,12 +160,13 @@ namespace ValbeRix {
             LannonexLightingCommand lightingCommand = (LannonexLightingCommand)val;
 
             // Get DefaultFadeTime, DefaultRampRate, DefaultStepIncrement and LightingCommandDefaultPriority properties:
-            double defaultRampRate = 0;
-            uint defaultFadeTime = 0;
-            double defaultStepIncrement = 0;
+            double defaultRampRate = (double)this.numericUpDownRampRate.Minimum;
+            uint defaultFadeTime = (uint)(this.numericUpDownFadeTime.Minimum * 1000);
+            double defaultStepIncrement = (double)this.numericUpDownStepIncrement.Minimum;
             uint defaultPriority = 0;
 
-            // A missing property, or one of another type, leaves its default at zero.
+            // A missing property, or one of another type, leaves its default at the editor's
+            // minimum, or at zero for the priority.
             prop = new BACnetProperty(BACnetPropertyID.DefaultRampRate);
             idx = this.objAttrInfo.PropertyList.BinarySearch(prop);
             if(idx >= 0) {
