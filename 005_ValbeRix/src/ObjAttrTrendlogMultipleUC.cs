@@ -307,6 +307,10 @@ namespace ValbeRix {
 		}
 
         private void logBufferReader_ReaderCompleted(object sender, BACnetLogMultipleBufferReaderCompletedEventArgs e) {
+			// A completion arriving after the panel's handle is gone has nothing left to update.
+			if (this.IsDisposed || !this.IsHandleCreated) {
+				return;
+			}
 			// Completion can arrive off the UI thread. Invoke re-enters this method on the UI
 			// thread and blocks until it returns.
 			if (this.InvokeRequired) {
@@ -492,6 +496,10 @@ namespace ValbeRix {
 			if (this.listBoxLogDeviceObjectProperty.Items.Count == 0) {
 				return;
 			}
+			// The arrays were sized at the last buffer read and must match the current list.
+			if (this.unknownBACnetObjects.Length != this.listBoxLogDeviceObjectProperty.Items.Count) {
+				return;
+			}
             
             // This is only a warning. The list still opens with the objects resolved so far.
             if (this.unknownDevicePropertiesReaderList.Count > 0) {
@@ -517,6 +525,11 @@ namespace ValbeRix {
 		private bool updateTrendDevObjPropRefs() {
 			if (this.listBoxLogDeviceObjectProperty.Items.Count == 0) {
 				this.buttonShowTrend.Enabled = false;
+				return false;
+			}
+			// The arrays were sized at the last buffer read and must match the current list. The
+			// button stays as it is, since a new read with an unchanged count does not enable it.
+			if (this.trendDevObjPropRefs.Length != this.listBoxLogDeviceObjectProperty.Items.Count) {
 				return false;
 			}
 			
@@ -724,8 +737,8 @@ namespace ValbeRix {
 			this.labelLogBufferReadCount.Enabled = enabled;
 			this.numericUpDownLogBufferReadCount.Enabled = enabled;
 
-			// When reading all, the count is reset to the buffer size.
-			if (!enabled) {
+			// When reading all, the count is reset to the buffer size, when that is not 0.
+			if (!enabled && this.bufferSize >= 1) {
 				this.numericUpDownLogBufferReadCount.Value = this.bufferSize;
 			}
 		}
