@@ -429,6 +429,11 @@ namespace ValbeRix
 
         private void logBufferReader_ReaderCompleted(object sender, BACnetLogBufferReaderCompletedEventArgs e)
         {
+            // A completion arriving after the panel's handle is gone has nothing left to update.
+            if (this.IsDisposed == true || this.IsHandleCreated == false)
+            {
+                return;
+            }
             // Reader completions may arrive on another thread. Invoke runs this handler again on
             // the UI thread and waits for it to finish.
             if (this.InvokeRequired == true)
@@ -496,7 +501,7 @@ namespace ValbeRix
                 return;
             }
 
-            if (e.PropertyList == null)
+            if (e.PropertyList == null || this.unknownBACnetObject == null)
             {
                 return;
             }
@@ -803,7 +808,7 @@ namespace ValbeRix
             {
                 // Value must lie between Minimum 1 and the current Maximum, or the setter throws
                 // ArgumentOutOfRangeException.
-                this.numericUpDownLogBufferReadCount.Value = (decimal)this.bufferSize;
+                this.numericUpDownLogBufferReadCount.Value = (decimal)Math.Max(this.bufferSize, 1u);
             }
         }
 
