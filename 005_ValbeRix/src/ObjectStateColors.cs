@@ -89,10 +89,9 @@ namespace ValbeRix
       Color.FromArgb(128,64,0),    // Multistate Value 12
     }; // DefaultColors
     /// <summary>
-    /// Starts as the same array object as the static DefaultColors, not a copy. Any setter that
-    /// runs before Colors is replaced changes the defaults for every instance.
+    /// Starts as a copy of the static DefaultColors, so setters change only this instance.
     /// </summary>
-    public Color[] Colors = DefaultColors;
+    public Color[] Colors = (Color[])DefaultColors.Clone();
     #endregion Read/Write Properties
   } // ObjectStateColors class
 
