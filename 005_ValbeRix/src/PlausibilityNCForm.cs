@@ -582,7 +582,7 @@ namespace ValbeRix
                     oRow.Cells[(int)ColumnTypeGrid.NotificationClass].ReadOnly = iGBool.True;
                     // This column shows the notification class property of the unused class
                     // object; its instance appears in the ObjInst column.
-                    oRow.Cells[(int)ColumnTypeGrid.NotificationClass].Value = element.NotificationClass.Value;
+                    oRow.Cells[(int)ColumnTypeGrid.NotificationClass].Value = element.NotificationClass;
                     oRow.Cells[(int)ColumnTypeGrid.NotificationClass].ForeColor = Color.Red;
                     oRow.Cells[(int)ColumnTypeGrid.NotificationClass].Font = new Font(this.extGridMissing.Font, FontStyle.Bold);
 
