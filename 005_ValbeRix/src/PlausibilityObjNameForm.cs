@@ -143,6 +143,7 @@ namespace ValbeRix
       extRow.Cells[(int)ColumnTypeGrid.Mask].ReadOnly = iGBool.True;
       extRow.Cells[(int)ColumnTypeGrid.Mask].Value = mask;
       extRow.Cells[(int)ColumnTypeGrid.Type].ValueType = typeof(string);
+      extRow.Cells[(int)ColumnTypeGrid.Type].Value = mask;
       string selection = "";
       extRow.Cells[(int)ColumnTypeGrid.Type].DropDownControl = createDropDownListMask(mask, out selection);
       // The cell keeps the one-letter code as its value, and AuxValue supplies the text that
