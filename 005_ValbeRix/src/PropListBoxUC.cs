@@ -155,7 +155,7 @@ namespace ValbeRix
                                             // shows StateTextList[2] as "[3] text". Zero, or a
                                             // value past the text count, gets no row, though Tag
                                             // keeps the whole array.
-                                            if (lannonexUnsigned.Value >= 1U && bacnetProcessObject.StateTextList.Count >= lannonexUnsigned.Value)
+                                            if (lannonexUnsigned.Value >= 1U && bacnetProcessObject.StateTextList != null && bacnetProcessObject.StateTextList.Count >= lannonexUnsigned.Value)
                                             {
                                                 index = (int)lannonexUnsigned.Value - 1;
                                                 listBox.Items.Add(string.Format("[{0}] {1}",index + 1,bacnetProcessObject.StateTextList[index]));
@@ -337,7 +337,7 @@ namespace ValbeRix
                             // updateControls set for this object type.
                             LannonexArray<LannonexUnsigned> lannonexUnsignedList = (LannonexArray<LannonexUnsigned>)listBox.Tag;
                             BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetObject;
-                            StateTextAssignmentForm textAssignmentForm = new StateTextAssignmentForm(PropertyId,lannonexUnsignedList,bacnetProcessObject.StateTextList);
+                            StateTextAssignmentForm textAssignmentForm = new StateTextAssignmentForm(PropertyId,lannonexUnsignedList,bacnetProcessObject.StateTextList ?? new List<string>());
                             if (textAssignmentForm.ShowDialog(this) == DialogResult.OK)
                             {
                                 // On OK, the dialog result replaces Tag and the rows are rebuilt
@@ -347,7 +347,7 @@ namespace ValbeRix
                                 for (var index2 = 0; index2 < textAssignmentForm.Assignment.Items.Count; ++index2)
                                 {
                                     LannonexUnsigned lannonexUnsigned = textAssignmentForm.Assignment.Items[index2];
-                                    if (lannonexUnsigned.Value >= 1U && bacnetProcessObject.StateTextList.Count >= lannonexUnsigned.Value)
+                                    if (lannonexUnsigned.Value >= 1U && bacnetProcessObject.StateTextList != null && bacnetProcessObject.StateTextList.Count >= lannonexUnsigned.Value)
                                     {
                                         index1 = (int)lannonexUnsigned.Value - 1;
                                         listBox.Items.Add(string.Format("[{0}] {1}",index1 + 1,bacnetProcessObject.StateTextList[index1]));
