@@ -91,6 +91,9 @@ namespace ValbeRix
                         if (this.ActiveControl != this.numericUpDown)
                         {
                             LannonexUnsigned readvalueas = (LannonexUnsigned)var;
+                            // A read value above the limit raises it, so the device's value is
+                            // shown as it is.
+                            this.numericUpDown.Maximum = Math.Max(this.numericUpDown.Maximum, readvalueas.Value);
                             this.numericUpDown.Value = readvalueas.Value;
                         }
                     }
