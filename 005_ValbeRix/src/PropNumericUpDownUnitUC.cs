@@ -212,6 +212,8 @@ namespace ValbeRix {
                 case BACnetPropertyID.timeSynchronizationInterval:
                     unitId = BACnetEngineeringUnits.MINUTES;
                     break;
+                case BACnetPropertyID.linkSpeed:
+                    break;
                 default:
                     throw new NotImplementedException("unknown PropertyID");
             }
