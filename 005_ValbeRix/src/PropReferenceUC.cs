@@ -317,7 +317,7 @@ namespace ValbeRix
             }
 
             // select object/property
-            if (frm.ShowDialog(this) == DialogResult.OK)
+            if (frm != null && frm.ShowDialog(this) == DialogResult.OK)
             {
                 switch (this.PropertyId)
                 {
