@@ -29,9 +29,8 @@ namespace ValbeRix
         /// </summary>
         public event EventHandler<ReadPropertiesEventArgs> ReaderCompleted;
         /// <summary>
-        /// Position in propertyIdList during one-at-a-time reads. It is zeroed only by the
-        /// constructor, so a second StartRead on the same instance continues from where the
-        /// previous read stopped.
+        /// Position in propertyIdList during one-at-a-time reads. It is zeroed by the
+        /// constructor and by every StartRead.
         /// </summary>
         private int curPropertyIdIndex;
         private BACnetObject bacnetObject;
@@ -98,6 +97,7 @@ namespace ValbeRix
         public void StartRead(BACnetObject bacnetObject, BACnetPropertyID[] properties, object tag = null)
         {
             this.bacnetObject = bacnetObject;
+            this.curPropertyIdIndex = 0;
             this.propertyIdList = new List<BACnetPropertyID>();
             this.properties = properties;
             this.tag = tag;
@@ -334,14 +334,14 @@ namespace ValbeRix
             if (sender.Succeeded)
             {
                 LannonexType propertyValue;
-                // The return value of TryGetLannonexValue is not checked, and propertyValue is
-                // dereferenced below.
+                // A value that cannot be converted leaves propertyValue null, and it is not
+                // stored.
                 readPropertyRequest.Value.TryGetLannonexValue(this.propertyIdList[this.curPropertyIdIndex],
                     -1, out propertyValue, bacnetObject.ObjId.Type);
 
                 // When document settings are on, placeholder text in scalar character strings is
                 // replaced in place, before the value is stored.
-                if ((MainForm.UseDocSettings == true) &&
+                if ((MainForm.UseDocSettings == true) && (propertyValue != null) &&
                     (propertyValue.AppDataType == LannonexType.BACnetAppDataType.APP_DATA_TYPE_CHARACTER_STRING) &&
                     (propertyValue.IsArray == false))
                 {
@@ -350,11 +350,14 @@ namespace ValbeRix
                     ((LannonexCharString)propertyValue).Value = replacedString;
                 }
 
-                BACnetProperty bacnetProp = new BACnetProperty(this.propertyIdList[this.curPropertyIdIndex],
-                    propertyValue);
-                if (!this.propertyDictionary.ContainsKey(bacnetProp.PropertyId))
+                if (propertyValue != null)
                 {
-                    this.propertyDictionary.Add(bacnetProp.PropertyId, bacnetProp);
+                    BACnetProperty bacnetProp = new BACnetProperty(this.propertyIdList[this.curPropertyIdIndex],
+                        propertyValue);
+                    if (!this.propertyDictionary.ContainsKey(bacnetProp.PropertyId))
+                    {
+                        this.propertyDictionary.Add(bacnetProp.PropertyId, bacnetProp);
+                    }
                 }
             }
             else
