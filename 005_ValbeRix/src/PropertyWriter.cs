@@ -33,6 +33,7 @@ namespace ValbeRix
             syncCompletedEvent = new AutoResetEvent(false);
             if (!StartWrite(bacnetObject, property, value, priority, showError, tag))
             {
+                syncCompletedEvent = null;
                 // No request was queued, so nothing would ever signal the wait handle. The failure
                 // is returned at once, with IsError true.
                 return new WritePropertyEventArgs(bacnetObject, "write-property not supported", showError, tag);
@@ -40,6 +41,7 @@ namespace ValbeRix
             // Blocks until writePropertyReq_Completed raises WriterCompleted, whatever the
             // outcome. A request that never completes keeps this call waiting.
             syncCompletedEvent.WaitOne();
+            syncCompletedEvent = null;
             // Set by writePropertyReq_Completed before the event is raised, so the waiter always
             // reads the result of this write.
             return writePropertyEventArgs;
