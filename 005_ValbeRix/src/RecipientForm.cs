@@ -196,6 +196,7 @@ namespace ValbeRix
             // 
             // btnCancel
             // 
+            btnCancel.CausesValidation = false;
             btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             btnCancel.Location = new System.Drawing.Point(361, 182);
             btnCancel.Name = "btnCancel";
