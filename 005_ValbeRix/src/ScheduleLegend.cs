@@ -87,9 +87,9 @@ namespace ValbeRix
             }
 
             int colorArrayLen = this.scheduleBrushes.LegendArray.Length;
-            // Bands are laid out across the visible clip width, while the hover handler uses the
-            // control Width.
-            float bandWidth = getBandWidth(Convert.ToInt32(pe.Graphics.VisibleClipBounds.Width));
+            // Bands are laid out across the control Width, the same width the hover handler uses.
+            RectangleF bounds = ClientRectangle;
+            float bandWidth = getBandWidth(Width);
 
             for (int i = 0; i < colorArrayLen; i++)
             {
@@ -99,23 +99,23 @@ namespace ValbeRix
                 float endPos = convert2Pos(bandWidth, i + 1, colorArrayLen);
                 endPos = Math.Min(endPos, bandWidth);
 
-                float xpos = pe.Graphics.VisibleClipBounds.X + startPos;
-                // Keeps the left edge inside the clip so a band never starts past the last visible
+                float xpos = bounds.X + startPos;
+                // Keeps the left edge inside the control so a band never starts past the last
                 // pixel.
-                xpos = Math.Min(xpos, pe.Graphics.VisibleClipBounds.Right - 1f);
+                xpos = Math.Min(xpos, bounds.Right - 1f);
 
                 // Height minus 1 because a pen outline of height h covers h+1 pixel rows; this
                 // keeps the bottom border visible.
-                RectangleF areaF = new RectangleF(xpos, pe.Graphics.VisibleClipBounds.Y, endPos - startPos, pe.Graphics.VisibleClipBounds.Height - 1f);
+                RectangleF areaF = new RectangleF(xpos, bounds.Y, endPos - startPos, bounds.Height - 1f);
 
                 // TextRenderer takes an integer rectangle, so the same area is rounded for the
                 // label.
-                Rectangle areaT = new Rectangle(Convert.ToInt32(xpos), Convert.ToInt32(pe.Graphics.VisibleClipBounds.Y), Convert.ToInt32(endPos - startPos), Convert.ToInt32(pe.Graphics.VisibleClipBounds.Height - 1f));
+                Rectangle areaT = new Rectangle(Convert.ToInt32(xpos), Convert.ToInt32(bounds.Y), Convert.ToInt32(endPos - startPos), Convert.ToInt32(bounds.Height - 1f));
 
                 if (i < this.scheduleBrushes.LegendArray.Length)
                 {
                     pe.Graphics.FillRectangle(this.scheduleBrushes.LegendArray[i].Brush, areaF);
-                    pe.Graphics.DrawRectangle(scalePen, xpos, pe.Graphics.VisibleClipBounds.Y, endPos - startPos, pe.Graphics.VisibleClipBounds.Height - 1f);
+                    pe.Graphics.DrawRectangle(scalePen, xpos, bounds.Y, endPos - startPos, bounds.Height - 1f);
 
                     // Labels too long for their band are cut with an ellipsis; the full text
                     // appears in the tooltip.
@@ -140,6 +140,10 @@ namespace ValbeRix
             {
                 int countItems = this.scheduleBrushes.LegendArray.Length;
                 int maxPos = getBandWidth(Width);
+                if (countItems == 0 || maxPos <= 0)
+                {
+                    return;
+                }
                 int itemNr = convert2Index(countItems, this.mouseX, maxPos);
                 if (itemNr < this.scheduleBrushes.LegendArray.Length)
                 {
