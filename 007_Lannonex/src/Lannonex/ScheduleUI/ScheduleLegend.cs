@@ -111,24 +111,24 @@ namespace Lannonex.ScheduleUI
 				return;
 			}
 			int countItems = this.scheduleBrushes.LegendArray.Length;
-			float bandWidth = this.getBandWidth(Convert.ToInt32(pe.Graphics.VisibleClipBounds.Width));
+			float bandWidth = this.getBandWidth(Convert.ToInt32(this.ClientRectangle.Width));
 			for (int i = 0; i < countItems; i++)
 			{
 				float legPosStart = this.convert2Pos(bandWidth, i, countItems);
 				float legPosEnd = this.convert2Pos(bandWidth, i + 1, countItems);
 				legPosEnd = Math.Min(legPosEnd, bandWidth);
 				// Now calculate the pos of the control. Remember that legend.Width can be wider than control.
-				float posX = pe.Graphics.VisibleClipBounds.X + legPosStart;
+				float posX = this.ClientRectangle.X + legPosStart;
 				// Keeps each band's left edge inside the visible area, because the band can be
 				// wider than the clip.
-				posX = Math.Min(posX, pe.Graphics.VisibleClipBounds.Right-1);
+				posX = Math.Min(posX, this.ClientRectangle.Right-1);
 				if (i < this.scheduleBrushes.LegendArray.Length)
 				{
 					// Two pixels are taken off each band to leave a gap between items, but the
 					// width never drops below 1.
-					Rectangle rect = new Rectangle(Convert.ToInt32(posX), Convert.ToInt32(pe.Graphics.VisibleClipBounds.Y),
+					Rectangle rect = new Rectangle(Convert.ToInt32(posX), Convert.ToInt32(this.ClientRectangle.Y),
 						Math.Max(Convert.ToInt32(legPosEnd - legPosStart) - 2, 1),	// one pixel distance between the items
-                        Convert.ToInt32(pe.Graphics.VisibleClipBounds.Height-1));
+                        Convert.ToInt32(this.ClientRectangle.Height-1));
 					// The gradient depends on rect, so a new brush is made for each item and
 					// disposed right after the fill.
 					System.Drawing.Drawing2D.LinearGradientBrush brush = ScheduleGrid.CreateLinearGradientBrush(
@@ -159,6 +159,10 @@ namespace Lannonex.ScheduleUI
 			}
 			int countItems = this.scheduleBrushes.LegendArray.Length;
 			int bandWidth = getBandWidth(this.Width);
+			if (bandWidth <= 0)
+			{
+				return;
+			}
 			// Uses the position stored by MouseMove, because MouseHover carries no coordinates.
 			int legendDetailIndex = this.convert2Index(countItems, mouseX, bandWidth);
 			if (legendDetailIndex < this.scheduleBrushes.LegendArray.Length)
