@@ -55,6 +55,8 @@ namespace ValbeRix
 
 		private bool multiSelect = false;
 
+		private PropertiesReader currentReader = null;
+
 		/// <summary>
 		/// A null allowedObjTypes shows objects of every type. multiSelect sets the grid selection
 		/// mode and decides which getter may be called. Both fields are set before initControls
@@ -241,6 +243,7 @@ namespace ValbeRix
 				BACnetObject bacnetObject = (BACnetObject)((BACnetObjectTreeNode)bacnetNode).Tag;
 
 				PropertiesReader reader = new PropertiesReader();
+				this.currentReader = reader;
 
 				reader.ReaderCompleted += new System.EventHandler<ReadPropertiesEventArgs>(reader_ReaderCompleted);
 				reader.StartRead(bacnetObject, new BACnetPropertyID[] { BACnetPropertyID.PROP_ALL }, null);
@@ -346,6 +349,8 @@ namespace ValbeRix
 		/// </summary>
 		private void reader_ReaderCompleted(object sender, ReadPropertiesEventArgs e)
 		{
+			if (!object.ReferenceEquals(sender, this.currentReader))
+				return;
 			if (((BaseTreeNode)this.treeView.SelectedNode).NodeType != BaseTreeNode.TreeNodeType.BACnetObject)
 			{
 				this.fillGrid(null, null);
