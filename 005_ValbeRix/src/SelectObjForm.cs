@@ -61,6 +61,12 @@ namespace ValbeRix
 		{
 		}
 
+		private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			BaseTreeNode node = e.Node as BaseTreeNode;
+			buttonOk.Enabled = node != null && node.NodeType == BaseTreeNode.TreeNodeType.BACnetObject;
+		}
+
 		#endregion event handler
 
 		#region helpers
@@ -68,6 +74,7 @@ namespace ValbeRix
 		private void initControls(BACnetDevice bacnetDevice, LannonexObjectIdentifier curObjId)
         {
 			buttonOk.Enabled = false;
+			treeView.AfterSelect += new TreeViewEventHandler(treeView_AfterSelect);
 
 			// Images are added without keys, so each is addressed only by its position: 0 folder,
 			// 1 and 3 network, 2 database, 4 device, then object types from 5. Inserting or
@@ -184,7 +191,7 @@ namespace ValbeRix
 
 		/// <summary>
 		/// Only a node of type BACnetObject counts as a choice; with the device node selected this
-		/// throws. The node's Tag must hold a LannonexObjectIdentifier, else the cast throws.
+		/// throws. The identifier is that of the BACnetObject held in the node's Tag.
 		/// </summary>
 		public LannonexObjectIdentifier GetSelectedItem()
         {
@@ -194,7 +201,7 @@ namespace ValbeRix
 				throw new InvalidOperationException("no selected item");
 			}
 
-			return (LannonexObjectIdentifier) curNode.Tag;
+			return ((BACnetObject) curNode.Tag).ObjId;
 		}
 
 		#endregion helpers
