@@ -88,9 +88,10 @@ namespace ValbeRix
                     }
                     else if(curRecipient.Tag == BACnetRecipientType.ADDRESS)
                     {
-                        if (dev.Address == curRecipient.Address)
+                        if (Equals(dev.Address, curRecipient.Address))
                         {
                             nodeToSelect = devtn;
+                            radioButtonAddress.Checked = true;
                         }
                     }
                 }
