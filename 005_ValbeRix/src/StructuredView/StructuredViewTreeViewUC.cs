@@ -330,12 +330,22 @@ namespace ValbeRix.StructuredView
                 parentNode.Nodes.Add(childNode);
 
                 // 再帰処理
-                if (devObjRef.ObjectID.Type == BACnetObjectType.OBJECT_STRUCTURED_VIEW && bacnetObj != null)
+                if (devObjRef.ObjectID.Type == BACnetObjectType.OBJECT_STRUCTURED_VIEW && bacnetObj != null && !isAncestorView(parentNode, bacnetObj))
                 {
                     BACnetProcessObject bacnetProcessObject = (BACnetProcessObject)bacnetObj;
                     addTreeNodes(childNode, bacnetProcessObject.SubordinateList, bacnetProcessObject.SubordinateAnnotations);
                 }
             }
+        }
+
+        private static bool isAncestorView(TreeNode node, BACnetObject bacnetObj)
+        {
+            for (TreeNode n = node; n != null; n = n.Parent)
+            {
+                StructuredViewTreeNode svNode = n as StructuredViewTreeNode;
+                if (svNode != null && ReferenceEquals(svNode.BACnetObj, bacnetObj)) return true;
+            }
+            return false;
         }
 
         /// <summary>
