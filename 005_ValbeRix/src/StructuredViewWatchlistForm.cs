@@ -427,6 +427,12 @@ namespace ValbeRix
 
         private void ClientValue(object sender, BACnetCallbackClientValueEventArgs e)
         {
+            if (isClosing) return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new ClientValueDelegate(ClientValue), sender, e);
+                return;
+            }
             // UserArg is the last argument given at registration: true marks the device-level
             // name, description and location reads, false marks object-level points. The cast
             // relies on every registration passing a bool.
