@@ -253,7 +253,7 @@ namespace ValbeRix
 					{
 						// The bounds in the message match those of the hour drop-down list.
 						MessageBox.Show(this, Properties.Resources.IDS_E_VALUE_RANGEFormat(0, 23), msgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-						e.Result = iGEditResult.Proceed;
+						e.Result = iGEditResult.Cancel;
 					}
 
 					break;
@@ -264,7 +264,7 @@ namespace ValbeRix
 					if (!isNewEditTimeValueValid(e, 0, 59))
 					{
 						MessageBox.Show(this, Properties.Resources.IDS_E_VALUE_RANGEFormat(0, 59), msgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-						e.Result = iGEditResult.Proceed;
+						e.Result = iGEditResult.Cancel;
 					}
 
 					break;
@@ -273,7 +273,7 @@ namespace ValbeRix
 					if (!isNewEditTimeValueValid(e, 0, 99))
 					{
 						MessageBox.Show(this, Properties.Resources.IDS_E_VALUE_RANGEFormat(0, 99), msgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-						e.Result = iGEditResult.Proceed;
+						e.Result = iGEditResult.Cancel;
 					}
 
 					break;
