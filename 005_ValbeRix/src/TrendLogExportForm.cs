@@ -613,6 +613,8 @@ namespace ValbeRix
         /// <param name="e">The <see cref="BACnet.ServiceModel.BACnetLogBufferReaderCompletedEventArgs"/> instance containing the event data.</param>
         private void logBufferReader_ReaderCompleted(object sender, BACnetLogBufferReaderCompletedEventArgs e)
         {
+            if (IsDisposed || !IsHandleCreated)
+                return;
             // The reader may raise this event on another thread. The grid, the device dictionary
             // and fileCount are only touched on the UI thread, so the call is re-sent through
             // Invoke. Invoke blocks the caller until the UI thread has handled it.
@@ -730,6 +732,8 @@ namespace ValbeRix
         /// <param name="e">The <see cref="BACnet.ServiceModel.BACnetLogMultipleBufferReaderCompletedEventArgs"/> instance containing the event data.</param>
         private void logMultipleBufferReader_ReaderCompleted(object sender, BACnetLogMultipleBufferReaderCompletedEventArgs e)
         {
+            if (IsDisposed || !IsHandleCreated)
+                return;
             if (InvokeRequired)
             {
                 LogMultipleBufferReaderCompletedDelegate method = new LogMultipleBufferReaderCompletedDelegate(logMultipleBufferReader_ReaderCompleted);
@@ -907,7 +911,7 @@ namespace ValbeRix
                 // A Trend Log logs a single property, so only the first reference is used. The
                 // cast gives null when the object was not found or is not a process object. Its
                 // header fields are then left empty and values fall back to raw text.
-                BACnetProcessObject t = logRefObjects[0] as BACnetProcessObject;
+                BACnetProcessObject t = logRefObjects != null ? logRefObjects[0] as BACnetProcessObject : null;
 
                 if (t != null)
                 {
@@ -1044,11 +1048,11 @@ namespace ValbeRix
         {
             TrendLogExportDevice exportDevice = exportDeviceDictionary[bacnetObject.BACnetDevice.DeviceNumber];
 
-            // Without cached references, no columns or headers can be built, so the method returns
+            // Without cached references, no columns or headers can be built, so the method throws
             // without writing a file.
             if (exportDevice.TrendDevObjPropRefs == null)
             {
-                return;
+                throw new InvalidOperationException("no log references!");
             }
 
             // Create temporary BACnetObject array assigned to ExportDevice.TrendDevObjPropRefs            
@@ -1276,7 +1280,7 @@ namespace ValbeRix
                 logRefObjects = new BACnetObject[exportDevice.TrendDevObjPropRefs.Length];
             }
 
-            for (int i = 0; i < exportDevice.TrendDevObjPropRefs.Length; i++)
+            for (int i = 0; logRefObjects != null && i < logRefObjects.Length; i++)
             {
                 LannonexDevObjPropReference refDevObjProp = exportDevice.TrendDevObjPropRefs[i];
 
