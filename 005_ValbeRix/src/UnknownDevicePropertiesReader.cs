@@ -154,7 +154,8 @@ namespace ValbeRix
 			// The timer fires only once, but it is stopped and disposed here so the handle is
 			// released.
 			stopTimer();
-			// The I-Am handler stays subscribed here; Stop removes it.
+			// The I-Am handler is removed so a late reply cannot start another read.
+			BACnetSession.IAm -= IAm;
 			readPropertiesEventArgs = new ReadPropertiesEventArgs(bacnetObject, "IAm-Timeout", tag);
 			if (ReaderCompleted != null)
 			{
