@@ -183,9 +183,9 @@ namespace ValbeRix
                     case XmlNodeType.Element:
                         if (rd.Name == "Value")
                         {
-                            // ReadElementContentAsString moves the reader past the Value end tag,
-                            // so the end-tag case below only stops on ScanTimeout.
-                            string s = rd.ReadElementContentAsString();
+                            // ReadString stops on the Value end tag, so the next Read reaches the
+                            // following node and the end-tag case below only stops on ScanTimeout.
+                            string s = rd.ReadString();
 
                             try
                             {
@@ -217,7 +217,7 @@ namespace ValbeRix
                     case XmlNodeType.Element:
                         if (rd.Name == "Value")
                         {
-                            string s = rd.ReadElementContentAsString();
+                            string s = rd.ReadString();
 
                             try
                             {
@@ -255,7 +255,7 @@ namespace ValbeRix
                     case XmlNodeType.Element:
                         if (rd.Name == "Value")
                         {
-                            string s = rd.ReadElementContentAsString();
+                            string s = rd.ReadString();
 
                             try
                             {
@@ -329,10 +329,10 @@ namespace ValbeRix
                 switch (rd.NodeType)
                 {
                     case XmlNodeType.Element:
-                        // The name is captured before ReadElementContentAsString moves the reader
-                        // away from this element.
+                        // The name is captured before ReadString moves the reader away from
+                        // this element.
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (name)
                         {
@@ -442,7 +442,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string elementName = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (elementName)
                         {
@@ -503,7 +503,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         if (name == "Val")
                         {
@@ -531,7 +531,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         if (name == "Val")
                         {
@@ -559,7 +559,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (name)
                         {
@@ -613,7 +613,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string elementName = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (elementName)
                         {
@@ -663,7 +663,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (name)
                         {
@@ -724,7 +724,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         if (name == "ProjectDescr")
                         {
@@ -760,7 +760,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (name)
                         {
@@ -973,7 +973,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (name)
                         {
@@ -1013,11 +1013,11 @@ namespace ValbeRix
                         switch (name)
                         {
                             case "Path":
-                                prjSettings.TrendLogExportPath = rd.ReadElementContentAsString();
+                                prjSettings.TrendLogExportPath = rd.ReadString();
                                 break;
 
                             case "ObjNameInFileName":
-                                string s = rd.ReadElementContentAsString();
+                                string s = rd.ReadString();
                                 // Any nonzero value enables the option.
                                 prjSettings.TrendLogExportObjNameInFileName = (Convert.ToInt32(s) == 0) ? false : true;
                                 break;
@@ -1080,7 +1080,7 @@ namespace ValbeRix
                 {
                     case XmlNodeType.Element:
                         string name = rd.Name;
-                        string s = rd.ReadElementContentAsString();
+                        string s = rd.ReadString();
 
                         switch (name)
                         {
