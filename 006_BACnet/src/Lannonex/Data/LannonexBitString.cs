@@ -430,7 +430,7 @@ namespace Lannonex.Data {
     /// <returns>Copy of this object.</returns>
     public LannonexBitString Clone() {
       LannonexBitString bNew;
-      // A typed copy takes its bit count from the enum rather than from BitCount. The byte array
+      // A typed copy is built from the enum, then takes the source's BitCount. The byte array
       // is then copied over it, so the copy's array length matches the source even if it differs
       // from the recomputed count.
       if(BitStringType != null) {
@@ -440,6 +440,7 @@ namespace Lannonex.Data {
       }
       // Clone the array so that changes to the copy never reach the source's bytes.
       bNew.bitField = (byte[])this.bitField.Clone();
+      bNew.bitCount = this.bitCount;
       return bNew;
     }
     #endregion
