@@ -194,8 +194,8 @@ namespace Lannonex.ScheduleUI
 				if (String.IsNullOrEmpty(scheduleData.GetStateText(i))) {
 					continue;
 				}
-				// This limit is the whole colour array, not MaxValueColors.
-				if (i >= this.profileColors.Length) {
+				// Stops once every value slot is taken.
+				if (this.valueArray.Count >= this.MaxValueColors) {
 					break;
 				}
 				
