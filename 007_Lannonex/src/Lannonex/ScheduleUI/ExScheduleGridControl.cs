@@ -114,7 +114,9 @@ namespace Lannonex.ScheduleUI
         public void Init(ScheduleDataException scheduleData)
         {
             ScheduleData = scheduleData;
+            operatorAction = false;
             updateGrid();
+            operatorAction = true;
 
             scheduleData.ContentChanged += scheduleData_ContentChanged;
             scheduleData.DataChanged2 += scheduleData_DataChanged2;
@@ -266,6 +268,8 @@ namespace Lannonex.ScheduleUI
         {
             // Rows are matched to SelectedIndexes by position, so the row order must match the
             // model's order.
+            bool previousOperatorAction = operatorAction;
+            operatorAction = false;
             int n = 0;
             foreach (iGRow row in extGrid1.Rows)
             {
@@ -281,6 +285,7 @@ namespace Lannonex.ScheduleUI
                 row.Selected = selected;
                 n++;
             }
+            operatorAction = previousOperatorAction;
         }
 
         void extGrid1_CellDynamicContents(object sender, iGCellDynamicContentsEventArgs e)
