@@ -270,7 +270,7 @@ namespace Lannonex.ScheduleUI
 
         /// <summary>
         /// Returns null when no item carries the value. The cell is then empty, and any later
-        /// commit in that row fails verifyDate through the catch block.
+        /// commit to another column of that row fails verifyDate through the catch block.
         /// </summary>
         private DropDownItem getDropDownItem(iGDropDownList ddlist, int value)
         {
@@ -305,8 +305,8 @@ namespace Lannonex.ScheduleUI
 
         /// <summary>
         /// BeforeCommitEdit runs before the cell holds the new value. The date is therefore rebuilt
-        /// from the row's current cells, with the edited day, month or year column replaced by
-        /// newValue. The weekday is always read from its current cell.
+        /// from the row's current cells, with the edited weekday, day, month or year column
+        /// replaced by newValue.
         /// </summary>
         private bool verifyDate(int rowIndex, int colIndex, object newValue)
         {
@@ -314,10 +314,10 @@ namespace Lannonex.ScheduleUI
             try
             {
                 Type t = newValue.GetType();
-                BACnetDayOfWeek wday = (BACnetDayOfWeek)(((DropDownItem)row.Cells[CalEntryColIndex.WeekDay].Value).Value.Value);
-                byte mday = Convert.ToByte(((DropDownItem)row.Cells[CalEntryColIndex.DayOrWeek].Value).Value);
-                BACnetMonth month = (BACnetMonth)(((DropDownItem)row.Cells[CalEntryColIndex.Month].Value).Value.Value);
-                UInt16 year = Convert.ToUInt16(((DropDownItem)row.Cells[CalEntryColIndex.Year].Value).Value);
+                BACnetDayOfWeek wday = (BACnetDayOfWeek)(((DropDownItem)(colIndex == CalEntryColIndex.WeekDay ? newValue : row.Cells[CalEntryColIndex.WeekDay].Value)).Value.Value);
+                byte mday = Convert.ToByte(((DropDownItem)(colIndex == CalEntryColIndex.DayOrWeek ? newValue : row.Cells[CalEntryColIndex.DayOrWeek].Value)).Value);
+                BACnetMonth month = (BACnetMonth)(((DropDownItem)(colIndex == CalEntryColIndex.Month ? newValue : row.Cells[CalEntryColIndex.Month].Value)).Value.Value);
+                UInt16 year = Convert.ToUInt16(((DropDownItem)(colIndex == CalEntryColIndex.Year ? newValue : row.Cells[CalEntryColIndex.Year].Value)).Value);
                 switch (colIndex)
                 {
                     case CalEntryColIndex.DayOrWeek: mday = Convert.ToByte(((DropDownItem)newValue).Value); break;
@@ -339,6 +339,7 @@ namespace Lannonex.ScheduleUI
         private void iGridCalEntry_BeforeCommitEdit(object sender, iGBeforeCommitEditEventArgs e)
         {
             LannonexType rowTag = (LannonexType) iGridCalEntry.Rows[e.RowIndex].Tag;
+            if (rowTag == null) { e.Result = iGEditResult.Cancel; return; }
             // Only date rows are validated. Week-and-day rows are committed without a check.
             if (rowTag.AppDataType == LannonexType.BACnetAppDataType.Date || rowTag.AppDataType == LannonexType.BACnetAppDataType.DateRange)
             {
