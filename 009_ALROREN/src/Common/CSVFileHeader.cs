@@ -58,9 +58,11 @@ namespace ALROREN.Common
         fileHeader.Clear();
         for (int i = 0; i < rowCount; i++)
         {
-          // ReadLine returns null at end of stream. That null is stored, and later GetRow or
-          // IsValid calls on the row then throw.
+          // ReadLine returns null at end of stream. Reading stops there, so no null row is
+          // stored.
           string s = reader.ReadLine();
+          if (s == null)
+            break;
           fileHeader.Add(s);
         }
         this.layoutVersion = Convert.ToInt32(this.GetRow((int)HeaderRowID.LayoutVersion)[1]);
