@@ -613,7 +613,7 @@ namespace ALROREN.Database
                         return processValueUInt.ToString();
                     }
                 case VarEnum.VT_I4:
-                    throw new InvalidOperationException("valueType= " + valueType.ToString() + " propertyId=" + propertyId.ToString());
+                    return Convert.ToInt32(processValue).ToString();
                 case VarEnum.VT_BOOL | VarEnum.VT_ARRAY:
                     throw new InvalidOperationException("valueType= " + valueType.ToString() + " propertyId=" + propertyId.ToString());
                 default:
