@@ -310,7 +310,14 @@ namespace ALROREN.Trend
 
                 if (e.Category == ExceptionCategory.FatalError)
                 {
-                    PvMessageBox.Show(this, MsgBoxType.FatalOK, message, messageBoxTitle);
+                    if (this.InvokeRequired)
+                    {
+                        Invoke(new ShowMessageBoxDelegate(PvMessageBox.Show), this, MsgBoxType.FatalOK, message);
+                    }
+                    else
+                    {
+                        PvMessageBox.Show(this, MsgBoxType.FatalOK, message, messageBoxTitle);
+                    }
 
                     // BeginInvoke queues Close to run after this handler returns rather than from
                     // inside the event.
