@@ -55,16 +55,16 @@ namespace ALROREN.Trend
 			endTime = startTime.AddDays(1);
 
 			DateTime today = System.DateTime.Now;
-			this.ownerTrend.TrendControl.MinTime = new DateTime(today.Year, today.Month, today.Day, 0, 0, 0);
+			this.ownerTrend.TrendControl.MinTime = new DateTime(today.Year, today.Month, today.Day, 0, 0, 0).ToUniversalTime();
 			this.ownerTrend.TrendControl.MaxTime = this.ownerTrend.TrendControl.MinTime.AddDays(1);
 			
 			// The trend control's range is read back through ToLocalTime, so the pickers show the
 			// same range as the control.
 			endTime = this.ownerTrend.TrendControl.MaxTime.ToLocalTime();
 			startTime = this.ownerTrend.TrendControl.MinTime.ToLocalTime();
-			this.dateTimePickerFromDate.Value = this.ownerTrend.TrendControl.MinTime;
+			this.dateTimePickerFromDate.Value = startTime;
 			this.dateTimePickerFromDayTime.Value = dateTimePickerFromDate.Value;
-			this.dateTimePickerToDate.Value = this.ownerTrend.TrendControl.MaxTime;
+			this.dateTimePickerToDate.Value = endTime;
 			this.dateTimePickerToDayTime.Value = dateTimePickerToDate.Value;
 
 			// The insert indices assume the order of the items added in InitializeComponent, and
@@ -436,7 +436,7 @@ namespace ALROREN.Trend
 		/// </summary>
 		private void scale(SizeF factor)
 		{
-			this.Scale(factor);
+			this.ScaleControl(factor, BoundsSpecified.All);
 			foreach (Control c in this.Controls)
 			{
 				c.Scale(factor);
@@ -860,17 +860,6 @@ namespace ALROREN.Trend
 		}
 		private void buttonAccept_Click(object sender, System.EventArgs e)
 		{
-			this.ownerTrend.TrendControl.MinTime = this.dateTimePickerFromDate.Value.ToUniversalTime();
-			this.ownerTrend.TrendControl.MaxTime = this.dateTimePickerToDate.Value.ToUniversalTime();
-			// Applying a typed range drops every area's zoom stack and aligns each compare window
-			// with it.
-			for (int i = 0; i < ownerTrend.TrendControl.AreaCount; i++)
-			{
-				TrendControl.ChartArea tmpArea = (TrendControl.ChartArea)this.ownerTrend.TrendControl.Areas[i];
-				tmpArea.ClearZoomStackOnly();
-				tmpArea.CompareBeginTime = ownerTrend.TrendControl.MinTime.ToLocalTime();
-				tmpArea.CompareEndTime = ownerTrend.TrendControl.MaxTime.ToLocalTime();
-			}
 			// The limit counts 366 days per year, and the cast truncates. With the default of 2.0
 			// years the limit is 732 days; 1.5 years gives 549.
 			int maxDays = (int)(this.MaxYears * 366);
@@ -882,6 +871,17 @@ namespace ALROREN.Trend
 				startTime = this.dateTimePickerFromDate.Value;
 				if ((endTime-startTime).TotalDays <= maxDays)
 				{
+					this.ownerTrend.TrendControl.MinTime = this.dateTimePickerFromDate.Value.ToUniversalTime();
+					this.ownerTrend.TrendControl.MaxTime = this.dateTimePickerToDate.Value.ToUniversalTime();
+					// Applying a typed range drops every area's zoom stack and aligns each compare window
+					// with it.
+					for (int i = 0; i < ownerTrend.TrendControl.AreaCount; i++)
+					{
+						TrendControl.ChartArea tmpArea = (TrendControl.ChartArea)this.ownerTrend.TrendControl.Areas[i];
+						tmpArea.ClearZoomStackOnly();
+						tmpArea.CompareBeginTime = ownerTrend.TrendControl.MinTime.ToLocalTime();
+						tmpArea.CompareEndTime = ownerTrend.TrendControl.MaxTime.ToLocalTime();
+					}
 					// Index 4 is the custom from/to entry. Changing to it raises
 					// SelectedValueChanged, which leaves the pickers as they are and applies the
 					// range again.
