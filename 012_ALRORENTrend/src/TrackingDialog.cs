@@ -500,6 +500,7 @@ namespace ALROREN.Trend
 			int j=0;
 			foreach (ALROREN.Trend.TrendControl.TrackingInfo ti in trackingInfos) 
 			{
+				if (ti.AreaType == ALROREN.Trend.TrendControl.AreaType.StatusFlagsArea) continue;
 				ListViewItem.ListViewSubItem lvsi1 = new ListViewItem.ListViewSubItem ();
 				ListViewItem.ListViewSubItem lvsi2 = new ListViewItem.ListViewSubItem ();
 				ListViewItem.ListViewSubItem lvsi3 = new ListViewItem.ListViewSubItem ();
