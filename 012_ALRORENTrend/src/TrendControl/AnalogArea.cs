@@ -394,9 +394,8 @@ namespace ALROREN.Trend.TrendControl
                 {
                     p1 = new Point(p1.X, yMaxGraphPosition + 5);
                     p2 = new Point(p2.X, yMaxGraphPosition + 5);
-                    // height is negative for an upward bar, so the Size holds a negative height
-                    // that the following drawing code reads as it stands.
-                    rect = new Rectangle(p1, new Size(BarWidth, height - yMaxGraphPosition));   //height is negative value
+                    // The clipped bar reaches from the cut top down to its base line.
+                    rect = new Rectangle(p1, new Size(BarWidth, l1.Y - p1.Y));   //height from clipped top to base
                     System.Drawing.Drawing2D.GraphicsPath arrow = new System.Drawing.Drawing2D.GraphicsPath();
                     int BarWidthHalf = BarWidth / 2;    // rounded up for odd widths
                     if (BarWidthHalf * 2 < BarWidth)
