@@ -222,7 +222,7 @@ namespace ALROREN.Trend.TrendControl
                 long xCut = cutPointYAxis.TimeX.Ticks;
                 // Interpolate only when a real point lies before the cut and both neighbours are
                 // neither empty nor pseudo.
-                if (ptBefore.TimeX.Ticks < cutPointYAxis.TimeX.Ticks && !ptBefore.IsEmpty && !ptBefore.IsPseudo && !ptAfter.IsEmpty && !ptAfter.IsPseudo)
+                if (ptBefore.TimeX.Ticks < cutPointYAxis.TimeX.Ticks && ptAfter.TimeX.Ticks >= cutPointYAxis.TimeX.Ticks && !ptBefore.IsEmpty && !ptBefore.IsPseudo && !ptAfter.IsEmpty && !ptAfter.IsPseudo)
                 {
                     long xBef = -(xCut - ptBefore.TimeX.Ticks);
                     long xAft = ptAfter.TimeX.Ticks - xCut;
