@@ -64,6 +64,7 @@ namespace ALROREN.Trend.TrendControl
                 {
                     Graphics graphic = this.CreateGraphics();
                     int stringWidth = (int)(graphic.MeasureString(validLabelStrings[i], labelFont).Width);
+                    graphic.Dispose();
                     if (maxDistance < stringWidth)
                         maxDistance = stringWidth;
                 }
