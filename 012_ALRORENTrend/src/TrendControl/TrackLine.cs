@@ -57,6 +57,8 @@ namespace ALROREN.Trend.TrendControl
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (trackSegments.Count == 0)
+                return;
             Pen tackingLinePen = new Pen(colTrackLine);
             //get the top position
             int highestYPosition = trackSegments[0].Start;
@@ -77,8 +79,8 @@ namespace ALROREN.Trend.TrendControl
         private void getTrackingTopsEnds()
         {
             Width = 6;
-            // Precondition for the code after the loop: at least one area must be shown, otherwise
-            // trackSegments[0] throws.
+            // With no area shown, the region is left empty and the polygon code after the loop is
+            // skipped.
             Height = parentControl.Height;
             GraphicsPath graphP = new GraphicsPath ();
             trackSegments = new List<TrackLineSegment>();
@@ -110,6 +112,11 @@ namespace ALROREN.Trend.TrendControl
                     track.End = area.Bottom - parentControl.MainMarginDistance;
                     trackSegments.Add(track);
                 }
+            }
+            if (trackSegments.Count == 0)
+            {
+                Region = new Region(graphP);
+                return;
             }
             //get the top position
             int highestYPosition = trackSegments[0].Start;
