@@ -1815,7 +1815,6 @@ namespace ALROREN.Trend.TrendControl
         /// <returns>Tooltip string with additional information displayed where actual curve position is.</returns>
         private string checkRectOnCurve(System.Drawing.Point p)
         {
-            Graphics g = this.CreateGraphics();
             string str = "";
 
             int area = this.GetAreaByPoint(p);
@@ -1960,6 +1959,7 @@ namespace ALROREN.Trend.TrendControl
                         {
                             this.toolTipCurves.SetToolTip(this, s);
                             this.oldLegendPlace = s;
+                            g.Dispose();
                             return;
                         }
                     }
@@ -2002,6 +2002,8 @@ namespace ALROREN.Trend.TrendControl
                 {
                     count = 0;
                     ChartArea chartArea = (ChartArea)this.Areas[i];
+                    if (chartArea is StatusFlagsArea || chartArea.IsCompareArea)
+                        continue;
                     for (; count < chartArea.PtSubsets.Count; count++)
                     {
                         column = xPoint % this.actualColumnsCount;
@@ -2027,6 +2029,7 @@ namespace ALROREN.Trend.TrendControl
                             }
 
                             this.oldLegendPlace = str;
+                            g.Dispose();
                             return;
                         }
                         else
@@ -2040,6 +2043,7 @@ namespace ALROREN.Trend.TrendControl
             }
 
 
+            g.Dispose();
             bool limitInfoControlCanDisplay = false;
             bool analogWithStackedBargraphsArea = false;
             // Stacked bar graphs use the bar-graph tooltip, so limit tooltips are suppressed in
@@ -2269,6 +2273,10 @@ namespace ALROREN.Trend.TrendControl
                 {
                     gap1 = true;
                     gap2 = true;
+                    x1 = DateTime.MinValue;
+                    x2 = DateTime.MinValue;
+                    flags1 = new StatusFlags(StatusFlags.None);
+                    flags2 = new StatusFlags(StatusFlags.None);
 
                     YValueTimePoint ytpo = this.Areas[i].GraphPositionToYT(new System.Drawing.Point(X, 0), j);
 
@@ -3288,6 +3296,8 @@ namespace ALROREN.Trend.TrendControl
             for (int i = 0; i < this.Areas.Length; i++)
             {
                 ChartArea chartArea = (ChartArea)this.Areas[i];
+                if (chartArea is StatusFlagsArea || chartArea.IsCompareArea)
+                    continue;
                 for (int j = 0; j < chartArea.PtSubsets.Count; j++)
                 {
                     column = xPoint % this.actualColumnsCount;
@@ -3763,7 +3773,7 @@ namespace ALROREN.Trend.TrendControl
         public void RemoveArea(int area)
         {
             // Areas are removed from the array and sequence, and later areas move up by the
-            // removed height. AreaCount is not updated here.
+            // removed height. AreaCount follows the new length.
             IChartArea[] newAreas = new IChartArea[this.areaTypesSequence.Length - 1];
             AreaType[] ats = new AreaType[this.areaTypesSequence.Length - 1];
 
@@ -3787,6 +3797,7 @@ namespace ALROREN.Trend.TrendControl
 
             this.Areas = newAreas;
             this.areaTypesSequence = ats;
+            this.AreaCount = newAreas.Length;
         }
 
         /// <summary>
@@ -3809,7 +3820,8 @@ namespace ALROREN.Trend.TrendControl
         /// <param name="e">The event arguments as Eventargs instance.</param>
         private void TrendCtrl_Click(object sender, EventArgs e)
         {
-            this.TimeSettingsDialog.RemoveFocus();
+            if (this.timeSettingsDialog != null)
+                this.TimeSettingsDialog.RemoveFocus();
             if (this.ParentForm != null)
                 this.ParentForm.Focus();
         }
@@ -3963,6 +3975,7 @@ namespace ALROREN.Trend.TrendControl
                 else
                 {
                     DrawZoomRectangle = false;
+                    this.drawZoomRectangleStateStorage = this.drawTracking;
                 }
             }
         }
@@ -4318,7 +4331,8 @@ namespace ALROREN.Trend.TrendControl
         /// <param name="e">The eventarguments.</param>
         private void ContextMenuTrendCtrlMethods_Opening(object sender, CancelEventArgs e)
         {
-            this.TimeSettingsDialog.RemoveFocus();
+            if (this.timeSettingsDialog != null)
+                this.TimeSettingsDialog.RemoveFocus();
             if (this.ParentForm != null)
                 this.ParentForm.Focus();
         }
