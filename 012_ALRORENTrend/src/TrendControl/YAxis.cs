@@ -349,10 +349,10 @@ namespace ALROREN.Trend.TrendControl
         {
             get
             {
-                // Mirrors positionX from the control's right edge. For example, Right 800,
+                // Mirrors positionX from the control's right edge. For example, Width 800,
                 // positionX 60 and EdgeRadius 5 give 745.
                 if(anchorRight)
-                    return OwnerArea.ParentTrendControl.Right - positionX + OwnerArea.EdgeRadius;
+                    return OwnerArea.ParentTrendControl.Width - positionX + OwnerArea.EdgeRadius;
                 else
                     return positionX;
             }
@@ -384,7 +384,7 @@ namespace ALROREN.Trend.TrendControl
             // Resets the font to size 8 on every call, so any shrink to size 7 below applies only
             // to this measurement.
             YAxisFont = new Font("Arial",8);
-            // A new Graphics is created on each call and is never disposed here.
+            // A new Graphics is created on each call and is disposed before returning.
             Graphics g = OwnerArea.ParentTrendControl.CreateGraphics();
             var pointArea = OwnerArea;
             int maxlabelWidth = 0;
@@ -479,7 +479,9 @@ namespace ALROREN.Trend.TrendControl
                 }
             }
             // Adds the width of "ww" as padding beside the label.
-            return maxlabelWidth + (int)g.MeasureString("ww",YAxisFont).Width;
+            int paddingWidth = (int)g.MeasureString("ww",YAxisFont).Width;
+            g.Dispose();
+            return maxlabelWidth + paddingWidth;
         }
         #endregion --- Methods ---
 
@@ -527,21 +529,21 @@ namespace ALROREN.Trend.TrendControl
 
                 // Keeps the fraction as whole steps of the resolution digits. For example, 3.456
                 // at 0.01 gives 45, which is not exact, so rounding up yields 3.46 and rounding
-                // down yields 3.44.
+                // down yields 3.45.
                 long valRoundCommaDigitsInReso =(long)(valueRoundCommaDigits * (decimal)quadra);
                 // Exact values are returned unchanged in either direction.
                 bool isInResolution = (decimal)valRoundCommaDigitsInReso == valueRoundCommaDigits * (decimal)quadra;
 
                 if(roundUp == true)
                 {
-                    if(isInResolution == false)
+                    if(isInResolution == false && valueRoundCommaDigits > 0)
                     {
                         valRoundCommaDigitsInReso += 1;
                     }
                 }
                 else//(abrunden)
                 {
-                    if(isInResolution == false)
+                    if(isInResolution == false && valueRoundCommaDigits < 0)
                     {
                         valRoundCommaDigitsInReso -= 1;
                     }
