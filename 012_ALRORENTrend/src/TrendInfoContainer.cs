@@ -628,6 +628,8 @@ namespace ALROREN.Trend
         internal void GetObjectInfos()
         {
             ObjektInfos = new List<ObjectDataInformation>();
+            analogTags.Clear();
+            binaryTags.Clear();
             for (int i = 0; i < this.trend.CurveInfos.BACnetObjData.Count; i++)
             {
                 IObjData objD = this.trend.CurveInfos.BACnetObjData[i];
