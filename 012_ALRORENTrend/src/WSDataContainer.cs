@@ -382,7 +382,7 @@ namespace ALROREN.Trend
 
 
                     yt.StatusFlags = new StatusFlags((int)bSf);
-                    if (!fault)
+                    if (!fault && !(!otid[i].IsAnalog && yt.YValue < 0))
                         yt.IsEmpty = false;
                     else
                     {
