@@ -11,6 +11,8 @@ namespace BACnet.Access.ServiceInfo
     {
         public const int StructSize = 13;
 
+        private readonly bool ownsSummaryBuffer;
+
         [DllImport("bacaccess.dll", CallingConvention = CallingConvention.StdCall)]
         [return: MarshalAs(UnmanagedType.U1)]
         private static extern bool BACnetInitEnrlInfo(IntPtr enrlInfoPtr, IntPtr summariesPtr, int bufferCount);
@@ -55,6 +57,7 @@ namespace BACnet.Access.ServiceInfo
         public BACnetEnrollmentInfo(int bufferCount = 0)
             : base(StructSize)
         {
+            ownsSummaryBuffer = true;
             var initBufferPtr = IntPtr.Zero;
 
             if (bufferCount > 0)
@@ -76,8 +79,9 @@ namespace BACnet.Access.ServiceInfo
         {
             if (!Disposed)
             {
-                // Nothing is freed when the native side reports no buffer.
-                if (BufferCount > 0)
+                // Nothing is freed when this instance did not set up the buffer or the native side
+                // reports none.
+                if (ownsSummaryBuffer && BufferCount > 0)
                 {
                     if (BufferAllocatedWithinStack)
                     {
