@@ -139,7 +139,7 @@ public sealed class BACnetCOVMultipleSubscription : BACnetData {
             if (disposing) {
                 // Each spec wrapper is disposed in turn, and each frees its own reference block if
                 // it owns the buffer.
-                foreach (var covpMulSubsSpec in covpMulSubsSpecArray!)
+                foreach (var covpMulSubsSpec in covpMulSubsSpecArray ?? new BACnetCOVPMulSubsSpec[0])
                     covpMulSubsSpec.Dispose();
             }
 
