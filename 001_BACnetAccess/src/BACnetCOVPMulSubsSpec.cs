@@ -106,7 +106,7 @@ public sealed class BACnetCOVPMulSubsSpec : BACnetData {
             if (disposing) {
                 // Child wrappers are disposed only on explicit disposal, because they are managed
                 // objects that a finalizer must not touch.
-                foreach (var covpMulRef in covpMulRefsArray!)
+                foreach (var covpMulRef in covpMulRefsArray ?? new BACnetCOVPMulRefs[0])
                     covpMulRef.Dispose();
             }
 
