@@ -120,7 +120,7 @@ namespace BACnet.Access
 				{
 					// Entry wrappers are released only on explicit disposal, not from the
 					// finalizer.
-					foreach (BACnetString item in faultValueArray)
+					foreach (BACnetString item in faultValueArray ?? new BACnetString[0])
 						item.Dispose();
 				}
 				base.Dispose(disposing);
