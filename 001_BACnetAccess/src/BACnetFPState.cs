@@ -84,7 +84,7 @@ namespace BACnet.Access
 
 				if (disposing)
 				{
-					foreach (BACnetPropertyStates item in propertyStatesArray)
+					foreach (BACnetPropertyStates item in propertyStatesArray ?? new BACnetPropertyStates[0])
 						item.Dispose();
 				}
 				base.Dispose(disposing);
