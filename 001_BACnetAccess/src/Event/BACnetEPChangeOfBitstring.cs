@@ -168,7 +168,7 @@ namespace BACnet.Access.Event
 			if (disposing)
 			{
 				// Free other state (managed objects).
-				foreach (var bitString in this.valueArray)
+				foreach (var bitString in this.valueArray ?? new BACnetBitString[0])
 				{
 					bitString.Dispose();
 				}
