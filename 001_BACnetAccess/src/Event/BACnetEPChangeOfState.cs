@@ -153,7 +153,7 @@ namespace BACnet.Access.Event
 			if (disposing)
 			{
 				// Free other state (managed objects).
-				foreach (var propertyStates in this.propertyStatesArray)
+				foreach (var propertyStates in this.propertyStatesArray ?? new BACnetPropertyStates[0])
 				{
 					propertyStates.Dispose();
 				}
