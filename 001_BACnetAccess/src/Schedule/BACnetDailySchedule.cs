@@ -154,6 +154,7 @@ namespace BACnet.Access.Schedule
 		{
 			if (!BACnetCloneDailySchedule(DataPtr, dailySchedulePtr))
 				throw new BACnetAccessException();
+			this.allocEntries();
 		}
 
 		public void CloneFrom(BACnetDailySchedule dailySchedule)
