@@ -145,8 +145,10 @@ namespace BACnet.ServiceModel {
 
         case BACnetRangeType.ByPosition:
           int firstRecord;
-          if (IsFirstRequest || remainingCount < 0)
+          if (IsFirstRequest)
             firstRecord = refIndex;
+          else if (remainingCount < 0)
+            firstRecord = refIndex - logRecords.Count;
           else
             firstRecord = refIndex + logRecords.Count;
 
