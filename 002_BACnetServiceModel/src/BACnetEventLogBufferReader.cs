@@ -151,11 +151,13 @@ namespace BACnet.ServiceModel
       {
         case BACnetRangeType.ByPosition:
           int firstRecord;
-          // A backward read (negative count) keeps the same reference, while a forward read
-          // continues after the records already held, e.g. refIndex 10 with 5 records held gives
+          // Follow-up requests move past the records already held: a backward read (negative
+          // count) goes down, a forward read goes up, e.g. refIndex 10 with 5 records held gives
           // 15.
-          if (IsFirstRequest || remainingCount < 0)
+          if (IsFirstRequest)
             firstRecord = refIndex;
+          else if (remainingCount < 0)
+            firstRecord = refIndex - logRecords.Count;
           else
             firstRecord = refIndex + logRecords.Count;
 
