@@ -102,7 +102,13 @@ namespace BACnet.UI
             for (int i = 0; i < count; i++)
             {
                 if (textList.Count > i)
-                    tmpStr += textList[i];
+                {
+                    // A text holding the separator or a line break is enclosed in double quotes.
+                    string value = textList[i];
+                    if (value != null && (value.Contains(separator[0].ToString()) || value.Contains("\n") || value.Contains("\r")))
+                        value = "\"" + value.Replace("\"", "\"\"") + "\"";
+                    tmpStr += value;
+                }
                 if (i < count-1)
                     tmpStr += separator[0];
             }
