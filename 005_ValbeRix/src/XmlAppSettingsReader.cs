@@ -149,7 +149,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             prjInfo.Project = v.ToString();
                         } catch( Exception ex ) {
@@ -171,7 +171,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             // Convert.ToInt32 uses the current culture and throws on empty,
                             // non-numeric or out-of-range text. The error is reported with the
@@ -196,7 +196,7 @@ namespace ValbeRix
 				switch( rd.NodeType ) {
 				case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             // The en-GB culture matches the writer's formatting, so "0.5" always
                             // parses with a dot as the decimal separator whatever the machine's
@@ -221,7 +221,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.UserName = v.Trim();
                         } catch( Exception ex ) {
@@ -243,7 +243,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             // Any integer other than 0 counts as true, so "2" is read as true.
                             // Non-numeric text throws.
@@ -267,7 +267,7 @@ namespace ValbeRix
 				switch( rd.NodeType ) {
 				case XmlNodeType.Element:
 					if( rd.Name == "Value" ) {
-						string v = rd.ReadElementContentAsString();
+						string v = rd.ReadString();
                         try {
                             appSettings.ValueBackColor = this.fromArgbHex( v );
                         } catch( Exception ex ) {
@@ -302,7 +302,7 @@ namespace ValbeRix
 						++cnt;
                         break;
                     case "Value":
-						string v = rd.ReadElementContentAsString();
+						string v = rd.ReadString();
 						// An exception here is not wrapped with a setting name, so the caller only
 						// sees the file path and the raw message.
 						appSettings.CustomColors[ cnt ] = this.fromArgbHex( v );
@@ -340,7 +340,7 @@ namespace ValbeRix
 				switch( rd.NodeType ) {
 				case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         switch( attr_name ) {
                         case "DatelistEffectivePeriodColor":
                             appSettings.DatelistEffectivePeriodColor = fromArgbHex( v );
@@ -374,7 +374,7 @@ namespace ValbeRix
 				switch( rd.NodeType ) {
 				case XmlNodeType.Element:
 					if( rd.Name == "Value" ) {
-						string v = rd.ReadElementContentAsString();
+						string v = rd.ReadString();
                         switch( attr_name ) {
                         case "SpecialDefaultColor":
                             appSettings.ObjectStateColors.SpecialDefaultColor = fromArgbHex( v );
@@ -478,7 +478,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.TrendConfig.BackColor1 = this.fromArgbHex( v );
                         } catch( Exception ex ) {
@@ -500,7 +500,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.TrendConfig.BackColor2 = this.fromArgbHex( v );
                         } catch( Exception ex ) {
@@ -522,7 +522,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.TrendConfig.BackgroundMode = (ALROREN.Trend.TrendControl.BackgroundFillStyle)Convert.ToInt32( v );
                         } catch( Exception ex ) {
@@ -544,7 +544,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             // Only the exact text "1" means true; "true", " 1" or any other value
                             // is read as false and never throws. The same rule applies to the two
@@ -569,7 +569,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.TrendConfig.PrintBackground = ( v == "1" ? true : false ); 
                         } catch( Exception ex ) {
@@ -591,7 +591,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.TrendConfig.PrintTrackingData = ( v == "1" ? true : false ); 
                         } catch( Exception ex ) {
@@ -613,7 +613,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString();
+                        string v = rd.ReadString();
                         try {
                             appSettings.TrendConfig.GridColor = this.fromArgbHex( v );
                         } catch( Exception ex ) {
@@ -664,7 +664,7 @@ namespace ValbeRix
 				switch( rd.NodeType ) {
 				case XmlNodeType.Element:
 					if( rd.Name == "Value" ) {
-						string v = rd.ReadElementContentAsString();
+						string v = rd.ReadString();
                         if( attr_name.StartsWith( "Color" ) ) {
                             try {
                                 // Names are 1-based on disk and 0-based in the list, so "Color3"
@@ -694,7 +694,7 @@ namespace ValbeRix
                 switch( rd.NodeType ) {
                 case XmlNodeType.Element:
                     if( rd.Name == "Value" ) {
-                        string v = rd.ReadElementContentAsString().Trim();
+                        string v = rd.ReadString().Trim();
                         try {
                             // The text is parsed as a GUID and stored in its canonical lowercase
                             // hyphenated form. An unparsable value fails the whole load.
