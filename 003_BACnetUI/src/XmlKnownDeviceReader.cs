@@ -87,7 +87,7 @@ namespace BACnet.UI {
                         string name = rd.Name;
                         // Any conversion failure below throws and aborts the whole file, not only
                         // this device.
-                        String content = rd.ReadElementContentAsString().Trim();
+                        String content = rd.ReadString().Trim();
 
                         switch (name) {
                             case "DevInstNum": {
