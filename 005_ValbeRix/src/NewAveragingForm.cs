@@ -54,6 +54,7 @@ namespace ValbeRix
             if (!validateAttributes())
                 return;
 
+            this.buttonOk.Enabled = false;
             createObject();
         }
 
@@ -150,6 +151,7 @@ namespace ValbeRix
 			// again.
 			if (!request.Succeeded)
 			{
+				this.buttonOk.Enabled = true;
 				MessageBox.Show(this, request.GetErrorDetails().FormatDisplayString(), 
 					Properties.Resources.IDS_APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
