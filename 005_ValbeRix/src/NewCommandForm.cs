@@ -64,6 +64,7 @@ namespace ValbeRix
             if (!this.validateAttributes())
                 return;
 
+            this.buttonOk.Enabled = false;
             this.createObject();
         }
 
@@ -161,6 +162,7 @@ namespace ValbeRix
             // again.
             if (!localRequest.Succeeded)
             {
+                this.buttonOk.Enabled = true;
                 MessageBox.Show(this,
                         localRequest.GetErrorDetails().FormatDisplayString(),
                         Resources.IDS_APP_TITLE,
