@@ -44,6 +44,7 @@ namespace ValbeRix
             // Nothing is sent unless validation passes. The error icon stays on the field and the
             // dialog stays open.
             if (!validateAttributes()) { return; }
+            this.buttonOk.Enabled = false;
             createObject();
         }
 
@@ -143,6 +144,7 @@ namespace ValbeRix
             BACnetCreateObjectRequest request = (BACnetCreateObjectRequest)sender;
             if (!request.Succeeded)
             {
+                this.buttonOk.Enabled = true;
                 MessageBox.Show(this, request.GetErrorDetails().FormatDisplayString(), ValbeRix.Properties.Resources.IDS_APP_TITLE,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
