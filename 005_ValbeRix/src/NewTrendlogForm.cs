@@ -53,6 +53,7 @@ namespace ValbeRix
         {
 			// Validation stops at the first invalid field, and only that field gets an error mark.
 			if (!validateAttributes()) return;
+			this.buttonOk.Enabled = false;
 			createObject();
 		}
 
@@ -173,6 +174,7 @@ namespace ValbeRix
 			// retry.
 			if (!request.Succeeded)
 			{
+				this.buttonOk.Enabled = true;
 				MessageBox.Show(this, request.GetErrorDetails().FormatDisplayString(), Properties.Resources.IDS_APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
