@@ -84,6 +84,7 @@ namespace ValbeRix
                 return;
             }
 
+            this.buttonOk.Enabled = false;
             createObject();
         }
 
@@ -227,6 +228,7 @@ namespace ValbeRix
 
             if (!request.Succeeded)
             {
+                this.buttonOk.Enabled = true;
                 MessageBox.Show(this, request.GetErrorDetails().FormatDisplayString(), Resources.IDS_APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
