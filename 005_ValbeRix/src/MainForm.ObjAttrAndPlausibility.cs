@@ -41,11 +41,11 @@ namespace ValbeRix
 			switch (baseTreeNode.NodeType)
 			{
 				case BaseTreeNode.TreeNodeType.BACnetDevice:
-					BACnetDevice tag = (BACnetDevice)((BACnetDeviceTreeNode)baseTreeNode).Tag;
-					objAttrInfo = new ObjAttrInfo (tag.BACnetDeviceObject, new List<BACnetProperty>());
+					BACnetDevice device = (BACnetDevice)((BACnetDeviceTreeNode)baseTreeNode).Tag;
+					objAttrInfo = new ObjAttrInfo (device.BACnetDeviceObject, new List<BACnetProperty>());
 					PropertiesReader propertiesReader = new PropertiesReader ();
 					propertiesReader.ReaderCompleted += reader_ReaderCompleted2;
-					propertiesReader.StartRead (tag.BACnetDeviceObject, new BACnetPropertyID[1]
+					propertiesReader.StartRead (device.BACnetDeviceObject, new BACnetPropertyID[1]
 					{
 						BACnetPropertyID.All
 					});
@@ -54,16 +54,16 @@ namespace ValbeRix
 					// completion handler may run while the flag is still false or already true.
 					// Keep the set and reset wrapped around ShowDialog.
 					mustReadObjAttrProperties = true;
-					ObjAttrForm objAttrForm = new ObjAttrForm (objAttrInfo, tag);
+					ObjAttrForm objAttrForm = new ObjAttrForm (objAttrInfo, device);
 					objAttrForm.ShowDialog (this);
 					// This is reset after the modal dialog returns, so later read completions see
 					// false.
 					mustReadObjAttrProperties = false;
 					break;
 				case BaseTreeNode.TreeNodeType.BACnetObject:
-					BACnetObject tag2 = (BACnetObject)((BACnetObjectTreeNode)baseTreeNode).Tag;
+					BACnetObject selectedObject = (BACnetObject)((BACnetObjectTreeNode)baseTreeNode).Tag;
 					// Types not listed here return without opening a dialog.
-					switch (tag2.ObjId.Type)
+					switch (selectedObject.ObjId.Type)
 					{
 						default:
 							return;
@@ -108,8 +108,8 @@ namespace ValbeRix
 						case BACnetObjectType.OBJECT_LIGHTING_OUTPUT:
 						case BACnetObjectType.OBJECT_NETWORK_PORT:
 							{
-								ObjAttrForm objAttrForm2 = new ObjAttrForm (objAttrInfo, tag2.BACnetDevice);
-								objAttrForm2.ShowDialog (this);
+								ObjAttrForm objectAttrForm = new ObjAttrForm (objAttrInfo, selectedObject.BACnetDevice);
+								objectAttrForm.ShowDialog (this);
 								break;
 							}
 					}
@@ -195,10 +195,10 @@ namespace ValbeRix
 				{
 					foreach (BACnetDeviceTreeNode node in scanTreeNode.Nodes)
 					{
-						BACnetDevice bACnetDevice2 = (BACnetDevice)node.Tag;
-						if (bACnetDevice2.DeviceNumber == devObjReference.DeviceNumber)
+						BACnetDevice nodeDevice = (BACnetDevice)node.Tag;
+						if (nodeDevice.DeviceNumber == devObjReference.DeviceNumber)
 						{
-							bACnetDevice = bACnetDevice2;
+							bACnetDevice = nodeDevice;
 							break;
 						}
 					}
@@ -207,10 +207,10 @@ namespace ValbeRix
 				{
 					// The object list must be sorted by object identifier for this search. The
 					// probe object only carries the type and instance number to compare.
-					int num2 = bACnetDevice.BACnetObjectList.BinarySearch(new BACnetProcessObject(new LannonexObjectIdentifier(devObjReference.ObjType, devObjReference.ObjInstNum)));
-					if (num2 >= 0)
+					int objectIndex = bACnetDevice.BACnetObjectList.BinarySearch(new BACnetProcessObject(new LannonexObjectIdentifier(devObjReference.ObjType, devObjReference.ObjInstNum)));
+					if (objectIndex >= 0)
 					{
-						BACnetProcessObject bACnetProcessObject = (BACnetProcessObject)bACnetDevice.BACnetObjectList[num2];
+						BACnetProcessObject bACnetProcessObject = (BACnetProcessObject)bACnetDevice.BACnetObjectList[objectIndex];
 						objAttrInfo = new ObjAttrInfo (bACnetProcessObject, new List<BACnetProperty>());
 						PropertiesReader propertiesReader = new PropertiesReader ();
 						propertiesReader.ReaderCompleted += reader_ReaderCompleted2;
@@ -260,20 +260,20 @@ namespace ValbeRix
 				{
 					foreach (BACnetDeviceTreeNode node in scanTreeNode.Nodes)
 					{
-						BACnetDevice bACnetDevice2 = (BACnetDevice)node.Tag;
-						if (bACnetDevice2.DeviceNumber == devObjReference.DeviceNumber)
+						BACnetDevice nodeDevice = (BACnetDevice)node.Tag;
+						if (nodeDevice.DeviceNumber == devObjReference.DeviceNumber)
 						{
-							bACnetDevice = bACnetDevice2;
+							bACnetDevice = nodeDevice;
 							break;
 						}
 					}
 				}
 				if (bACnetDevice != null)
 				{
-					int num2 = bACnetDevice.BACnetObjectList.BinarySearch(new BACnetProcessObject(new LannonexObjectIdentifier(devObjReference.ObjType, devObjReference.ObjInstNum)));
-					if (num2 >= 0)
+					int objectIndex = bACnetDevice.BACnetObjectList.BinarySearch(new BACnetProcessObject(new LannonexObjectIdentifier(devObjReference.ObjType, devObjReference.ObjInstNum)));
+					if (objectIndex >= 0)
 					{
-						BACnetProcessObject bACnetProcessObject = (BACnetProcessObject)bACnetDevice.BACnetObjectList[num2];
+						BACnetProcessObject bACnetProcessObject = (BACnetProcessObject)bACnetDevice.BACnetObjectList[objectIndex];
 						objAttrInfo = new ObjAttrInfo (bACnetProcessObject, new List<BACnetProperty>());
 						PropertiesReader propertiesReader = new PropertiesReader ();
 						propertiesReader.ReaderCompleted += reader_ReaderCompleted2;
@@ -343,9 +343,9 @@ namespace ValbeRix
 			string value = null;
 			// A missing vendor entry, a null inner dictionary or a missing property ID all leave
 			// value null and lead to the fallback below.
-			if (bacPropertiesDictionary.TryGetValue(num, out var value2) && value2 != null)
+			if (bacPropertiesDictionary.TryGetValue(num, out var vendorProperties) && vendorProperties != null)
 			{
-				value2.TryGetValue(propertyId, out value);
+				vendorProperties.TryGetValue(propertyId, out value);
 			}
 			if (string.IsNullOrWhiteSpace(value))
 			{
@@ -564,12 +564,12 @@ namespace ValbeRix
 			{
 				return;
 			}
-			bool flag2 = false;
-			bool flag3 = false;
-			bool flag4 = false;
-			foreach (iGRow selectedRow2 in extGrid.SelectedRows)
+			bool offNormalUnacked = false;
+			bool faultUnacked = false;
+			bool normalUnacked = false;
+			foreach (iGRow selectedRow in extGrid.SelectedRows)
 			{
-				BACnetObject bACnetObject = (BACnetObject)selectedRow2.Tag;
+				BACnetObject bACnetObject = (BACnetObject)selectedRow.Tag;
 				// A Device object is treated as fully acknowledged, so it never enables an
 				// acknowledge item. Every other object is cast to BACnetProcessObject.
 				BACnetEventTransitions bACnetEventTransitions = BACnetEventTransitions.AckOffNormal | BACnetEventTransitions.AckFault | BACnetEventTransitions.AckNormal;
@@ -581,28 +581,28 @@ namespace ValbeRix
 				// Ack All is enabled as soon as any of the three is.
 				if ((bACnetEventTransitions & BACnetEventTransitions.AckOffNormal) == 0)
 				{
-					flag2 = true;
+					offNormalUnacked = true;
 				}
 				if ((bACnetEventTransitions & BACnetEventTransitions.AckFault) == 0)
 				{
-					flag3 = true;
+					faultUnacked = true;
 				}
 				if ((bACnetEventTransitions & BACnetEventTransitions.AckNormal) == 0)
 				{
-					flag4 = true;
+					normalUnacked = true;
 				}
 			}
-			if (flag2)
+			if (offNormalUnacked)
 			{
 				toolStripMenuItemAckAlarmToOffNormal.Enabled = true;
 				toolStripMenuItemAckAlarmAll.Enabled = true;
 			}
-			if (flag3)
+			if (faultUnacked)
 			{
 				toolStripMenuItemAckAlarmToFault.Enabled = true;
 				toolStripMenuItemAckAlarmAll.Enabled = true;
 			}
-			if (flag4)
+			if (normalUnacked)
 			{
 				toolStripMenuItemAckAlarmToNormal.Enabled = true;
 				toolStripMenuItemAckAlarmAll.Enabled = true;
