@@ -220,17 +220,17 @@ namespace ValbeRix
                         // They are copied into a new char-string array so that Tag matches what is
                         // shown. A null text list gives an empty array, which still enables the
                         // buttons.
-                        BACnetProcessObject bacnetProcessObject1 = (BACnetProcessObject)bacnetObject;
+                        BACnetProcessObject processObject = (BACnetProcessObject)bacnetObject;
                         groupBox.Enabled = true;
                         if (ActiveControl != buttonEdit)
                         {
                             listBox.Items.Clear();
                             LannonexArray<LannonexCharString> lannonexArray = new LannonexArray<LannonexCharString>();
                             listBox.Tag = lannonexArray;
-                            if (bacnetProcessObject1.StateTextList != null)
-                                for (var textIndex = 0; textIndex < bacnetProcessObject1.StateTextList.Count; ++textIndex)
+                            if (processObject.StateTextList != null)
+                                for (var textIndex = 0; textIndex < processObject.StateTextList.Count; ++textIndex)
                                 {
-                                    var str = bacnetProcessObject1.StateTextList[textIndex];
+                                    var str = processObject.StateTextList[textIndex];
                                     lannonexArray.Items.Add(new LannonexCharString(str));
                                     var text = string.Format("[{0}] {1}",textIndex + 1,str);
                                     listBox.Items.Add(text);
@@ -307,11 +307,11 @@ namespace ValbeRix
             List<BACnetProperty> propertyList = objAttrInfo.PropertyList;
             BACnetProperty searchItem = new BACnetProperty(PropertyId);
             // Editing starts from the device property. If it is missing, no dialog opens.
-            var index1 = propertyList.BinarySearch(searchItem);
-            if (index1 < 0)
+            var index = propertyList.BinarySearch(searchItem);
+            if (index < 0)
                 return;
 
-            searchItem = propertyList[index1];
+            searchItem = propertyList[index];
             LannonexType type = searchItem.Value;
             listBox.BeginUpdate();
             switch (PropertyId)
@@ -344,13 +344,13 @@ namespace ValbeRix
                                 // with the same 1-based rule as in updateControls.
                                 listBox.Tag = textAssignmentForm.Assignment;
                                 listBox.Items.Clear();
-                                for (var index2 = 0; index2 < textAssignmentForm.Assignment.Items.Count; ++index2)
+                                for (var assignmentIndex = 0; assignmentIndex < textAssignmentForm.Assignment.Items.Count; ++assignmentIndex)
                                 {
-                                    LannonexUnsigned lannonexUnsigned = textAssignmentForm.Assignment.Items[index2];
+                                    LannonexUnsigned lannonexUnsigned = textAssignmentForm.Assignment.Items[assignmentIndex];
                                     if (lannonexUnsigned.Value >= 1U && bacnetProcessObject.StateTextList != null && bacnetProcessObject.StateTextList.Count >= lannonexUnsigned.Value)
                                     {
-                                        index1 = (int)lannonexUnsigned.Value - 1;
-                                        listBox.Items.Add(string.Format("[{0}] {1}",index1 + 1,bacnetProcessObject.StateTextList[index1]));
+                                        index = (int)lannonexUnsigned.Value - 1;
+                                        listBox.Items.Add(string.Format("[{0}] {1}",index + 1,bacnetProcessObject.StateTextList[index]));
                                     }
                                 }
                             }
@@ -360,23 +360,23 @@ namespace ValbeRix
                             // The bit count comes from PresentValue and stays 0 if that property
                             // is missing or not a bit string.
                             var bitCount = 0;
-                            BACnetProperty searchItem1 = new BACnetProperty(BACnetPropertyID.PropPresentValue);
-                            var index3 = propertyList.BinarySearch(searchItem1);
-                            if (index3 >= 0)
+                            BACnetProperty presentValueProperty = new BACnetProperty(BACnetPropertyID.PropPresentValue);
+                            var propertyIndex = propertyList.BinarySearch(presentValueProperty);
+                            if (propertyIndex >= 0)
                             {
-                                searchItem1 = propertyList[index3];
-                                if (searchItem1.Value != null && searchItem1.Value.AppDataType == LannonexType.BACnetAppDataType.BIT_STRING)
-                                    bitCount = ((LannonexBitString)searchItem1.Value).BitCount;
+                                presentValueProperty = propertyList[propertyIndex];
+                                if (presentValueProperty.Value != null && presentValueProperty.Value.AppDataType == LannonexType.BACnetAppDataType.BIT_STRING)
+                                    bitCount = ((LannonexBitString)presentValueProperty.Value).BitCount;
                             }
                             LannonexArray<LannonexCharString> charStringList = null;
-                            BACnetProperty searchItem2 = new BACnetProperty(BACnetPropertyID.PropBitText);
-                            index3 = propertyList.BinarySearch(searchItem2);
-                            if (index3 >= 0)
+                            BACnetProperty bitTextProperty = new BACnetProperty(BACnetPropertyID.PropBitText);
+                            propertyIndex = propertyList.BinarySearch(bitTextProperty);
+                            if (propertyIndex >= 0)
                             {
-                                searchItem2 = propertyList[index3];
-                                if (searchItem2.Value != null && searchItem2.Value.AppDataType == LannonexType.BACnetAppDataType.CHARACTER_STRING && searchItem2.Value.BasicType == LannonexType.BasicTypes.Array)
+                                bitTextProperty = propertyList[propertyIndex];
+                                if (bitTextProperty.Value != null && bitTextProperty.Value.AppDataType == LannonexType.BACnetAppDataType.CHARACTER_STRING && bitTextProperty.Value.BasicType == LannonexType.BasicTypes.Array)
                                 {
-                                    LannonexArray<LannonexCharString> text = (LannonexArray<LannonexCharString>)searchItem2.Value;
+                                    LannonexArray<LannonexCharString> text = (LannonexArray<LannonexCharString>)bitTextProperty.Value;
                                     // An empty BitText array is passed as null, the same as a
                                     // missing one.
                                     if (text.Items.Count > 0)
@@ -386,10 +386,10 @@ namespace ValbeRix
                             LannonexBitString bitMask = null;
                             BACnetProperty bacnetProperty = new BACnetProperty(BACnetPropertyID.PropBitMask);
                             // The mask stays null when BitMask is missing or is not a bit string.
-                            index3 = propertyList.BinarySearch(bacnetProperty);
-                            if (index3 >= 0)
+                            propertyIndex = propertyList.BinarySearch(bacnetProperty);
+                            if (propertyIndex >= 0)
                             {
-                                bacnetProperty = propertyList[index3];
+                                bacnetProperty = propertyList[propertyIndex];
                                 if (bacnetProperty.Value != null && bacnetProperty.Value.AppDataType == LannonexType.BACnetAppDataType.BIT_STRING)
                                     bitMask = (LannonexBitString)bacnetProperty.Value;
                             }
@@ -405,18 +405,18 @@ namespace ValbeRix
                             LannonexArray<LannonexCharString> lannonexArray = new LannonexArray<LannonexCharString>();
                             foreach (LannonexOptionalCharString optionalCharString in optionalCharStringList.Items)
                                 lannonexArray.Items.Add(new LannonexCharString(optionalCharString.Value));
-                            CharStringAssignmentForm stringAssignmentForm1 = new CharStringAssignmentForm(PropertyId,lannonexArray);
-                            if (stringAssignmentForm1.ShowDialog(this) == DialogResult.OK)
+                            CharStringAssignmentForm charStringAssignmentForm = new CharStringAssignmentForm(PropertyId,lannonexArray);
+                            if (charStringAssignmentForm.ShowDialog(this) == DialogResult.OK)
                             {
                                 listBox.Items.Clear();
-                                LannonexArray<LannonexOptionalCharString> lannonexArray1 = new LannonexArray<LannonexOptionalCharString>();
-                                foreach (LannonexCharString lannonexCharString in stringAssignmentForm1.Assignment.Items)
+                                LannonexArray<LannonexOptionalCharString> optionalCharStrings = new LannonexArray<LannonexOptionalCharString>();
+                                foreach (LannonexCharString lannonexCharString in charStringAssignmentForm.Assignment.Items)
                                 {
                                     LannonexOptionalCharString optionalCharString = new LannonexOptionalCharString(lannonexCharString.Value);
-                                    lannonexArray1.Items.Add(optionalCharString);
+                                    optionalCharStrings.Items.Add(optionalCharString);
                                     listBox.Items.Add(optionalCharString.Value);
                                 }
-                                listBox.Tag = lannonexArray1;
+                                listBox.Tag = optionalCharStrings;
                             }
                             break;
                         default:
@@ -436,10 +436,10 @@ namespace ValbeRix
                     {
                         listBox.Tag = stateTextEditForm.StateText;
                         listBox.Items.Clear();
-                        for (var index4 = 0; index4 < stateTextEditForm.StateText.Items.Count; ++index4)
+                        for (var textIndex = 0; textIndex < stateTextEditForm.StateText.Items.Count; ++textIndex)
                         {
-                            var str = stateTextEditForm.StateText.Items[index4].Value;
-                            var text = string.Format("[{0}] {1}",index4 + 1,str);
+                            var str = stateTextEditForm.StateText.Items[textIndex].Value;
+                            var text = string.Format("[{0}] {1}",textIndex + 1,str);
                             listBox.Items.Add(text);
                         }
                     }
