@@ -38,9 +38,9 @@ namespace ValbeRix
             // BinarySearch needs PropertyList sorted in the order BACnetProperty compares, and the
             // key carries only the property id. If the property is missing, the method returns
             // early and the panel stays as it was.
-            var index1 = propertyList.BinarySearch(propertyEatRaw);
-            if (index1 < 0) return;
-            propertyEatRaw = propertyList[index1];
+            var index = propertyList.BinarySearch(propertyEatRaw);
+            if (index < 0) return;
+            propertyEatRaw = propertyList[index];
             LannonexType type = propertyEatRaw.Value;
             // Only an unsigned value is shown. With no value or another type, the group box keeps
             // its designer default and stays disabled.
@@ -48,15 +48,15 @@ namespace ValbeRix
             groupBox.Enabled = true;
             // The raw value is divided by 3600 to turn seconds into hours, so 5400 is shown as
             // 1.50.
-            var num1 = ((LannonexUnsigned)propertyEatRaw.Value).Value / 3600.0;
+            var hours = ((LannonexUnsigned)propertyEatRaw.Value).Value / 3600.0;
             OdbUnit odbUnit = new OdbUnit(BACnetEngineeringUnits.UNITS_HOURS);
-            var index2 = MainForm.Current.OdbUnitList.BinarySearch(odbUnit);
+            var unitIndex = MainForm.Current.OdbUnitList.BinarySearch(odbUnit);
             // If the hours unit is not in the unit list, the unit text comes from the search key
             // itself.
-            if (index2 >= 0)
-                odbUnit = MainForm.Current.OdbUnitList[index2];
+            if (unitIndex >= 0)
+                odbUnit = MainForm.Current.OdbUnitList[unitIndex];
             var textS1 = odbUnit.TextS1;
-            textBox.Text = $"{num1:0.00} {textS1}";
+            textBox.Text = $"{hours:0.00} {textS1}";
         }
 
         /// <summary>

@@ -427,20 +427,20 @@ namespace ValbeRix
                         if (priorityValues.Count == 16)
                         {
                             bool isEmpty = true;
-                            // index1 is the 1-based priority number. Only the first non-null slot
+                            // priority is 1-based. Only the first non-null slot
                             // sets the icon, so the lowest number wins. For example, slots 8 and
                             // 16 set gives the icon and tooltip of OdbCmdPrioList[7].
                             // OdbCmdPrioList needs at least 16 entries.
-                            for (int index1 = 1; index1 <= priorityValues.Items.Count; index1++)
+                            for (int priority = 1; priority <= priorityValues.Items.Count; priority++)
                             {
-                                if (!priorityValues.Items[index1-1].IsNull)
+                                if (!priorityValues.Items[priority-1].IsNull)
                                 {
                                     if (isEmpty)
                                     {
                                         pictureBoxCmdPrio.Image = MainForm.Current.GetCmdPrioImage(
-                                            MainForm.Current.PrjSettings.OdbCmdPrioList[index1-1].Symbol, index1);
+                                            MainForm.Current.PrjSettings.OdbCmdPrioList[priority-1].Symbol, priority);
                                         toolTip.SetToolTip(pictureBoxCmdPrio, 
-                                            MainForm.Current.PrjSettings.OdbCmdPrioList[index1-1].Text);
+                                            MainForm.Current.PrjSettings.OdbCmdPrioList[priority-1].Text);
                                     }
                                     isEmpty = false;
                                 }

@@ -86,9 +86,9 @@ public partial class PropStatusFlagsUC : ObjAttrUserControl {
 
         // Status-Flags
         var prop = new BACnetProperty(BACnetPropertyID.PROP_STATUS_FLAGS);
-        var index1 = keyValues.BinarySearch(prop);
-        if (index1 >= 0) {
-            prop = keyValues[index1];
+        var propertyIndex = keyValues.BinarySearch(prop);
+        if (propertyIndex >= 0) {
+            prop = keyValues[propertyIndex];
             var iv = prop.Value;
             if (iv is not null && iv.AppDataType == LannonexType.BACnetAppDataType.APPTAG_BITSTRING) {
                 groupBox.Enabled = true;
@@ -98,9 +98,9 @@ public partial class PropStatusFlagsUC : ObjAttrUserControl {
 
         // Acked-Transitions
         prop = new BACnetProperty(BACnetPropertyID.PROP_ACKED_TRANSITIONS);
-        index1 = keyValues.BinarySearch(prop);
-        if (index1 >= 0) {
-            prop = keyValues[index1];
+        propertyIndex = keyValues.BinarySearch(prop);
+        if (propertyIndex >= 0) {
+            prop = keyValues[propertyIndex];
             var lannonexVal = prop.Value;
             if (lannonexVal is not null && lannonexVal.AppDataType == LannonexType.BACnetAppDataType.APPTAG_BITSTRING) {
                 trans = ((ILannonexEventTransitionBits)lannonexVal).EventTransitions;
