@@ -30,9 +30,9 @@ namespace ValbeRix
       LannonexTimestamp eventTimeStamp,
       string userName)
         {
-            using (var timeStamp1 = new BACnetTimestamp(eventTimeStamp))
+            using (var eventTime = new BACnetTimestamp(eventTimeStamp))
             {
-                using (var timeStamp2 = new BACnetTimestamp(new LannonexTimestamp(System.DateTime.Now)))
+                using (var ackTime = new BACnetTimestamp(new LannonexTimestamp(System.DateTime.Now)))
                 {
                     using (var objectId = new BACnetObjectID(
                         bacnetObject.ObjId.Type,
@@ -51,8 +51,8 @@ namespace ValbeRix
                             99998u,
                             objectId,
                             eventState,
-                            timeStamp1,
-                            timeStamp2,
+                            eventTime,
+                            ackTime,
                             string.IsNullOrWhiteSpace(userName)
                                 ? "ValbeRix"
                                 : $"ValbeRix:{userName}",
@@ -87,7 +87,7 @@ namespace ValbeRix
         if (this.WriterCompleted == null)
           return;
         AckAlarmEventArgs e = new AckAlarmEventArgs(tag, ValbeRix.Properties.Resources.IDS_E_WRITE_TIMEOUT);
-        this.WriterCompleted((object) this, e);
+        this.WriterCompleted(this, e);
       }
       else
       {
@@ -101,14 +101,14 @@ namespace ValbeRix
             if (this.WriterCompleted == null)
               return;
             AckAlarmEventArgs e = new AckAlarmEventArgs(tag, ackAlarmReq.GetErrorDetails().FormatDisplayString());
-            this.WriterCompleted((object) this, e);
+            this.WriterCompleted(this, e);
             return;
           }
         }
         if (this.WriterCompleted == null)
           return;
-        AckAlarmEventArgs e1 = new AckAlarmEventArgs(tag);
-        this.WriterCompleted((object) this, e1);
+        AckAlarmEventArgs completedArgs = new AckAlarmEventArgs(tag);
+        this.WriterCompleted(this, completedArgs);
       }
     }
   }
