@@ -138,36 +138,36 @@ namespace ValbeRix
 			extGrid.Rows.Clear();//Elimino tutte le righe
 			object dataValue;
 
-			TenTec.Windows.iGridLib.iGRow row1 = extGrid.Rows.Add();
-			row1.Cells[0].ValueType = typeof(System.String);
-			row1.Cells[0].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+			TenTec.Windows.iGridLib.iGRow confirmedRow = extGrid.Rows.Add();
+			confirmedRow.Cells[0].ValueType = typeof(System.String);
+			confirmedRow.Cells[0].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
 			dataValue = "IssueConfirmedNotifications";
-			row1.Cells[0].Value = dataValue;
-			row1.Cells[1].ValueType = typeof(System.Int32);
-			row1.Cells[1].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+			confirmedRow.Cells[0].Value = dataValue;
+			confirmedRow.Cells[1].ValueType = typeof(System.Int32);
+			confirmedRow.Cells[1].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
 			// No value, so the icon alone shows the confirmed state.
-			row1.Cells[1].Value = null;
+			confirmedRow.Cells[1].Value = null;
 			// Index 0 is the only image in imageListGrid; -1 shows no image, so an unconfirmed
 			// subscription leaves the cell empty.
-			row1.Cells[1].ImageIndex = (this.subscription.Confirmed?0:-1);
+			confirmedRow.Cells[1].ImageIndex = (this.subscription.Confirmed?0:-1);
 
-			TenTec.Windows.iGridLib.iGRow row2 = extGrid.Rows.Add();
-			row2.Cells[0].ValueType = typeof(System.String);
-			row2.Cells[0].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+			TenTec.Windows.iGridLib.iGRow timeRemainingRow = extGrid.Rows.Add();
+			timeRemainingRow.Cells[0].ValueType = typeof(System.String);
+			timeRemainingRow.Cells[0].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
 			dataValue = "TimeRemaining";
-			row2.Cells[0].Value = dataValue;
-			row2.Cells[1].ValueType = typeof(System.UInt32);
-			row2.Cells[1].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-			row2.Cells[1].Value = this.subscription.TimeRemaining;
+			timeRemainingRow.Cells[0].Value = dataValue;
+			timeRemainingRow.Cells[1].ValueType = typeof(System.UInt32);
+			timeRemainingRow.Cells[1].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+			timeRemainingRow.Cells[1].Value = this.subscription.TimeRemaining;
 
-			TenTec.Windows.iGridLib.iGRow row3 = extGrid.Rows.Add();
-			row3.Cells[0].ValueType = typeof(System.String);
-			row3.Cells[0].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+			TenTec.Windows.iGridLib.iGRow notificationDelayRow = extGrid.Rows.Add();
+			notificationDelayRow.Cells[0].ValueType = typeof(System.String);
+			notificationDelayRow.Cells[0].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
 			dataValue = "MaxNotificationDelay";
-			row3.Cells[0].Value = dataValue;
-			row3.Cells[1].ValueType = typeof(System.UInt32);
-			row3.Cells[1].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-			row3.Cells[1].Value = this.subscription.NotificationDelay;
+			notificationDelayRow.Cells[0].Value = dataValue;
+			notificationDelayRow.Cells[1].ValueType = typeof(System.UInt32);
+			notificationDelayRow.Cells[1].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+			notificationDelayRow.Cells[1].Value = this.subscription.NotificationDelay;
 
 			extGrid.EndUpdate();
 		}

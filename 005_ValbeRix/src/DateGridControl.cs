@@ -122,19 +122,19 @@ namespace ValbeRix
             var dropDownItem = getDropDownItem(this.ddListDayOfMonth, Date.DayOfMonth);
             cell.Value = dropDownItem;
 
-            var cell1 = this.extGrid.Cells[0, CalIndex.Month];
-            cell1.Style = new iGCellStyle();
-            cell1.Style.DropDownControl = this.ddListMonth;
-            cell1.Style.TypeFlags = iGCellTypeFlags.NoTextEdit;
+            var monthCell = this.extGrid.Cells[0, CalIndex.Month];
+            monthCell.Style = new iGCellStyle();
+            monthCell.Style.DropDownControl = this.ddListMonth;
+            monthCell.Style.TypeFlags = iGCellTypeFlags.NoTextEdit;
             dropDownItem = getDropDownItem(this.ddListMonth, (int)Date.Month);
-            cell1.Value = dropDownItem;
+            monthCell.Value = dropDownItem;
 
-            var cell2 = this.extGrid.Cells[0, CalIndex.Year];
-            cell2.Style = new iGCellStyle();
-            cell2.Style.DropDownControl = this.ddListYear;
-            cell2.Style.TypeFlags = iGCellTypeFlags.NoTextEdit;
+            var yearCell = this.extGrid.Cells[0, CalIndex.Year];
+            yearCell.Style = new iGCellStyle();
+            yearCell.Style.DropDownControl = this.ddListYear;
+            yearCell.Style.TypeFlags = iGCellTypeFlags.NoTextEdit;
             dropDownItem = getDropDownItem(this.ddListYear, Date.Year);
-            cell2.Value = dropDownItem;
+            yearCell.Value = dropDownItem;
 
             // Runs last so the weekday text reflects the values just loaded.
             updateDayOfWeek();
