@@ -934,9 +934,9 @@ namespace ValbeRix
                         {
                             // This mutates the elements inside the received array in place.
                             LannonexArray<LannonexOctetString> lannonexValue = (LannonexArray<LannonexOctetString>)value;
-                            foreach (LannonexOctetString item2 in lannonexValue.Items)
+                            foreach (LannonexOctetString octetString in lannonexValue.Items)
                             {
-                                item2.DisplayStringFormat = "A";
+                                octetString.DisplayStringFormat = "A";
                             }
                             item = ((LannonexType)lannonexValue).FormatDisplayString();
                         }

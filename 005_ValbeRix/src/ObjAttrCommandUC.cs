@@ -540,9 +540,9 @@ namespace ValbeRix {
                         bItemTexts = ((BACnetProcessObject)bacnetRefObject).StateTextList;
                     }
                     LannonexEnumerated bItem = (LannonexEnumerated)state;
-                    int index2 = bItem.EnumValue;
-                    if (index2 >= 0 && bItemTexts != null && bItemTexts.Count > index2) {
-                        text = bItemTexts[index2];
+                    int stateIndex = bItem.EnumValue;
+                    if (stateIndex >= 0 && bItemTexts != null && bItemTexts.Count > stateIndex) {
+                        text = bItemTexts[stateIndex];
                     } else {
                         text = LannonexEnumerated.GetDisplayStringForType(bItem.EnumType, bItem.EnumValue);
                     }

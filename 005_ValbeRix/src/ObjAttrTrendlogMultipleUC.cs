@@ -153,8 +153,8 @@ namespace ValbeRix {
 									for (int i = 0; i < _propertyValue.Count; i++) {
 										LannonexDevObjPropReference devObjPropRef = _propertyValue.Items[i];
 
-										DevObjPropRef item2 = new DevObjPropRef(devObjPropRef);
-										this.listBoxLogDeviceObjectProperty.Items.Add(item2);
+										DevObjPropRef devObjPropRefItem = new DevObjPropRef(devObjPropRef);
+										this.listBoxLogDeviceObjectProperty.Items.Add(devObjPropRefItem);
 									}
 
 									this.listBoxLogDeviceObjectProperty.EndUpdate();
