@@ -322,70 +322,70 @@ namespace ValbeRix
             // of the operator.
             if (this.curValue == null)
                 return true;
-            double[] values1, values2;
+            double[] storedValues, comparisonValues;
             switch (curValue.AppDataType)
             {
             case LannonexType.BACnetAppDataType.Real:
-                values1 = new double[] { ((LannonexReal)curValue).Value };
+                storedValues = new double[] { ((LannonexReal)curValue).Value };
                 // The comparison value is cast to the stored value's type. If the types differ,
                 // the cast throws, fillGrid stops with a message box, and only the rows added so
                 // far remain.
-                values2 = new double[] { ((LannonexReal)(this.curValue)).Value };
+                comparisonValues = new double[] { ((LannonexReal)(this.curValue)).Value };
                 break;
             case LannonexType.BACnetAppDataType.Double:
-                values1 = new double[] { ((LannonexDouble)curValue).Value };
-                values2 = new double[] { ((LannonexDouble)(this.curValue)).Value };
+                storedValues = new double[] { ((LannonexDouble)curValue).Value };
+                comparisonValues = new double[] { ((LannonexDouble)(this.curValue)).Value };
                 break;
             case LannonexType.BACnetAppDataType.UnSigned:
                 if (curValue.BasicType == LannonexType.BasicTypes.Sequence)
                 {   // Annahme: Wir betrachten hier nur Unsigned-Arrays
-                    LannonexArray<LannonexUnsigned> list1 = (LannonexArray<LannonexUnsigned>)curValue;
-                    LannonexArray<LannonexUnsigned> list2 = (LannonexArray<LannonexUnsigned>)this.curValue;
+                    LannonexArray<LannonexUnsigned> storedList = (LannonexArray<LannonexUnsigned>)curValue;
+                    LannonexArray<LannonexUnsigned> comparisonList = (LannonexArray<LannonexUnsigned>)this.curValue;
                     // Arrays of different length never match, whatever the operator. [1, 2]
                     // against [1, 2, 3] is false even for "<>" or "*".
-                    if (list1 == null || list2 == null || list1.Items.Count != list2.Items.Count)
+                    if (storedList == null || comparisonList == null || storedList.Items.Count != comparisonList.Items.Count)
                         return false;
-                    values1 = new double[list1.Items.Count];
-                    values2 = new double[list2.Items.Count];
-                    for (int i = 0; i < list1.Items.Count; i++)
+                    storedValues = new double[storedList.Items.Count];
+                    comparisonValues = new double[comparisonList.Items.Count];
+                    for (int i = 0; i < storedList.Items.Count; i++)
                     {
-                        LannonexUnsigned value = list1.Items[i];
-                        values1[i] = value.Value;
-                        value = list2.Items[i];
-                        values2[i] = value.Value;
+                        LannonexUnsigned value = storedList.Items[i];
+                        storedValues[i] = value.Value;
+                        value = comparisonList.Items[i];
+                        comparisonValues[i] = value.Value;
                     }
                 }
                 else
                 {
-                    values1 = new double[] { ((LannonexUnsigned)curValue).Value };
-                    values2 = new double[] { ((LannonexUnsigned)(this.curValue)).Value };
+                    storedValues = new double[] { ((LannonexUnsigned)curValue).Value };
+                    comparisonValues = new double[] { ((LannonexUnsigned)(this.curValue)).Value };
                 }
                 break;
             case LannonexType.BACnetAppDataType.Signed:
-                values1 = new double[] { ((LannonexInteger)curValue).Value };
-                values2 = new double[] { ((LannonexInteger)(this.curValue)).Value };
+                storedValues = new double[] { ((LannonexInteger)curValue).Value };
+                comparisonValues = new double[] { ((LannonexInteger)(this.curValue)).Value };
                 break;
             case LannonexType.BACnetAppDataType.Enumerated:
-                values1 = new double[] { ((LannonexEnumerated)curValue).EnumValue };
-                values2 = new double[] { ((LannonexEnumerated)(this.curValue)).EnumValue };
+                storedValues = new double[] { ((LannonexEnumerated)curValue).EnumValue };
+                comparisonValues = new double[] { ((LannonexEnumerated)(this.curValue)).EnumValue };
                 break;
             case LannonexType.BACnetAppDataType.BitString:
                 // Bit strings are compared by their flags converted to a number, and booleans as 0
                 // or 1.
-                values1 = new double[] { Convert.ToDouble(((LannonexBitString)curValue).Flags) };
-                values2 = new double[] { Convert.ToDouble(((LannonexBitString)(this.curValue)).Flags) };
+                storedValues = new double[] { Convert.ToDouble(((LannonexBitString)curValue).Flags) };
+                comparisonValues = new double[] { Convert.ToDouble(((LannonexBitString)(this.curValue)).Flags) };
                 break;
             case LannonexType.BACnetAppDataType.Boolean:
-                values1 = new double[] { Convert.ToDouble(((LannonexBoolean)curValue).Value) };
-                values2 = new double[] { Convert.ToDouble(((LannonexBoolean)(this.curValue)).Value) };
+                storedValues = new double[] { Convert.ToDouble(((LannonexBoolean)curValue).Value) };
+                comparisonValues = new double[] { Convert.ToDouble(((LannonexBoolean)(this.curValue)).Value) };
                 break;
             case LannonexType.BACnetAppDataType.COVSubscription:
                 LannonexClientCOV subscription = (LannonexClientCOV)curValue;
                 // A subscription with the default increment is never listed, not even for "*".
                 if (subscription == null || subscription.IsDefaultIncrement)
                     return false;
-                values1 = new double[] { subscription.IncrementValue };
-                values2 = new double[] { ((LannonexClientCOV)(this.curValue)).IncrementValue };
+                storedValues = new double[] { subscription.IncrementValue };
+                comparisonValues = new double[] { ((LannonexClientCOV)(this.curValue)).IncrementValue };
                 break;
             // Types not handled above never match, so "*" does not list them either.
             default:
@@ -394,22 +394,22 @@ namespace ValbeRix
             switch (comparisonOperator)
             {
             case "=":
-                for (int i = 0; i < values1.Length; i++)
+                for (int i = 0; i < storedValues.Length; i++)
                 {
                     // Equality is tested at single precision, so Double values 1.0000000001 and
                     // 1.0 count as equal here. The ordering operators below compare full doubles
                     // and find the first one greater.
-                    float f1 = (float)values1[i];
-                    float f2 = (float)values2[i];
+                    float f1 = (float)storedValues[i];
+                    float f2 = (float)comparisonValues[i];
                     if (f1 != f2)
                         return false;
                 }
                 return true;
             case "<>":
-                for (int i = 0; i < values1.Length; i++)
+                for (int i = 0; i < storedValues.Length; i++)
                 {
-                    float f1 = (float)values1[i];
-                    float f2 = (float)values2[i];
+                    float f1 = (float)storedValues[i];
+                    float f2 = (float)comparisonValues[i];
                     if (f1 != f2)
                         return true;
                 }
@@ -417,19 +417,19 @@ namespace ValbeRix
             case "<":
                 // The ordering operators look only at element 0, so for unsigned arrays of equal
                 // length [5, 9] < [6, 0] is true.
-                if (values1[0] < values2[0])
+                if (storedValues[0] < comparisonValues[0])
                     return true;
                 return false;
             case ">":
-                if (values1[0] > values2[0])
+                if (storedValues[0] > comparisonValues[0])
                     return true;
                 return false;
             case "<=":
-                if (values1[0] <= values2[0])
+                if (storedValues[0] <= comparisonValues[0])
                     return true;
                 return false;
             case ">=":
-                if (values1[0] >= values2[0])
+                if (storedValues[0] >= comparisonValues[0])
                     return true;
                 return false;
             case "*":
