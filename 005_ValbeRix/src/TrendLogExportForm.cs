@@ -1385,14 +1385,14 @@ namespace ValbeRix
                             case BACnetObjectType.OBJECT_BINARY_INPUT:
                             case BACnetObjectType.OBJECT_BINARY_OUTPUT:
                             case BACnetObjectType.OBJECT_BINARY_VALUE:
-                                BACnetProcessObject bacnetObject1 = (BACnetProcessObject)bacnetLogRefObject;
+                                BACnetProcessObject binaryObject = (BACnetProcessObject)bacnetLogRefObject;
                                 uint binaryValue = Convert.ToUInt32(value);
 
                                 // Binary values index the state texts from zero. A value of 0
                                 // picks the first entry.
-                                if ((bacnetObject1.StateTextList != null) && (bacnetObject1.StateTextList.Count > binaryValue))
+                                if ((binaryObject.StateTextList != null) && (binaryObject.StateTextList.Count > binaryValue))
                                 {
-                                    text = bacnetObject1.StateTextList[(int)binaryValue];
+                                    text = binaryObject.StateTextList[(int)binaryValue];
                                 }
                                 else
                                 {
@@ -1411,14 +1411,14 @@ namespace ValbeRix
                             case BACnetObjectType.OBJECT_MULTI_STATE_INPUT:
                             case BACnetObjectType.OBJECT_MULTI_STATE_OUTPUT:
                             case BACnetObjectType.OBJECT_MULTI_STATE_VALUE:
-                                BACnetProcessObject bacnetObject2 = (BACnetProcessObject)bacnetLogRefObject;
+                                BACnetProcessObject multiStateObject = (BACnetProcessObject)bacnetLogRefObject;
                                 uint multiStateValue = Convert.ToUInt32(value);
 
                                 // Multi-state values are one-based. A value of 1 picks the first
                                 // entry.
-                                if ((bacnetObject2.StateTextList != null) && (bacnetObject2.StateTextList.Count >= multiStateValue))
+                                if ((multiStateObject.StateTextList != null) && (multiStateObject.StateTextList.Count >= multiStateValue))
                                 {
-                                    text = bacnetObject2.StateTextList[(int)multiStateValue - 1];
+                                    text = multiStateObject.StateTextList[(int)multiStateValue - 1];
                                 }
                                 else
                                 {
