@@ -172,12 +172,12 @@ namespace ValbeRix
 			// BinarySearch only gives correct results if TrendDevObjCrossRefList is kept sorted by
 			// the DevObjCrossReference comparer. A negative result means the object has no trend
 			// cross reference, and nothing opens.
-			int num = TrendDevObjCrossRefList.BinarySearch(item);
-			if (num < 0)
+			int crossRefIndex = TrendDevObjCrossRefList.BinarySearch(item);
+			if (crossRefIndex < 0)
 			{
 				return;
 			}
-			item = TrendDevObjCrossRefList[num];
+			item = TrendDevObjCrossRefList[crossRefIndex];
 			if (item.RefCount != 0)
 			{
 				// Only the first referencing object is opened, even when RefCount is greater than
@@ -242,12 +242,12 @@ namespace ValbeRix
 			DevObjCrossReference item = new DevObjCrossReference(new DevObjReference(bACnetObject.BACnetDevice.DeviceNumber, bACnetObject.ObjId.Type, bACnetObject.ObjId.InstNum));
 			// This works like the trend lookup, but against ScheduleDevObjCrossRefList, which must
 			// also stay sorted for BinarySearch.
-			int num = ScheduleDevObjCrossRefList.BinarySearch(item);
-			if (num < 0)
+			int crossRefIndex = ScheduleDevObjCrossRefList.BinarySearch(item);
+			if (crossRefIndex < 0)
 			{
 				return;
 			}
-			item = ScheduleDevObjCrossRefList[num];
+			item = ScheduleDevObjCrossRefList[crossRefIndex];
 			if (item.RefCount != 0)
 			{
 				DevObjReference devObjReference = item.DevObjRefList[0];
@@ -324,26 +324,26 @@ namespace ValbeRix
 			// Vendor 0 is the key for standard property texts. A non-standard ID takes its vendor
 			// from the explicit vendorId first, then from the current device. If neither gives
 			// one, the lookup falls back to vendor 0.
-			uint num = 0u;
+			uint vendorKey = 0u;
 			if (!BACnetPropertyIdHelper.IsStandard(propertyId))
 			{
 				if (vendorId.HasValue)
 				{
-					num = vendorId.Value;
+					vendorKey = vendorId.Value;
 				}
 				else if (curBACnetDevice != null)
 				{
 					uint? vendorIdentifier = curBACnetDevice.GetVendorIdentifier();
 					if (vendorIdentifier.HasValue)
 					{
-						num = vendorIdentifier.Value;
+						vendorKey = vendorIdentifier.Value;
 					}
 				}
 			}
 			string value = null;
 			// A missing vendor entry, a null inner dictionary or a missing property ID all leave
 			// value null and lead to the fallback below.
-			if (bacPropertiesDictionary.TryGetValue(num, out var vendorProperties) && vendorProperties != null)
+			if (bacPropertiesDictionary.TryGetValue(vendorKey, out var vendorProperties) && vendorProperties != null)
 			{
 				vendorProperties.TryGetValue(propertyId, out value);
 			}
@@ -369,7 +369,7 @@ namespace ValbeRix
 				return GetBACnetPropertyText(lannonexDevObjPropReference.PropertyID);
 			}
 			int instNum = lannonexDevObjPropReference.DeviceID.InstNum;
-			uint num = 0u;
+			uint vendorKey = 0u;
 			// The loop does not break, so the last device with a matching number wins. If no
 			// device matches or it has no vendor identifier, vendor 0 is passed on.
 			foreach (BACnetDeviceTreeNode node in scanTreeNode.Nodes)
@@ -380,11 +380,11 @@ namespace ValbeRix
 					uint? vendorIdentifier = bACnetDevice.GetVendorIdentifier();
 					if (vendorIdentifier.HasValue)
 					{
-						num = vendorIdentifier.Value;
+						vendorKey = vendorIdentifier.Value;
 					}
 				}
 			}
-			return GetBACnetPropertyText(lannonexDevObjPropReference.PropertyID, num);
+			return GetBACnetPropertyText(lannonexDevObjPropReference.PropertyID, vendorKey);
 		}
 
 		private void toolStripMenuItemPlausibilityTextLength_Click(object sender, EventArgs e)
@@ -489,15 +489,15 @@ namespace ValbeRix
 			{
 				// In a multi-selection, Add to Watchlist is enabled only if every selected object
 				// type is valid.
-				bool flag = true;
+				bool allValid = true;
 				foreach (iGRow selectedRow in extGrid.SelectedRows)
 				{
 					if (!IsValidWatchlistObjType(((BACnetObject)selectedRow.Tag).ObjId.Type))
 					{
-						flag = false;
+						allValid = false;
 					}
 				}
-				toolStripMenuItemAddToWatchlist2.Enabled = flag;
+				toolStripMenuItemAddToWatchlist2.Enabled = allValid;
 			}
 			if (extGrid.SelectedRows.Count == 1)
 			{
@@ -651,16 +651,16 @@ namespace ValbeRix
 
 		public string[] GetUnitText(BACnetEngineeringUnits unitId)
 		{
-			OdbUnit value = new OdbUnit (unitId);
+			OdbUnit odbUnit = new OdbUnit (unitId);
 			// BinarySearch requires odbUnitList to be sorted by the OdbUnit comparer. An unknown
 			// unit returns null, not an empty array.
-			int num = odbUnitList.BinarySearch(value);
-			if (num >= 0)
+			int unitIndex = odbUnitList.BinarySearch(odbUnit);
+			if (unitIndex >= 0)
 			{
-				value = (OdbUnit)odbUnitList[num];
+				odbUnit = odbUnitList[unitIndex];
 				return new string[1]
 				{
-					value.TextS1
+					odbUnit.TextS1
 				};
 			}
 			return null;
