@@ -81,12 +81,12 @@ namespace ValbeRix
     /// </summary>
     private void ackAlarmReq_Completed(BACnetRequest sender)
     {
-      BACnetObject tag = (BACnetObject) sender.Tag;
+      BACnetObject bacnetObject = (BACnetObject) sender.Tag;
       if (sender.IsStatusTimeout)
       {
         if (this.WriterCompleted == null)
           return;
-        AckAlarmEventArgs e = new AckAlarmEventArgs(tag, ValbeRix.Properties.Resources.IDS_E_WRITE_TIMEOUT);
+        AckAlarmEventArgs e = new AckAlarmEventArgs(bacnetObject, ValbeRix.Properties.Resources.IDS_E_WRITE_TIMEOUT);
         this.WriterCompleted(this, e);
       }
       else
@@ -100,14 +100,14 @@ namespace ValbeRix
           {
             if (this.WriterCompleted == null)
               return;
-            AckAlarmEventArgs e = new AckAlarmEventArgs(tag, ackAlarmReq.GetErrorDetails().FormatDisplayString());
+            AckAlarmEventArgs e = new AckAlarmEventArgs(bacnetObject, ackAlarmReq.GetErrorDetails().FormatDisplayString());
             this.WriterCompleted(this, e);
             return;
           }
         }
         if (this.WriterCompleted == null)
           return;
-        AckAlarmEventArgs completedArgs = new AckAlarmEventArgs(tag);
+        AckAlarmEventArgs completedArgs = new AckAlarmEventArgs(bacnetObject);
         this.WriterCompleted(this, completedArgs);
       }
     }
