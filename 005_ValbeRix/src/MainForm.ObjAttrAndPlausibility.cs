@@ -547,14 +547,14 @@ namespace ValbeRix
 						toolStripMenuItemObjAttrForm2.Enabled = true;
 						break;
 				}
-				// Column 14 shows an image only when a trend reference exists, and column 15 does
-				// the same for a schedule reference. ImageIndex -1 means no image. Moving these
-				// columns breaks this check.
-				if (extGrid.SelectedRows[0].Cells[14].ImageIndex >= 0)
+				// The Trend column shows an image only when a trend reference exists, and the
+				// Schedule column does the same for a schedule reference. ImageIndex -1 means no
+				// image. Moving these columns breaks this check.
+				if (extGrid.SelectedRows[0].Cells[(int)ColumnTypeGridObjectsDefault.Trend].ImageIndex >= 0)
 				{
 					toolStripMenuItemObjAttrFormTrend.Enabled = true;
 				}
-				if (extGrid.SelectedRows[0].Cells[15].ImageIndex >= 0)
+				if (extGrid.SelectedRows[0].Cells[(int)ColumnTypeGridObjectsDefault.Schedule].ImageIndex >= 0)
 				{
 					toolStripMenuItemObjAttrFormSchedule.Enabled = true;
 				}
