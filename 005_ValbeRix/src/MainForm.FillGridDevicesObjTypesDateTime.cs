@@ -111,73 +111,73 @@ namespace ValbeRix
 
                 // This is the live half of the pair, always at the odd index directly below its
                 // snapshot row.
-                TenTec.Windows.iGridLib.iGRow row1 = extGridDevicesObjTypes.Rows[i * 2 + 1];
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                TenTec.Windows.iGridLib.iGRow liveRow = extGridDevicesObjTypes.Rows[i * 2 + 1];
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // The live side uses DeviceNumber where the snapshot side uses InstNum. Both are
                 // turned into strings so the pair compares as text and the N/A fallback fits the
                 // same cell type.
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Properties.Resources.IDS_NA;
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.ModelName].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.ModelName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.FirmwareRevision].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.FirmwareRevision].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesObjTypes.FirmwareRevision].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Properties.Resources.IDS_NA;
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.ModelName].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.ModelName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.FirmwareRevision].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.FirmwareRevision].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesObjTypes.FirmwareRevision].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
                 // Same rule as the snapshot row: a missing live device leaves every object-type
                 // cell of this row blank.
                 if (deviceRef.BACnetDevice != null)
                 {
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Accumulator, deviceRef.BACnetDevice.ObjTypesSupported.IsAccumulator);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.AnalogInput, deviceRef.BACnetDevice.ObjTypesSupported.IsAnalogInput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.AnalogOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsAnalogOutput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.AnalogValue, deviceRef.BACnetDevice.ObjTypesSupported.IsAnalogValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Average, deviceRef.BACnetDevice.ObjTypesSupported.IsAveraging);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.BinaryInput, deviceRef.BACnetDevice.ObjTypesSupported.IsBinaryInput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.BinaryOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsBinaryOutput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.BinaryValue, deviceRef.BACnetDevice.ObjTypesSupported.IsBinaryValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.BitStringValue, deviceRef.BACnetDevice.ObjTypesSupported.IsBitStringValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Calendar, deviceRef.BACnetDevice.ObjTypesSupported.IsCalendar);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.CharacterStringValue, deviceRef.BACnetDevice.ObjTypesSupported.IsCharacterStringValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Command, deviceRef.BACnetDevice.ObjTypesSupported.IsCommand);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.DateValue, deviceRef.BACnetDevice.ObjTypesSupported.IsDateValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.DateTimeValue, deviceRef.BACnetDevice.ObjTypesSupported.IsDateTimeValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Device, deviceRef.BACnetDevice.ObjTypesSupported.IsDevice);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.EventEnrollment, deviceRef.BACnetDevice.ObjTypesSupported.IsEventEnrollment);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Eventlog, deviceRef.BACnetDevice.ObjTypesSupported.IsEventlog);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.File, deviceRef.BACnetDevice.ObjTypesSupported.IsFile);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.GlobalGroup, deviceRef.BACnetDevice.ObjTypesSupported.IsGlobalGroup);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Group, deviceRef.BACnetDevice.ObjTypesSupported.IsGroup);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.IntegerValue, deviceRef.BACnetDevice.ObjTypesSupported.IsIntegerValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.LargeAnalogValue, deviceRef.BACnetDevice.ObjTypesSupported.IsLargeAnalogValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.LifeSafetyPoint, deviceRef.BACnetDevice.ObjTypesSupported.IsLifeSafetyPoint);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.LifeSafetyZone, deviceRef.BACnetDevice.ObjTypesSupported.IsLifeSafetyZone);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.LightingOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsLightingOutput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Loop, deviceRef.BACnetDevice.ObjTypesSupported.IsLoop);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.MultistateInput, deviceRef.BACnetDevice.ObjTypesSupported.IsMultistateInput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.MultistateOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsMultistateOutput);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.MultistateValue, deviceRef.BACnetDevice.ObjTypesSupported.IsMultistateValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.NetworkPort, deviceRef.BACnetDevice.ObjTypesSupported.IsNetworkPort);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.NotificationClass, deviceRef.BACnetDevice.ObjTypesSupported.IsNotificationClass);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.OctetStringValue, deviceRef.BACnetDevice.ObjTypesSupported.IsOctetStringValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.PositiveIntegerValue, deviceRef.BACnetDevice.ObjTypesSupported.IsPositiveIntegerValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Program, deviceRef.BACnetDevice.ObjTypesSupported.IsProgram);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.PulseConverter, deviceRef.BACnetDevice.ObjTypesSupported.IsPulseConverter);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Schedule, deviceRef.BACnetDevice.ObjTypesSupported.IsSchedule);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.StructuredView, deviceRef.BACnetDevice.ObjTypesSupported.IsStructuredView);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.TimeValue, deviceRef.BACnetDevice.ObjTypesSupported.IsTimeValue);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Trendlog, deviceRef.BACnetDevice.ObjTypesSupported.IsTrendlog);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.TrendlogMultiple, deviceRef.BACnetDevice.ObjTypesSupported.IsTrendlogMultiple);
-                    fillRowDevicesObjTypesHist(row1, ColumnTypeGridDevicesObjTypes.Eventlog, deviceRef.BACnetDevice.ObjTypesSupported.IsEventlog);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Accumulator, deviceRef.BACnetDevice.ObjTypesSupported.IsAccumulator);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.AnalogInput, deviceRef.BACnetDevice.ObjTypesSupported.IsAnalogInput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.AnalogOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsAnalogOutput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.AnalogValue, deviceRef.BACnetDevice.ObjTypesSupported.IsAnalogValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Average, deviceRef.BACnetDevice.ObjTypesSupported.IsAveraging);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.BinaryInput, deviceRef.BACnetDevice.ObjTypesSupported.IsBinaryInput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.BinaryOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsBinaryOutput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.BinaryValue, deviceRef.BACnetDevice.ObjTypesSupported.IsBinaryValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.BitStringValue, deviceRef.BACnetDevice.ObjTypesSupported.IsBitStringValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Calendar, deviceRef.BACnetDevice.ObjTypesSupported.IsCalendar);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.CharacterStringValue, deviceRef.BACnetDevice.ObjTypesSupported.IsCharacterStringValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Command, deviceRef.BACnetDevice.ObjTypesSupported.IsCommand);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.DateValue, deviceRef.BACnetDevice.ObjTypesSupported.IsDateValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.DateTimeValue, deviceRef.BACnetDevice.ObjTypesSupported.IsDateTimeValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Device, deviceRef.BACnetDevice.ObjTypesSupported.IsDevice);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.EventEnrollment, deviceRef.BACnetDevice.ObjTypesSupported.IsEventEnrollment);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Eventlog, deviceRef.BACnetDevice.ObjTypesSupported.IsEventlog);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.File, deviceRef.BACnetDevice.ObjTypesSupported.IsFile);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.GlobalGroup, deviceRef.BACnetDevice.ObjTypesSupported.IsGlobalGroup);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Group, deviceRef.BACnetDevice.ObjTypesSupported.IsGroup);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.IntegerValue, deviceRef.BACnetDevice.ObjTypesSupported.IsIntegerValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.LargeAnalogValue, deviceRef.BACnetDevice.ObjTypesSupported.IsLargeAnalogValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.LifeSafetyPoint, deviceRef.BACnetDevice.ObjTypesSupported.IsLifeSafetyPoint);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.LifeSafetyZone, deviceRef.BACnetDevice.ObjTypesSupported.IsLifeSafetyZone);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.LightingOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsLightingOutput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Loop, deviceRef.BACnetDevice.ObjTypesSupported.IsLoop);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.MultistateInput, deviceRef.BACnetDevice.ObjTypesSupported.IsMultistateInput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.MultistateOutput, deviceRef.BACnetDevice.ObjTypesSupported.IsMultistateOutput);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.MultistateValue, deviceRef.BACnetDevice.ObjTypesSupported.IsMultistateValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.NetworkPort, deviceRef.BACnetDevice.ObjTypesSupported.IsNetworkPort);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.NotificationClass, deviceRef.BACnetDevice.ObjTypesSupported.IsNotificationClass);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.OctetStringValue, deviceRef.BACnetDevice.ObjTypesSupported.IsOctetStringValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.PositiveIntegerValue, deviceRef.BACnetDevice.ObjTypesSupported.IsPositiveIntegerValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Program, deviceRef.BACnetDevice.ObjTypesSupported.IsProgram);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.PulseConverter, deviceRef.BACnetDevice.ObjTypesSupported.IsPulseConverter);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Schedule, deviceRef.BACnetDevice.ObjTypesSupported.IsSchedule);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.StructuredView, deviceRef.BACnetDevice.ObjTypesSupported.IsStructuredView);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.TimeValue, deviceRef.BACnetDevice.ObjTypesSupported.IsTimeValue);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Trendlog, deviceRef.BACnetDevice.ObjTypesSupported.IsTrendlog);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.TrendlogMultiple, deviceRef.BACnetDevice.ObjTypesSupported.IsTrendlogMultiple);
+                    fillRowDevicesObjTypesHist(liveRow, ColumnTypeGridDevicesObjTypes.Eventlog, deviceRef.BACnetDevice.ObjTypesSupported.IsEventlog);
                 }
 
                 // Coloring runs only after both rows of the pair are fully filled, because it
                 // compares the snapshot row against the live row. Moving it earlier would compare
                 // against cells that are not yet set.
-                setRowHistDiffColor(row, row1, extGridDevicesObjTypes);
+                setRowHistDiffColor(row, liveRow, extGridDevicesObjTypes);
             }
 
             // This closes the update block opened at the top of the method. All cell writes above
@@ -323,40 +323,40 @@ namespace ValbeRix
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 row.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].Value = deviceRef.HistDevice != null ? deviceRef.HistDevice.DaylightSavingsStatus : "";
 
-                TenTec.Windows.iGridLib.iGRow row1 = extGridDevicesDateTime.Rows[i * 2 + 1];
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                TenTec.Windows.iGridLib.iGRow liveRow = extGridDevicesDateTime.Rows[i * 2 + 1];
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // The live row mirrors the snapshot row's fallbacks exactly. This matters because
                 // the diff coloring compares the two rows, and mismatched placeholders would show
                 // as differences.
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Properties.Resources.IDS_NA;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.ModelName].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.ModelName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.FirmwareRevision].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.FirmwareRevision].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.FirmwareRevision].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.LocalDate].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.LocalDate].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.LocalDate].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.LocalDate : "";
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.LocalTime].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.LocalTime].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.LocalTime].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.LocalTime : "";
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.UtcOffset].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.UtcOffset].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.DevInstNum].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.DeviceNumber.ToString() : Properties.Resources.IDS_NA;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.VendorName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Properties.Resources.IDS_NA;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.ModelName].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.ModelName].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.ModelName].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.FirmwareRevision].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.FirmwareRevision].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.FirmwareRevision].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.LocalDate].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.LocalDate].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.LocalDate].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.LocalDate : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.LocalTime].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.LocalTime].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.LocalTime].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.LocalTime : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.UtcOffset].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.UtcOffset].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
                 // Here the offset is read from BACnetDeviceObject, not from the device itself.
                 // This is the same two-level empty fallback as on the snapshot row.
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.UtcOffset].Value = (deviceRef.BACnetDevice != null) ? (deviceRef.BACnetDevice.BACnetDeviceObject.UtcOffset.HasValue ? deviceRef.BACnetDevice.BACnetDeviceObject.UtcOffset.Value.ToString() : "") : "";
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].ValueType = typeof(string);
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
-                row1.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.DaylightSavingsStatus : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.UtcOffset].Value = (deviceRef.BACnetDevice != null) ? (deviceRef.BACnetDevice.BACnetDeviceObject.UtcOffset.HasValue ? deviceRef.BACnetDevice.BACnetDeviceObject.UtcOffset.Value.ToString() : "") : "";
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].ReadOnly = TenTec.Windows.iGridLib.iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesDateTime.DaylightSavingsStatus].Value = deviceRef.BACnetDevice != null ? deviceRef.BACnetDevice.BACnetDeviceObject.DaylightSavingsStatus : "";
 
                 // Coloring happens after both rows are filled, for the same reason as in the
                 // object-types grid: it needs both values to compare.
-                setRowHistDiffColor(row, row1, extGridDevicesDateTime);
+                setRowHistDiffColor(row, liveRow, extGridDevicesDateTime);
             }
 
             // This closes the update block of the compare-mode date/time fill.
