@@ -125,24 +125,24 @@ namespace ValbeRix
                     fillRowDevicesServicesHist(row, ColumnTypeGridDevicesServices.WritePropertyMultiple, deviceRef.HistDevice.ServicesBits.IsWritePropertyMultipleSupported);
                 }
 
-                iGRow row2 = extGridDevicesServices.Rows[i * 2 + 1];
-                row2.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ValueType = typeof(string);
-                row2.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ReadOnly = iGBool.True;
+                iGRow liveRow = extGridDevicesServices.Rows[i * 2 + 1];
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].ReadOnly = iGBool.True;
                 // The live row takes its instance from DeviceNumber, while the history row above
                 // uses InstNum. Both land in the same column so a pair lines up.
-                row2.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].Value = (deviceRef.BACnetDevice != null) ? 
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.DevInstNum].Value = (deviceRef.BACnetDevice != null) ? 
                                                                                 deviceRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
-                row2.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ValueType = typeof(string);
-                row2.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ReadOnly = iGBool.True;
-                row2.Cells[(int)ColumnTypeGridDevicesServices.VendorName].Value = (deviceRef.BACnetDevice != null) ? 
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.VendorName].ReadOnly = iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.VendorName].Value = (deviceRef.BACnetDevice != null) ? 
                                                                                   deviceRef.BACnetDevice.BACnetDeviceObject.VendorName : Resources.IDS_NA;
-                row2.Cells[(int)ColumnTypeGridDevicesServices.ModelName].ValueType = typeof(string);
-                row2.Cells[(int)ColumnTypeGridDevicesServices.ModelName].ReadOnly = iGBool.True;
-                row2.Cells[(int)ColumnTypeGridDevicesServices.ModelName].Value = (deviceRef.BACnetDevice != null) ? 
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.ModelName].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.ModelName].ReadOnly = iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.ModelName].Value = (deviceRef.BACnetDevice != null) ? 
                                                                                  deviceRef.BACnetDevice.BACnetDeviceObject.ModelName : "";
-                row2.Cells[(int)ColumnTypeGridDevicesServices.FirmwareRevision].ValueType = typeof(string);
-                row2.Cells[(int)ColumnTypeGridDevicesServices.FirmwareRevision].ReadOnly = iGBool.True;
-                row2.Cells[(int)ColumnTypeGridDevicesServices.FirmwareRevision].Value = (deviceRef.BACnetDevice != null) ? 
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.FirmwareRevision].ValueType = typeof(string);
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.FirmwareRevision].ReadOnly = iGBool.True;
+                liveRow.Cells[(int)ColumnTypeGridDevicesServices.FirmwareRevision].Value = (deviceRef.BACnetDevice != null) ? 
                                                                                         deviceRef.BACnetDevice.BACnetDeviceObject.FirmwareRevision : "";
 
                 // With no live device, the service cells of the live row stay blank, matching how
@@ -151,53 +151,53 @@ namespace ValbeRix
                 {
                     // Same column list as the history row above. A service added to one block and
                     // not the other would make the pair differ for every device.
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.AcknowledgeAlarm, deviceRef.BACnetDevice.ServicesBits.IsAcknowledgeAlarmSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.AddListElement, deviceRef.BACnetDevice.ServicesBits.IsAddListElementSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.AtomicReadFile, deviceRef.BACnetDevice.ServicesBits.IsAtomicReadFileSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.AtomicWriteFile, deviceRef.BACnetDevice.ServicesBits.IsAtomicWriteFileSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.Authenticate, deviceRef.BACnetDevice.ServicesBits.IsAuthenticateSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ConfirmedCovNotification, deviceRef.BACnetDevice.ServicesBits.IsConfCOVNotificationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ConfirmedEventNotification, deviceRef.BACnetDevice.ServicesBits.IsConfEventNotificationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ConfirmedPrivatTransfer, deviceRef.BACnetDevice.ServicesBits.IsConfPrivateTransferSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ConfirmedTextMessage, deviceRef.BACnetDevice.ServicesBits.IsConfTextMessageSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.CreateObject, deviceRef.BACnetDevice.ServicesBits.IsCreateObjectSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.DeleteObject, deviceRef.BACnetDevice.ServicesBits.IsDeleteObjectSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.DeviceCommunicationControl, deviceRef.BACnetDevice.ServicesBits.IsDeviceCommControlSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.GetAlarmSummary, deviceRef.BACnetDevice.ServicesBits.IsGetAlarmSummarySupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.GetEnrollmentSummary, deviceRef.BACnetDevice.ServicesBits.IsGetEnrollmentSummarySupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.GetEventInformation, deviceRef.BACnetDevice.ServicesBits.IsGetEventInformationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.IAm, deviceRef.BACnetDevice.ServicesBits.IsIAmSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.IHave, deviceRef.BACnetDevice.ServicesBits.IsIHaveSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.LifeSafetyOperation, deviceRef.BACnetDevice.ServicesBits.IsLifeSafetyOperationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ReadProperty, deviceRef.BACnetDevice.ServicesBits.IsReadPropertySupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ReadPropertyConditional, deviceRef.BACnetDevice.ServicesBits.IsReadPropertyConditionalSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ReadPropertyMultiple, deviceRef.BACnetDevice.ServicesBits.IsReadPropertyMultipleSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ReadRange, deviceRef.BACnetDevice.ServicesBits.IsReadRangeSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.ReinitializeDevice, deviceRef.BACnetDevice.ServicesBits.IsReinitializeDeviceSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.RemoveListElement, deviceRef.BACnetDevice.ServicesBits.IsRemoveListElementSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.RequestKey, deviceRef.BACnetDevice.ServicesBits.IsRequestKeySupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.SubscribeCov, deviceRef.BACnetDevice.ServicesBits.IsSubscribeCOVSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.SubscribeCovProperty, deviceRef.BACnetDevice.ServicesBits.IsSubscribeCOVPropertySupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.SubscribeCovPropertyMultiple, deviceRef.BACnetDevice.ServicesBits.IsSubscribeCOVPropertyMultipleSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.TimeSynchronisation, deviceRef.BACnetDevice.ServicesBits.IsTimeSynchronizationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.UnconfirmdedCovNotification, deviceRef.BACnetDevice.ServicesBits.IsUnconfCOVNotificationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.UnconfirmedEventNotification, deviceRef.BACnetDevice.ServicesBits.IsUnconfEventNotificationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.UnconfirmedPrivateTransfer, deviceRef.BACnetDevice.ServicesBits.IsUnconfPrivateTransferSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.UnconfirmedTextMessage, deviceRef.BACnetDevice.ServicesBits.IsUnconfTextMessageSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.UtcTimeSynchronisation, deviceRef.BACnetDevice.ServicesBits.IsUTCTimeSynchronizationSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.VtClose, deviceRef.BACnetDevice.ServicesBits.IsVTCloseSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.VtData, deviceRef.BACnetDevice.ServicesBits.IsVTDataSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.Vtopen, deviceRef.BACnetDevice.ServicesBits.IsVTOpenSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.WhoHas, deviceRef.BACnetDevice.ServicesBits.IsWhoHasSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.WhoIs, deviceRef.BACnetDevice.ServicesBits.IsWhoIsSupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.WriteProperty, deviceRef.BACnetDevice.ServicesBits.IsWritePropertySupported);
-                    fillRowDevicesServicesHist(row2, ColumnTypeGridDevicesServices.WritePropertyMultiple, deviceRef.BACnetDevice.ServicesBits.IsWritePropertyMultipleSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.AcknowledgeAlarm, deviceRef.BACnetDevice.ServicesBits.IsAcknowledgeAlarmSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.AddListElement, deviceRef.BACnetDevice.ServicesBits.IsAddListElementSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.AtomicReadFile, deviceRef.BACnetDevice.ServicesBits.IsAtomicReadFileSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.AtomicWriteFile, deviceRef.BACnetDevice.ServicesBits.IsAtomicWriteFileSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.Authenticate, deviceRef.BACnetDevice.ServicesBits.IsAuthenticateSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ConfirmedCovNotification, deviceRef.BACnetDevice.ServicesBits.IsConfCOVNotificationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ConfirmedEventNotification, deviceRef.BACnetDevice.ServicesBits.IsConfEventNotificationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ConfirmedPrivatTransfer, deviceRef.BACnetDevice.ServicesBits.IsConfPrivateTransferSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ConfirmedTextMessage, deviceRef.BACnetDevice.ServicesBits.IsConfTextMessageSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.CreateObject, deviceRef.BACnetDevice.ServicesBits.IsCreateObjectSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.DeleteObject, deviceRef.BACnetDevice.ServicesBits.IsDeleteObjectSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.DeviceCommunicationControl, deviceRef.BACnetDevice.ServicesBits.IsDeviceCommControlSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.GetAlarmSummary, deviceRef.BACnetDevice.ServicesBits.IsGetAlarmSummarySupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.GetEnrollmentSummary, deviceRef.BACnetDevice.ServicesBits.IsGetEnrollmentSummarySupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.GetEventInformation, deviceRef.BACnetDevice.ServicesBits.IsGetEventInformationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.IAm, deviceRef.BACnetDevice.ServicesBits.IsIAmSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.IHave, deviceRef.BACnetDevice.ServicesBits.IsIHaveSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.LifeSafetyOperation, deviceRef.BACnetDevice.ServicesBits.IsLifeSafetyOperationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ReadProperty, deviceRef.BACnetDevice.ServicesBits.IsReadPropertySupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ReadPropertyConditional, deviceRef.BACnetDevice.ServicesBits.IsReadPropertyConditionalSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ReadPropertyMultiple, deviceRef.BACnetDevice.ServicesBits.IsReadPropertyMultipleSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ReadRange, deviceRef.BACnetDevice.ServicesBits.IsReadRangeSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.ReinitializeDevice, deviceRef.BACnetDevice.ServicesBits.IsReinitializeDeviceSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.RemoveListElement, deviceRef.BACnetDevice.ServicesBits.IsRemoveListElementSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.RequestKey, deviceRef.BACnetDevice.ServicesBits.IsRequestKeySupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.SubscribeCov, deviceRef.BACnetDevice.ServicesBits.IsSubscribeCOVSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.SubscribeCovProperty, deviceRef.BACnetDevice.ServicesBits.IsSubscribeCOVPropertySupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.SubscribeCovPropertyMultiple, deviceRef.BACnetDevice.ServicesBits.IsSubscribeCOVPropertyMultipleSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.TimeSynchronisation, deviceRef.BACnetDevice.ServicesBits.IsTimeSynchronizationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.UnconfirmdedCovNotification, deviceRef.BACnetDevice.ServicesBits.IsUnconfCOVNotificationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.UnconfirmedEventNotification, deviceRef.BACnetDevice.ServicesBits.IsUnconfEventNotificationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.UnconfirmedPrivateTransfer, deviceRef.BACnetDevice.ServicesBits.IsUnconfPrivateTransferSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.UnconfirmedTextMessage, deviceRef.BACnetDevice.ServicesBits.IsUnconfTextMessageSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.UtcTimeSynchronisation, deviceRef.BACnetDevice.ServicesBits.IsUTCTimeSynchronizationSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.VtClose, deviceRef.BACnetDevice.ServicesBits.IsVTCloseSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.VtData, deviceRef.BACnetDevice.ServicesBits.IsVTDataSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.Vtopen, deviceRef.BACnetDevice.ServicesBits.IsVTOpenSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.WhoHas, deviceRef.BACnetDevice.ServicesBits.IsWhoHasSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.WhoIs, deviceRef.BACnetDevice.ServicesBits.IsWhoIsSupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.WriteProperty, deviceRef.BACnetDevice.ServicesBits.IsWritePropertySupported);
+                    fillRowDevicesServicesHist(liveRow, ColumnTypeGridDevicesServices.WritePropertyMultiple, deviceRef.BACnetDevice.ServicesBits.IsWritePropertyMultipleSupported);
                 }
 
                 // This runs only after both rows of the pair are filled, so it compares complete
                 // rows. It is also reached when one side is missing, and that row then holds
                 // IDS_NA or empty cells.
-                setRowHistDiffColor(row, row2, extGridDevicesServices);
+                setRowHistDiffColor(row, liveRow, extGridDevicesServices);
             }
 
             // This closes the bracket opened by gridBeginUpdate above, so the grid redraws once
