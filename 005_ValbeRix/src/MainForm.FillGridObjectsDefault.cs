@@ -447,11 +447,11 @@ namespace ValbeRix
             }
 
             iGRow row = extGridObjectsDefault.Rows[rowIndex];
-            BACnetObject gbacnetObject = (BACnetObject)row.Tag;
+            BACnetObject rowObject = (BACnetObject)row.Tag;
 
             // The grid may have been refilled or re-sorted since the read began. If the row no
             // longer holds the same object, this result is dropped and the read chain stops.
-            if (bacnetObject != gbacnetObject)
+            if (bacnetObject != rowObject)
             {
                 readExtPropertiesInProgress = false;
                 return;
@@ -464,12 +464,12 @@ namespace ValbeRix
                     switch (prop.PropertyId)
                     {
                         case BACnetPropertyID.PROP_DESCRIPTION:
-                            string str1 = (string)row.Cells[2].Value;
-                            string str2 = ((LannonexCharString)prop.Value).Value;
+                            string shownText = (string)row.Cells[2].Value;
+                            string description = ((LannonexCharString)prop.Value).Value;
 
-                            if (str1 != str2)
+                            if (shownText != description)
                             {
-                                row.Cells[2].Value = str2;
+                                row.Cells[2].Value = description;
                             }
                             break;
 
@@ -483,19 +483,19 @@ namespace ValbeRix
                                 scheduleRefObj = findScheduleRefObject(bacnetObject, propertyList);
                             }
 
-                            str1 = (string)row.Cells[3].Value;
-                            string str = (string)bacnetObject.FormatDisplayObject(prop, scheduleRefObj);
+                            shownText = (string)row.Cells[3].Value;
+                            string displayText = (string)bacnetObject.FormatDisplayObject(prop, scheduleRefObj);
 
                             // Cells are written only on change, which avoids repainting every row
                             // on each refresh. The same pattern is used below.
-                            if (str1 != str)
+                            if (shownText != displayText)
                             {
-                                row.Cells[3].Value = str;
+                                row.Cells[3].Value = displayText;
                             }
                             break;
 
                         case BACnetPropertyID.PROP_UNITS:
-                            str1 = (string)row.Cells[4].Value;
+                            shownText = (string)row.Cells[4].Value;
                             string units = "";
                             LannonexType lannonexType = prop.Value;
 
@@ -504,7 +504,7 @@ namespace ValbeRix
                                 units = GetUnitTextShort((BACnetEngineeringUnits)((LannonexEnumerated)lannonexType).GetEnumValue<BACnetUnits>());
                             }
 
-                            if (str1 != units)
+                            if (shownText != units)
                             {
                                 row.Cells[4].Value = units;
                             }
@@ -710,12 +710,12 @@ namespace ValbeRix
             {
                 // Sorts numeric values before non-numeric text, and compares numbers by value, so
                 // "10" sorts after "9". Parsing uses the current culture.
-                string str1 = (string)e.Value1;
-                string str2 = (string)e.Value2;
+                string value1Text = (string)e.Value1;
+                string value2Text = (string)e.Value2;
                 double val1;
                 double val2;
-                bool ret1 = double.TryParse(str1, out val1);
-                bool ret2 = double.TryParse(str2, out val2);
+                bool ret1 = double.TryParse(value1Text, out val1);
+                bool ret2 = double.TryParse(value2Text, out val2);
 
                 if (ret1 && !ret2)
                 {
@@ -733,7 +733,7 @@ namespace ValbeRix
                 {
                     // When neither value parses as a number, it falls back to a case-insensitive
                     // text comparison.
-                    e.Result = string.Compare(str1, str2, true);
+                    e.Result = string.Compare(value1Text, value2Text, true);
                 }
             }
         }
