@@ -487,10 +487,10 @@ namespace ValbeRix
                             // node.
                             if (!devObjPropRef.HasDeviceID)
                             {
-                                int index2 = bacnetObject.BACnetDevice.BACnetObjectList.BinarySearch(findScheduleRefPattern);
-                                if (index2 >= 0)
+                                int refIndex = bacnetObject.BACnetDevice.BACnetObjectList.BinarySearch(findScheduleRefPattern);
+                                if (refIndex >= 0)
                                 {
-                                    scheduleRefObject = (BACnetProcessObject)bacnetObject.BACnetDevice.BACnetObjectList[index2];
+                                    scheduleRefObject = (BACnetProcessObject)bacnetObject.BACnetDevice.BACnetObjectList[refIndex];
                                 }
                             }
                             else
@@ -500,10 +500,10 @@ namespace ValbeRix
                                     BACnetDevice curBACnetDevice = (BACnetDevice)deviceTreeNode.Tag;
                                     if (devObjPropRef.DeviceID.InstNum == curBACnetDevice.DeviceNumber)
                                     {
-                                        int index3 = curBACnetDevice.BACnetObjectList.BinarySearch(findScheduleRefPattern);
-                                        if (index3 >= 0)
+                                        int refIndex = curBACnetDevice.BACnetObjectList.BinarySearch(findScheduleRefPattern);
+                                        if (refIndex >= 0)
                                         {
-                                            scheduleRefObject = (BACnetProcessObject)curBACnetDevice.BACnetObjectList[index3];
+                                            scheduleRefObject = (BACnetProcessObject)curBACnetDevice.BACnetObjectList[refIndex];
                                         }
                                         // The search stops at the first device with a matching
                                         // number, even if that device does not hold the object.
@@ -567,10 +567,10 @@ namespace ValbeRix
                         List<string> stateTextList = null;
                         BACnetObjectType? objectType = null;
                         BACnetProperty findPattern1 = new BACnetProperty(BACnetPropertyID.ListOfObjectPropertyReferences);
-                        int index1 = propertyList.BinarySearch(findPattern1);
-                        if (index1 >= 0)
+                        int propertyIndex = propertyList.BinarySearch(findPattern1);
+                        if (propertyIndex >= 0)
                         {
-                            findPattern1 = propertyList[index1];
+                            findPattern1 = propertyList[propertyIndex];
                             LannonexType tmpType1 = findPattern1.Value;
                             if ((tmpType1 != null) &&
                                 tmpType1.IsArray &&
@@ -645,10 +645,10 @@ namespace ValbeRix
                         }
 
                         findPattern1 = new BACnetProperty(BACnetPropertyID.EffectivePeriod);
-                        index1 = propertyList.BinarySearch(findPattern1);
-                        if (index1 >= 0)
+                        propertyIndex = propertyList.BinarySearch(findPattern1);
+                        if (propertyIndex >= 0)
                         {
-                            LannonexType tmpType1 = propertyList[index1].Value;
+                            LannonexType tmpType1 = propertyList[propertyIndex].Value;
                             // The effective period is used only when it holds a DateRange,
                             // otherwise it stays null.
                             if ((tmpType1 != null) && (tmpType1.AppDataType == LannonexType.BACnetAppDataType.DateRange))
@@ -658,10 +658,10 @@ namespace ValbeRix
                         }
 
                         findPattern1 = new BACnetProperty(BACnetPropertyID.ExceptionSchedule);
-                        index1 = propertyList.BinarySearch(findPattern1);
-                        if (index1 >= 0)
+                        propertyIndex = propertyList.BinarySearch(findPattern1);
+                        if (propertyIndex >= 0)
                         {
-                            exceptionScheduleProperty = propertyList[index1];
+                            exceptionScheduleProperty = propertyList[propertyIndex];
                         }
 
                         {
