@@ -26,7 +26,7 @@ namespace ValbeRix {
 
             for (int index = 0; index < bacnetObjectList.Count; index++)
             {
-                BACnetObject bacnetObject = (BACnetObject)bacnetObjectList[index];
+                BACnetObject bacnetObject = bacnetObjectList[index];
 
                 iGRow row = extGridObjectsTrendlog.Rows[index];
                 // The object is kept in the row Tag because the sort below reorders rows. Later
@@ -357,7 +357,7 @@ namespace ValbeRix {
                                 int index = bacnetDevice.BACnetObjectList.BinarySearch(bacnetProcessObject);
                                 if (index >= 0)
                                 {
-                                    bacnetObjectRef = (BACnetObject)bacnetDevice.BACnetObjectList[index];
+                                    bacnetObjectRef = bacnetDevice.BACnetObjectList[index];
                                 }
 
                                 break;
@@ -420,18 +420,18 @@ namespace ValbeRix {
 
                 // The row is found by reference because the grid may have been re-sorted since the
                 // read started. If the object is no longer in the grid, nothing is written.
-                for (int index2 = 0; index2 < extGridObjectsTrendlog.Rows.Count; index2++)
+                for (int trendRowIndex = 0; trendRowIndex < extGridObjectsTrendlog.Rows.Count; trendRowIndex++)
                 {
-                    iGRow rowIndex2 = extGridObjectsTrendlog.Rows[index2];
-                    BACnetObject bacnetObjectIndex2 = (BACnetObject)rowIndex2.Tag;
+                    iGRow trendRow = extGridObjectsTrendlog.Rows[trendRowIndex];
+                    BACnetObject rowObject = (BACnetObject)trendRow.Tag;
 
-                    if (ReferenceEquals(bacnetObject, bacnetObjectIndex2) == true)
+                    if (ReferenceEquals(bacnetObject, rowObject) == true)
                     {
-                        string currentValue = (string)rowIndex2.Cells[6].Value;
-                        string value = (string)bacnetObjectIndex2.FormatDisplayObject(propSearch);
+                        string currentValue = (string)trendRow.Cells[6].Value;
+                        string value = (string)rowObject.FormatDisplayObject(propSearch);
                         if (currentValue != value)
                         {
-                            rowIndex2.Cells[6].Value = value;
+                            trendRow.Cells[6].Value = value;
                         }
 
                         break;
@@ -456,7 +456,7 @@ namespace ValbeRix {
 
             for (int index = 0; index < bacnetObjectList.Count; index++)
             {
-                BACnetObject bacnetObject = (BACnetObject)bacnetObjectList[index];
+                BACnetObject bacnetObject = bacnetObjectList[index];
 
                 iGRow row = extGridObjectsNotificationClassAssigned.Rows[index];
                 row.Tag = bacnetObject;
@@ -659,11 +659,11 @@ namespace ValbeRix {
                                     LannonexArray<LannonexUnsigned> arr = (LannonexArray<LannonexUnsigned>)property.Value;
                                     if (arr.Count == 3)
                                     {
-                                        LannonexUnsigned item = arr.Items[0];
+                                        LannonexUnsigned item0 = arr.Items[0];
                                         LannonexUnsigned item1 = arr.Items[1];
                                         LannonexUnsigned item2 = arr.Items[2];
 
-                                        value0 = item.Value;
+                                        value0 = item0.Value;
                                         value1 = item1.Value;
                                         value2 = item2.Value;
                                     }
@@ -701,11 +701,11 @@ namespace ValbeRix {
             List<BACnetProcessObject> bacnetProcessObjectList = new List<BACnetProcessObject>();
             // The tree is walked per object type and then per object. The Device object is
             // skipped, and every other object is cast to BACnetProcessObject.
-            foreach (BACnetObjectTypeTreeNode node in bacnetDeviceTreeNode.Nodes)
+            foreach (BACnetObjectTypeTreeNode typeNode in bacnetDeviceTreeNode.Nodes)
             {
-                foreach (BACnetObjectTreeNode node2 in node.Nodes)
+                foreach (BACnetObjectTreeNode objectNode in typeNode.Nodes)
                 {
-                    BACnetObject bacnetObject = (BACnetObject)node2.Tag;
+                    BACnetObject bacnetObject = (BACnetObject)objectNode.Tag;
 
                     if (bacnetObject.ObjId.Type != BACnetObjectType.OBJECT_DEVICE)
                     {
@@ -789,7 +789,7 @@ namespace ValbeRix {
 
             for (int index = 0; index < bacnetObjectList.Count; index++)
             {
-                BACnetObject bacnetObject = (BACnetObject)bacnetObjectList[index];
+                BACnetObject bacnetObject = bacnetObjectList[index];
 
                 iGRow row = extGridObjectsCalendar.Rows[index];
                 row.Tag = bacnetObject;
