@@ -16,21 +16,21 @@ public partial class MainForm : Form, ITextProvider, ITrendConfig
 
 	private void fillGridDevicesProtocol(List<BACnetDevice> bacnetDeviceList, HistData histData)
 	{
-		((iGrid)extGridDevicesProtocol).Rows.Clear();
+		extGridDevicesProtocol.Rows.Clear();
 		// Rows are cleared before the batch update begins. Every gridBeginUpdate here is matched
 		// by the gridEndUpdate at the end of the method.
 		gridBeginUpdate(extGridDevicesProtocol);
 		// Each DeviceRef pairs a live device with its snapshot entry. Either side may be null, so
 		// every cell below checks HistDevice or BACnetDevice before reading from it.
 		List<DeviceRef> list = DeviceRef.CreateList(bacnetDeviceList, histData);
-		((iGrid)extGridDevicesProtocol).Rows.Count = list.Count * 2;
+		extGridDevicesProtocol.Rows.Count = list.Count * 2;
 		for (int i = 0; i < list.Count; i++)
 		{
 			DeviceRef deviceRef = list[i];
 			// Even rows (i * 2) always hold the saved snapshot and odd rows (i * 2 + 1) the live
 			// device. Anything that maps a grid row back to a DeviceRef must keep this layout,
 			// with index / 2 as the list position.
-			iGRow histRow = ((iGrid)extGridDevicesProtocol).Rows[i * 2];
+			iGRow histRow = extGridDevicesProtocol.Rows[i * 2];
 			// All protocol cells are string-typed, including numeric ones, so the grid sorts and
 			// compares them as text. For example, "1476" sorts before "480".
 			histRow.Cells[0].ValueType = typeof(string);
@@ -74,7 +74,7 @@ public partial class MainForm : Form, ITextProvider, ITrendConfig
 			histRow.Cells[11].ValueType = typeof(string);
 			histRow.Cells[11].ReadOnly = iGBool.True;
 			histRow.Cells[11].Value = ((deviceRef.HistDevice == null) ? "" : (deviceRef.HistDevice.NumberOfApduRetries.HasValue ? deviceRef.HistDevice.NumberOfApduRetries.Value.ToString() : ""));
-			iGRow deviceRow = ((iGrid)extGridDevicesProtocol).Rows[i * 2 + 1];
+			iGRow deviceRow = extGridDevicesProtocol.Rows[i * 2 + 1];
 			deviceRow.Cells[0].ValueType = typeof(string);
 			deviceRow.Cells[0].ReadOnly = iGBool.True;
 			// The live row takes its settings from BACnetDeviceObject, while the history row reads
@@ -129,15 +129,15 @@ public partial class MainForm : Form, ITextProvider, ITrendConfig
 	/// </summary>
 	private void fillGridDevicesServices(List<BACnetDevice> bacnetDeviceList)
 	{
-		((iGrid)extGridDevicesServices).Rows.Clear();
+		extGridDevicesServices.Rows.Clear();
 		// The services grid follows the same Clear, begin-update, fill, end-update sequence as the
 		// protocol grid.
 		gridBeginUpdate(extGridDevicesServices);
-		((iGrid)extGridDevicesServices).Rows.Count = bacnetDeviceList.Count;
+		extGridDevicesServices.Rows.Count = bacnetDeviceList.Count;
 		for (int i = 0; i < bacnetDeviceList.Count; i++)
 		{
 			BACnetDevice bacnetDevice = bacnetDeviceList[i];
-			iGRow row = ((iGrid)extGridDevicesServices).Rows[i];
+			iGRow row = extGridDevicesServices.Rows[i];
 			// The device number is kept as an int here, unlike the protocol grid, so this column
 			// sorts numerically.
 			row.Cells[0].ValueType = typeof(int);
