@@ -31,14 +31,14 @@ namespace ValbeRix
         /// </summary>
         private void fillGridObjectsDevice(int deviceNumber, List<BACnetObject> bacnetObjectList)
         {
-            ((iGrid)extGridObjectsDevice).Rows.Clear();
+            extGridObjectsDevice.Rows.Clear();
             gridBeginUpdate(extGridObjectsDevice);
-            ((iGrid)extGridObjectsDevice).Rows.Count = bacnetObjectList.Count;
+            extGridObjectsDevice.Rows.Count = bacnetObjectList.Count;
             for (int i = 0; i < bacnetObjectList.Count; i++)
             {
                 BACnetObject bacnetObject = bacnetObjectList[i];
 
-                iGRow row = ((iGrid)extGridObjectsDevice).Rows[i];
+                iGRow row = extGridObjectsDevice.Rows[i];
                 row.Tag = bacnetObject;
 
                 row.Cells[0].ValueType = typeof(GridObjectIdentifier);
@@ -81,7 +81,7 @@ namespace ValbeRix
                 // address.
                 row.Cells[8].Value = ((LannonexType)bacnetObject.BACnetDevice.Address.MacAddress).FormatDisplayString();
             }
-            ((iGrid)extGridObjectsDevice).Sort();
+            extGridObjectsDevice.Sort();
             // Sort runs before the update block ends. Row order therefore follows the grid's sort
             // settings, not the list order, and the update callbacks work with these sorted row
             // indexes.
@@ -105,7 +105,7 @@ namespace ValbeRix
             }
 
             // Das obere Ende ist erreicht
-            if (rowIndex >= ((iGrid)extGridObjectsDevice).Rows.Count)
+            if (rowIndex >= extGridObjectsDevice.Rows.Count)
             {
                 // Running past the last row means every row has been processed, so the in-progress
                 // flag is cleared.
@@ -113,7 +113,7 @@ namespace ValbeRix
                 return;
             }
 
-            iGRow row = ((iGrid)extGridObjectsDevice).Rows[rowIndex];
+            iGRow row = extGridObjectsDevice.Rows[rowIndex];
             BACnetObject acBacnetObject = (BACnetObject)row.Tag;
 
             // A different object in this row means the grid was refilled while the read was
@@ -154,14 +154,14 @@ namespace ValbeRix
         /// </summary>
         private void fillGridObjectsSchedule(int deviceNumber, List<BACnetObject> bacnetObjectList)
         {
-            ((iGrid)extGridObjectsSchedule).Rows.Clear();
+            extGridObjectsSchedule.Rows.Clear();
             gridBeginUpdate(extGridObjectsSchedule);
-            ((iGrid)extGridObjectsSchedule).Rows.Count = bacnetObjectList.Count;
+            extGridObjectsSchedule.Rows.Count = bacnetObjectList.Count;
             for (int i = 0; i < bacnetObjectList.Count; i++)
             {
                 BACnetObject bacnetObject = bacnetObjectList[i];
 
-                iGRow row = ((iGrid)extGridObjectsSchedule).Rows[i];
+                iGRow row = extGridObjectsSchedule.Rows[i];
                 row.Tag = bacnetObject;
 
                 row.Cells[0].ValueType = typeof(GridObjectIdentifier);
@@ -183,7 +183,7 @@ namespace ValbeRix
                 // once a value arrives.
                 row.Cells[3].Value = "";
             }
-            ((iGrid)extGridObjectsSchedule).Sort();
+            extGridObjectsSchedule.Sort();
             gridEndUpdate(extGridObjectsSchedule);
         }
 
@@ -201,13 +201,13 @@ namespace ValbeRix
             }
 
             // Das obere Ende ist erreicht
-            if (rowIndex >= ((iGrid)extGridObjectsSchedule).Rows.Count)
+            if (rowIndex >= extGridObjectsSchedule.Rows.Count)
             {
                 readExtPropertiesInProgress = false;
                 return;
             }
 
-            iGRow row = ((iGrid)extGridObjectsSchedule).Rows[rowIndex];
+            iGRow row = extGridObjectsSchedule.Rows[rowIndex];
             BACnetObject acBacnetObject = (BACnetObject)row.Tag;
 
             if (bacnetObject != acBacnetObject)
@@ -290,13 +290,13 @@ namespace ValbeRix
 
             bool reload = false;
             // An empty list or an empty grid always causes a full rebuild.
-            if ((propertyList.Count == 0) || (((iGrid)extGridProperties).Rows.Count == 0))
+            if ((propertyList.Count == 0) || (extGridProperties.Rows.Count == 0))
             {
                 reload = true;
             }
             else
             {
-                foreach (iGRow row in ((iGrid)extGridProperties).Rows)
+                foreach (iGRow row in extGridProperties.Rows)
                 {
                     BACnetProperty bacnetProperty = (BACnetProperty)row.Tag;
 
@@ -334,7 +334,7 @@ namespace ValbeRix
             // The cast assumes a PropertyFilter is selected in the combo box.
             PropertyFilter propertyFilter = (PropertyFilter)comboBoxPropertyFilter.SelectedItem;
 
-            ((iGrid)extGridProperties).Rows.Clear();
+            extGridProperties.Rows.Clear();
             gridBeginUpdate(extGridProperties);
             for (int i = 0; i < curPropertyList.Count; i++)
             {
@@ -365,7 +365,7 @@ namespace ValbeRix
                         continue;
                 }
 
-                iGRow row = ((iGrid)extGridProperties).Rows.Add();
+                iGRow row = extGridProperties.Rows.Add();
                 row.Tag = bacnetProperty;
                 BACnetProcessObject scheduleRefObject = null;
                 if (bacnetObject.ObjId.Type == BACnetObjectType.OBJECT_SCHEDULE && // 17=Schedule
@@ -397,7 +397,7 @@ namespace ValbeRix
                     row.CellStyle.Font = new Font(extGridProperties.Font, FontStyle.Bold);
                 }
             }
-            ((iGrid)extGridProperties).Sort();
+            extGridProperties.Sort();
             gridEndUpdate(extGridProperties);
 
             // Runs after the grid is built, with the whole unfiltered list.
@@ -413,7 +413,7 @@ namespace ValbeRix
         {
             BaseTreeNode node = (BaseTreeNode)treeView.SelectedNode;
 
-            foreach (iGRow row in ((iGrid)extGridProperties).Rows)
+            foreach (iGRow row in extGridProperties.Rows)
             {
                 BACnetProperty bacnetProperty = (BACnetProperty)row.Tag;
                 BACnetProperty findPattern = new BACnetProperty(bacnetProperty.PropertyId);
@@ -733,7 +733,7 @@ namespace ValbeRix
         private void fillGridNotificationClassObjects()
         {
             BaseTreeNode node = (BaseTreeNode)treeView.SelectedNode;
-            ((iGrid)extGridNotificationClassObjects).Rows.Clear();
+            extGridNotificationClassObjects.Rows.Clear();
 
             // The cast assumes the selected node's Tag is a BACnetProcessObject. If it has no
             // notification class, the grid stays cleared and the tab text is left unchanged.
@@ -776,12 +776,12 @@ namespace ValbeRix
             }
 
             gridBeginUpdate(extGridNotificationClassObjects);
-            ((iGrid)extGridNotificationClassObjects).Rows.Count = filteredObjectList.Count;
+            extGridNotificationClassObjects.Rows.Count = filteredObjectList.Count;
             for (int i = 0; i < filteredObjectList.Count; i++)
             {
                 BACnetProcessObject bacnetObject = filteredObjectList[i];
 
-                iGRow row = ((iGrid)extGridNotificationClassObjects).Rows[i];
+                iGRow row = extGridNotificationClassObjects.Rows[i];
                 row.Tag = bacnetObject;
 
                 row.Cells[0].ValueType = typeof(GridObjectIdentifier);
@@ -796,7 +796,7 @@ namespace ValbeRix
                 row.Cells[2].ReadOnly = iGBool.True;
                 row.Cells[2].Value = bacnetObject.Descr;
             }
-            ((iGrid)extGridNotificationClassObjects).Sort();
+            extGridNotificationClassObjects.Sort();
             gridEndUpdate(extGridNotificationClassObjects);
         }
 
