@@ -211,7 +211,7 @@ namespace ValbeRix
                     // The live present value is formatted as a PID_PRESENT_VALUE property, while
                     // the snapshot already holds it as text. It stays null when the object has no
                     // present value.
-                    rowBac.Cells[5].Value = bacnetObject != null && bacnetObject.PresentValue != null ? ((BACnetObject)bacnetObject).FormatDisplayObject(new BACnetProperty(BACnetPropertyID.PID_PRESENT_VALUE, bacnetObject.PresentValue), null) : null;
+                    rowBac.Cells[5].Value = bacnetObject != null && bacnetObject.PresentValue != null ? bacnetObject.FormatDisplayObject(new BACnetProperty(BACnetPropertyID.PID_PRESENT_VALUE, bacnetObject.PresentValue), null) : null;
 
                     // unit id
                     rowBac.Cells[6].ValueType = typeof(string);
@@ -418,7 +418,7 @@ namespace ValbeRix
                 row.Cells[0].ReadOnly = iGBool.True;
                 // Device numbers are stored as strings here so a missing device can show
                 // Resources.IDS_NA in the same column.
-                row.Cells[0].Value = devRef.HistDevice != null ? (object)devRef.HistDevice.InstNum.ToString() : Resources.IDS_NA;
+                row.Cells[0].Value = devRef.HistDevice != null ? devRef.HistDevice.InstNum.ToString() : Resources.IDS_NA;
 
                 // vendor
                 row.Cells[1].ValueType = typeof(string);
@@ -463,7 +463,7 @@ namespace ValbeRix
                 // device number
                 rowBac.Cells[0].ValueType = typeof(string);
                 rowBac.Cells[0].ReadOnly = iGBool.True;
-                rowBac.Cells[0].Value = devRef.BACnetDevice != null ? (object)devRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
+                rowBac.Cells[0].Value = devRef.BACnetDevice != null ? devRef.BACnetDevice.DeviceNumber.ToString() : Resources.IDS_NA;
 
                 // vendor
                 rowBac.Cells[1].ValueType = typeof(string);
