@@ -114,7 +114,7 @@ namespace ALROREN.Trend
 		private void buttonTracking_Click(object sender, EventArgs e)
 		{
 			// This handler requires the parent to be a TrendCtrl.
-			TrendControl.TrendCtrl ownerTrendCtrl = (TrendControl.TrendCtrl)this.Parent as TrendControl.TrendCtrl;
+			TrendControl.TrendCtrl ownerTrendCtrl = (TrendControl.TrendCtrl)this.Parent;
 			ownerTrendCtrl.SwitchTracking();
 		}
 
