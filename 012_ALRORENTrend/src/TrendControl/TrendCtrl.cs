@@ -1299,10 +1299,10 @@ namespace ALROREN.Trend.TrendControl
                     this.Tracking = false;
 
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                string mes = $"{ex3.Message}\n\nPosition: {pos}";
-                MessageBox.Show(this, $"{ex3.ToString()}\n\nPosition = {pos}",
+                string mes = $"{ex.Message}\n\nPosition: {pos}";
+                MessageBox.Show(this, $"{ex.ToString()}\n\nPosition = {pos}",
                     ResourceStringsTrendCtrl.IDS_APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
