@@ -54,7 +54,7 @@ namespace ALROREN.Trend.TrendControl
             // Precondition: the subset has at least one point, which the caller checks before
             // calling.
             ExtYt firstPt = (ExtYt)PtSubsets[subset].GetPointByIndex(0);
-            Point firstPoint = ((IChartArea)this).PointToGraph(firstPt, subset, 0);
+            Point firstPoint = PointToGraph(firstPt, subset, 0);
 
             // x tracks the last position where a widget was placed, so spacing is measured from
             // that widget and not from the previous point.
@@ -74,31 +74,31 @@ namespace ALROREN.Trend.TrendControl
                     // whether this subset's flag bit is set.
                     bool isSet = statusFlagIsSet(curSF, pt.StatusFlags.FlagValueInt);
 
-                    ExtYt pt1 = new ExtYt();
-                    pt1.StatusFlags = pt.StatusFlags;
-                    pt1.IsEmpty = pt.IsEmpty;
-                    pt1.IsPseudo = pt.IsPseudo;
-                    pt1.TimeX = pt.TimeX;
-                    pt1.YValue = 0;
+                    ExtYt flagPt = new ExtYt();
+                    flagPt.StatusFlags = pt.StatusFlags;
+                    flagPt.IsEmpty = pt.IsEmpty;
+                    flagPt.IsPseudo = pt.IsPseudo;
+                    flagPt.TimeX = pt.TimeX;
+                    flagPt.YValue = 0;
                     if (isSet)
-                        pt1.YValue = 1;
+                        flagPt.YValue = 1;
 
-                    Point point1 = ((IChartArea)this).PointToGraph(pt1, subset, 0);
+                    Point flagPoint = PointToGraph(flagPt, subset, 0);
 
                     // The first point always gets a widget; after that a widget needs at least
                     // minWidgetDistance pixels from the last one, e.g. with a minimum of 20 and
                     // the last widget at x=100, a point at x=115 only gets a marker.
-                    if (point1.X - x >= minWidgetDistance || i == 0)
+                    if (flagPoint.X - x >= minWidgetDistance || i == 0)
                     {
-                        x = point1.X;
+                        x = flagPoint.X;
                         if (ParentTrendControl.AllWidgetsEnable)
                         {
-                            if (!pt1.IsEmpty)
+                            if (!flagPt.IsEmpty)
                             {
-                                DrawWidget(g, subset, point1.X, point1.Y, false);
+                                DrawWidget(g, subset, flagPoint.X, flagPoint.Y, false);
                                 // Only widgets whose time lies within the shown range plus the
                                 // begin/end offsets count as visible.
-                                if (pt1.TimeX >= ParentTrendControl.MinTime.AddTicks(CompareTimeOffsetTicksBegin) && pt1.TimeX <= ParentTrendControl.MaxTime.AddTicks(CompareTimeOffsetTicksEnd))
+                                if (flagPt.TimeX >= ParentTrendControl.MinTime.AddTicks(CompareTimeOffsetTicksBegin) && flagPt.TimeX <= ParentTrendControl.MaxTime.AddTicks(CompareTimeOffsetTicksEnd))
                                 {
                                     visibleWidgetsPerClass++;
                                 }
@@ -108,7 +108,7 @@ namespace ALROREN.Trend.TrendControl
                     else
                     {
                         if (ParentTrendControl.PointsVisible)
-                            DrawMarker(g, point1.X, point1.Y);                        
+                            DrawMarker(g, flagPoint.X, flagPoint.Y);                        
                     }
                 }
             }
@@ -295,16 +295,16 @@ namespace ALROREN.Trend.TrendControl
                             if (isSet)
                                 nextEvaluatePt.YValue = 1;
 
-                            Point point1 = PointToGraph(evaluatePt, j, 0);
-                            Point point2 = PointToGraph(nextEvaluatePt, j, 0);
+                            Point stepStart = PointToGraph(evaluatePt, j, 0);
+                            Point stepEnd = PointToGraph(nextEvaluatePt, j, 0);
 
                             //draw the corridor points, first horizontally, then vertically
-                            g.DrawLine(pen, point1, new Point(point2.X, point1.Y));
-                            g.DrawLine(pen, new Point(point2.X, point1.Y), point2);
+                            g.DrawLine(pen, stepStart, new Point(stepEnd.X, stepStart.Y));
+                            g.DrawLine(pen, new Point(stepEnd.X, stepStart.Y), stepEnd);
 
                             //assign the points to be evaluated
-                            prevPoint = point1;
-                            nextPoint = point2;
+                            prevPoint = stepStart;
+                            nextPoint = stepEnd;
                             // The prevPoint/nextPoint pair left after the loop is the last
                             // segment, which the fallback widget uses.
                             evaluatePt = nextEvaluatePt;
