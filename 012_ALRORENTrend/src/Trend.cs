@@ -565,21 +565,20 @@ namespace ALROREN.Trend
                     int indexColor = 0;
                     foreach (CurveConfig cc in ci.CurveConfig)
                     {
-                        CurveConfig cc2 = cc;
-                        if (indexObject < co.Count && cc2.AreaType == cai.AreaType)
+                        if (indexObject < co.Count && cc.AreaType == cai.AreaType)
                         {
                             CurveObjectDesignInfo c = new CurveObjectDesignInfo();
-                            c.CurveDesign.YScaleTypeInfo = cc2.YScaleType;
+                            c.CurveDesign.YScaleTypeInfo = cc.YScaleType;
                             if (c.CurveDesign.YScaleTypeInfo == YScaleType.Manual)
                             {
-                                if (cc2.YBegin.HasValue)
-                                    c.CurveDesign.YAxisStartValue = cc2.YBegin.Value;
-                                if (cc2.YEnd.HasValue)
-                                    c.CurveDesign.YAxisEndValue = cc2.YEnd.Value;
+                                if (cc.YBegin.HasValue)
+                                    c.CurveDesign.YAxisStartValue = cc.YBegin.Value;
+                                if (cc.YEnd.HasValue)
+                                    c.CurveDesign.YAxisEndValue = cc.YEnd.Value;
                             }
 
                             c.CorrespondingAreaPosition = cai.AreaPosition;
-                            c.CurveDesign.WidgetTypeInt = cc2.WidgetInt;
+                            c.CurveDesign.WidgetTypeInt = cc.WidgetInt;
                             
                             
                             // The color is taken from CurveColors first, then from the curve's own
@@ -787,36 +786,36 @@ namespace ALROREN.Trend
 
             this.ExportHeaderValuePairs = new System.Collections.Generic.List<ExportHeaderValuePair>();
 
-            ExportHeaderValuePair ehvp1 = new ExportHeaderValuePair();
-            ehvp1.HeaderPartName = csvHeaderColStrs.IdSaveHeadProject;
-            ehvp1.HeaderPartValue = project;
-            ExportHeaderValuePairs.Add(ehvp1);
+            ExportHeaderValuePair projectPair = new ExportHeaderValuePair();
+            projectPair.HeaderPartName = csvHeaderColStrs.IdSaveHeadProject;
+            projectPair.HeaderPartValue = project;
+            ExportHeaderValuePairs.Add(projectPair);
 
-            ExportHeaderValuePair ehvp2 = new ExportHeaderValuePair();
-            ehvp2.HeaderPartName = csvHeaderColStrs.IdSaveHeadUser;
-            ehvp2.HeaderPartValue = currentUser;
-            ExportHeaderValuePairs.Add(ehvp2);
+            ExportHeaderValuePair userPair = new ExportHeaderValuePair();
+            userPair.HeaderPartName = csvHeaderColStrs.IdSaveHeadUser;
+            userPair.HeaderPartValue = currentUser;
+            ExportHeaderValuePairs.Add(userPair);
 
-            ExportHeaderValuePair ehvp3 = new ExportHeaderValuePair();
-            ehvp3.HeaderPartName = csvHeaderColStrs.IdSaveHeadGenerateDate;
-            ehvp3.HeaderPartValue = "";
-            ExportHeaderValuePairs.Add(ehvp3);
+            ExportHeaderValuePair datePair = new ExportHeaderValuePair();
+            datePair.HeaderPartName = csvHeaderColStrs.IdSaveHeadGenerateDate;
+            datePair.HeaderPartValue = "";
+            ExportHeaderValuePairs.Add(datePair);
 
             for (int i = 0; i < CurveInfos.BACnetObjData.Count; i++)
             {
-                ExportHeaderValuePair ehvp4 = new ExportHeaderValuePair();
-                ehvp4.HeaderPartName = ResourceStrings.ID_SAVEHEAD_OBJNAME;
-                ehvp4.HeaderPartValue = "";
+                ExportHeaderValuePair objNamePair = new ExportHeaderValuePair();
+                objNamePair.HeaderPartName = ResourceStrings.ID_SAVEHEAD_OBJNAME;
+                objNamePair.HeaderPartValue = "";
                 if(!string.IsNullOrEmpty(CurveInfos.BACnetObjData[i].ObjName))
-                    ehvp4.HeaderPartValue = CurveInfos.BACnetObjData[i].ObjName;
-                ExportHeaderValuePairs.Add(ehvp4);
+                    objNamePair.HeaderPartValue = CurveInfos.BACnetObjData[i].ObjName;
+                ExportHeaderValuePairs.Add(objNamePair);
 
-                ExportHeaderValuePair ehvp5 = new ExportHeaderValuePair();
-                ehvp5.HeaderPartName = csvHeaderColStrs.IdSaveHeadDescription;
-                ehvp5.HeaderPartValue = "";
+                ExportHeaderValuePair descriptionPair = new ExportHeaderValuePair();
+                descriptionPair.HeaderPartName = csvHeaderColStrs.IdSaveHeadDescription;
+                descriptionPair.HeaderPartValue = "";
                 if(!string.IsNullOrEmpty(CurveInfos.BACnetObjData[i].Description))
-                    ehvp5.HeaderPartValue = CurveInfos.BACnetObjData[i].Description;
-                ExportHeaderValuePairs.Add(ehvp5);
+                    descriptionPair.HeaderPartValue = CurveInfos.BACnetObjData[i].Description;
+                ExportHeaderValuePairs.Add(descriptionPair);
             }
         }
 
@@ -920,14 +919,14 @@ namespace ALROREN.Trend
                                     for (int m = 0; m < counter; m++)
                                     {
                                         YValueTimePoint yt = cursub.PointArray[m];
-                                        DateTime time1 = yt.TimeX.ToLocalTime();
+                                        DateTime pointTime = yt.TimeX.ToLocalTime();
 
                                         // Only points inside the visible time range are written;
                                         // pseudo points are filtered out further down but still
                                         // shape the row.
-                                        if ((time1 >= this.TrendControl.MinTime.ToLocalTime()) && (time1 <= this.TrendControl.MaxTime.ToLocalTime()))
+                                        if ((pointTime >= this.TrendControl.MinTime.ToLocalTime()) && (pointTime <= this.TrendControl.MaxTime.ToLocalTime()))
                                         {
-                                            line = String.Format(time1.ToShortDateString() + listSep + String.Format("{0:HH:mm:ss}", time1));
+                                            line = String.Format(pointTime.ToShortDateString() + listSep + String.Format("{0:HH:mm:ss}", pointTime));
                                             if (yt.IsEmpty)
                                             {
                                                 // Gaps are written as *** so that rows with no
@@ -1038,28 +1037,28 @@ namespace ALROREN.Trend
             StringFormat stringFormat = new StringFormat();
             FontFamily fontFamily = new FontFamily("Calibri");
             Font font = new Font(fontFamily, 14, FontStyle.Bold);
-            Font font2 = new Font(fontFamily, 11, FontStyle.Regular);
+            Font textFont = new Font(fontFamily, 11, FontStyle.Regular);
             SolidBrush brush = new SolidBrush(Color.Black);
-            Rectangle rect2 = new Rectangle(left, top, width, (int)(height * 0.06));
+            Rectangle textRect = new Rectangle(left, top, width, (int)(height * 0.06));
             String text = "Trend";
             
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, font, brush, textRect, stringFormat);
             
-            rect2 = new Rectangle(left, top + (int)(height * 0.035), width, (int)(height * 0.035));
+            textRect = new Rectangle(left, top + (int)(height * 0.035), width, (int)(height * 0.035));
             text = Text;
             
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
             
-            rect2 = new Rectangle(left, top + (int)(height * 0.06), width, (int)(height * 0.035));
+            textRect = new Rectangle(left, top + (int)(height * 0.06), width, (int)(height * 0.035));
             text = string.Format(ResourceStrings.IDS_TIMERANGE, times[0], times[2]);
             
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
 
             int offset = maxY;
 
@@ -1070,41 +1069,41 @@ namespace ALROREN.Trend
 
             ev.Graphics.DrawLine(System.Drawing.Pens.Black, new Point(left, offset), new Point(left + width, offset));
             
-            rect2 = new Rectangle(left, offset, width, (int)(height * 0.035));
+            textRect = new Rectangle(left, offset, width, (int)(height * 0.035));
             text = String.Format(ResourceStrings.IDS_PROJECT + " {0}", PrintProject);
             
             stringFormat.Alignment = StringAlignment.Near;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
 
             text = String.Format(ResourceStrings.IDS_GENERATIONDATE, generationDate);
             
             stringFormat.Alignment = StringAlignment.Far;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
             
             offset += (int)(height * 0.017);
-            rect2 = new Rectangle(left, offset, width, (int)(height * 0.035));
+            textRect = new Rectangle(left, offset, width, (int)(height * 0.035));
             text = String.Format(ResourceStrings.IDS_USER + " {0}", PrintUserName);
             
             stringFormat.Alignment = StringAlignment.Near;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
 
             offset += (int)(height * 0.017);
-            rect2 = new Rectangle(left, offset, width, (int)(height * 0.035));
+            textRect = new Rectangle(left, offset, width, (int)(height * 0.035));
             text = ResourceStrings.IDS_PRINTTYPE_MANUALLY;
             
             stringFormat.Alignment = StringAlignment.Near;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
             
             
             text = String.Format(ResourceStrings.IDS_PAGEOFPAGES, page, pages);
             
             stringFormat.Alignment = StringAlignment.Far;
             stringFormat.LineAlignment = StringAlignment.Center;
-            ev.Graphics.DrawString(text, font2, brush, rect2, stringFormat);
+            ev.Graphics.DrawString(text, textFont, brush, textRect, stringFormat);
 
         }
 
@@ -1253,8 +1252,8 @@ namespace ALROREN.Trend
                 ev.Graphics.DrawString(ResourceStrings.IDS_WIDGET, fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset, yOffset - 7 + (line * linestep), XWidth, 15));
                 ev.Graphics.DrawString(objTag + "/", fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset + xObjTag, yOffset - 7 + (line * linestep), XWidth, 15));
                 ev.Graphics.DrawString(timeStamp, fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset + xTimeStamp, yOffset - 7 + (line * linestep), XWidth, 15));
-                int offsetValue1 = (int)ev.Graphics.MeasureString(value, fontText).Width;
-                ev.Graphics.DrawString(value, fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset + xUnit - 10 - offsetValue1, yOffset - 7 + (line * linestep), offsetValue1 + 10, 15));
+                int headerValueWidth = (int)ev.Graphics.MeasureString(value, fontText).Width;
+                ev.Graphics.DrawString(value, fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset + xUnit - 10 - headerValueWidth, yOffset - 7 + (line * linestep), headerValueWidth + 10, 15));
                 ev.Graphics.DrawString(unit, fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset + xUnit, yOffset - 7 + (line * linestep), XWidth, 15));
                 line++;
                 ev.Graphics.DrawString(description, fontHeadLine, Brushes.Black, new System.Drawing.Rectangle(xOffset + xObjTag, yOffset - 7 + (line * linestep) - 15, XWidth, 15));
@@ -1293,8 +1292,8 @@ namespace ALROREN.Trend
 
                         ev.Graphics.DrawString(objTag + "/", fontText, Brushes.Black, new System.Drawing.Rectangle(xOffset + xObjTag, yOffset - 7 + (line * linestep), XWidth, 15));
                         ev.Graphics.DrawString(timeStamp, fontText, Brushes.Black, new System.Drawing.Rectangle(xOffset + xTimeStamp, yOffset - 7 + (line * linestep), XWidth, 15));
-                        int offsetValue2 = (int)ev.Graphics.MeasureString(value, fontText).Width;
-                        ev.Graphics.DrawString(value, fontText, Brushes.Black, new System.Drawing.Rectangle(xOffset + xUnit - 10 - offsetValue2, yOffset - 7 + (line * linestep), offsetValue2 + 10, 15));
+                        int valueWidth = (int)ev.Graphics.MeasureString(value, fontText).Width;
+                        ev.Graphics.DrawString(value, fontText, Brushes.Black, new System.Drawing.Rectangle(xOffset + xUnit - 10 - valueWidth, yOffset - 7 + (line * linestep), valueWidth + 10, 15));
                         ev.Graphics.DrawString(unit, fontText, Brushes.Black, new System.Drawing.Rectangle(xOffset + xUnit, yOffset - 7 + (line * linestep), XWidth, 15));
                         line++;
                         ev.Graphics.DrawString(description, fontText, Brushes.Black, new System.Drawing.Rectangle(xOffset + xObjTag, yOffset - 7 + (line * linestep) - 15, XWidth, 15));
