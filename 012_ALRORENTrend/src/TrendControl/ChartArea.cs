@@ -346,14 +346,14 @@ namespace ALROREN.Trend.TrendControl
                 while (!finish)
                 {
                     gridDist++;
-                    int sum3 = 0, xpoint = 0;
+                    int tickWidthSum = 0, xpoint = 0;
                     for (int i = 1; i < tickcount / gridDist; i++)
                     {
                         xpoint = gridDist * clipWidth;
-                        sum3 += xpoint;
+                        tickWidthSum += xpoint;
                     }
 
-                    finish = (sum3 < anchorLeftXPt);
+                    finish = (tickWidthSum < anchorLeftXPt);
                 }
             }
 
@@ -1439,15 +1439,15 @@ namespace ALROREN.Trend.TrendControl
                 }
                 else
                 {
-                    int[] newOffsets2 = new int[newOffsets.Length + 1];
+                    int[] grownOffsets = new int[newOffsets.Length + 1];
                     for (int i = 0; i < newOffsets.Length; i++)
                     {
-                        newOffsets2[i] = newOffsets[i];
+                        grownOffsets[i] = newOffsets[i];
                     }
                     // A binary area keeps one pixel offset per subset; each new subset sits
                     // AutoOffsetSubsetDistance pixels above the previous one.
-                    newOffsets2[newOffsets2.Length - 1] = newOffsets2[newOffsets2.Length - 2] + ((BinaryArea)this).AutoOffsetSubsetDistance;
-                    newOffsets = newOffsets2;
+                    grownOffsets[grownOffsets.Length - 1] = grownOffsets[grownOffsets.Length - 2] + ((BinaryArea)this).AutoOffsetSubsetDistance;
+                    newOffsets = grownOffsets;
                 }
 
                 ((BinaryArea)this).SubsetPixelOffsets = newOffsets;
@@ -1538,17 +1538,17 @@ namespace ALROREN.Trend.TrendControl
                         // A comparison area zooms in the main area's time frame, so pixel
                         // positions are turned into times through area 0.
                         ChartArea mainArea = (ChartArea)ParentTrendControl.Areas[0];
-                        DateTime time1 = mainArea.GetTimeByPointXValue(left, 0);
-                        DateTime time2 = mainArea.GetTimeByPointXValue(right, 0);
-                        ParentTrendControl.MinTime = time1;
-                        ParentTrendControl.MaxTime = time2;
+                        DateTime zoomStart = mainArea.GetTimeByPointXValue(left, 0);
+                        DateTime zoomEnd = mainArea.GetTimeByPointXValue(right, 0);
+                        ParentTrendControl.MinTime = zoomStart;
+                        ParentTrendControl.MaxTime = zoomEnd;
                     }
                     else
                     {
-                        DateTime t1 = GetTimeByPointXValue(left, 0);
-                        DateTime t2 = GetTimeByPointXValue(right, 0);
-                        ParentTrendControl.MinTime = t1;
-                        ParentTrendControl.MaxTime = t2;
+                        DateTime zoomStart = GetTimeByPointXValue(left, 0);
+                        DateTime zoomEnd = GetTimeByPointXValue(right, 0);
+                        ParentTrendControl.MinTime = zoomStart;
+                        ParentTrendControl.MaxTime = zoomEnd;
                         
                     }
                 }
@@ -1622,14 +1622,14 @@ namespace ALROREN.Trend.TrendControl
                 }
 
 
-                ChartArea compArea2 = null;
+                ChartArea compareArea = null;
                 DateTime compareBeginStart = DateTime.MinValue;
                 DateTime compareEndStart = DateTime.MaxValue;
                 foreach (ChartArea area in ParentTrendControl.Areas)
                 {
                     if (area.IsCompareArea)
                     {
-                        compArea2 = area;
+                        compareArea = area;
                         compareBeginStart = area.CompareBeginTime;
                         compareEndStart = area.CompareEndTime;
                     }
@@ -1643,15 +1643,15 @@ namespace ALROREN.Trend.TrendControl
                     ParentTrendControl.timeSettingsDialog.SetTimePickerTimesUTCLocalFromTo(ParentTrendControl.MinTime, ParentTrendControl.MaxTime);
 
                 // set compare area times and tstm
-                if (compArea2 != null)
+                if (compareArea != null)
                 {
                     // The comparison area keeps its own period and is narrowed by the same
                     // distances as the main window. Example: the main window start moves 1 h
                     // later, so its comparison start moves 1 h later too.
-                    compArea2.CompareBeginTime = compareBeginStart.AddTicks(areaCompareBeginDiffTicksMaxMin);
-                    compArea2.CompareEndTime = compareEndStart.AddTicks(-areaCompareeEndDiffTicksMaxMin);
+                    compareArea.CompareBeginTime = compareBeginStart.AddTicks(areaCompareBeginDiffTicksMaxMin);
+                    compareArea.CompareEndTime = compareEndStart.AddTicks(-areaCompareeEndDiffTicksMaxMin);
                     if (ParentTrendControl.timeSettingsDialog != null)
-                        ParentTrendControl.timeSettingsDialog.SetTimePickerCompareAreaTimesUTCLocalFromTo(compArea2.CompareBeginTime, compArea2.CompareEndTime);
+                        ParentTrendControl.timeSettingsDialog.SetTimePickerCompareAreaTimesUTCLocalFromTo(compareArea.CompareBeginTime, compareArea.CompareEndTime);
                 }
 
                 ParentTrendControl.LaunchOnZoomChange();
