@@ -814,11 +814,11 @@ namespace ALROREN.Common.Reporting
 
 
       // The footer is made of two text objects with the same rectangle. This one carries the
-      // left-aligned custom lines, and footerTextObject2 carries the right-aligned date and page
+      // left-aligned custom lines, and footerRightTextObject carries the right-aligned date and page
       // text, so both share each footer line.
       var footerTextObject = new ObjectText(projectList.Objects);
       footerTextObject.Position.Set(
-        x + (int)(0),
+        x,
         y + (int)(height * 0.91),
         width,
         (int)(height * 0.09));
@@ -853,41 +853,41 @@ namespace ALROREN.Common.Reporting
 
 
       //--------------
-      var footerTextObject2 = new ObjectText(projectList.Objects);
-      footerTextObject2.Position.Set(
-        x + (int)(0),
+      var footerRightTextObject = new ObjectText(projectList.Objects);
+      footerRightTextObject.Position.Set(
+        x,
         y + (int)(height * 0.91),
         width,
         (int)(height * 0.09));
 
 
-      var footerTextPara1 = new Paragraph(footerTextObject2.Paragraphs)
+      var footerTextPara1_Right = new Paragraph(footerRightTextObject.Paragraphs)
       {
         Contents = string.Format("\"{0}\"", string.Format(ResourceStrings.IDS_CREATE_DATE, DateTime.Now)),
       };
-      footerTextPara1.Font.FaceName = string.Format("\"{0}\"", "Calibri");
-      footerTextPara1.Font.Size = "11";
-      footerTextPara1.Alignment = "2"; //right
-      footerTextPara1.Font.Bold = "False";
+      footerTextPara1_Right.Font.FaceName = string.Format("\"{0}\"", "Calibri");
+      footerTextPara1_Right.Font.Size = "11";
+      footerTextPara1_Right.Alignment = "2"; //right
+      footerTextPara1_Right.Font.Bold = "False";
 
-      var footerTextPara2 = new Paragraph(footerTextObject2.Paragraphs)
+      var footerTextPara2_Right = new Paragraph(footerRightTextObject.Paragraphs)
       {
         Contents = string.Format("\"{0}\"", " "), OptimizeSpaces = "False"
       };
-      footerTextPara2.Font.FaceName = string.Format("\"{0}\"", "Calibri");
-      footerTextPara2.Font.Size = "11";
-      footerTextPara2.Alignment = "2"; //right
-      footerTextPara2.Font.Bold = "False";
+      footerTextPara2_Right.Font.FaceName = string.Format("\"{0}\"", "Calibri");
+      footerTextPara2_Right.Font.Size = "11";
+      footerTextPara2_Right.Alignment = "2"; //right
+      footerTextPara2_Right.Font.Bold = "False";
 
-      var footerTextPara4 = new Paragraph(footerTextObject2.Paragraphs)
+      var footerTextPara3_Right = new Paragraph(footerRightTextObject.Paragraphs)
       {
         //zb. Seite 1 von 2
         Contents = ResourceStrings.IDS_FOOTER_PAGES
       };
-      footerTextPara4.Font.FaceName = string.Format("\"{0}\"", "Calibri");
-      footerTextPara4.Font.Size = "11";
-      footerTextPara4.Alignment = "2"; //right
-      footerTextPara4.Font.Bold = "False";
+      footerTextPara3_Right.Font.FaceName = string.Format("\"{0}\"", "Calibri");
+      footerTextPara3_Right.Font.Size = "11";
+      footerTextPara3_Right.Alignment = "2"; //right
+      footerTextPara3_Right.Font.Bold = "False";
       #endregion //footer
 
       #region DataFrame
