@@ -774,7 +774,7 @@ namespace Lannonex.Data {
 		}
 
 		public LannonexType CloneType() {
-			return (Clone() as LannonexType);
+			return (Clone());
 		}
 
 		/// <summary>

@@ -99,7 +99,7 @@ namespace Lannonex.Data {
 		#region ICloneableType member
 
 		LannonexType ILannonexCloneable.CloneType() {
-			return (Clone() as LannonexType);
+			return (Clone());
 		}
 		public LannonexDateRange Clone() {
 			// Deep copy: both dates are cloned, so changing the copy does not change this range.
