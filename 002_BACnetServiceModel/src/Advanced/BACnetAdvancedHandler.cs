@@ -131,7 +131,7 @@ namespace BACnet.ServiceModel.Advanced
             if (userArgPtr != IntPtr.Zero)
             {
                 GCHandle userHandle = (GCHandle) userArgPtr;
-                userArg = (object) userHandle.Target;
+                userArg = userHandle.Target;
             }
 
             // objId is decoded before status is checked, so the event args carry it even when the
@@ -216,7 +216,7 @@ namespace BACnet.ServiceModel.Advanced
             if (userArgPtr != IntPtr.Zero)
             {
                 GCHandle userHandle = (GCHandle) userArgPtr;
-                userArg = (object) userHandle.Target;
+                userArg = userHandle.Target;
             }
 
             LannonexEventNotifInfo notifInfo = null;

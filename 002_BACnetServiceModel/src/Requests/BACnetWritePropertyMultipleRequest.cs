@@ -251,7 +251,7 @@ namespace BACnet.ServiceModel.Requests
                 // The owning request is recovered from the transaction handle, because the
                 // callback is static.
                 var request = RetrieveRequestFromTransactionHandle(transactionHandle);
-                BACnetWritePropertyMultipleRequest thisRequest = (BACnetWritePropertyMultipleRequest)(object)request;
+                BACnetWritePropertyMultipleRequest thisRequest = (BACnetWritePropertyMultipleRequest)request;
                 thisRequest.onWritePropMultipleCompleted(status, errorPtr, firstFailedPtr);
             }
             catch (Exception ex)
