@@ -539,42 +539,42 @@ namespace BACnet.UI
                             break;
 
                         case BACnetServicesBits.ReadProperty:
-                            var request2 = (BACnetReadPropertyRequest)sender;
+                            var readPropertyRequest = (BACnetReadPropertyRequest)sender;
 
                             if (sender.Succeeded)
                             {
                                 LannonexType type;
                                 // When the value cannot be converted, the property is left as it
                                 // was and reading still moves on to the next id.
-                                if (request2.Value.TryGetLannonexValue(getCurPropertyId(), -1, out type))
+                                if (readPropertyRequest.Value.TryGetLannonexValue(getCurPropertyId(), -1, out type))
                                 {
                                     switch (getCurPropertyId())
                                     {
                                         case BACnetPropertyID.PROP_OBJECT_NAME:
-                                            if (request2.Value.Type == BACnetDataType.CharacterString)
+                                            if (readPropertyRequest.Value.Type == BACnetDataType.CharacterString)
                                             {
                                                 deviceName = ((LannonexCharString)type).Value;
                                                 // The string type is taken only from name and
                                                 // description replies. The one read last decides the
                                                 // device's StringType.
-                                                setStringType(request2.Value);
+                                                setStringType(readPropertyRequest.Value);
                                             }
                                             else deviceName = type.FormatDisplayString();
                                             if (UseDocSettings) deviceName = ReplaceDocSettingsText(deviceName);
                                             break;
 
                                         case BACnetPropertyID.PROP_DESCRIPTION:
-                                            if (request2.Value.Type == BACnetDataType.CharacterString)
+                                            if (readPropertyRequest.Value.Type == BACnetDataType.CharacterString)
                                             {
                                                 descr = ((LannonexCharString)type).Value;
-                                                setStringType(request2.Value);
+                                                setStringType(readPropertyRequest.Value);
                                             }
                                             else descr = type.FormatDisplayString();
                                             if (UseDocSettings) descr = ReplaceDocSettingsText(descr);
                                             break;
 
                                         case BACnetPropertyID.PROP_LOCATION:
-                                            if (request2.Value.Type == BACnetDataType.CharacterString)
+                                            if (readPropertyRequest.Value.Type == BACnetDataType.CharacterString)
                                                 location = ((LannonexCharString)type).Value;
                                             else
                                                 location = type.FormatDisplayString();
@@ -582,7 +582,7 @@ namespace BACnet.UI
                                             break;
 
                                         case BACnetPropertyID.PROP_SEGMENTATION_SUPPORTED:
-                                            if (request2.Value.Type == BACnetDataType.Enumerated)
+                                            if (readPropertyRequest.Value.Type == BACnetDataType.Enumerated)
                                             {
                                                 BACnetSegmentation segType = (BACnetSegmentation)((LannonexEnumerated)type).EnumValue;
                                                 switch (segType)
