@@ -400,14 +400,14 @@ namespace ALROREN.Trend
                         DateTime tmpnow = DateTime.Now;
                         if (ytanalog.TimeX <= tmpnow)
                         {
-                            ExtYt ytanalog2 = new ExtYt();
-                            ytanalog2.StatusFlags = ytanalog.StatusFlags;
-                            ytanalog2.TimeX = tmpnow;
-                            ytanalog2.YValue = ytanalog.YValue;
-                            ytanalog2.IsEmpty = false;
-                            ytanalog2.IsPseudo = true;
+                            ExtYt pseudoPoint = new ExtYt();
+                            pseudoPoint.StatusFlags = ytanalog.StatusFlags;
+                            pseudoPoint.TimeX = tmpnow;
+                            pseudoPoint.YValue = ytanalog.YValue;
+                            pseudoPoint.IsEmpty = false;
+                            pseudoPoint.IsPseudo = true;
 
-                            cd.CurveDefinition.AddPoint(ytanalog2);
+                            cd.CurveDefinition.AddPoint(pseudoPoint);
                         }
                     }
                 }

@@ -763,12 +763,12 @@ namespace ALROREN.Trend.TrendControl
                 {
                     if (barGraphSubsetTimePoints[i].ContainsKey(timevalue))
                     {
-                        double value2 = barGraphSubsetTimePoints[i][timevalue].YValue;
-                        bool sign = value2 >= 0;
+                        double value = barGraphSubsetTimePoints[i][timevalue].YValue;
+                        bool sign = value >= 0;
                         // Values of the same sign add up. One value of the other sign makes the
                         // sum for that time null, and no stacked bar is drawn there.
                         if (sign == tempSign)
-                            sum += value2;                      // positive or negative!!
+                            sum += value;                      // positive or negative!!
                         else
                         {                                       // not allowed to add positive to negative or vice versa if both stacked
                             sum = null;
