@@ -2259,10 +2259,10 @@ namespace ALROREN.Trend.TrendControl
             for (int i = 0; i < this.AreaCount; i++)
             {
                 ChartArea chartArea = (ChartArea)this.Areas[i];
-                for (int j1 = 0; j1 < chartArea.PtSubsets.Count; j1++)
+                for (int j = 0; j < chartArea.PtSubsets.Count; j++)
                 {
-                    if (maxDate < chartArea.PtSubsets[j1].MaxTimeX) maxDate = chartArea.PtSubsets[j1].MaxTimeX;
-                    if (minDate > chartArea.PtSubsets[j1].MinTimeX) minDate = chartArea.PtSubsets[j1].MinTimeX;
+                    if (maxDate < chartArea.PtSubsets[j].MaxTimeX) maxDate = chartArea.PtSubsets[j].MaxTimeX;
+                    if (minDate > chartArea.PtSubsets[j].MinTimeX) minDate = chartArea.PtSubsets[j].MinTimeX;
                 }
             }
 
