@@ -166,11 +166,11 @@ namespace BACnet.UI {
                             case "VendorIds": {
                                 var vendorIds = content.Trim().Split(',');
                                 if (vendorIds != null && vendorIds.Length > 0) { // read an assignment
-                                    for (int d1 = 0; d1 < vendorIds.Length; d1++) {
+                                    for (int i = 0; i < vendorIds.Length; i++) {
                                         // Empty entries are skipped, so the empty VendorIds
                                         // element the writer emits for no vendors yields no set.
-                                        if (String.IsNullOrWhiteSpace(vendorIds[d1])) continue;
-                                        var v = Convert.ToInt32(vendorIds[d1]);
+                                        if (String.IsNullOrWhiteSpace(vendorIds[i])) continue;
+                                        var v = Convert.ToInt32(vendorIds[i]);
                                         if (f.VendorIdHashSet == null) f.VendorIdHashSet = new HashSet<Int32>();
                                         if (!f.VendorIdHashSet.Contains(v)) f.VendorIdHashSet.Add(v);
                                     }
@@ -180,9 +180,9 @@ namespace BACnet.UI {
                             case "DeviceIds": {
                                 var deviceIds = content.Trim().Split(',');
                                 if (deviceIds != null && deviceIds.Length > 0) {
-                                    for (int d1 = 0; d1 < deviceIds.Length; d1++) {
-                                        if (String.IsNullOrWhiteSpace(deviceIds[d1])) continue;
-                                        var dv = Convert.ToInt32(deviceIds[d1]);
+                                    for (int i = 0; i < deviceIds.Length; i++) {
+                                        if (String.IsNullOrWhiteSpace(deviceIds[i])) continue;
+                                        var dv = Convert.ToInt32(deviceIds[i]);
                                         // Unlike VendorIdHashSet, DeviceIdHashSet is not created
                                         // here, so the Filter constructor must provide it.
                                         if (!f.DeviceIdHashSet.Contains(dv)) f.DeviceIdHashSet.Add(dv);
