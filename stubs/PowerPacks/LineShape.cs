@@ -1,6 +1,6 @@
 // Stand-in for the Visual Basic PowerPacks (Microsoft.VisualBasic.PowerPacks: LineShape), which are
 // not on this machine and which no package registry serves for net48. Own code, written from the calls
-// of 005_ValbeRix (ObjAttrStructuredViewUC): a line from (X1, Y1) to (X2, Y2).
+// of ValbeRix (ObjAttrStructuredViewUC): a line from (X1, Y1) to (X2, Y2).
 using System.Drawing;
 
 namespace Microsoft.VisualBasic.PowerPacks

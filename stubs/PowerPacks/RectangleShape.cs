@@ -1,6 +1,6 @@
 // Stand-in for the Visual Basic PowerPacks (Microsoft.VisualBasic.PowerPacks: RectangleShape), which
 // are not on this machine and which no package registry serves for net48. Own code, written from the
-// calls of 005_ValbeRix (PropNotificationClassUC): a rectangle filled with BackColor and framed.
+// calls of ValbeRix (PropNotificationClassUC): a rectangle filled with BackColor and framed.
 using System.Drawing;
 
 namespace Microsoft.VisualBasic.PowerPacks

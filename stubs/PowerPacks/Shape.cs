@@ -1,6 +1,6 @@
 // Stand-in for the Visual Basic PowerPacks (Microsoft.VisualBasic.PowerPacks: Shape), which are not
 // on this machine and which no package registry serves for net48. Own code, written from the calls of
-// 005_ValbeRix (ObjAttrStructuredViewUC, PropNotificationClassUC): only the members they use exist.
+// ValbeRix (ObjAttrStructuredViewUC, PropNotificationClassUC): only the members they use exist.
 using System.Drawing;
 
 namespace Microsoft.VisualBasic.PowerPacks

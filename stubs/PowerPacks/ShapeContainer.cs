@@ -1,6 +1,6 @@
 // Stand-in for the Visual Basic PowerPacks (Microsoft.VisualBasic.PowerPacks: ShapeContainer), which
 // are not on this machine and which no package registry serves for net48. Own code, written from the
-// calls of 005_ValbeRix (ObjAttrStructuredViewUC, PropNotificationClassUC): the container shows no
+// calls of ValbeRix (ObjAttrStructuredViewUC, PropNotificationClassUC): the container shows no
 // surface of its own (it would hide its parent); it draws its shapes on its parent control, behind the
 // parent's other controls, offset by its own Location.
 using System;

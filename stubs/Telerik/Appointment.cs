@@ -1,5 +1,5 @@
 // Stand-in for Telerik's commercial scheduler (Telerik.WinControls.UI.Appointment); no package
-// registry serves it. Own code, written from the calls of 007_Lannonex: an entry of a RadScheduler.
+// registry serves it. Own code, written from the calls of Lannonex.ScheduleUI: an entry of a RadScheduler.
 using System;
 
 namespace Telerik.WinControls.UI

@@ -1,5 +1,5 @@
 // Stand-in for Telerik's commercial scheduler (Telerik.WinControls.UI.AppointmentBackgroundInfo); no
-// package registry serves it. Own code, written from the calls of 007_Lannonex: the colours an
+// package registry serves it. Own code, written from the calls of Lannonex.ScheduleUI: the colours an
 // appointment is drawn with, found by Id.
 using System.Drawing;
 

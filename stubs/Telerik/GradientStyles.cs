@@ -1,5 +1,5 @@
 // Stand-in for Telerik UI for WinForms (namespace Telerik.WinControls), the commercial control suite
-// whose scheduler 007_Lannonex uses; no package registry serves it. Own code, written from the calls
+// whose scheduler Lannonex.ScheduleUI uses; no package registry serves it. Own code, written from the calls
 // of 007: only the members they use exist.
 namespace Telerik.WinControls
 {

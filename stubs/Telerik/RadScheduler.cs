@@ -1,5 +1,5 @@
 // Stand-in for Telerik's commercial scheduler (Telerik.WinControls.UI.RadScheduler); no package
-// registry serves it. Own code, written from the calls of 007_Lannonex: a plain control that holds the
+// registry serves it. Own code, written from the calls of Lannonex.ScheduleUI: a plain control that holds the
 // appointments and backgrounds it is given and draws the appointments in one column per day, from the
 // first to the last day that has one (or the DayCount days from FirstDay), with the hours of the day
 // from top to bottom; GetAppointmentAt and GetDateTimeAt find what lies under a point.
