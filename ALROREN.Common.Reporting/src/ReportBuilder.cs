@@ -125,7 +125,8 @@ namespace ALROREN.Common.Reporting
             if(i++ >= currentHeaderColumn.SpanCount)
             {
               i = 1;
-              currentHeaderColumnIndex++;
+              // Columns after the last spanning header keep their captions unchanged.
+              currentHeaderColumnIndex = currentHeaderColumnIndex + 1 < reportLayout.ColumnHeader2.Length ? currentHeaderColumnIndex + 1 : null;
             }
           }
 

@@ -115,9 +115,9 @@ namespace ALROREN.Trend
                 trendClone.TrendConfigurationDetails.AddCurveConfig(config.WidgetInt, config.YScaleType, config.AreaType);
             }
 
-            // The property list is shared, so adding or removing entries in the clone also changes
-            // this instance.
-            trendClone.TrendObjectProperties = this.TrendObjectProperties;
+            // The clone gets its own property list, so adding or removing entries in the clone
+            // leaves this instance unchanged.
+            trendClone.TrendObjectProperties = this.TrendObjectProperties == null ? null : new List<TrendProperty>(this.TrendObjectProperties);
 
             return trendClone;
         }

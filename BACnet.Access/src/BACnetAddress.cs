@@ -51,9 +51,13 @@ namespace BACnet.Access
                 {
                     InitLocalBroadcast();
                 }
-                else
+                else if (address.NetworkNumber == 0xFFFF)
                 {
                     InitGlobalBroadcast();
+                }
+                else
+                {
+                    InitRemoteBroadcast((UInt16)address.NetworkNumber);
                 }
 			}
 			else

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using Lannonex.Data;
@@ -583,9 +584,9 @@ namespace BACnet.Access
         throw new ArgumentNullException();
       }
 
-      // The counts are compared first, so strings of different lengths are never converted to
-      // masks. Equal-length strings over 64 bits reach BitMask and throw.
-      return (BitCount == other.BitCount && BitMask == other.BitMask);
+      // The counts are compared first, then the bits one by one, so strings longer than 64 bits
+      // compare too.
+      return (BitCount == other.BitCount && Enumerable.Range(0, BitCount).All(i => TestBit(i) == other.TestBit(i)));
     }
     #endregion
   }

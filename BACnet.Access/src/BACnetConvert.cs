@@ -24,15 +24,14 @@ namespace BACnet.Access
         /// <param name="eventState">the event state</param>
         public static BACnetEventTransitionBits ToEventTransitionBits(BACnetEventState eventState)
         {
-            // Only HIGH_LIMIT maps to the off-normal transition and only NORMAL maps to the normal
-            // transition.
-            if(eventState == BACnetEventState.EVENT_STATE_HIGH_LIMIT)
-                return BACnetEventTransitionBits.TO_OFFNORMAL;
-            else if(eventState == BACnetEventState.Normal)
+            // NORMAL maps to the normal transition and FAULT to the fault transition.
+            if(eventState == BACnetEventState.Normal)
                 return BACnetEventTransitionBits.TO_NORMAL;
-            // Every other event state, including low limit, fault and off-normal, yields no
-            // transition bits.
-            return BACnetEventTransitionBits.NONE;
+            else if(eventState == BACnetEventState.Fault)
+                return BACnetEventTransitionBits.TO_FAULT;
+            // Every other event state (off-normal, high and low limit, life-safety alarm) is an
+            // off-normal transition.
+            return BACnetEventTransitionBits.TO_OFFNORMAL;
         }
 
         /// <summary>

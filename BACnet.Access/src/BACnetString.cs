@@ -140,9 +140,9 @@ namespace BACnet.Access
 
 		public override int GetHashCode()
 		{
-			// Hashing uses the native address while Equals compares type and text, so two equal
-			// strings at different addresses can hash differently.
-			return this.DataPtr.GetHashCode();
+			// Hashing uses the text, as Equals does, so equal strings at different addresses hash
+			// alike.
+			return (this.GetString() ?? string.Empty).GetHashCode();
 		}
 
 		public void Init()
@@ -175,9 +175,13 @@ namespace BACnet.Access
 		public void Init(string s, BACnetStringType type = BACnetStringType.UTF8)
 		{
 			// A buffer allocated by an earlier Init is released before a new one is made, so
-			// re-initialising an owned string does not keep the old buffer alive.
+			// re-initialising an owned string does not keep the old buffer alive. It is no longer
+			// owned until a new one is made, so a failed Init leaves nothing for Dispose to free.
 			if (this.OwnsBuffer)
+			{
 				Marshal.FreeHGlobal(this.StringPtr);
+				this.OwnsBuffer = false;
+			}
 
 			IntPtr strUI;
 
@@ -225,8 +229,7 @@ namespace BACnet.Access
 					throw new NotImplementedException();
 			}
 
-			// Set only after the native init succeeded; an earlier throw leaves the flag at its
-			// previous value.
+			// Set only after the native init succeeded; an earlier throw leaves the flag false.
 			this.OwnsBuffer = true;
 		}
 
@@ -252,10 +255,10 @@ namespace BACnet.Access
 				case BACnetStringType.UCS2:
 					return Marshal.PtrToStringUni(this.StringPtr);
 				case BACnetStringType.ISO8859:	// aka ANSI
+				case BACnetStringType.MS_DBCS:	// written by Init as ANSI
 					return Marshal.PtrToStringAnsi(this.StringPtr);
 
 				case BACnetStringType.UTF8:
-				case BACnetStringType.MS_DBCS:
 				case BACnetStringType.MS_DOS:	// aka ASCII
 				default:
 				{
@@ -354,13 +357,12 @@ namespace BACnet.Access
 				// All entries share one block of StructSize bytes each; with 3 entries that is 42
 				// bytes, at offsets 0, 14 and 28.
 				IntPtr pEntries = Marshal.AllocHGlobal(StructSize*lannonexEntries.Count);
-				// The address is held as a 32-bit int, so this stepping assumes the block lies
-				// below 4 GB.
-				int ptrValue = (int)pEntries;
+				// The address is stepped as a native int, so the block may lie anywhere.
+				IntPtr ptrValue = pEntries;
 
 				for (int i=0; i < lannonexEntries.Count; i++)
 				{
-					bacnetEntries[i] = new BACnetString((IntPtr)ptrValue, lannonexEntries.Items[i].Value);
+					bacnetEntries[i] = new BACnetString(ptrValue, lannonexEntries.Items[i].Value);
 					ptrValue += StructSize;
 				}
 			}

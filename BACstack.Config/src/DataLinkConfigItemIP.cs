@@ -206,12 +206,12 @@ namespace BACstack.Config
             profile.WriteInt(foreignDevRegTimeoutKey, this.foreignDevReRegTimeout);
 
             var bbmdCount = this.BBMDItems.Count;
-            // With an empty table neither count nor two-hop is written, so stale entries can
-            // remain in the section and a reload sees the old count.
+            // The count is always written, so an emptied table reloads empty; two-hop is written
+            // only with entries.
+            profile.WriteInt(countBBMDKey, bbmdCount);
             if (bbmdCount > 0)
             {
                 profile.WriteString(twoHopKey, this.TwoHop ? DefaultTwoHop : "NO");
-                profile.WriteInt(countBBMDKey, bbmdCount);
 
                 for (var n = 0; n < bbmdCount; ++n)
                 {

@@ -730,9 +730,9 @@ namespace ValbeRix {
                 }
             }
             lannonexType = findPropertyValue(propertyList, BACnetPropertyID.PROP_LOW_LIMIT);
-            // Only a Real value passes this check, so the Double, Unsigned and Integer branches
-            // below never run for the low limit.
-            if(lannonexType!=null && lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetReal) {
+            // Real, Double, Unsigned and Integer limits are taken.
+            if(lannonexType!=null && (lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetReal || lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetDouble ||
+                lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetUnsigned || lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetInteger)) {
                 Double? tmp=null;
                 switch(lannonexType.AppDataType) {
                     case LannonexType.BACnetAppDataType.BacnetReal:
@@ -754,8 +754,9 @@ namespace ValbeRix {
                 }
             }
             lannonexType = findPropertyValue(propertyList, BACnetPropertyID.PROP_HIGH_LIMIT);
-            // The same applies here: only a Real high limit is taken.
-            if(lannonexType!=null && lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetReal) {
+            // The same applies to the high limit.
+            if(lannonexType!=null && (lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetReal || lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetDouble ||
+                lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetUnsigned || lannonexType.AppDataType==LannonexType.BACnetAppDataType.BacnetInteger)) {
                 Double? tmp = null;
                 switch(lannonexType.AppDataType) {
                     case LannonexType.BACnetAppDataType.BacnetReal:

@@ -80,9 +80,9 @@ namespace ValbeRix
                             // has not sent yet.
                             if (ActiveControl != radioButtonPolarityNormal && ActiveControl != radioButtonPolarityReverse)
                             {
-                                // Radio buttons in one group box exclude each other, so setting
-                                // Normal also clears Reverse.
+                                // Clearing a radio button checks no other one, so both are set.
                                 radioButtonPolarityNormal.Checked = enumPolarity.EnumValue == (uint)BACnetPolarity.Normal;
+                                radioButtonPolarityReverse.Checked = enumPolarity.EnumValue == (uint)BACnetPolarity.Reverse;
                             }
                         }
                         break;

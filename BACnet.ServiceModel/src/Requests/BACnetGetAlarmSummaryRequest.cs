@@ -24,6 +24,20 @@ namespace BACnet.ServiceModel.Requests
             this.alarmInfo = new BACnetAlarmInfo(maxSummaries);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // verify that the stuff wasn't disposed already
+            if (!Disposed)
+            {
+                if (disposing)
+                {
+                    alarmInfo.Dispose();
+                }
+                // base class should come last...
+                base.Dispose(disposing);
+            }
+        }
+
         public override BACnetServicesBits ServiceType => BACnetServicesBits.SERVICE_CONFIRMED_GET_ALARM_SUMMARY;
 
         /// <summary>

@@ -122,11 +122,11 @@ namespace ValbeRix.CustomControls
 		void DefaultTextComboBox_DropDownClosed(object sender, EventArgs e)
 		{
 			// when drop down closed, push info and put back default text
+			this.selectedIndex = base.SelectedIndex;
+			this.selectedItem = base.SelectedItem;
+			this.selectedValue = base.SelectedValue;
 			if (!string.IsNullOrWhiteSpace(this.DefaultText))
 			{
-				this.selectedIndex = base.SelectedIndex;
-				this.selectedItem = base.SelectedItem;
-				this.selectedValue = base.SelectedValue;
 				// Caching happens before this insert, which would shift every index by one.
 				base.Items.Insert(0, this.DefaultText);
 				// prevent call of SelectedIndexChanged event

@@ -126,14 +126,14 @@ namespace ValbeRix.CustomControls
 		void DefaultTextComboBox_DropDownClosed(object sender, EventArgs e)
 		{
 			// when drop down closed, push info and put back default text
+			if (base.SelectedIndex >= 0)
+			{
+				this.selectedIndex = base.SelectedIndex;
+				this.selectedItem = base.SelectedItem;
+				this.selectedText = base.SelectedText;
+			}
 			if (!string.IsNullOrWhiteSpace(this.DefaultText))
 			{
-				if (base.SelectedIndex >= 0)
-				{
-					this.selectedIndex = base.SelectedIndex;
-					this.selectedItem = base.SelectedItem;
-					this.selectedText = base.SelectedText;
-				}
 				// Caching happens before this insert, which would shift every index by one.
 				base.Items.Insert(0, this.DefaultText);
 				// prevent call of SelectedIndexChanged event

@@ -39,5 +39,39 @@ namespace ValbeRix.Tests.ALRORENCommonReporting
       Assert.Null(layout.TreeNodeTextColumnIndex);
       Assert.False(File.Exists(reportFile));
     }
+
+    /// <summary>
+    /// In a CSV export each caption gets the text of the spanning header above it; columns after
+    /// the last spanning header keep their captions.
+    /// </summary>
+    [Fact]
+    public void ExportCSV_NamesTheSpanningHeaderAndLeavesColumnsAfterItPlain()
+    {
+      var layout = new ReportBuilder.Layout();
+      layout.ColumnHeader2 = new[] { new ReportBuilder.HeaderColumn("Limits", ReportBuilder.Orientation.Normal, 50.0, 2, ReportBuilder.Alignment.Center) };
+      layout.Columns = new[]
+      {
+        new ReportBuilder.Column(ReportBuilder.Orientation.Horizontal, 30.0, ReportBuilder.Alignment.Left, true, ReportBuilder.ColumnType.Text),
+        new ReportBuilder.Column(ReportBuilder.Orientation.Horizontal, 30.0, ReportBuilder.Alignment.Left, true, ReportBuilder.ColumnType.Text),
+        new ReportBuilder.Column(ReportBuilder.Orientation.Horizontal, 40.0, ReportBuilder.Alignment.Left, true, ReportBuilder.ColumnType.Text)
+      };
+      var dataTable = new DataTable("Objects");
+      foreach (string caption in new[] { "Low", "High", "Unit" })
+        dataTable.Columns.Add(new DataColumn(caption, typeof(string)) { Caption = caption });
+      dataTable.Rows.Add("0", "95", "degrees-Celsius");
+      string csvFile = Path.Combine(Path.GetTempPath(), "ReportBuilderTests_" + Guid.NewGuid().ToString("N") + ".csv");
+
+      try
+      {
+        new ReportBuilder().ExportCSV(layout, new System.Collections.Generic.List<string>(), dataTable, csvFile);
+        string[] lines = File.ReadAllLines(csvFile);
+        Assert.Equal("Low (Limits);High (Limits);Unit", lines[lines.Length - 2]);
+        Assert.Equal("0;95;degrees-Celsius", lines[lines.Length - 1]);
+      }
+      finally
+      {
+        File.Delete(csvFile);
+      }
+    }
   }
 }

@@ -1,4 +1,6 @@
 using System.Linq;
+using BACnet.Access;
+using BACnet.ServiceModel.Requests;
 using BACnet.Types;
 using System.Windows.Forms;
 using TenTec.Windows.iGridLib;
@@ -37,10 +39,24 @@ namespace ValbeRix.Tests.ValbeRix.Jobs
                 Assert.Equal(1, rowsShown(form, devices.Nodes[0], "extGridDevicesVersion"));
                 Assert.Equal(1, rowsShown(form, devices.Nodes[2], "extGridDevicesServices"));
                 Assert.Equal(1, rowsShown(form, devices.Nodes[4], "extGridDevicesDateTime"));
+                // the limits overview follows the gas meter's unsigned limits: another client raises
+                // its low limit, and the object's properties are read again when it is selected
+                var write = new BACnetWritePropertyRequest(new BACnetAddress(((BACnetDevice)run.Devices[0].Tag).Address), new BACnetObjectID(BACnetObjectType.OBJECT_ACCUMULATOR, 1),
+                    BACnetPropertyID.LowLimit, new BACnetPropContents(BACnetDataType.Unsigned, 20));
+                var written = write.ExecuteAsync();
+                RunningValbeRix.Pump(() => written.IsCompleted, 10000, "the write");
+                Assert.True(written.Result.Succeeded);
+                run.Select(run.ObjectNode(1001, BACnetObjectType.OBJECT_ACCUMULATOR, 1));
+                var meterProperties = (iGrid)RunningValbeRix.Field(form, "extGridProperties");
+                RunningValbeRix.Pump(() => meterProperties.Rows.Count > 0, 10000, "the gas meter's properties are read");
+                rowsShown(form, overview.Nodes.Cast<TreeNode>().Last(), "extGridOverviewSwGwNc");
+                var meter = ((iGrid)RunningValbeRix.Field(form, "extGridOverviewSwGwNc")).Rows.Cast<iGRow>().Single(r => (string)r.Cells["ObjName"].Value == "Gas meter");
+                Assert.Equal(20.0, meter.Cells["LowLimit"].Value);
+                Assert.Equal(100000.0, meter.Cells["HighLimit"].Value);
 
                 TreeNode device = ((TreeNode)RunningValbeRix.Field(form, "scanTreeNode")).Nodes[0];
                 Assert.StartsWith("[1001]", device.Text);
-                TreeNode analogInputs = device.Nodes[0];
+                TreeNode analogInputs = device.Nodes.Cast<TreeNode>().First(n => n.Text == "Analog input");
                 Assert.Equal("Analog input", analogInputs.Text);
                 Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
                 Assert.Equal("Supply water temperature", ((iGrid)RunningValbeRix.Field(form, "extGridObjectsDefault")).Cells[1, 1].Value);

@@ -200,6 +200,12 @@ namespace ValbeRix.Tests.ValbeRix.Jobs {
                                 var cell = view.GetCellDisplayRectangle(1, 0, false);
                                 run.Modal<SetSinglePriorityValueForm>(() => RunningValbeRix.Invoke(view, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, 0, cell.Width - 2, 5, new MouseEventArgs(MouseButtons.Left, 1, cell.Right - 2, cell.Top + 5, 0))), single => { });
                                 break;
+                            case BACnetObjectType.OBJECT_BINARY_INPUT:
+                                // the device's reverse polarity
+                                RunningValbeRix.Pump(() => ((GroupBox)RunningValbeRix.Field(panel, "groupBoxPolarity")).Enabled, 5000, "the polarity is shown");
+                                Assert.True(((RadioButton)RunningValbeRix.Field(panel, "radioButtonPolarityReverse")).Checked);
+                                Assert.False(((RadioButton)RunningValbeRix.Field(panel, "radioButtonPolarityNormal")).Checked);
+                                break;
                             case BACnetObjectType.OBJECT_NOTIFICATION_CLASS:
                                 // the recipient list: one destination, device 99998
                                 var recipients = (iGrid)RunningValbeRix.Field(panel, "extGridRecipientList");

@@ -168,6 +168,32 @@ namespace ValbeRix.Tests.ValbeRix.Jobs {
                         ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
                         Assert.Contains("udp_port=47850", File.ReadAllText(iniFile));
                     });
+                    // the link's BBMD table: an entry added and saved, then removed (BBMD off) and
+                    // saved; the saved count follows, so a reload finds the table empty
+                    run.OnDialog(answer("Remove the selected entry?", "Yes", new List<string>()));
+                    foreach (bool add in new[] { true, false }) {
+                        run.Modal<Form>(() => config.EntryPoint.Invoke(null, null), f => {
+                            ((ListView)RunningValbeRix.Field(f, "listViewDataLinks")).Items[0].Selected = true;
+                            run.Modal<Form>(() => ((Button)RunningValbeRix.Field(f, "buttonProperties")).PerformClick(), d => {
+                                ((TabControl)RunningValbeRix.Field(d, "tabControl")).SelectedTab = (TabPage)RunningValbeRix.Field(d, "tabPageBBMD");
+                                if (add) {
+                                    ((CheckBox)RunningValbeRix.Field(d, "checkBoxBBMDActive")).Checked = true;
+                                    ((TextBox)RunningValbeRix.Field(d, "textBoxBBMDIpAddr")).Text = "127.0.0.1";
+                                    ((TextBox)RunningValbeRix.Field(d, "textBoxBBMDSubnetMask")).Text = "255.255.255.255";
+                                    ((Button)RunningValbeRix.Field(d, "buttonBBMDAdd")).PerformClick();
+                                } else {
+                                    ((ListView)RunningValbeRix.Field(d, "listViewBBMD")).Items[0].Selected = true;
+                                    ((Button)RunningValbeRix.Field(d, "buttonBBMDRemove")).PerformClick();
+                                    Assert.Empty(((ListView)RunningValbeRix.Field(d, "listViewBBMD")).Items);
+                                    // an active BBMD needs an entry: the user turns it off
+                                    ((CheckBox)RunningValbeRix.Field(d, "checkBoxBBMDActive")).Checked = false;
+                                }
+                                ((Button)RunningValbeRix.Field(d, "buttonOk")).PerformClick();
+                            });
+                            ((Button)RunningValbeRix.Field(f, "buttonOk")).PerformClick();
+                        });
+                        Assert.Contains("cnt_bbmd=" + (add ? 1 : 0), File.ReadAllText(iniFile));
+                    }
                 });
                 // a restarted ValbeRix: the stack uses it
                 RunningValbeRix.Run(run => Assert.Equal("IP: 127.0.0.1:47850", run.Get<ToolStripStatusLabel>("toolStripStatusLabelLocalAddress").Text));
