@@ -57,7 +57,6 @@ namespace ValbeRix.Tests.ValbeRix.Jobs
                 TreeNode device = ((TreeNode)RunningValbeRix.Field(form, "scanTreeNode")).Nodes[0];
                 Assert.StartsWith("[1001]", device.Text);
                 TreeNode analogInputs = device.Nodes.Cast<TreeNode>().First(n => n.Text == "Analog input");
-                Assert.Equal("Analog input", analogInputs.Text);
                 Assert.Equal(analogInputs.Nodes.Count, rowsShown(form, analogInputs, "extGridObjectsDefault"));
                 Assert.Equal("Supply water temperature", ((iGrid)RunningValbeRix.Field(form, "extGridObjectsDefault")).Cells[1, 1].Value);
                 // the notification class grid: Ack Required of class 1 is to-offnormal and to-fault
